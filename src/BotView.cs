@@ -1,0 +1,9 @@
+using Simulation.SinglePlayer;
+using Svelto.ECS;
+
+internal sealed class BotView : EntityView
+{
+	public IScoreProvider Bot;
+
+	public IAIBotIdDataComponent BotIdData;
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using ExitGames.Client.Photon;
+using Fabric;
+using RCNetwork.Events;
+using Server;
+using Server.Account.Friends;
+using SocialServiceLayer.Common;
+using SocialServiceLayer.Photon;
+using Svelto.ServiceLayer;
+using UnityEngine;
+using UnityEngine.Assertions;
+
+sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, bnx, IEventListenerWithData<HeaderDto[]>, IFriendInviteHandler
+{
+    public ClanInviteCancelledHandler() : base()
+    {
+    }
+
+    /// <summary>
+    /// Drops the cancelled invite named by parameter 31 from the cache, then publishes the
+    /// remaining entries twice: once as an array copy and once through dol.ajyr.
+    /// </summary>
+    protected override void __nc02ffadad490f370fdd652e1(ExitGames.Client.Photon.EventData eventData)
+    {
+        var name = (string) eventData.Parameters[31];
+
+        // The key check means an unknown name is not an error.
+        if (ClientCache.ItemsByKey.ContainsKey(name))
+            ClientCache.ItemsByKey.Remove(name);
+
+        var enumerable = new HeaderDto[ClientCache.ItemsByKey.Count];
+        ClientCache.ItemsByKey.Values.CopyTo(enumerable, 0);
+
+        aimz(enumerable);
+        aimz(dol.ajyr<string, HeaderDto>(ClientCache.ItemsByKey.Values));
+    }
+
+    public override SocialEventCode __n11050d2a8caee65359b1001a()
+    {
+        return SocialServiceLayer.Photon.SocialEventCode.ClanInviteCancelled;
+    }
+}

@@ -1,0 +1,20 @@
+using Svelto.DataStructures;
+using UnityEngine;
+
+/// <summary>
+/// Physics query that holds the collider list it is given, without copying it.
+/// </summary>
+internal sealed class ColliderBuffer : PhysicsQueryBase
+{
+	private FasterList<Collider> hitColliders;
+
+	public FasterList<Collider> GetHitColliders()
+	{
+		return hitColliders;
+	}
+
+	public void SetHitColliders(FasterList<Collider> colliders)
+	{
+		hitColliders = colliders;
+	}
+}

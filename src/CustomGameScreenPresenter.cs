@@ -1,0 +1,601 @@
+using System;
+using System.Collections;
+using Mothership;
+using Robocraft.GUI;
+using Services.Web;
+using Svelto.Command;
+using Svelto.IoC;
+using Svelto.Observer;
+using Svelto.ServiceLayer;
+using UnityEngine;
+using Utility;
+
+/// <summary>
+/// Screen presenter for custom-match setup. Hosting state, mode, map and team size live
+/// server-side; every local change goes through a config request and is followed by a settings
+/// reload.
+/// </summary>
+internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInitialize, Svelto.Context.IWaitForFrameworkDestruction, Svelto.ES.Legacy.IComponent
+{
+	[Inject]
+	private IInputService mGui3DActivation { get; set; }
+
+	[Inject]
+	private ICommandFactory mCommandFactory { get; set; }
+
+	[Inject]
+	private ILoadingIndicator mLoadingIndicator { get; set; }
+
+	[Inject]
+	private IServiceRequestFactory mServiceRequestFactory { get; set; }
+
+	[Inject]
+	private sc mEventBusProvider { get; set; }
+
+	[Inject]
+	private bzc mRobotInfoDispatcher { get; set; }
+
+	[Inject]
+	private GameModeCommandDispatcher mGameModeDispatcher { get; set; }
+
+	[Inject]
+	private fia mModeChangedObserver { get; set; }
+
+	[Inject]
+	private RobotInfoObserver mRobotInfoObserver { get; set; }
+
+	[Inject]
+	private drh mGUIManager { get; set; }
+
+	private gqe mSettingsGUI;
+
+	private CustomGameScreen mGUI;
+
+	private IEventBus mEventBus;
+
+	/// <summary>
+	/// Event bus subscriptions and the settings GUI must exist before the observers are hooked,
+	/// because an observer callback can call GetCurrentSettings, which uses mSettingsGUI.
+	/// </summary>
+	public void OnDependenciesInjected()
+	{
+		this.InitCallsFromCore();
+		this.mSettingsGUI = new gqe(this.mServiceRequestFactory);
+		this.mRobotInfoObserver.AddAction(new ObserverAction<RobotInfoEvent>(this.OnRobotInfoUpdated));
+		this.mModeChangedObserver.AddAction(new ObserverAction<GameModeType>(this.OnGameModeChanged));
+	}
+
+	/// <summary>
+	/// Removal builds new delegates over the same instance methods; delegate equality compares
+	/// target and method, so these match the ones added at injection.
+	/// </summary>
+	public void OnFrameworkDestroyed()
+	{
+		this.mRobotInfoObserver.RemoveAction(new ObserverAction<RobotInfoEvent>(this.OnRobotInfoUpdated));
+		this.mModeChangedObserver.RemoveAction(new ObserverAction<GameModeType>(this.OnGameModeChanged));
+	}
+
+	public bool IsHudVisible()
+	{
+		return false;
+	}
+
+	public GuiScreens GetCurrentScreen()
+	{
+		return GuiScreens.CustomGameScreen;
+	}
+
+	public TopBarStyle GetTopBarStyle()
+	{
+		return TopBarStyle.FullScreenInterface;
+	}
+
+	public ShortCutMode GetShortcutMode()
+	{
+		return ShortCutMode.OnlyGUINoSwitching;
+	}
+
+	public BattleEndState GetActiveCuq()
+	{
+		return default(BattleEndState);
+	}
+
+	public bool __ncbf5eb0fc465bdec6ed1d977()
+	{
+		return true;
+	}
+
+	public bool IsMenuOpen()
+	{
+		return false;
+	}
+
+	public bool IsLoading()
+	{
+		return true;
+	}
+
+	public void SetInteractive(bool value)
+	{
+	}
+
+	/// <summary>
+	/// Reads mGUI, so BindScreen must run before the screen-state machine queries this.
+	/// </summary>
+	public bool IsBlocked()
+	{
+		return this.mGUI.IsActive();
+	}
+
+	/// <summary>
+	/// Shows the screen and then runs Init, which broadcasts resets and starts async refreshes;
+	/// Init therefore needs the GUI already bound.
+	/// </summary>
+	public BackgroundData __nbde4dc07a3077aabd0ea27db()
+	{
+		this.mGUI.Show();
+		this.Init();
+		return default(BackgroundData);
+	}
+
+	/// <summary>
+	/// Hides the screen as a side effect of the query, and always reports true.
+	/// </summary>
+	public bool IsInteractive()
+	{
+		this.mGUI.Hide();
+		return true;
+	}
+
+	/// <summary>
+	/// Originator must be the exact name of a gqe.OptionEnum member; Enum.Parse throws on any other
+	/// string, including null or empty.
+	/// </summary>
+	internal void HandleGenericMessage(GenericComponentMessage message)
+	{
+		Robocraft.GUI.MessageType messageType = message.Message;
+		if (messageType == Robocraft.GUI.MessageType.TickBoxSet)
+		{
+			gqe.OptionEnum optionEnum = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			this.FlowOptionChanged(optionEnum, true);
+		}
+		if (messageType == Robocraft.GUI.MessageType.TickBoxCleared)
+		{
+			gqe.OptionEnum optionEnum2 = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			this.FlowOptionChanged(optionEnum2, false);
+		}
+		// While dragging, only the value label is updated locally; nothing is sent to the server
+		// until the slider is confirmed.
+		if (messageType == Robocraft.GUI.MessageType.SliderValueAdjusting)
+		{
+			gqe.OptionEnum optionEnum3 = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			SliderValueData sliderData = (SliderValueData)message.Data;
+			float num = sliderData.UnpackData<float>();
+			int num2 = this.mSettingsGUI.bdff(optionEnum3, num);
+			string text = buq.yvg<string>(optionEnum3, num2);
+			ValidationDataContainer message2 = new ValidationDataContainer(text);
+			// The label widget is addressed by the option name plus a fixed suffix, so renaming an
+			// option also renames its label target.
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.SetData, message.Originator + StringLookup.iiz(115347972), message2);
+		}
+		if (messageType == Robocraft.GUI.MessageType.SliderValueConfirmed)
+		{
+			gqe.OptionEnum optionEnum4 = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			SliderValueData confirmedData = (SliderValueData)message.Data;
+			float param = confirmedData.UnpackData<float>();
+			int sValue = this.mSettingsGUI.bdff(optionEnum4, param);
+			this.GameSettingChanged(optionEnum4, sValue);
+		}
+	}
+
+	internal void HandleScreenMessage(GameModeChoiceMessage message)
+	{
+		// GameModeSelected goes through StartCustomGame so the mode is dispatched locally after
+		// the host check; map and team size only adjust config.
+		switch (message.aeqa())
+		{
+		case GameModeChoiceMessage.ctm.GameModeSelected:
+			Svelto.Tasks.TaskRunner.Instance.Run(this.StartCustomGame(message.aeqb(), StringLookup.iiz(115388710)));
+			return;
+		case GameModeChoiceMessage.ctm.MapSelected:
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(message.aeqb(), StringLookup.iiz(115372714)));
+			break;
+		case GameModeChoiceMessage.ctm.TeamSizeSelected:
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(message.aeqb(), StringLookup.iiz(115372753)));
+			return;
+		default:
+			return;
+		}
+	}
+
+	/// <summary>
+	/// Request order matters: mode request, allowed maps, then the session lookup. The session
+	/// result decides whether a mode is dispatched, and the Ready state is sent last whatever the
+	/// lookup returned.
+	/// </summary>
+	internal IEnumerator CreateJoinRoutine()
+	{
+		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		gzo gameModeRequest = this.mServiceRequestFactory.Create<gzo>();
+		gameModeRequest.Inject(GameModeType.BattleArena);
+		TaskService<int> gameModeTask = new TaskService<int>(gameModeRequest);
+		yield return new TaskEnumerable(gameModeTask, delegate()
+		{
+			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		}, delegate()
+		{
+			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		}).GetEnumerator();
+
+		AllowedMapsRequest mapsRequest = this.mServiceRequestFactory.Create<AllowedMapsRequest>();
+		TaskService<CustomGamesAllowedMapsData> mapsTask = mapsRequest.AsTask<CustomGamesAllowedMapsData>();
+		yield return new TaskEnumerable(mapsTask, delegate()
+		{
+			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		}, delegate()
+		{
+			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		}).GetEnumerator();
+
+		GameModeSelectionRequest sessionRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
+		sessionRequest.__n1635ccf3a34a59dab498896a();
+		TaskService<GameModeSelectionResponse> sessionTask = new TaskService<GameModeSelectionResponse>(sessionRequest);
+		yield return new TaskEnumerable(sessionTask, delegate()
+		{
+			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		}, delegate()
+		{
+			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		}).GetEnumerator();
+
+		// Hides the indicator even when the session task failed, since the TaskEnumerable
+		// callbacks alone are not relied on after the last step.
+		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		if (sessionTask.succeeded)
+		{
+			yield return this.mSettingsGUI.__nc56820ec99f886dd0797f21c();
+			GameModeSelectionResponse sessionResponse = sessionTask.result;
+			if (sessionResponse.afhj == Services.Web.Photon.CustomGameSessionRetrieveResponse.SessionRetrieved)
+			{
+				Utility.Console.Log(string.Concat(StringLookup.iiz(115347434), sessionResponse.afhi.RoomName));
+				// The room property must hold a GameModeType name; a missing key throws, and so
+				// does a value that is not a member name.
+				string gameModeName = sessionTask.result.afhi.RoomProperties[StringLookup.iiz(115388710)];
+				GameModeType gameMode = (GameModeType)Enum.Parse(typeof(GameModeType), gameModeName);
+				this.mGameModeDispatcher.Dispatch(ref gameMode);
+			}
+			else if (sessionResponse.afhj == Services.Web.Photon.CustomGameSessionRetrieveResponse.PlayerIsInvitedOnly)
+			{
+				Utility.Console.Log(StringLookup.iiz(115347228));
+			}
+		}
+
+		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		StateRequest readyRequest = this.mServiceRequestFactory.Create<StateRequest>();
+		readyRequest.Inject(MatchmakingStatus.Ready);
+		TaskService readyTask = new TaskService((IAnswerOnComplete)readyRequest);
+		yield return new TaskEnumerable(readyTask, delegate()
+		{
+			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		}, delegate()
+		{
+			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		}).GetEnumerator();
+
+		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+	}
+
+	/// <summary>
+	/// The settings GUI is registered with the screen before the scroll view resets, so content
+	/// exists when its position is recalculated.
+	/// </summary>
+	internal void BindScreen(CustomGameScreen aMGUI)
+	{
+		this.mGUI = aMGUI;
+		this.mGUIManager.akvb(this.mGUI, this.mSettingsGUI);
+		this.mGUI.ScrollView.ResetPosition();
+	}
+
+	internal void RunPrimaryCommand()
+	{
+		this.mCommandFactory.Build<hba>().Execute();
+	}
+
+	internal void RunSecondaryCommand()
+	{
+		this.mCommandFactory.Build<asu>().Execute();
+	}
+
+	internal void SetGuiVisible()
+	{
+		this.mGui3DActivation.__n963de426a94dcc36fd305144(true);
+	}
+
+	internal void ReturnToPlayScreen()
+	{
+		// Acts only while this screen is current, so a late call cannot pull the player off
+		// another screen.
+		if (this.mGui3DActivation.__n518c43cfe0f551f398b1a348() == GuiScreens.CustomGameScreen)
+		{
+			this.mGui3DActivation.__n963de426a94dcc36fd305144(true);
+			this.mGui3DActivation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
+		}
+	}
+
+	private void OnRobotInfoUpdated(ref RobotInfoEvent value)
+	{
+		this.GetCurrentSettings();
+	}
+
+	private void GetCurrentSettings()
+	{
+		gqe settings = this.mSettingsGUI;
+		Action refreshView = new Action(this.StopUnresponsiveGUI);
+		// On success the widgets refresh their data; on failure only a log line is written and the
+		// view keeps its old values.
+		settings.__nc56820ec99f886dd0797f21c(refreshView, new Action<ServiceBehaviour>(CustomGameScreenPresenter.Default));
+	}
+
+	private void InitCallsFromCore()
+	{
+		this.mEventBus = this.mEventBusProvider.__na7fe85e85df89227544d51af();
+		this.mEventBus.Subscribe<InventoryService, InventoryResponse>(new Action<InventoryResponse>(this.OnInventoryResponse), null);
+		// The payload is ignored; any ShopService event only triggers a host re-check.
+		this.mEventBus.Subscribe<ShopService, string>(delegate(string number)
+		{
+			Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.UpdateInvitedList));
+		}, null);
+		this.mEventBus.Subscribe<LeaderboardService, LeaderboardResponse>(new Action<LeaderboardResponse>(this.OnLeaderboardResponse), null);
+	}
+
+	private void OnLeaderboardResponse(LeaderboardResponse response)
+	{
+		if (!response.nia)
+		{
+			ErrorDialogueService.ShowDialogue(new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347289)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347315)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115381781))), null);
+		}
+		// Re-enables GUI input only if this screen is still current, then re-triggers a settings
+		// fetch with an empty robot info event.
+		if (this.mGui3DActivation.__n518c43cfe0f551f398b1a348() == GuiScreens.CustomGameScreen)
+		{
+			this.mGui3DActivation.__n963de426a94dcc36fd305144(true);
+		}
+		RobotInfoEvent robotInfo = new RobotInfoEvent(null);
+		this.mRobotInfoDispatcher.Dispatch(ref robotInfo);
+	}
+
+	private void OnInventoryResponse(InventoryResponse response)
+	{
+		Utility.Console.Log(StringLookup.iiz(115347108) + response.aeol + StringLookup.iiz(115376828) + response.aeom);
+		// Ordinal comparison against the same keys HandleScreenMessage sends for mode, map and
+		// team size; any other key falls back to a full settings reload.
+		if (string.Compare(response.aeol, StringLookup.iiz(115388710), StringComparison.Ordinal) == 0)
+		{
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.GameModeChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+		}
+		else if (string.Compare(response.aeol, StringLookup.iiz(115372714), StringComparison.Ordinal) == 0)
+		{
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.MapChanged, response.aeom);
+		}
+		else if (string.Compare(response.aeol, StringLookup.iiz(115372753), StringComparison.Ordinal) == 0)
+		{
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.TeamSizeChanged, response.aeom);
+		}
+		else
+		{
+			this.GetCurrentSettings();
+		}
+	}
+
+	private void OnGameModeChanged(ref GameModeType value)
+	{
+		Utility.Console.Log(StringLookup.iiz(115347137));
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+		Utility.Console.Log(StringLookup.iiz(115346971));
+		// The default mode (zero value) is the only one that shows the segment-memory toggle. Each
+		// option gets an explicit Show or Hide so a stale state from the previous mode never
+		// remains.
+		if (value == default(GameModeType))
+		{
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, gqe.OptionEnum.CaptureSegmentMemoryYesNo.ToString(), null);
+		}
+		else
+		{
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, gqe.OptionEnum.CaptureSegmentMemoryYesNo.ToString(), null);
+		}
+		if (value == GameModeType.SuddenDeath)
+		{
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, gqe.OptionEnum.CaptureEliminationTimeValue.ToString(), null);
+		}
+		else
+		{
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, gqe.OptionEnum.CaptureEliminationTimeValue.ToString(), null);
+		}
+		if (value == GameModeType.Pit)
+		{
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, gqe.OptionEnum.GameTimeValue.ToString(), null);
+		}
+		else
+		{
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, gqe.OptionEnum.GameTimeValue.ToString(), null);
+		}
+		// Called after all visibility changes so layout is recomputed once.
+		this.mGUI.MenuOptionsVisibilityChanged();
+	}
+
+	private void Init()
+	{
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.Reset, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.ResetTeams, null);
+		this.GetCurrentSettings();
+		Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.UpdateInvitedList));
+		Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.SetChatBoxOption));
+	}
+
+	private IEnumerator SetChatBoxOption()
+	{
+		fhz chatRequest = this.mServiceRequestFactory.Create<fhz>();
+		TaskService<buj> chatTask = chatRequest.AsTask<buj>();
+		yield return chatTask;
+		if (chatTask.succeeded)
+		{
+			this.mGUI.SetChatDecorationVisible(chatTask.result.ytj);
+		}
+	}
+
+	private IEnumerator UpdateInvitedList()
+	{
+		GameModeSelectionRequest hostRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
+		TaskService<GameModeSelectionResponse> hostTask = hostRequest.AsTask<GameModeSelectionResponse>();
+		yield return hostTask;
+		if (hostTask.succeeded)
+		{
+			GameModeSelectionResponse hostResponse = hostTask.result;
+			RoomSnapshot sessionInfo = hostResponse.afhi;
+			if (sessionInfo == null)
+			{
+				// No session means no host to show, so the controls keep their current enabled
+				// state.
+				yield break;
+			}
+			string hostName = sessionInfo.RoomId;
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.SessionLeaderChanged, hostName);
+			// Ordinal comparison of the room id with the local username decides hosting; non-hosts
+			// get every control disabled via the empty originator broadcast.
+			if (string.Compare(hostName, Authentication.User.Username, StringComparison.Ordinal) != 0)
+			{
+				this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Disable, string.Empty, null);
+			}
+			else
+			{
+				this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Enable, string.Empty, null);
+			}
+		}
+	}
+
+	private void GameSettingChanged(gqe.OptionEnum pOptionEnum, int sValue)
+	{
+		switch (pOptionEnum)
+		{
+		// Toggle options are sent as booleans by FlowOptionChanged; sending them here too would
+		// post a second, numeric update.
+		case gqe.OptionEnum.HealthRegenYesNo:
+		case gqe.OptionEnum.CaptureSegmentMemoryYesNo:
+		case gqe.OptionEnum.BaseShieldsGoDownYesNo:
+		case gqe.OptionEnum.PointsMultipliedByKillStreakOnOff:
+			break;
+		default:
+		{
+			// Indexes buq.yvf by the enum's integer value, so that table's order must match the
+			// gqe.OptionEnum declaration order.
+			string memberName = buq.yvf[(int)pOptionEnum].yvk;
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(sValue.ToString(), memberName));
+			break;
+		}
+		}
+	}
+
+	private void FlowOptionChanged(gqe.OptionEnum pOptionEnum, bool flowOption)
+	{
+		string value = flowOption.ToString();
+		if (pOptionEnum == gqe.OptionEnum.HealthRegenYesNo)
+		{
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115347990)));
+			return;
+		}
+		if (pOptionEnum == gqe.OptionEnum.BaseShieldsGoDownYesNo)
+		{
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115348043)));
+			return;
+		}
+		if (pOptionEnum == gqe.OptionEnum.CaptureSegmentMemoryYesNo)
+		{
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115348000)));
+			return;
+		}
+		if (pOptionEnum == gqe.OptionEnum.PointsMultipliedByKillStreakOnOff)
+		{
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115347932)));
+			return;
+		}
+	}
+
+	private IEnumerator StartCustomGame(string modeName, string key)
+	{
+		// The config change must finish before the session is re-read, or the dispatched mode
+		// could run ahead of the server.
+		yield return this.AdjustConfig(modeName, key);
+
+		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		GameModeSelectionRequest hostRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
+		hostRequest.__n1635ccf3a34a59dab498896a();
+		TaskService<GameModeSelectionResponse> hostTask = new TaskService<GameModeSelectionResponse>(hostRequest);
+		yield return new TaskEnumerable(hostTask, delegate()
+		{
+			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		}, delegate()
+		{
+			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		}).GetEnumerator();
+
+		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+		// Only a mode change dispatches; modeName must parse as a GameModeType member, and the
+		// case-sensitive parse throws otherwise.
+		if (key == StringLookup.iiz(115388710))
+		{
+			GameModeType gameMode = (GameModeType)Enum.Parse(typeof(GameModeType), modeName, false);
+			this.mGameModeDispatcher.Dispatch(ref gameMode);
+		}
+	}
+
+	/// <summary>
+	/// The parameter names are swapped relative to use: "key" carries the value and "value" carries
+	/// the setting name, and the request dependency receives them in that order.
+	/// </summary>
+	private IEnumerator AdjustConfig(string key, string value)
+	{
+		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		Utility.Console.Log(string.Concat(StringLookup.iiz(115347514), value, StringLookup.iiz(115347520), key));
+		ayx configRequest = this.mServiceRequestFactory.Create<ayx>();
+		configRequest.Inject(new AdjustCustomGameConfigRequestDependancy(value, key));
+		TaskService<bte> configTask = new TaskService<bte>(configRequest);
+		yield return new TaskEnumerable(configTask, delegate()
+		{
+			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		}, delegate()
+		{
+			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		}).GetEnumerator();
+
+		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		bte configResult = configTask.result;
+		// Any result not listed (success included) shows no dialog. Settings are always re-fetched
+		// afterwards so the UI reflects the server even after a rejected change.
+		switch (configResult)
+		{
+		case bte.NotSessionLeader:
+			ErrorDialogueService.ShowDialogue(new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347540)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347336)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115381781))), null);
+			break;
+		case bte.InvalidKey:
+		case bte.InvalidValue:
+		case bte.SessionNotFound:
+		case bte.UnknownError:
+			ErrorDialogueService.ShowDialogue(new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347540)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347386)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115381781))), null);
+			break;
+		}
+		this.GetCurrentSettings();
+	}
+
+	private void StopUnresponsiveGUI()
+	{
+		this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.RefreshData, string.Empty, null);
+	}
+
+	private static void Default(ServiceBehaviour error)
+	{
+		Utility.Console.Log(StringLookup.iiz(115347045));
+	}
+}

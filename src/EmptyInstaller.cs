@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members; creating it does nothing.
+/// </summary>
+internal sealed class EmptyInstaller
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; only its presence on a GameObject matters.
+/// </summary>
+internal sealed class EnterPlanetBossButton : MonoBehaviour
+{
+}

@@ -1,0 +1,67 @@
+using ExitGames.Client.Photon;
+using SocialServiceLayer.Photon;
+
+/// <summary>
+/// Records an incoming friend invite in the cached friend list and raises FriendInviteEventData
+/// with a read-only view of that list.
+/// </summary>
+internal sealed class FriendInviteReceivedHandler : PhotonEventHandlerBase<FriendInviteEventData>, FriendsChangedEvent,
+                                                    IEventListenerWithData<FriendInviteEventData>, IFriendInviteHandler
+{
+    /// <summary>
+    /// Photon parameter keys that this event's payload uses.
+    /// </summary>
+    const byte SenderNameKey = 1;
+    const byte IsOnlineKey   = 2;
+    const byte StatusKey     = 9;
+    const byte ClanNameKey   = 31;
+    const byte UserIdKey     = 75;
+
+    public override SocialEventCode __n11050d2a8caee65359b1001a()
+    {
+        return SocialEventCode.FriendInviteReceived;
+    }
+
+    protected override void __nc02ffadad490f370fdd652e1(EventData eventData)
+    {
+        string senderName = (string)eventData.Parameters[SenderNameKey]; // friend name    
+        string userId     = (string)eventData.Parameters[UserIdKey]; // friend userID
+        string clanName   = (string)eventData.Parameters[ClanNameKey];
+
+        int friendIndex = -1;
+        for (int i = 0; i < ClientCache.adva.Count; i++)
+        {
+            // Entries are matched by name, not by user id. An existing entry is reset to pending
+            // instead of being duplicated.
+            if (ClientCache.adva[i].Name == senderName)
+            {
+                Utility.Console.LogWarning(" The user this friend request was received from already exists" +
+                                           " in the frind list, incorrect assumption");
+                ClientCache.adva[i].InviteStatus = FriendInviteStatus.InvitePending;
+                friendIndex = i;
+                break;
+            }
+        }
+
+        if (friendIndex == -1)
+        {
+            ClientCache.adva.Add(new Friend(senderName,userId, FriendInviteStatus.InvitePending));
+            // A new friend is appended, so its index is the last one.
+            friendIndex = ClientCache.adva.Count - 1;
+        }
+
+        ClientCache.adva[friendIndex].IsOnline = (bool)eventData.Parameters[IsOnlineKey];
+        Hashtable hashtable                                          = (Hashtable)eventData.Parameters[StatusKey];
+        ClientCache.adva[friendIndex].bhgi(
+            new AvatarDefinition((bool)hashtable[StringLookup.iiz(115383458)],
+                                 (int)hashtable[StringLookup.iiz(115383535)]));
+
+        // A missing clan name leaves the stored value as it was.
+        if (clanName != null)
+            ClientCache.adva[friendIndex].ClanName = clanName;
+
+        var gameEvent = new FriendInviteEventData(senderName, userId, ClientCache.adva.AsReadOnly());
+
+        aimz(gameEvent);
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// A getter and setter pair for one acceleration value.
+/// </summary>
+interface IAccelerationSetting
+{
+    float GetAcceleration();
+    void SetAcceleration(float acceleration);
+}

@@ -1,0 +1,7 @@
+public interface IAnchorUISource
+{
+    /// <summary>
+    /// Returns the NGUI UIRect that another element anchors to.
+    /// </summary>
+    UIRect GetAnchorSource();
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Supplies primary and secondary UIButtonSounds instances.
+/// </summary>
+interface IButtonSoundsProvider
+{
+    UIButtonSounds GetPrimaryButtonSounds();
+    UIButtonSounds GetSecondaryButtonSounds();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Returns a WaveGroup through GetController.
+/// </summary>
+interface IControllerProvider
+{
+    WaveGroup GetController();
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Handles CubeData item messages; Finish is a separate call that takes no arguments.
+/// </summary>
+interface IItemMessageHandler : blc
+{
+    void HandleItemMessage(CubeData data);
+    void Finish();
+}

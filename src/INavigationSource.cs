@@ -1,0 +1,7 @@
+/// <summary>
+/// Returns an NGUI UIKeyNavigation; no setter is part of this contract.
+/// </summary>
+internal interface INavigationSource
+{
+  UIKeyNavigation GetKeyNavigation();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Read-only float multiplier; no range is enforced by this contract.
+/// </summary>
+internal interface IRadiusSource
+{
+  float GetRadiusMultiplier();
+}

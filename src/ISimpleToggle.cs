@@ -1,0 +1,8 @@
+/// <summary>
+/// A setter and getter for one bool flag.
+/// </summary>
+interface ISimpleToggle
+{
+    void SetFlag(bool flag);
+    bool GetFlag();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A read-only reference to a WheelSpinItem array.
+/// </summary>
+internal interface ISpinItems
+{
+  Simulation.WheelSpinItem[] spinningItems { get; }
+}

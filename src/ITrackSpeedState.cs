@@ -1,0 +1,7 @@
+/// <summary>
+/// A single read-write float that any holder of this interface can change.
+/// </summary>
+internal interface ITrackSpeedState
+{
+  float trackSpeed { get; set; }
+}

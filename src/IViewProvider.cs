@@ -1,0 +1,7 @@
+/// <summary>
+/// Getter only, so this interface gives no way to replace the view.
+/// </summary>
+interface IViewProvider
+{
+    fny GetView();
+}

@@ -1,0 +1,9 @@
+using Simulation.Hardware;
+
+/// <summary>
+/// Returns a DamageVignetteIndicator.
+/// </summary>
+interface IVignetteHolder
+{
+    DamageVignetteIndicator GetVignette();
+}

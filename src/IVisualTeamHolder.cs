@@ -1,0 +1,7 @@
+/// <summary>
+/// Read-write visual TeamColor.
+/// </summary>
+interface IVisualTeamHolder
+{
+    TeamColor visualTeam {get;set;}
+}

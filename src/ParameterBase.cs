@@ -1,0 +1,23 @@
+/// <summary>
+/// Subclasses share this length, title, mode and default unless they override them again.
+/// </summary>
+internal abstract class ParameterBase : gd {
+    public ParameterBase(string name, string description, int order) : base(name, description, order) {
+    }
+
+    protected override short GetLength() {
+        return 2;
+    }
+
+    protected override string GetTitle() {
+        return hbj.bfwo;
+    }
+
+    protected override byte GetMode() {
+        return 0;
+    }
+
+    protected override ConnectionInfo CreateDefaultValue() {
+        return sb.lyp().afhg();
+    }
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// Launches the Pit game mode.
+/// </summary>
+sealed class PitGameModeLauncher : doo
+{
+  public override void StartPitGameMode()
+  {
+    bmlj.Build(StringLookup.iiz(115410523));
+  }
+  
+  protected override void ExecutePitGameMode()
+  {
+    // The stats command is told the mode before it runs.
+    var clientCampaignStatsCommandItem = bmll.Build<bfo>();
+    clientCampaignStatsCommandItem.veu(GameModeType.Pit);
+
+    clientCampaignStatsCommandItem.Execute();
+  }
+}

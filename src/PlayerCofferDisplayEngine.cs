@@ -1,0 +1,376 @@
+using EventSystem.DataStructures;
+using RCNetwork.Events;
+using Simulation.GUI;
+using Svelto.Command;
+using Svelto.DataStructures;
+using Svelto.ECS;
+using Svelto.Factories;
+using Svelto.IoC;
+using Svelto.Observer;
+using Svelto.Observer.InterNamespace;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg, het>, IScreenState, IQueryingEntityViewEngine, Svelto.ES.Legacy.IComponent, IEngine
+{
+  private EventBroadcaster _eventBroadcaster;
+  private ICommandFactory _commandFactory;
+  private IMusicPresenter _musicPresenter;
+  private IPlayerIdentityMap _playerIdentityMap;
+  private IEntityViewsDB _entityViewsDB;
+  private readonly Dictionary<int, TeamAssignmentEvent> _teamAssignments ;
+  private readonly Dictionary<int, uint> _scores ;
+  private readonly FasterList<ShortcutHintEvent> _pendingVotes ;
+  private readonly IGameObjectFactory _gameObjectFactory ;
+  private readonly ShortcutHintEvent _voteEvent;
+  private gfg _screenView;
+  private het[] _pedestalWidgets;
+  private bool _widgetsReady;
+  private string[] _displayNames;
+  private string[] _playerNames;
+
+  public VotingAfterBattleEngine(InventoryObserver inventoryObserver, EventBroadcasterService broadcasterService, rm voteObserver, FrameworkEventBus frameworkEventBus, IGameObjectFactory gameObjectFactory)
+  {
+     _teamAssignments = new Dictionary<int, TeamAssignmentEvent>();
+        _scores = new Dictionary<int, uint>();
+        _pendingVotes = new FasterList<ShortcutHintEvent>();
+        _gameObjectFactory = gameObjectFactory;
+        _voteEvent = new ShortcutHintEvent(string.Empty, 0, VoteType.BestLooking);
+
+    // Each team assignment also seeds a zero score. That way every assigned player can be ranked,
+    // even one with no stat update. A repeated id overwrites both entries.
+    broadcasterService.aozk(new Action<string, int, bool, bool>((playerName, playerId, isMe, isMyTeam) =>
+    {
+      string displayName = this.PlayerIdentityMap.axvt(playerId);
+      TeamAssignmentEvent assignment = new TeamAssignmentEvent(playerId, playerName, displayName, isMe, isMyTeam);
+      this._teamAssignments[assignment.apff] = assignment;
+      this._scores[assignment.apff] = 0u;
+    }));
+    ((Observer<WeaponRoster, WeaponRoster>) inventoryObserver).AddAction(new ObserverAction<WeaponRoster>(this.OnLeaderboardUpdated));
+    ((Observer<ShortcutHintEvent, ShortcutHintEvent>) voteObserver).AddAction(new ObserverAction<ShortcutHintEvent>(this.OnVoteReceived));
+   frameworkEventBus.baug(new Action<bool>(this.OnVictoryChanged));
+  }
+
+  [Inject]
+  private EventBroadcaster Broadcaster
+  {
+    get => this._eventBroadcaster;
+    set => this._eventBroadcaster = value;
+  }
+
+  [Inject]
+  private ICommandFactory CommandFactory
+  {
+    get => this._commandFactory;
+    set => this._commandFactory = value;
+  }
+
+  [Inject]
+  private IMusicPresenter MusicPresenter
+  {
+    get => this._musicPresenter;
+    set => this._musicPresenter = value;
+  }
+
+  [Inject]
+  private IPlayerIdentityMap PlayerIdentityMap
+  {
+    get => this._playerIdentityMap;
+    set => this._playerIdentityMap = value;
+  }
+
+  public IEntityViewsDB entityViewsDB {
+    set => _entityViewsDB = value;
+    }
+
+  private IEntityViewsDB GetEntityViewsDB()
+  {
+    return this._entityViewsDB;
+  }
+
+  public BattleEndState GetActiveCuq()
+  {
+   return BattleEndState.Voting;
+  }
+    public bool IsHudVisible()
+    {
+      return false;
+    }
+
+    public bool IsMenuOpen()
+    {
+      return false;
+    }
+
+    public bool __ncbf5eb0fc465bdec6ed1d977()
+    {
+      return true;
+    }
+
+    public GuiScreens GetCurrentScreen()
+    {
+      return GuiScreens.VotingAfterBattleScreen;
+    }
+
+    public ShortCutMode GetShortcutMode()
+    {
+      return ShortCutMode.NoKeyboardInputAllowed;
+    }
+
+    public TopBarStyle GetTopBarStyle()
+    {
+      return TopBarStyle.FullScreenInterface;
+    }
+
+    public bool IsLoading()
+    {
+      return true;
+    }
+
+    void IQueryingEntityViewEngine.Ready()
+    {
+    }
+
+  /// <summary>
+  /// Votes that arrive before every pedestal show animation has ended are queued.
+  /// OnShowAnimationEnded replays them once the widgets can display them.
+  /// </summary>
+  private void OnVoteReceived(ref ShortcutHintEvent vote)
+  {
+    if (_widgetsReady)
+      this.ApplyVote(ref vote);
+    else
+      this._pendingVotes.Add(vote);
+  }
+
+  private void OnThresholdReached(int widgetId, string threshold)
+  {
+    fhw votingWidget = this.GetEntityViewsDB().QueryEntityView<fhw>(widgetId);
+    int robotWidgetId = votingWidget.avad.RobotWidgetID;
+    het robotWidget = this.GetEntityViewsDB().QueryEntityView<het>(robotWidgetId);
+     robotWidget.bgox.ThresholdUpdated.value = threshold;
+  }
+
+  /// <summary>
+  /// A vote is matched on both its vote type and the player name shown on the linked robot widget.
+  /// The count from the vote is assigned, not added, so the last vote applied decides the value
+  /// shown.
+  /// </summary>
+  private void ApplyVote(ref ShortcutHintEvent vote)
+  {
+    FasterReadOnlyList<fhw> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<fhw>();
+    for (int index = 0; index < votingWidgetEntityViews.Count; ++index)
+    {
+      if (votingWidgetEntityViews[index].avad.Type == vote.oql)
+      {
+        int robotWidgetId = votingWidgetEntityViews[index].avad.RobotWidgetID;
+        het playerRobotWidget = this.GetEntityViewsDB()
+          .QueryEntityView<het>(robotWidgetId);
+        if (playerRobotWidget.bgox.PlayerName.value == vote.oqj)
+        {
+          this.PlayVoteEffect(votingWidgetEntityViews[index].avad.ReceiveVoteParticlePrefab);
+          votingWidgetEntityViews[index].avad.CountUpdated.value =
+            vote.oqk;
+        }
+      }
+    }
+  }
+
+  private void PlayVoteEffect(GameObject prefab)
+  {
+    GameObject effect = this._gameObjectFactory.Build(prefab);
+    effect.transform.SetParent(prefab.transform.parent, false);
+    effect.gameObject.SetActive(true);
+  }
+
+  private void OnLeaderboardUpdated(ref WeaponRoster roster)
+  {
+    List<RosterEntry> entries = roster.GetEntries();
+    for (int index = 0; index < entries.Count; ++index)
+    {
+      // Both Score and Points write the same slot, so if a roster holds both, the later entry
+      // wins. These keys later index _teamAssignments when ranking, so each must also have a team
+      // assignment.
+      if (entries[index].akni() == InGameStatId.Score || entries[index].akni() == InGameStatId.Points)
+        this._scores[roster.GetMachineId()] = entries[index].aknk();
+    }
+  }
+
+  protected override void Add(gfg
+      obj)
+  {
+       _screenView = obj;
+        _screenView.bail.confirmButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnConfirmPressed));
+    }
+
+    protected override void Add(het obj)
+  {
+    obj.bgox.ShowAnimationEnded.NotifyOnValueSet(new Action<int, bool>(this.OnShowAnimationEnded));
+  }
+
+  protected override void Add(fhw obj)
+  {
+    obj.avad.ButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnVoteButtonPressed));
+    obj.avad.ThresholdReached.NotifyOnValueSet(new Action<int, string>(this.OnThresholdReached));
+  }
+
+  protected override void Remove(gfg obj)
+  {
+    obj.bail.confirmButtonPressed.StopNotify(new Action<int, bool>(this.OnConfirmPressed));
+  }
+
+  protected override void Remove(fhw obj)
+  {
+    obj.avad.ButtonPressed.StopNotify(new Action<int, bool>(this.OnVoteButtonPressed));
+    obj.avad.ThresholdReached.StopNotify(new Action<int, string>(this.OnThresholdReached));
+  }
+
+  protected override void Remove(het obj)
+  {
+    obj.bgox.ShowAnimationEnded.StopNotify(new Action<int, bool>(this.OnShowAnimationEnded));
+  }
+
+  public void SetInteractive(bool interactive)
+  {
+  }
+
+  /// <summary>
+  /// Reading this clears the active flag. Only the first call after the screen is activated returns
+  /// true.
+  /// </summary>
+  public bool IsInteractive()
+  {
+    if (!_screenView.bail.active.value)
+     return false;
+    _screenView.bail.active.value = false;
+    return true;
+  }
+
+  public bool IsBlocked()
+  {
+    return _screenView != null && _screenView.bail.active.value;
+  }
+
+  public BackgroundData __nbde4dc07a3077aabd0ea27db()
+  {
+    this.SetMapVisibility();
+    this.MusicPresenter.Detach();
+    _screenView.bail.active.value = true;
+    int index1 = 0;
+    FasterReadOnlyList<het> robotWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<het>();
+    // The pedestal holds whichever is smaller, the ranked players or the robot widgets. For
+    // example, 5 scores and 3 widgets give 3 places.
+    int num = this._scores.Count <= robotWidgetEntityViews.Count ? this._scores.Count : robotWidgetEntityViews.Count;
+    this._playerNames = new string[num];
+    this._displayNames = new string[num];
+    this._pedestalWidgets = new het[num];
+    _screenView.bail.numPlayersOnPedestal = num;
+    for (int index2 = 0; index2 < robotWidgetEntityViews.Count; ++index2)
+    {
+      // Widgets are placed by their PedestalPosition. Positions 0 to num-1 must each belong to
+      // exactly one widget, or a slot used below stays null.
+      robotWidgetEntityViews[index2].bgox.Active.value = robotWidgetEntityViews[index2].bgox.PedestalPosition < num;
+    }
+    for (int index2 = 0; index2 < robotWidgetEntityViews.Count; ++index2)
+    {
+      if (robotWidgetEntityViews[index2].bgox.Active.value)
+       _pedestalWidgets[robotWidgetEntityViews[index2].bgox.PedestalPosition] = robotWidgetEntityViews[index2];
+    }
+    // Players are sorted by score, highest first, with ties going to the lower player id. Scores
+    // {7:300, 3:300, 5:100} with 2 places give the order 3, then 7.
+    IEnumerable<KeyValuePair<int, uint>> keyValuePairs = Enumerable.Take(Enumerable.ThenBy(Enumerable.OrderByDescending(_scores, pair => pair.Value), pair => pair.Key), num);
+    using (IEnumerator<KeyValuePair<int, uint>> enumerator = keyValuePairs.GetEnumerator())
+    {
+      while (enumerator.MoveNext())
+      {
+        int key = enumerator.Current.Key;
+        _playerNames[index1] = _teamAssignments[key].apfg;
+         _displayNames[index1] = _teamAssignments[key].apfh;
+        _pedestalWidgets[index1].bgox.PlayerName.value = _playerNames[index1];
+        _pedestalWidgets[index1].bgox.DisplayName.value = _displayNames[index1];
+        _pedestalWidgets[index1].bgox.NumPlayersOnPedestal.value = num;
+        bool userIsOwner = _teamAssignments[key].apfi;
+        // IsMe and IsMyTeam are mutually exclusive here. The local player's widget never gets the
+        // team flag.
+        if (userIsOwner)
+          _pedestalWidgets[index1].bgox.IsMe.value = true;
+        else
+          _pedestalWidgets[index1].bgox.IsMyTeam.value = _teamAssignments[key].apfj;
+        ++index1;
+      }
+    }
+    _screenView.baim.Refresh();
+    return default(BackgroundData);
+  }
+
+  private void OnVictoryChanged(bool victory)
+  {
+    this._screenView.bail.victory.value = victory;
+  }
+
+  private void OnConfirmPressed(int id, bool pressed)
+  {
+    StartSessionCommand commandFromCache = this.CommandFactory.Build<StartSessionCommand>();
+    commandFromCache.Execute();
+  }
+
+  private void OnVoteButtonPressed(int widgetId, bool pressed)
+  {
+    FasterReadOnlyList<fhw> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<fhw>();
+    fhw entityView1 = this.GetEntityViewsDB().QueryEntityView<fhw>(widgetId);
+    VoteType type = entityView1.avad.Type;
+    int robotWidgetId = entityView1.avad.RobotWidgetID;
+    het entityView2 = this.GetEntityViewsDB().QueryEntityView<het>(robotWidgetId);
+    string str = entityView2.bgox.PlayerName.value;
+    // Pressing sends +1 and releasing sends -1 for the shown player. The single _voteEvent
+    // instance is overwritten before every broadcast.
+    this._voteEvent.oqm(str, pressed ? 1 : -1, type);
+    this.Broadcaster.__naad119cc4ee4c49007c03d95(NetworkEvent.UpdateVotingAfterBattle, this._voteEvent);
+    // While this button is pressed, the other buttons of the same vote type are disabled. This
+    // allows one vote per category.
+    for (int index = 0; index < votingWidgetEntityViews.Count; ++index)
+    {
+      if (votingWidgetEntityViews[index].ID != widgetId && votingWidgetEntityViews[index].avad.Type == type)
+        votingWidgetEntityViews[index].avad.ButtonEnabled.value = !pressed;
+    }
+  }
+
+  private void OnShowAnimationEnded(int id, bool ended)
+  {
+    _screenView.bail.numWidgetShowAnimationsEnded.value++;
+    // Queued votes are replayed only when the count of ended animations equals the number of
+    // pedestal players. _widgetsReady is set after the replay, so votes arriving during it are
+    // queued rather than applied.
+    if (_screenView.bail.numWidgetShowAnimationsEnded.value != _playerNames.Length)
+      return;
+    for (int index = 0; index < _pendingVotes.Count; ++index)
+    {
+      ShortcutHintEvent vote = _pendingVotes[index];
+      ApplyVote(ref vote);
+    }
+    _widgetsReady = true;
+  }
+
+  private void SetMapVisibility()
+  {
+    IMapVisibilityState state = GetMapVisibilityState(this.GetEntityViewsDB());
+    state.mapVisibility.value = MapVisibility.Good;
+  }
+
+  private static IMapVisibilityState GetMapVisibilityState(IEntityViewsDB entityViewsDB)
+  {
+    FasterReadOnlyList<BattleStatsEntityView> views = entityViewsDB.QueryEntityViews<BattleStatsEntityView>();
+    // Takes the first battle stats view; an empty query throws.
+    BattleStatsEntityView view = views[0];
+    IMapVisibilityState state = view.TeamComponent;
+    return state;
+  }
+}
+
+internal sealed class WeaponView : EntityView
+{
+  public WeaponViewComponent weaponViewComponent;
+  public buf widget;
+}

@@ -1,0 +1,8 @@
+public enum PopupMessageCategory
+{
+    /// <summary>
+    /// Warning is 0, so an unset category reads as Warning.
+    /// </summary>
+    Warning,
+    Tutorial,
+}

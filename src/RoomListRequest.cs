@@ -1,0 +1,62 @@
+using Services.Web;
+using Svelto.ServiceLayer;
+using Utility;
+
+/// <summary>
+/// Room timing request whose result is cached in ImageCache.ayvd and shared by every instance.
+/// </summary>
+internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMrRequest, IServiceRequest, IAnswerOnComplete<RoomTimingData>
+{
+    public RoomListRequest() : base(StringLookup.iiz(115383550), StringLookup.iiz(115428337), 3)
+    {
+    }
+
+    protected override byte GetOperationCode()
+    {
+        return 51;
+    }
+
+    public override void Execute()
+    {
+        // Goes to the server only when nothing is cached; otherwise answers at once with the
+        // cached value.
+        if (ImageCache.ayvd == null) {
+            base.Execute();
+        } else if (this.azen() != null && this.azen().succeed != null) {
+            this.azen().succeed(ImageCache.ayvd as RoomTimingData);
+        }
+    }
+
+    protected override RoomTimingData __n138ee3e0c14a0d492722eabe(ExitGames.Client.Photon.OperationResponse response)
+    {
+        ExitGames.Client.Photon.Hashtable hashtable = (ExitGames.Client.Photon.Hashtable)response.Parameters[61];
+        RoomTimingData roomTimingData = new RoomTimingData(hashtable);
+        // Caches the parsed result so later Execute calls skip the network.
+        ImageCache.ayvd = roomTimingData;
+        return roomTimingData;
+    }
+
+    protected override ExitGames.Client.Photon.OperationRequest BuildRequest()
+    {
+        return new ExitGames.Client.Photon.OperationRequest {
+            Parameters = new System.Collections.Generic.Dictionary<byte, object>(),
+            OperationCode = this.GetOperationCode()
+        };
+    }
+
+    /// <summary>
+    /// Clears the cache, so the next Execute sends a new request.
+    /// </summary>
+    public void Execute3()
+    {
+        ImageCache.ayvd = null;
+    }
+
+    /// <summary>
+    /// Parameter overrides are not supported and always throw.
+    /// </summary>
+    public void __naffd6baaa7ff0d24e6098c23(ParameterOverride parameterOverride)
+    {
+        throw new System.Exception(StringLookup.iiz(115428222));
+    }
+}

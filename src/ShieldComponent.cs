@@ -1,0 +1,7 @@
+/// <summary>
+/// Read-only int level; no setter is part of this contract.
+/// </summary>
+internal interface ShieldComponent
+{
+  int level { get; }
+}

@@ -1,0 +1,8 @@
+using Svelto.ECS;
+
+namespace Simulation.GraphicsSettings.Entities
+{
+    class MapSettingsEntityDescriptorHolder : GenericEntityDescriptorHolder<ProjectileEntityDescriptor>
+    {
+    }
+}

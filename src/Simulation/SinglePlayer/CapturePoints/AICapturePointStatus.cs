@@ -1,0 +1,12 @@
+namespace Simulation.SinglePlayer.CapturePoints
+{
+    /// <summary>
+    /// Neutral is 0 and therefore the value of an unset status.
+    /// </summary>
+    public enum AICapturePointStatus
+    {
+        Neutral,
+        Captured,
+        UnderAttack
+    }
+}

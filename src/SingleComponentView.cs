@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+/// <summary>
+/// Entity view holding one view component.
+/// </summary>
+sealed class SingleComponentView : EntityView
+{
+    public IViewComponent component;
+}

@@ -1,0 +1,8 @@
+public enum SpecialCubesKind
+{
+    /// <summary>
+    /// None is 0, so an ordinary cube needs no explicit kind.
+    /// </summary>
+    None,
+    LeagueBadge
+}

@@ -1,0 +1,99 @@
+using Robocraft.GUI;
+using Svelto.DataStructures;
+using Svelto.ECS;
+using Svelto.Factories;
+using UnityEngine;
+
+/// <summary>
+/// Shows a speedometer HUD only for the entity the local player owns.
+/// </summary>
+internal sealed class SpeedometerEngine : SingleEntityViewEngine<SpeedometerEntityView>, IQueryingEntityViewEngine, IEngine
+{
+    [System.Diagnostics.DebuggerBrowsableAttribute((System.Diagnostics.DebuggerBrowsableState)0)]
+    private IEntityViewsDB entityViews;
+
+    private IGameObjectFactory gameObjectFactory;
+
+    private IFrameworkLifecycle lifecycle;
+
+    private SpeedometerHud speedometerHud;
+
+    public SpeedometerEngine(IGameObjectFactory factory, IFrameworkLifecycle frameworkLifecycle)
+    {
+        gameObjectFactory = factory;
+        lifecycle = frameworkLifecycle;
+        // Listeners are attached once the framework signals, so that entity views can be queried
+        // then.
+        lifecycle.aycq(RegisterListeners);
+    }
+
+    private IEntityViewsDB GetEntityViews()
+    {
+        return entityViews;
+    }
+
+    public IEntityViewsDB entityViewsDB
+    {
+        set
+        {
+            entityViews = value;
+        }
+    }
+
+    public void Ready()
+    {
+    }
+
+    protected override void Add(SpeedometerEntityView view)
+    {
+        // Only the local player's vehicle gets a HUD, and it starts hidden.
+        if(view.qqp.ownedByMe)
+        {
+            GameObject gameObject = gameObjectFactory.Build(StringLookup.iiz(115414813));
+            gameObject.SetActive(false);
+            speedometerHud = gameObject.GetComponent<SpeedometerHud>();
+        }
+    }
+
+    protected override void Remove(SpeedometerEntityView view)
+    {
+        if(view.qqp.ownedByMe)
+        {
+            // Detaches the same handlers that RegisterListeners attached, matched by delegate
+            // equality.
+            view.qqo.__n913bb9698f46ec3185e10ea4().StopNotify(new System.Action<int, float>(OnSpeedChanged));
+            view.qqo.__n2fdc329409e20615c33225cb().StopNotify(new System.Action<int, bool>(OnVisibilityChanged));
+        }
+    }
+
+    private void OnSpeedChanged(int id, float speed)
+    {
+        speedometerHud.displayedSpeed = speed;
+    }
+
+    private void OnVisibilityChanged(int id, bool shown)
+    {
+        speedometerHud.isShown = shown;
+    }
+
+    private void RegisterListeners()
+    {
+        FasterReadOnlyList<SpeedometerEntityView> views = GetEntityViews().QueryEntityViews<SpeedometerEntityView>();
+        foreach (SpeedometerEntityView current in views)
+        {
+            if (current.qqp.ownedByMe)
+            {
+                current.qqo.__n913bb9698f46ec3185e10ea4().NotifyOnValueSet(new System.Action<int, float>(OnSpeedChanged));
+                current.qqo.__n2fdc329409e20615c33225cb().NotifyOnValueSet(new System.Action<int, bool>(OnVisibilityChanged));
+                // The HUD may not exist yet, so the initial visibility is pushed only once it
+                // does.
+                if (speedometerHud != (Object)null)
+                {
+                    OnVisibilityChanged(current.ID, current.qqo.__n2fdc329409e20615c33225cb().value);
+                }
+                // Only the first owned view is wired up; any later ones are ignored.
+                break;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+/// <summary>
+/// Entity view exposing a single spotter node.
+/// </summary>
+sealed class SpotterView : EntityView
+{
+    public edw spotterNode;
+}

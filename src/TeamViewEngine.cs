@@ -1,0 +1,118 @@
+#nullable disable
+using System;
+using System.Collections;
+using Svelto.ECS;
+using Svelto.Tasks;
+using UnityEngine;
+
+/// <summary>
+/// Drives the base-capture hint shown to players: visibility and label text each frame.
+/// </summary>
+internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>, IQueryingEntityViewEngine, IEngine
+{
+  public IEntityViewsDB entityViewsDB { private get; set; }
+
+  private EventRegistry registry;
+
+  public TeamViewEngine(EventRegistry mScoreCommunicator)
+  {
+    registry = mScoreCommunicator;
+    // Subscribed in the constructor and never removed, so the registry keeps this engine alive.
+    registry.bgnq(new Action<int, bool>(OnBaseStateChanged));
+  }
+
+  public void Ready()
+  {
+    TaskRunnerExtensions.Run(UpdateVisibility());
+  }
+
+  protected override void Add(PlayerEntityView entity)
+  {
+    // Listens for damage on the enemy team's base; Remove must pass the same team to unsubscribe.
+    registry.bgog(entity.vej.enemyTeam, new EventRegistry.hen(OnBaseDamaged));
+  }
+
+  protected override void Remove(PlayerEntityView entity)
+  {
+    registry.bgoh(entity.vej.enemyTeam, new EventRegistry.hen(OnBaseDamaged));
+  }
+
+  /// <summary>
+  /// Applies the new owner and inside-base flag to every player view.
+  /// </summary>
+  private void OnBaseStateChanged(int playerTeamId, bool insideBase)
+  {
+    foreach (PlayerEntityView view in entityViewsDB.QueryEntityViews<PlayerEntityView>())
+    {
+      view.veh.ownerTeamId = playerTeamId;
+      view.vej.isInsideBase = insideBase;
+    }
+  }
+
+  private IEnumerator UpdateVisibility()
+  {
+    while (true)
+    {
+      // Yields first, so the loop starts on the frame after Ready.
+      yield return null;
+      foreach (PlayerEntityView view in entityViewsDB.QueryEntityViews<PlayerEntityView>())
+      {
+        int ownerTeamId = view.veh.ownerTeamId;
+        // Minus one means no owner; the view keeps its previous shown state.
+        if (ownerTeamId == -1)
+          continue;
+        int myTeam = view.vej.myTeam;
+        CaptureBaseView teamDataEntityView = FindTeamView(ownerTeamId);
+        // Hint shows inside an enemy base, or inside an own base only when the check on its view
+        // returns true.
+        view.vei.shown = view.vej.isInsideBase && (ownerTeamId != myTeam || ownerTeamId == myTeam && teamDataEntityView.apmr.__n9d5c533c41e83ed9b3e0fe53());
+        if (view.vei.shown)
+        {
+          float now = GetTime();
+          // Example: damaged at 10.0 s with a 3 s duration, the damage label shows until 13.0 s.
+          bool recentlyDamaged = now - view.vej.lastDamagedTime < view.vej.damagedHintDuration;
+          UpdateLabel(view, recentlyDamaged, teamDataEntityView.apmr.__n9d5c533c41e83ed9b3e0fe53());
+        }
+      }
+    }
+  }
+
+  private void OnBaseDamaged()
+  {
+    foreach (PlayerEntityView entity in entityViewsDB.QueryEntityViews<PlayerEntityView>())
+    {
+      if (entity.veh.ownerTeamId != entity.vej.myTeam)
+        entity.vej.lastDamagedTime = GetTime();
+    }
+  }
+
+  private static float GetTime() => Time.timeSinceLevelLoad;
+
+  /// <summary>
+  /// Returns the first capture view owned by the team, or null when none matches.
+  /// </summary>
+  private CaptureBaseView FindTeamView(int teamId)
+  {
+    foreach (CaptureBaseView view in entityViewsDB.QueryEntityViews<CaptureBaseView>())
+    {
+      if (view.apms.ownerTeamId == teamId)
+        return view;
+    }
+    return null;
+  }
+
+  /// <summary>
+  /// Damage wins over the immortal label, which wins over the default label.
+  /// </summary>
+  private void UpdateLabel(PlayerEntityView playerBaseIndicatorEntityView, bool recentlyDamaged, bool isImmortal)
+  {
+    string str;
+    if (recentlyDamaged)
+      str = StringLookup.iiz(115415262);
+    else if (isImmortal)
+      str = StringLookup.iiz(115433754);
+    else
+      str = StringLookup.iiz(115433743);
+    playerBaseIndicatorEntityView.veg.label = StringTableBase<StringTable>.Instance.GetString(str);
+  }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds the vertical control axis value for the hardware control interface.
+/// </summary>
+internal sealed class VerticalInputComponent : Simulation.Hardware.IVerticalControlComponent
+{
+    public float verticalAxis { get; set; }
+}

@@ -1,0 +1,17 @@
+internal sealed class ViewFactory : MessageBrokerFactory, IEventBusProvider
+{
+    private readonly ContextSource _contextSource;
+
+    public ViewFactory(ContextSource contextSource)
+    {
+        _contextSource = contextSource;
+    }
+
+    /// <summary>
+    /// Each call returns a new PanelView instead of a shared bus.
+    /// </summary>
+    public IEventBus GetEventBus()
+    {
+        return new PanelView(_contextSource);
+    }
+}
