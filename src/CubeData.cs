@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+
+/// <summary>
+/// One cube of a layout: its cube coordinate, the direction it expands in and, for any direction
+/// but DownCenter, its up value. The GUI also takes it as the data behind a component; a plain
+/// cube holds no list items, and kinds that list items override the three list calls.
+/// </summary>
+internal class CubeData
+{
+    public enum Direction : byte
+    {
+        DownCenter
+    }
+
+    public Byte3 position;
+    public Direction expandDirection;
+    public int up;
+
+    /// <summary>
+    /// Loads the items; a plain cube has nothing to load.
+    /// </summary>
+    public virtual IEnumerator __nc56820ec99f886dd0797f21c()
+    {
+        yield break;
+    }
+
+    /// <summary>
+    /// How many items the given list holds.
+    /// </summary>
+    public virtual int __n853f5b6ff5e21469c4b5b9bd(int list)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// The item at index in the given list.
+    /// </summary>
+    public virtual T __n4608c1ab23232dee17bf5906<T>(int index, int list)
+    {
+        throw new ArgumentOutOfRangeException("index", index, GetType().Name + " holds no items in list " + list);
+    }
+}

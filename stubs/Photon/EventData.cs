@@ -1,0 +1,36 @@
+// Stand-in for the Photon network client (ExitGames.Client.Photon): an event pushed by the server. Written from the calls in src/.
+using System.Collections.Generic;
+
+namespace ExitGames.Client.Photon
+{
+    /// <summary>An event from the server: its code and its parameters by byte key.</summary>
+    public class EventData
+    {
+        public byte Code;
+
+        public Dictionary<byte, object> Parameters;
+
+        /// <summary>The parameter under that key, or null when the event lacks it.</summary>
+        public object this[byte key]
+        {
+            get
+            {
+                object value;
+                if (Parameters != null && Parameters.TryGetValue(key, out value))
+                    return value;
+                return null;
+            }
+            set
+            {
+                if (Parameters == null)
+                    Parameters = new Dictionary<byte, object>();
+                Parameters[key] = value;
+            }
+        }
+
+        public override string ToString()
+        {
+            return string.Format("Event {0}.", Code);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the Svelto framework (global namespace, as src/ names it without a Svelto import): the context MonoBehaviour that creates a composition root. Written from the calls in src/.
+using Svelto.Context;
+
+/// <summary>
+/// Creates the composition root T in Awake and calls OnContextCreated(this); calls
+/// OnContextInitialized in Start (before the first frame); calls OnContextDestroyed in OnDestroy.
+/// </summary>
+public class UnityContext<T> : UnityContext where T : class, ICompositionRoot, new()
+{
+    T _applicationRoot;
+
+    protected virtual void Awake()
+    {
+        _applicationRoot = new T();
+        _applicationRoot.OnContextCreated(this);
+    }
+
+    protected virtual void Start()
+    {
+        if (_applicationRoot != null)
+            _applicationRoot.OnContextInitialized();
+    }
+
+    protected virtual void OnDestroy()
+    {
+        if (_applicationRoot != null)
+            _applicationRoot.OnContextDestroyed();
+    }
+}

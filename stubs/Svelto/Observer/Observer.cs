@@ -1,0 +1,35 @@
+// Stand-in for the Svelto framework (Svelto.Observer): the value-less observer. Written from the calls in src/.
+using System;
+using System.Collections.Generic;
+
+namespace Svelto.Observer
+{
+    /// <summary>Listens to an Observable; each Dispatch on it calls the added actions in order.</summary>
+    public class Observer
+    {
+        readonly List<Action> _actions = new List<Action>();
+
+        public Observer(Observable observable)
+        {
+            if (observable != null)
+                observable.Notify += OnObservableDispatched;
+        }
+
+        public void AddAction(Action action)
+        {
+            if (action != null)
+                _actions.Add(action);
+        }
+
+        public void RemoveAction(Action action)
+        {
+            _actions.Remove(action);
+        }
+
+        void OnObservableDispatched()
+        {
+            foreach (var action in _actions.ToArray())
+                action();
+        }
+    }
+}

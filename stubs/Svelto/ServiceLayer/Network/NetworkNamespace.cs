@@ -1,0 +1,11 @@
+// Stand-in for the Svelto framework (Svelto.ServiceLayer.Network). Written from the calls in src/.
+namespace Svelto.ServiceLayer.Network
+{
+    /// <summary>
+    /// src/ imports this namespace (src/ClientCache.cs) without naming any of its members; a
+    /// namespace only exists in C# when it holds a type, so this empty holder keeps the import valid.
+    /// </summary>
+    public static class NetworkNamespace
+    {
+    }
+}

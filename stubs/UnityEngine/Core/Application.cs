@@ -1,0 +1,15 @@
+// Stand-in for the game engine's API (UnityEngine): the running application. Written from the calls in src/.
+namespace UnityEngine
+{
+    /// <summary>The application: Quit only records that it was asked for (the host decides when the run ends).</summary>
+    public static class Application
+    {
+        private static bool s_QuitRequested;
+
+        public static void Quit()
+        {
+            if (!s_QuitRequested) Debug.Log("Application.Quit requested");
+            s_QuitRequested = true;
+        }
+    }
+}

@@ -1,0 +1,191 @@
+// Stand-in for the game engine's UI kit: a callback held in a widget's event list. Written from the calls in src/.
+using System;
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    Callback _callback;
+
+    /// <summary>When false, Execute(list) removes the delegate after running it once.</summary>
+    public bool oneShot;
+
+    public EventDelegate()
+    {
+    }
+
+    public EventDelegate(Callback call)
+    {
+        _callback = call;
+    }
+
+    public bool isValid
+    {
+        get { return _callback != null; }
+    }
+
+    public void Set(Callback call)
+    {
+        _callback = call;
+    }
+
+    public void Clear()
+    {
+        _callback = null;
+    }
+
+    /// <summary>Runs the callback; returns whether there was one to run.</summary>
+    public bool Execute()
+    {
+        if (_callback == null)
+            return false;
+        _callback();
+        return true;
+    }
+
+    /// <summary>Runs every delegate of the list in order; one-shot delegates are removed after running.</summary>
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null)
+            return;
+        for (int i = 0; i < list.Count; )
+        {
+            EventDelegate del = list[i];
+            if (del == null)
+            {
+                list.RemoveAt(i);
+                continue;
+            }
+            del.Execute();
+            if (i >= list.Count || list[i] != del)
+                continue; // the callback changed the list; carry on from the same slot
+            if (del.oneShot)
+            {
+                list.RemoveAt(i);
+                continue;
+            }
+            i++;
+        }
+    }
+
+    public static bool IsValid(List<EventDelegate> list)
+    {
+        if (list == null)
+            return false;
+        foreach (EventDelegate del in list)
+            if (del != null && del.isValid)
+                return true;
+        return false;
+    }
+
+    /// <summary>Adds the callback unless the list already holds it; returns the delegate holding it.</summary>
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+    {
+        return Add(list, callback, false);
+    }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    {
+        if (list == null)
+            return null;
+        foreach (EventDelegate existing in list)
+            if (existing != null && existing.Equals(callback))
+                return existing;
+        EventDelegate del = new EventDelegate(callback);
+        del.oneShot = oneShot;
+        list.Add(del);
+        return del;
+    }
+
+    public static void Add(List<EventDelegate> list, EventDelegate ev)
+    {
+        Add(list, ev, ev != null && ev.oneShot);
+    }
+
+    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
+    {
+        if (list == null || ev == null)
+            return;
+        foreach (EventDelegate existing in list)
+            if (existing != null && existing.Equals(ev))
+                return;
+        EventDelegate copy = new EventDelegate(ev._callback);
+        copy.oneShot = oneShot;
+        list.Add(copy);
+    }
+
+    /// <summary>Replaces the list's contents with the one callback.</summary>
+    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
+    {
+        if (list == null)
+            return null;
+        EventDelegate del = new EventDelegate(callback);
+        list.Clear();
+        list.Add(del);
+        return del;
+    }
+
+    public static void Set(List<EventDelegate> list, EventDelegate del)
+    {
+        if (list == null)
+            return;
+        list.Clear();
+        list.Add(del);
+    }
+
+    public static bool Remove(List<EventDelegate> list, Callback callback)
+    {
+        if (list == null)
+            return false;
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (list[i] != null && list[i].Equals(callback))
+            {
+                list.RemoveAt(i);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
+    {
+        if (list == null || ev == null)
+            return false;
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (list[i] != null && list[i].Equals(ev))
+            {
+                list.RemoveAt(i);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public override bool Equals(object obj)
+    {
+        if (obj == null)
+            return false;
+        Callback cb = obj as Callback;
+        if (cb != null)
+            return cb.Equals(_callback);
+        EventDelegate other = obj as EventDelegate;
+        if (other != null)
+            return ReferenceEquals(this, other) || (_callback != null && _callback.Equals(other._callback));
+        return false;
+    }
+
+    public override int GetHashCode()
+    {
+        return _callback != null ? _callback.GetHashCode() : 0;
+    }
+
+    public override string ToString()
+    {
+        if (_callback == null)
+            return "[delegate]";
+        return (_callback.Target != null ? _callback.Target.GetType().Name : "static") + "/" + _callback.Method.Name;
+    }
+}
