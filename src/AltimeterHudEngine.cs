@@ -36,11 +36,11 @@ internal sealed class AltimeterHudEngine : SingleEntityViewEngine<AltimeterView>
             go.SetActive(false);
             _altimeterHud = go.GetComponent<AltimeterHud>();
 
-            entityView.altimeterComponent.GetHeight().NotifyOnValueSet(new Action<int, float>(OnHeightChanged));
-            entityView.altimeterComponent.GetIsShown().NotifyOnValueSet(new Action<int, bool>(OnShownChanged));
+            entityView.altimeterComponent.GetSpeedDispatcher().NotifyOnValueSet(new Action<int, float>(OnHeightChanged));
+            entityView.altimeterComponent.GetActiveDispatcher().NotifyOnValueSet(new Action<int, bool>(OnShownChanged));
             // Applies the current value straight away, because NotifyOnValueSet only reports later
             // changes.
-            OnShownChanged(entityView.ID, entityView.altimeterComponent.GetIsShown().value);
+            OnShownChanged(entityView.ID, entityView.altimeterComponent.GetActiveDispatcher().value);
         }
     }
 
@@ -49,8 +49,8 @@ internal sealed class AltimeterHudEngine : SingleEntityViewEngine<AltimeterView>
         if (entityView.ownershipComponent.ownedByMe)
         {
             // The built HUD object is neither destroyed nor cleared here.
-            entityView.altimeterComponent.GetHeight().StopNotify(new Action<int, float>(OnHeightChanged));
-            entityView.altimeterComponent.GetIsShown().StopNotify(new Action<int, bool>(OnShownChanged));
+            entityView.altimeterComponent.GetSpeedDispatcher().StopNotify(new Action<int, float>(OnHeightChanged));
+            entityView.altimeterComponent.GetActiveDispatcher().StopNotify(new Action<int, bool>(OnShownChanged));
         }
     }
 

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using Services.Web;
 using Svelto.DataStructures;
 using Svelto.ECS;
+using Svelto.Tasks;
 using Svelto.ServiceLayer;
 using UnityEngine;
 
@@ -52,13 +53,13 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
   /// </summary>
   protected override void Add(AltimeterView view)
   {
-    if (view.aghg.ownedByMe == true)
+    if (view.ownershipComponent.ownedByMe == true)
     {
-      view.aghe.SetIndex(OWNED_UPDATE_INTERVAL);
+      view.altimeterComponent.SetIndex(OWNED_UPDATE_INTERVAL);
     }
     else
     {
-      view.aghe.SetIndex(REMOTE_UPDATE_INTERVAL);
+      view.altimeterComponent.SetIndex(REMOTE_UPDATE_INTERVAL);
     }
     UpdateViewAltitude(view);
   }
@@ -81,9 +82,9 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
   
   void UpdateAltitude(AltimeterView vehicleView)
   {
-    Rigidbody rigidbody = vehicleView.aghf.rb;
+    Rigidbody rigidbody = vehicleView.rigidBodyComponent.rb;
     GameObject vehicleGameObject = rigidbody.gameObject;
-    IDispatcherBundle vehicleTrigger = vehicleView.aghe;
+    IDispatcherBundle vehicleTrigger = vehicleView.altimeterComponent;
     if (rigidbody != null)
     {
       // Copies the object's active state into the dispatcher, so inactive vehicles stop counting
@@ -110,16 +111,16 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
 
   void UpdateViewAltitude(AltimeterView vehicle)
   {
-    Rigidbody rigidBody = vehicle.aghf.rb;
+    Rigidbody rigidBody = vehicle.rigidBodyComponent.rb;
     // The height is taken at the centre of mass, relative to the terrain service's reference
     // height, and multiplied by the display scale.
     float measuredAltitude = (rigidBody.worldCenterOfMass.y - _terrainService.aebh()) * _measureScale;
-    vehicle.aghe.GetSpeedDispatcher().value = measuredAltitude;
+    vehicle.altimeterComponent.GetSpeedDispatcher().value = measuredAltitude;
 
     int count;
     // Pushes the same value to every eks view grouped under the vehicle owner's machine id. If
     // count is 0, nothing is written.
-    eks[] index = GetEntityViewsDB().QueryGroupedEntityViewsAsArray<eks>(vehicle.aghg.ownerMachineId, out count);
+    eks[] index = GetEntityViewsDB().QueryGroupedEntityViewsAsArray<eks>(vehicle.ownershipComponent.ownerMachineId, out count);
     for (int i = 0; i < count; i++)
     {
       index[i].apfv.displayedAltitude3d = measuredAltitude;

@@ -1,5 +1,6 @@
 using System;
 
+using Log;
 using Svelto.Command;
 using Svelto.Context;
 using Svelto.Context.Legacy;
@@ -55,7 +56,7 @@ abstract class BaseInstaller:
     aww _feedSource;
     fsr _stunSource;
     caa _lifecycleListener;
-    atl _itemCategorySource;
+    ItemCategoryObservable _itemCategorySource;
     ProjectileDispatch _projectileDispatch;
     aaf _statSource;
     dao _hitSource;
@@ -333,6 +334,7 @@ abstract class BaseInstaller:
         container.Bind<InputHandler>().AsSingle<KeyboardInputHandler>();
 
         ScreenContext screenContext = new ScreenContext();
+        container.Bind<ScreenContext>().AsInstance(screenContext);
         container.Bind<ITutorialController>().AsInstance(new gbi(screenContext));
         // The first argument to nz is null.
         container.Bind<nz>().AsInstance(new nz(null, new ko(screenContext)));
@@ -345,10 +347,10 @@ abstract class BaseInstaller:
         ContextSource contextSource = new ContextSource(contextData);
         container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(contextSource));
         container.Bind<AnswerServices>().AsSingle<glb>();
-        container.BindSelf<cqw>();
-        // Build is called while binding is still going on, so cqw must be resolvable with only the
+        container.BindSelf<TeamBuffObservable>();
+        // Build is called while binding is still going on, so TeamBuffObservable must be resolvable with only the
         // bindings made above this line.
-        container.Bind<TeamBuffObserver>().AsInstance(new TeamBuffObserver(container.Build<cqw>()));
+        container.Bind<TeamBuffObserver>().AsInstance(new TeamBuffObserver(container.Build<TeamBuffObservable>()));
 
         dkm lobbyData = new dkm();
         gaf lobbySource = new gaf(lobbyData);
@@ -428,9 +430,9 @@ abstract class BaseInstaller:
         container.BindSelf<StructureSpawner>();
         container.BindSelf<GameModeService>();
         container.BindSelf<cvp>();
-        // NavigationService and ItemSlot2 are both bound AsSingle with geq.
+        // ItemSlot2 is bound to the same geq instance as NavigationService.
         container.Bind<NavigationService>().AsSingle<geq>();
-        container.Bind<ItemSlot2>().AsSingle<geq>();
+        container.Bind<ItemSlot2>().AsInstance(container.Build<NavigationService>());
 
         _crosshairState = new CrosshairState();
         container.Bind<CrosshairState>().AsInstance(_crosshairState);
@@ -486,8 +488,8 @@ abstract class BaseInstaller:
 
         _feedSource = new aww();
         container.Bind<ff>().AsInstance(new ff(_feedSource));
-        _itemCategorySource = new atl();
-        container.Bind<atl>().AsInstance(_itemCategorySource);
+        _itemCategorySource = new ItemCategoryObservable();
+        container.Bind<ItemCategoryObservable>().AsInstance(_itemCategorySource);
 
         container.BindSelf<cuy>();
         container.BindSelf<cus>();
@@ -558,7 +560,7 @@ abstract class BaseInstaller:
         container.BindSelf<gmj>();
         container.BindSelf<RobotSanctionController>();
         container.BindSelf<IPlayerDirectory>();
-        container.BindSelf<ekk>();
+        container.BindSelf<MachineMapService>();
 
         _boolObservable = new BoolObservable();
         container.Bind<BoolObservable>().AsInstance(_boolObservable);
@@ -642,7 +644,7 @@ abstract class BaseInstaller:
 		/// <summary>
 		/// The single place where engines are added to the Svelto root.
 		/// </summary>
-		void _AddEngine(IEngine engine)
+		protected void _AddEngine(IEngine engine)
     {
 			_enginesRootSvelto.AddEngine(engine);
     }
@@ -1090,7 +1092,7 @@ abstract class BaseInstaller:
         _AddEngine(new SpeedometerEngine(gameObjectFactory, container.Build<IFrameworkLifecycle>()));
         _AddEngine(new AltitudeDisplayEngine(serviceRequestFactory, container.Build<cqr>()));
         _AddEngine(new AltimeterHudEngine(gameObjectFactory));
-        _AddEngine(new MachineDestroyEngine(new xv(container.Build<sr>()), entityFunctions, container.Build<ekk>(), container.Build<ICommandFactory>(), container.Build<IPlayerIdentityMap>(), container.Build<IPlayerDirectory>(), container.Build<WeaponTickerService>(), container.Build<MachineTickerRegistry>(), container.Build<VehicleAssembler>()));
+        _AddEngine(container.Inject(new MachineDestroyEngine(new MachineDestroyedObserver(container.Build<sr>()), entityFunctions, container.Build<MachineMapService>(), container.Build<ICommandFactory>(), container.Build<IPlayerIdentityMap>(), container.Build<IPlayerDirectory>(), container.Build<WeaponTickerService>(), container.Build<MachineTickerRegistry>(), container.Build<VehicleAssembler>())));
         _AddEngine(new hcv());
         _AddEngine(new fcs(container.Build<djf>()));
 

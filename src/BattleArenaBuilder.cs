@@ -350,7 +350,7 @@ internal sealed class BattleArenaBuilder
 		Config.Register(TargetType.EqualizerCrystal, 0, slot.machineMap);
 		Ammo.Register(TargetType.EqualizerCrystal, 0);
 		// -1 gives the crystal no team for collisions, where team bases pass their own id.
-		Colliders.Register(TargetType.EqualizerCrystal, 0, -1);
+		Colliders.Assign(TargetType.EqualizerCrystal, 0, -1);
 		yield return null;
 	}
 
@@ -426,7 +426,7 @@ internal sealed class BattleArenaBuilder
 		Anchors.Register(TargetType.TeamBase, id, a.rigidbody);
 		Config.Register(TargetType.TeamBase, id, a.machineMap);
 		Ammo.Register(TargetType.TeamBase, b);
-		Colliders.Register(TargetType.TeamBase, b, b);
+		Colliders.Assign(TargetType.TeamBase, b, b);
 	}
 
 	private void AttachShield(bool a, Transform b, int c)
@@ -473,6 +473,6 @@ internal sealed class BattleArenaBuilder
 
 	private bool IsMirroredBase(int a)
 	{
-		return Colliders.IsMirrored(a);
+		return Colliders.IsLockTarget(a);
 	}
 }

@@ -216,9 +216,9 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
         iconRects = rects;
     }
 
-    public BackgroundData Show() {
+    public BackgroundData GetBackground() {
         playerLayout.Show();
-        // OK is only usable once the battle is over. CanClose uses the same rule.
+        // OK is only usable once the battle is over. IsOverlayVisible uses the same rule.
         playerLayout.SetOKButtonEnabled(BattleInfo.IsBattleOver());
         RefreshSorting();
         if (BattleInfo.IsBattleOver()) {
@@ -266,7 +266,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public bool CanClose() {
+    public bool IsOverlayVisible() {
         return BattleInfo.IsBattleOver();
     }
 
@@ -513,14 +513,14 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
     /// updates for that id find no row.
     /// </summary>
     public void UpdateTeamAssignment(ref TeamAssignmentEvent assignment) {
-        var index = IndexOfPlayer(assignment.PlayerName);
+        var index = IndexOfPlayer(assignment.apfg);
         if (index != -1) {
-            playerRows[index].PlayerId = assignment.PlayerId;
+            playerRows[index].PlayerId = assignment.apff;
         }
         // Only the local player's assignment recolours rows and resets to the default sort. Other
         // players' assignments just record the id.
-        if (Colliders.IsLocal(Simulation.Hardware.Weapons.TargetType.Player, assignment.PlayerId)) {
-            UpdateTeamColours(assignment.PlayerId);
+        if (Colliders.IsLocal(Simulation.Hardware.Weapons.TargetType.Player, assignment.apff)) {
+            UpdateTeamColours(assignment.apff);
             SortByDefault(false);
         }
     }

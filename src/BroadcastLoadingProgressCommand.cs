@@ -31,7 +31,7 @@ sealed class BroadcastLoadingProgressCommand : ICommand
 
     public void Execute()
     {
-        EventDispatcher.__naad119cc4ee4c49007c03d95(NetworkEvent.BroadcastLoadingProgress, progress);
+        EventDispatcher.RouteEvent(NetworkEvent.BroadcastLoadingProgress, progress);
     }
 
     ScoreChangedCommandData progress;

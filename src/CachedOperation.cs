@@ -13,7 +13,7 @@ abstract class CachedOperation : PhotonRequestBase
         : base(operationName, serverName, operationCode)
     {
         // If the request fails, the alternative behaviour quits the application.
-        kwt.SetAlternativeBehaviour(Application.Quit, StringLookup.iiz(115397293));
+        behaviour.SetAlternativeBehaviour(Application.Quit, StringLookup.iiz(115397293));
     }
 
     public override void Execute()

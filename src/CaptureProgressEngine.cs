@@ -3,6 +3,7 @@ using Svelto.ECS;
 using Svelto.IoC;
 using Svelto.Observer;
 using Svelto.Tasks;
+using Svelto.Tasks.Enumerators;
 using UnityEngine;
 
 /// <summary>
@@ -127,7 +128,7 @@ internal sealed class CaptureProgressEngine : SingleEntityViewEngine<CapturePoin
         int zoneId = args.zoneIndex + ZONE_ID_OFFSET;
         CaptureZoneView zone;
         _entityViewsDB.TryQueryEntityView(zoneId, out zone);
-        CaptureEvent captureEvent = args.eventType;
+        CaptureEvent captureEvent = args.teamBaseState;
 
         // An event for a zone that is not registered yet is expected for Spawn and is dropped
         // silently. Any other event type is logged as an error.
@@ -141,7 +142,7 @@ internal sealed class CaptureProgressEngine : SingleEntityViewEngine<CapturePoin
         switch (captureEvent)
         {
             case CaptureEvent.CaptureStarted:
-                if (teams.IsOwnTeam(args.attackingTeam))
+                if (teams.IsLockTarget(args.attackingTeam))
                     zone.captureStateComponent.SetState(CaptureState.Capturing);
                 else
                     zone.captureStateComponent.SetState(CaptureState.None);
@@ -152,7 +153,7 @@ internal sealed class CaptureProgressEngine : SingleEntityViewEngine<CapturePoin
                 break;
             case CaptureEvent.CaptureStoppedByDefenders:
             case CaptureEvent.CaptureLocked:
-                if (teams.IsOwnTeam(args.defendingTeam))
+                if (teams.IsLockTarget(args.defendingTeam))
                     zone.captureStateComponent.SetState(CaptureState.Defending);
                 else
                     zone.captureStateComponent.SetState(CaptureState.Contested);
@@ -160,7 +161,7 @@ internal sealed class CaptureProgressEngine : SingleEntityViewEngine<CapturePoin
             // On completion the capture state resets to None, and only the team colour records who
             // took the zone.
             case CaptureEvent.CaptureCompleted:
-                if (teams.IsOwnTeam(args.attackingTeam))
+                if (teams.IsLockTarget(args.attackingTeam))
                     zone.teamVisualComponent.visualTeam = TeamColor.Ally;
                 else
                     zone.teamVisualComponent.visualTeam = TeamColor.Enemy;

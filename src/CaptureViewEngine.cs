@@ -77,7 +77,7 @@ internal sealed class CaptureViewEngine : SingleEntityViewEngine<CaptureObjectiv
 
  private void OnCaptureEvent(ref CaptureEventArgs value)
  {
-  switch (value.captureEventType)
+  switch (value.teamBaseState)
   {
    case CaptureEvent.CaptureStarted:
     break;
@@ -134,14 +134,14 @@ internal sealed class CaptureViewEngine : SingleEntityViewEngine<CaptureObjectiv
 
  private void SpawnObjective(CaptureEventArgs captureEvent)
  {
-  int entityViewCaptureToolId = captureEvent.captureObjectiveEntityId;
+  int entityViewCaptureToolId = captureEvent.zoneIndex;
   int captureObjectiveEntityId = entityViewCaptureToolId + CaptureToolIdOffset;
 
   CaptureObjectiveEntityView captureObjectiveEntityView;
 
   if (_entityViewsDB.TryQueryEntityView(captureObjectiveEntityId, out captureObjectiveEntityView))
   {
-   SetColorFromTeam(captureObjectiveEntityView, IntToTeamColor(captureEvent.newOwningTeam));
+   SetColorFromTeam(captureObjectiveEntityView, IntToTeamColor(captureEvent.defendingTeam));
   }
   else Utility.Console.LogError("Capture objective not found! Entity WILL be created on next map refresh!");
  }
@@ -151,14 +151,14 @@ internal sealed class CaptureViewEngine : SingleEntityViewEngine<CaptureObjectiv
   CaptureObjectiveEntityView captureObjectiveEntityView;
   Color teamColor;
 
-  int entityViewCaptureToolId = captureEvent.captureObjectiveEntityId;
+  int entityViewCaptureToolId = captureEvent.zoneIndex;
   int captureObjectiveEntityId = entityViewCaptureToolId + CaptureToolIdOffset;
 
   if (_entityViewsDB.TryQueryEntityView(captureObjectiveEntityId, out captureObjectiveEntityView))
   {
    // Segment colour follows the scoring player's side, not the owning team, and only the plate and
    // segment particles change.
-   bool isTeam = map.IsTeam(captureEvent.scoringPlayerLobbyId);
+   bool isTeam = map.IsLockTarget(captureEvent.attackingTeam);
 
    if (isTeam)
     teamColor = captureObjectiveEntityView.captureColors.teamColor;
@@ -174,7 +174,7 @@ internal sealed class CaptureViewEngine : SingleEntityViewEngine<CaptureObjectiv
 
  private void OnCaptureCompleted(CaptureEventArgs captureEvent)
  {
-  int entityViewCaptureToolId = captureEvent.captureObjectiveEntityId;
+  int entityViewCaptureToolId = captureEvent.zoneIndex;
   int captureObjectiveEntityId = entityViewCaptureToolId + CaptureToolIdOffset;
 
   CaptureObjectiveEntityView captureObjectiveEntityView;
@@ -183,7 +183,7 @@ internal sealed class CaptureViewEngine : SingleEntityViewEngine<CaptureObjectiv
   {
    // The scoring player's id goes through IntToTeamColor, so -1 means no team and leaves the
    // colours as they were.
-   SetColorFromTeam(captureObjectiveEntityView, IntToTeamColor(captureEvent.scoringPlayerLobbyId));
+   SetColorFromTeam(captureObjectiveEntityView, IntToTeamColor(captureEvent.attackingTeam));
    captureObjectiveEntityView.animatorEvents.animator.SetTrigger(captureObjectiveEntityView.animatorEvents.captureCompletedTrigger);
   }
   else Utility.Console.LogError("Capture objective not found!");
@@ -198,7 +198,7 @@ internal sealed class CaptureViewEngine : SingleEntityViewEngine<CaptureObjectiv
   if (winningTeam == -1)
    return TeamColor.NO_TEAM;
 
-  if (map.IsTeam(winningTeam))
+  if (map.IsLockTarget(winningTeam))
    return TeamColor.TEAM;
   return TeamColor.ENEMY;
  }

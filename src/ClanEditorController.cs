@@ -124,12 +124,12 @@ sealed class ClanEditorController
 
     void ShowMaskClearButtonAndCropMask()
     {
-        _mothershipEditView.BubbleUpSocialMessage(new SocialMessage(SocialMessageType.NewClanAvatarSelected, string.Empty));
+        _mothershipEditView.BubbleSocialMessageUp(new SocialMessage(SocialMessageType.NewClanAvatarSelected, string.Empty));
     }
 
     private void UploadImageComplete(string image)
     {
-        ClanData.SetValue(ClanSettingKey.ClanName, image);
+        ClanData.SetItemName(ClanSettingKey.ClanName, image);
         
         _mothershipEditView.DispatchGenericMessage(new GenericComponentMessage(MessageType.RefreshData, string.Empty, ClanEditingViewConstants.NAME_CHANGE_AVATAR_BUTTON));
     }
@@ -159,10 +159,10 @@ sealed class ClanEditorController
         updateClanInfoRequest.Inject(_clanInfo);
         TaskService updateClanInfoTask = new TaskService(updateClanInfoRequest);
         yield return updateClanInfoTask;
-        // The refetch runs whether or not the save succeeded. ClearCache makes it go to the
+        // The refetch runs whether or not the save succeeded. SetIsShared(true) makes it go to the
         // service.
         ClanFinalizeRequest refetchRequest = ((IServiceRequestFactory)ServiceRequests).Create<ClanFinalizeRequest>();
-        refetchRequest.ClearCache(true);
+        refetchRequest.SetIsShared(true);
         TaskService<ClanUpdateResult> refetchTask = new TaskService<ClanUpdateResult>(refetchRequest);
         yield return refetchTask;
         // Hidden only after all three requests finish. The key must match the one used in

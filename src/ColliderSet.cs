@@ -32,6 +32,14 @@ internal sealed class ColliderSet
         return playerTargetID;
     }
 
+    /// <summary>
+    /// Targets are tested on every layer except the ignore-raycast and UI layers.
+    /// </summary>
+    internal int GetCollisionMask()
+    {
+        return LegControllerMode.yek & ~LegControllerMode.yef;
+    }
+
     public bool IsLockActive()
 	{
 		return endTargetUpdatesWhileSearching;

@@ -26,7 +26,7 @@ internal sealed class ColouredChatText : ChatComponent
 		StringBuilder stringBuilder = new StringBuilder();
 		// The red colour code is prepended so the plain text that follows renders in red.
 		stringBuilder.Append(ChatColours.GetColourString(ChatColours.ChatColourCode.red));
-		stringBuilder.Append(GetPlainText());
+		stringBuilder.Append(GetText());
 		return stringBuilder.ToString();
 	}
 }

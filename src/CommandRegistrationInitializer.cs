@@ -18,12 +18,12 @@ internal sealed class CommandRegistrationInitializer : Svelto.IoC.IInitialize, S
     {
         // Registered with limits 1 and int.MaxValue, and under the same name that
         // OnFrameworkDestroyed removes.
-        this.Registry.tee(StringLookup.iiz(115353821), ConsoleRegistry.CommandDefinitions.CommandCategory.Multiplayer, StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115353839)), new System.Func<string, bool>(JoinRoom), 1, 2147483647);
+        this.Registry.AddChatCommand(StringLookup.iiz(115353821), ConsoleRegistry.CommandDefinitions.CommandCategory.Multiplayer, StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115353839)), new System.Func<string, bool>(JoinRoom), 1, 2147483647);
     }
 
     public void OnFrameworkDestroyed()
     {
-        this.Registry.tef(StringLookup.iiz(115353821));
+        this.Registry.RemoveChatCommand(StringLookup.iiz(115353821));
     }
 
     private bool JoinRoom(string roomName)

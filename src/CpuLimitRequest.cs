@@ -21,7 +21,7 @@ internal sealed class CpuLimitRequest : PhotonRequestBase, IPhotonOperation, ISe
     {
         limit = value;
     }
-    protected override OperationRequest BuildOperationRequest()
+    protected override OperationRequest CreateOperationRequest()
     {
         OperationRequest request = new OperationRequest();
         request.Parameters = new Dictionary<byte, object>();

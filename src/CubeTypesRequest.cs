@@ -13,7 +13,7 @@ internal sealed class CubeTypesRequest : ServiceRequestBase3<ReadOnlyDictionary<
     /// <summary>
     /// Overrides are never accepted; this always throws.
     /// </summary>
-    public void Inject(ParameterOverride parameterOverride)
+    public void SetOverride(ParameterOverride parameterOverride)
     {
         throw new Exception(StringLookup.Get(115429620));
     }
@@ -57,7 +57,7 @@ internal sealed class CubeTypesRequest : ServiceRequestBase3<ReadOnlyDictionary<
         ImageCache.cubeTypes = null;
     }
 
-    protected override ReadOnlyDictionary<CubeTypeID, CubeType> OnResponse(OperationResponse response)
+    protected override ReadOnlyDictionary<CubeTypeID, CubeType> ProcessResponse(OperationResponse response)
     {
         // Parameter 1 holds the definitions keyed by string. The built table replaces the cache
         // used by later requests.

@@ -31,7 +31,7 @@ sealed class CustomGameMapsService : DataSourceBase
   /// <summary>
   /// Any type other than bmz yields default(T).
   /// </summary>
-  public override T GetItem<T>(int index, int dataName)
+  public override T GetValue<T>(int index, int dataName)
   {
     System.Type inputType = typeof(T);
 
@@ -49,18 +49,18 @@ sealed class CustomGameMapsService : DataSourceBase
     return (T)System.Convert.ChangeType(mapString, typeof(T));
   }
 
-  public override void RequestAsync(System.Action mapsFinishedRetrieving, System.Action<ServiceBehaviour> mapRetrieveBehaviour)
+  public override void LoadItems(System.Action mapsFinishedRetrieving, System.Action<ServiceBehaviour> mapRetrieveBehaviour)
   {
     TaskRunner.Instance.Run(RunRequest(mapsFinishedRetrieving, mapRetrieveBehaviour));
   }
 
   /// <summary>
-  /// RequestRoutine's last yielded value is non-null only on failure. A null value means success,
+  /// LoadItemsRoutine's last yielded value is non-null only on failure. A null value means success,
   /// so the finished callback runs.
   /// </summary>
   IEnumerator RunRequest(System.Action mapsFinishedRetrieving, System.Action<ServiceBehaviour> mapRetrieveBehaviour)
   {
-    var routine = RequestRoutine();
+    var routine = LoadItemsRoutine();
     yield return routine;
 
     var behaviour = routine.Current;
@@ -79,7 +79,7 @@ sealed class CustomGameMapsService : DataSourceBase
   /// Both requests must succeed, one after the other. On failure the routine ends with the failed
   /// task's behaviour as its last value.
   /// </summary>
-  public override IEnumerator RequestRoutine()
+  public override IEnumerator LoadItemsRoutine()
   {
     var request = _serviceRequestFactory.Create<AllowedMapsRequest>();
     var allowedMapsDataTask = request.AsTask();

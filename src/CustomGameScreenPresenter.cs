@@ -33,7 +33,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	private sc mEventBusProvider { get; set; }
 
 	[Inject]
-	private bzc mRobotInfoDispatcher { get; set; }
+	private EventObservable2 mRobotInfoDispatcher { get; set; }
 
 	[Inject]
 	private GameModeCommandDispatcher mGameModeDispatcher { get; set; }
@@ -100,7 +100,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		return default(BattleEndState);
 	}
 
-	public bool __ncbf5eb0fc465bdec6ed1d977()
+	public bool IsOverlayVisible()
 	{
 		return true;
 	}
@@ -131,7 +131,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	/// Shows the screen and then runs Init, which broadcasts resets and starts async refreshes;
 	/// Init therefore needs the GUI already bound.
 	/// </summary>
-	public BackgroundData __nbde4dc07a3077aabd0ea27db()
+	public BackgroundData GetBackground()
 	{
 		this.mGUI.Show();
 		this.Init();
@@ -192,16 +192,16 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	{
 		// GameModeSelected goes through StartCustomGame so the mode is dispatched locally after
 		// the host check; map and team size only adjust config.
-		switch (message.aeqa())
+		switch (message.GetMessageType())
 		{
-		case GameModeChoiceMessage.ctm.GameModeSelected:
-			Svelto.Tasks.TaskRunner.Instance.Run(this.StartCustomGame(message.aeqb(), StringLookup.iiz(115388710)));
+		case GameModeChoiceMessage.MessageType.GameModeSelected:
+			Svelto.Tasks.TaskRunner.Instance.Run(this.StartCustomGame(message.GetPayload(), StringLookup.iiz(115388710)));
 			return;
-		case GameModeChoiceMessage.ctm.MapSelected:
-			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(message.aeqb(), StringLookup.iiz(115372714)));
+		case GameModeChoiceMessage.MessageType.MapSelected:
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(message.GetPayload(), StringLookup.iiz(115372714)));
 			break;
-		case GameModeChoiceMessage.ctm.TeamSizeSelected:
-			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(message.aeqb(), StringLookup.iiz(115372753)));
+		case GameModeChoiceMessage.MessageType.TeamSizeSelected:
+			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(message.GetPayload(), StringLookup.iiz(115372753)));
 			return;
 		default:
 			return;
@@ -238,7 +238,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		}).GetEnumerator();
 
 		GameModeSelectionRequest sessionRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
-		sessionRequest.__n1635ccf3a34a59dab498896a();
+		sessionRequest.Initialize();
 		TaskService<GameModeSelectionResponse> sessionTask = new TaskService<GameModeSelectionResponse>(sessionRequest);
 		yield return new TaskEnumerable(sessionTask, delegate()
 		{
@@ -253,7 +253,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
 		if (sessionTask.succeeded)
 		{
-			yield return this.mSettingsGUI.__nc56820ec99f886dd0797f21c();
+			yield return this.mSettingsGUI.LoadItemsRoutine();
 			GameModeSelectionResponse sessionResponse = sessionTask.result;
 			if (sessionResponse.afhj == Services.Web.Photon.CustomGameSessionRetrieveResponse.SessionRetrieved)
 			{
@@ -308,16 +308,16 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	internal void SetGuiVisible()
 	{
-		this.mGui3DActivation.__n963de426a94dcc36fd305144(true);
+		this.mGui3DActivation.PopCurrentNavigationState(true);
 	}
 
 	internal void ReturnToPlayScreen()
 	{
 		// Acts only while this screen is current, so a late call cannot pull the player off
 		// another screen.
-		if (this.mGui3DActivation.__n518c43cfe0f551f398b1a348() == GuiScreens.CustomGameScreen)
+		if (this.mGui3DActivation.GetActiveScreen() == GuiScreens.CustomGameScreen)
 		{
-			this.mGui3DActivation.__n963de426a94dcc36fd305144(true);
+			this.mGui3DActivation.PopCurrentNavigationState(true);
 			this.mGui3DActivation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
 		}
 	}
@@ -333,7 +333,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		Action refreshView = new Action(this.StopUnresponsiveGUI);
 		// On success the widgets refresh their data; on failure only a log line is written and the
 		// view keeps its old values.
-		settings.__nc56820ec99f886dd0797f21c(refreshView, new Action<ServiceBehaviour>(CustomGameScreenPresenter.Default));
+		settings.LoadItems(refreshView, new Action<ServiceBehaviour>(CustomGameScreenPresenter.Default));
 	}
 
 	private void InitCallsFromCore()
@@ -356,9 +356,9 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		}
 		// Re-enables GUI input only if this screen is still current, then re-triggers a settings
 		// fetch with an empty robot info event.
-		if (this.mGui3DActivation.__n518c43cfe0f551f398b1a348() == GuiScreens.CustomGameScreen)
+		if (this.mGui3DActivation.GetActiveScreen() == GuiScreens.CustomGameScreen)
 		{
-			this.mGui3DActivation.__n963de426a94dcc36fd305144(true);
+			this.mGui3DActivation.PopCurrentNavigationState(true);
 		}
 		RobotInfoEvent robotInfo = new RobotInfoEvent(null);
 		this.mRobotInfoDispatcher.Dispatch(ref robotInfo);
@@ -371,16 +371,16 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		// team size; any other key falls back to a full settings reload.
 		if (string.Compare(response.aeol, StringLookup.iiz(115388710), StringComparison.Ordinal) == 0)
 		{
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.GameModeChanged, response.aeom);
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.GameModeChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
 		}
 		else if (string.Compare(response.aeol, StringLookup.iiz(115372714), StringComparison.Ordinal) == 0)
 		{
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.MapChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.MapChanged, response.aeom);
 		}
 		else if (string.Compare(response.aeol, StringLookup.iiz(115372753), StringComparison.Ordinal) == 0)
 		{
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.TeamSizeChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.TeamSizeChanged, response.aeom);
 		}
 		else
 		{
@@ -391,7 +391,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	private void OnGameModeChanged(ref GameModeType value)
 	{
 		Utility.Console.Log(StringLookup.iiz(115347137));
-		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
 		Utility.Console.Log(StringLookup.iiz(115346971));
 		// The default mode (zero value) is the only one that shows the segment-memory toggle. Each
 		// option gets an explicit Show or Hide so a stale state from the previous mode never
@@ -426,9 +426,9 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	private void Init()
 	{
-		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.Reset, null);
-		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
-		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.ResetTeams, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.Reset, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.ResetTeams, null);
 		this.GetCurrentSettings();
 		Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.UpdateInvitedList));
 		Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.SetChatBoxOption));
@@ -461,7 +461,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 				yield break;
 			}
 			string hostName = sessionInfo.RoomId;
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.SessionLeaderChanged, hostName);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.SessionLeaderChanged, hostName);
 			// Ordinal comparison of the room id with the local username decides hosting; non-hosts
 			// get every control disabled via the empty originator broadcast.
 			if (string.Compare(hostName, Authentication.User.Username, StringComparison.Ordinal) != 0)
@@ -530,7 +530,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
 		GameModeSelectionRequest hostRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
-		hostRequest.__n1635ccf3a34a59dab498896a();
+		hostRequest.Initialize();
 		TaskService<GameModeSelectionResponse> hostTask = new TaskService<GameModeSelectionResponse>(hostRequest);
 		yield return new TaskEnumerable(hostTask, delegate()
 		{
@@ -541,7 +541,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		}).GetEnumerator();
 
 		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
-		this.mGUI.DeepBroadcast(GameModeChoiceMessage.ctm.RefreshSettings, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
 		// Only a mode change dispatches; modeName must parse as a GameModeType member, and the
 		// case-sensitive parse throws otherwise.
 		if (key == StringLookup.iiz(115388710))

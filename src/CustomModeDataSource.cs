@@ -50,12 +50,12 @@ internal sealed class CustomModeDataSource : DataSourceBase
         return default(T);
     }
 
-    public override void LoadModes(System.Action onLoaded, System.Action<Svelto.ServiceLayer.ServiceBehaviour> onFailed)
+    public override void LoadItems(System.Action onLoaded, System.Action<Svelto.ServiceLayer.ServiceBehaviour> onFailed)
     {
         Svelto.Tasks.TaskRunner.Instance.Run(this.LoadModesSequence(onLoaded, onFailed));
     }
 
-    public override System.Collections.IEnumerator LoadModesRoutine()
+    public override System.Collections.IEnumerator LoadItemsRoutine()
     {
         AllowedMapsRequest request = this._requestFactory.Create<AllowedMapsRequest>();
         TaskService<CustomGamesAllowedMapsData> task = IAnswerOnCompleteExt.AsTask<CustomGamesAllowedMapsData>((IAnswerOnComplete<CustomGamesAllowedMapsData>)request);
@@ -81,13 +81,13 @@ internal sealed class CustomModeDataSource : DataSourceBase
 
     private System.Collections.IEnumerator LoadModesSequence(System.Action onLoaded, System.Action<Svelto.ServiceLayer.ServiceBehaviour> onFailed)
     {
-        System.Collections.IEnumerator loading = this.LoadModesRoutine();
+        System.Collections.IEnumerator loading = this.LoadItemsRoutine();
         yield return loading;
         // Reads the routine's last yielded value to tell success (null) from failure.
         object result = loading.Current;
         if (result == null) {
             onLoaded();
-            // upr runs a second time here, as LoadModesRoutine already ran it.
+            // upr runs a second time here, as LoadItemsRoutine already ran it.
             this.upr();
         } else {
             onFailed(result as Svelto.ServiceLayer.ServiceBehaviour);

@@ -59,7 +59,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
         return ShortCutMode.AllShortCuts;
     }
     
-    public bool __ncbf5eb0fc465bdec6ed1d977()
+    public bool IsOverlayVisible()
     {
         return false;
     }
@@ -110,7 +110,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
     /// Resets the category and shows the dialogue with quick play marked as too-low-level, then
     /// overwrites that with the value computed from the current slot key.
     /// </summary>
-    public BackgroundData __nbde4dc07a3077aabd0ea27db()
+    public BackgroundData GetBackground()
     {
         enterPlanetDialogue.ChangeCategory(ScreenCategory.None, campaignDialogue.singlePlayerCampaignListScreen);
         enterPlanetDialogue.Show();
@@ -233,7 +233,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
         if (selection.GetType() == typeof(ButtonType))
         {
             ButtonType buttonType = (ButtonType) selection;
-            if (buttonType == ButtonType.Cancel) InputService.__n963de426a94dcc36fd305144(true);
+            if (buttonType == ButtonType.Cancel) InputService.PopCurrentNavigationState(true);
         }
         else if (selection.GetType() == typeof(ScreenCategory))
         {

@@ -21,6 +21,6 @@ internal sealed class FireWeaponCommand2 : Svelto.Command.Dispatcher.IDispatchab
     public void Execute()
     {
         // Inject must run first, or the stored args are still null when broadcast.
-        this.Bus.__nd48eeb9482a229d602f5ee72(RCNetwork.Events.NetworkEvent.FireWeaponEffect, this.fireWeaponArgs);
+        this.Bus.RouteEvent(RCNetwork.Events.NetworkEvent.FireWeaponEffect, this.fireWeaponArgs);
     }
 }

@@ -29,15 +29,15 @@ internal sealed class FriendInviteReceivedHandler : PhotonEventHandlerBase<Frien
         string clanName   = (string)eventData.Parameters[ClanNameKey];
 
         int friendIndex = -1;
-        for (int i = 0; i < ClientCache.adva.Count; i++)
+        for (int i = 0; i < ClientCache.Friends.Count; i++)
         {
             // Entries are matched by name, not by user id. An existing entry is reset to pending
             // instead of being duplicated.
-            if (ClientCache.adva[i].Name == senderName)
+            if (ClientCache.Friends[i].Name == senderName)
             {
                 Utility.Console.LogWarning(" The user this friend request was received from already exists" +
                                            " in the frind list, incorrect assumption");
-                ClientCache.adva[i].InviteStatus = FriendInviteStatus.InvitePending;
+                ClientCache.Friends[i].InviteStatus = FriendInviteStatus.InvitePending;
                 friendIndex = i;
                 break;
             }
@@ -45,22 +45,22 @@ internal sealed class FriendInviteReceivedHandler : PhotonEventHandlerBase<Frien
 
         if (friendIndex == -1)
         {
-            ClientCache.adva.Add(new Friend(senderName,userId, FriendInviteStatus.InvitePending));
+            ClientCache.Friends.Add(new Friend(senderName,userId, FriendInviteStatus.InvitePending));
             // A new friend is appended, so its index is the last one.
-            friendIndex = ClientCache.adva.Count - 1;
+            friendIndex = ClientCache.Friends.Count - 1;
         }
 
-        ClientCache.adva[friendIndex].IsOnline = (bool)eventData.Parameters[IsOnlineKey];
+        ClientCache.Friends[friendIndex].IsOnline = (bool)eventData.Parameters[IsOnlineKey];
         Hashtable hashtable                                          = (Hashtable)eventData.Parameters[StatusKey];
-        ClientCache.adva[friendIndex].bhgi(
+        ClientCache.Friends[friendIndex].SetNetworkStatus(
             new AvatarDefinition((bool)hashtable[StringLookup.iiz(115383458)],
                                  (int)hashtable[StringLookup.iiz(115383535)]));
 
         // A missing clan name leaves the stored value as it was.
         if (clanName != null)
-            ClientCache.adva[friendIndex].ClanName = clanName;
+            ClientCache.Friends[friendIndex].ClanName = clanName;
 
-        var gameEvent = new FriendInviteEventData(senderName, userId, ClientCache.adva.AsReadOnly());
+        var gameEvent = new FriendInviteEventData(senderName, userId, ClientCache.Friends.AsReadOnly());
 
         aimz(gameEvent);
     }

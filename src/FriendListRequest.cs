@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 using Svelto.ServiceLayer;
 
 /// <summary>
-/// Answers from ClientCache.adva when it is filled and no forced reload was asked; otherwise it
+/// Answers from ClientCache.Friends when it is filled and no forced reload was asked; otherwise it
 /// asks the server with operation code 4.
 /// </summary>
 internal sealed class FriendListRequest : RequestBase<FriendList>, GetFriendsRequest, IShareableRequest
@@ -15,31 +15,31 @@ internal sealed class FriendListRequest : RequestBase<FriendList>, GetFriendsReq
 		return 4;
 	}
 
-	public bool GetForceReload()
+	public bool GetIsShared()
 	{
 		return forceReload;
 	}
 
-	public void SetForceReload(bool value)
+	public void SetIsShared(bool value)
 	{
 		forceReload = value;
 	}
 
 	public override void Execute()
 	{
-		if (GetForceReload())
+		if (GetIsShared())
 		{
 			// The cache is cleared before the request goes out, so a failed forced reload leaves
 			// no stale list to be served later.
-			ClientCache.adva = null;
+			ClientCache.Friends = null;
 			base.Execute();
 		}
-		else if (ClientCache.adva != null)
+		else if (ClientCache.Friends != null)
 		{
 			// A cached answer with no listener attached is dropped without an error.
-			if (Service() != null && Service().succeed != null)
+			if (GetAnswer() != null && GetAnswer().succeed != null)
 			{
-				Service().succeed(new FriendList(ClientCache.adva.AsReadOnly()));
+				GetAnswer().succeed(new FriendList(ClientCache.Friends.AsReadOnly()));
 			}
 		}
 		else
@@ -48,7 +48,7 @@ internal sealed class FriendListRequest : RequestBase<FriendList>, GetFriendsReq
 		}
 	}
 
-	protected override OperationRequest BuildRequest()
+	protected override OperationRequest CreateOperationRequest()
 	{
 		return new OperationRequest
 		{
@@ -57,10 +57,10 @@ internal sealed class FriendListRequest : RequestBase<FriendList>, GetFriendsReq
 		};
 	}
 
-	protected override FriendList DeserialiseOperationResponse(OperationResponse response)
+	protected override FriendList ProcessResponse(OperationResponse response)
 	{
 		Friend[] array = (Friend[])response.Parameters[5];
-		ClientCache.adva = new List<Friend>(array);
+		ClientCache.Friends = new List<Friend>(array);
 		// Each status entry is matched to a friend by name; a friend with no matching entry keeps
 		// its earlier network status.
 		Hashtable[] array2 = (Hashtable[])response.Parameters[76];
@@ -77,7 +77,7 @@ internal sealed class FriendListRequest : RequestBase<FriendList>, GetFriendsReq
 				}
 			}
 		}
-		return new FriendList(ClientCache.adva.AsReadOnly());
+		return new FriendList(ClientCache.Friends.AsReadOnly());
 	}
 
 	public FriendListRequest()

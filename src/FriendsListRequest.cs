@@ -32,20 +32,20 @@ sealed class FriendsListRequest : RequestBase<IList<Friend>>, AcceptFriendReques
         this.friendName = friendName;
     }
 
-    protected override OperationRequest BuildOperationRequest()
+    protected override OperationRequest CreateOperationRequest()
     {
         OperationRequest obj = new OperationRequest();
-        obj.OperationCode = OperationCode();
+        obj.OperationCode = GetOperationCode();
         Dictionary<byte, object> dictionary = new Dictionary<byte, object>();
         dictionary[(byte)1] = friendName;
         obj.Parameters = dictionary;
         return obj;
     }
 
-    protected override IList<Friend> __n138ee3e0c14a0d492722eabe(OperationResponse operationResponse)
+    protected override IList<Friend> ProcessResponse(OperationResponse operationResponse)
     {
         bool b = (bool)((Dictionary<byte, object>)operationResponse.Parameters)[(byte)2];
-        Friend request = ClientCache.adva.Find(delegate(Friend f)
+        Friend request = ClientCache.Friends.Find(delegate(Friend f)
         {
             return f.Name == this.friendName;
         });
@@ -56,10 +56,10 @@ sealed class FriendsListRequest : RequestBase<IList<Friend>>, AcceptFriendReques
             request.IsOnline = b;
             request.InviteStatus = FriendInviteStatus.Accepted;
         }
-        return ClientCache.adva.AsReadOnly();
+        return ClientCache.Friends.AsReadOnly();
     }
 
-    protected override byte OperationCode()
+    protected override byte GetOperationCode()
     {
         return 1;
     }

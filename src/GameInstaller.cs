@@ -35,36 +35,76 @@ internal sealed class GameInstaller : BaseInstaller
 {
 	protected override void BindServices()
 	{
-		Container().BindSelf<SessionService>();
-		Container().Bind<InputHandler>().AsSingle<KeyboardInputHandler>();
-		Container().Bind<ScoreTracker>().AsSingle<ScoreTrackerImpl>();
-		Container().Bind<Svelto.ServiceLayer.IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-		Container().Bind<PlayerContext>().AsSingle<PlayerContextImpl>();
-		Container().BindSelf<RobotNameWriterPresenter>();
-		Container().Bind<NameProvider>().AsInstance(new NameProviderImpl(new NameDataSource(Container(), true)));
-		Container().Bind<ChatService>().AsSingle<ChatServiceImpl>();
-		Container().Bind<ClockService>().AsSingle<ClockServiceImpl>();
-		Container().BindSelf<StatusPresenter>();
-		Container().Bind<FrameTaskBase>().AsSingle<InventoryServiceImpl>();
-		Container().BindSelf<MatchPresenter>();
-		Container().BindSelf<LobbyPresenter>();
-		Container().BindSelf<CharacterInputRelay>();
-		Container().BindSelf<HudPresenter>();
-		Container().BindSelf<PlayerStatsPresenter>();
-		Container().BindSelf<ChatPresenter>();
-		Container().BindSelf<RoundPresenter>();
-		Container().BindSelf<ScorePresenter>();
-		Container().Bind<CubeSpawnService>().AsSingle<CubeSpawnServiceImpl>();
-		Container().BindSelf<TeamPresenter>();
-		Container().Bind<IGuiComponentFactory>().AsSingle<AudioServiceImpl>();
-		Container().BindSelf<MinimapPresenter>();
-		Container().BindSelf<ArmorEvents>();
+		container.BindSelf<SessionService>();
+		container.Bind<InputHandler>().AsSingle<KeyboardInputHandler>();
+		container.Bind<ScoreTracker>().AsSingle<ScoreTrackerImpl>();
+		container.Bind<Svelto.ServiceLayer.IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
+		container.Bind<PlayerContext>().AsSingle<PlayerContextImpl>();
+		container.BindSelf<RobotNameWriterPresenter>();
+		container.Bind<NameProvider>().AsInstance(new NameProviderImpl(new NameDataSource(container, true)));
+		container.Bind<ChatService>().AsSingle<ChatServiceImpl>();
+		container.Bind<ClockService>().AsSingle<ClockServiceImpl>();
+		container.BindSelf<StatusPresenter>();
+		container.Bind<FrameTaskBase>().AsSingle<InventoryServiceImpl>();
+		container.BindSelf<MatchPresenter>();
+		container.BindSelf<LobbyPresenter>();
+		container.BindSelf<CharacterInputRelay>();
+		container.BindSelf<HudPresenter>();
+		container.BindSelf<PlayerStatsPresenter>();
+		container.BindSelf<ChatPresenter>();
+		container.BindSelf<RoundPresenter>();
+		container.BindSelf<ScorePresenter>();
+		container.Bind<CubeSpawnService>().AsSingle<CubeSpawnServiceImpl>();
+		container.BindSelf<TeamPresenter>();
+		container.Bind<IGuiComponentFactory>().AsSingle<AudioServiceImpl>();
+		container.BindSelf<MinimapPresenter>();
+		container.BindSelf<ArmorEvents>();
 		// MinimapPresenter is also bound above.
-		Container().BindSelf<MinimapPresenter>();
-		Container().BindSelf<TimerPresenter>();
-		Container().BindSelf<CameraPresenter>();
-		Container().Bind<BaseVisualsService>().AsSingle<NetworkServiceImpl>();
-		Container().BindSelf<LoadingPresenter>();
+		container.BindSelf<MinimapPresenter>();
+		container.BindSelf<TimerPresenter>();
+		container.BindSelf<CameraPresenter>();
+		container.Bind<BaseVisualsService>().AsSingle<NetworkServiceImpl>();
+		container.BindSelf<LoadingPresenter>();
+		container.Bind<IInputService>().AsInstance((geq) container.Build<NavigationService>());
+		container.BindSelf<EventRegistry>();
+		container.BindSelf<Svelto.Observer.Observable<CaptureEventArgs>>();
+		container.BindSelf<ObserverHub2>();
+		container.BindSelf<Svelto.Observer.Observable<ObjectiveVisualStateChange>>();
+		container.BindSelf<ObjectiveVisualStateObserver>();
+		container.BindSelf<GameModeCommandDispatcher>();
+		container.BindSelf<fia>();
+		container.BindSelf<EventObservable2>();
+		container.BindSelf<RobotInfoObserver>();
+		container.BindSelf<WeaponRosterObservable>();
+		container.BindSelf<InventoryObserver>();
+		container.BindSelf<Mothership.HintManagement.BuildModeShortcutHintsObserveable>();
+		container.BindSelf<BlockGrid>();
+		container.BindSelf<EventRelay>();
+		container.Bind<LayerProvider>().AsSingle<PlanetEventListener>();
+		container.Bind<PowerStateSource>().AsSingle<ItemCountTracker>();
+		container.BindSelf<ViewInjector>();
+		container.BindSelf<CustomGameScreenPresenter>();
+		container.BindSelf<GameModeChoiceController>();
+		container.BindSelf<MapVisibilityPresenter>();
+		container.BindSelf<RobotInfoPresenter>();
+		container.BindSelf<PauseMenuComponent>();
+		container.BindSelf<MothershipTutorialMediator>();
+		container.BindSelf<EnterPlanetPresenter>();
+		container.BindSelf<BattleStatsPresenter>();
+		container.BindSelf<MusicController>();
+		container.BindSelf<AudioCueController>();
+		container.BindSelf<ClanEditorController>();
+		container.BindSelf<ConfirmationDialogController>();
+		container.BindSelf<CubeColorController>();
+		container.BindSelf<CustomGameMapsService>();
+		container.BindSelf<EliminationHudBuilder>();
+		container.BindSelf<GarageListBuilder>();
+		container.BindSelf<LobbyController>();
+		container.BindSelf<MatchSessionController>();
+		container.BindSelf<RobotUploadPresenter>();
+		container.BindSelf<UserAccountService>();
+		container.BindSelf<HudSpeedEngine>();
+		container.BindSelf<TeamBuffEngine>();
 	}
 
 	/// <summary>
@@ -72,92 +112,106 @@ internal sealed class GameInstaller : BaseInstaller
 	/// </summary>
 	protected override void RegisterStartupStep()
 	{
-		StartupStep startupStep = Container().Inject(new StartupStep());
-		startupTasks.Add(startupStep);
+		StartupStep startupStep = container.Inject(new StartupStep());
+		_ticker.Add(startupStep);
 	}
 
 	protected override void BindRepositories()
 	{
-		Container().Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
-		Container().Bind<ProfileRepository>().AsSingle<ProfileRepositoryImpl>();
-		Container().Bind<InventoryRepository>().AsSingle<InventoryRepositoryImpl>();
-		Container().Bind<MatchRepository>().AsSingle<MatchRepositoryImpl>();
+		container.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
+		container.Bind<ProfileRepository>().AsSingle<ProfileRepositoryImpl>();
+		container.Bind<InventoryRepository>().AsSingle<InventoryRepositoryImpl>();
+		container.Bind<MatchRepository>().AsSingle<MatchRepositoryImpl>();
 	}
 
 	protected override void AddEngines()
 	{
 		// The arena engine and projectile engine are also registered as destruction listeners so
 		// they are told when the framework tears down; the damage engine is not.
-		EngineContext engineContext = new EngineContext(contextRoot);
-		ArenaEngine arenaEngine = Container().Inject(new ArenaEngine(true, engineContext));
-		enginesRoot.AddEngine(arenaEngine);
-		contextNotifier.AddFrameworkDestructionListener(arenaEngine);
-		ProjectileEngine2 projectileEngine = new ProjectileEngine2(Container().Build<EntityBuilder>());
-		enginesRoot.AddEngine(projectileEngine);
-		contextNotifier.AddFrameworkDestructionListener(projectileEngine);
-		DamageEngine damageEngine = new DamageEngine(Container().Build<EntityBuilder>());
-		enginesRoot.AddEngine(damageEngine);
+		EngineContext engineContext = new EngineContext(_engineData);
+		ArenaEngine arenaEngine = container.Inject(new ArenaEngine(true, engineContext));
+		_AddEngine(arenaEngine);
+		_frameworkDestructionNotifier.AddFrameworkDestructionListener(arenaEngine);
+		ProjectileEngine2 projectileEngine = new ProjectileEngine2(container.Build<EntityBuilder>());
+		_AddEngine(projectileEngine);
+		_frameworkDestructionNotifier.AddFrameworkDestructionListener(projectileEngine);
+		DamageEngine damageEngine = new DamageEngine(container.Build<EntityBuilder>());
+		_AddEngine(damageEngine);
+		_AddEngine(container.Inject(new PlayerHoverEngine(container.Build<InputProvider>())));
+		_AddEngine(container.Inject(new MapVisibilitySpotRangeEngine()));
+		CaptureProgressEngine captureProgressEngine = container.Inject(new CaptureProgressEngine(container.Build<ObserverHub2>()));
+		_AddEngine(captureProgressEngine);
+		_frameworkDestructionNotifier.AddFrameworkDestructionListener(captureProgressEngine);
+		_AddEngine(container.Inject(new CaptureViewEngine(container.Build<ObserverHub2>(), container.Build<ObjectiveVisualStateObserver>())));
+		_AddEngine(container.Inject(new TeamViewEngine(container.Build<EventRegistry>())));
+		_AddEngine(container.Inject(new TeamVisualsEngine(container.Build<EventRegistry>())));
+		_AddEngine(container.Inject(new CampaignDifficultyEngine()));
+		_AddEngine(container.Inject(new CampaignTimerEngine()));
+		_AddEngine(container.Inject(new TimerEngine(container.Build<IServiceRequestFactory>(), container.Build<IInputService>(), container.Build<LocalizationSource>())));
+		_AddEngine(container.Inject(new ButtonPressedEngine()));
+		_AddEngine(container.Inject(new MachinePreviewEngine(container.Build<FrameworkEventBus>())));
+		_AddEngine(container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new rm(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory)));
 	}
 
 	protected override void AddEnginesAndComponents()
 	{
 		// Builds that do not implement IScreenState become null through "as"; the array then holds
 		// nulls.
-		screenStates.Register(new IScreenState[]
+		navigationService.__n223e0aad824214415459101d(new IScreenState[]
 		{
-			Container().Build<InputHandler>() as IScreenState,
-			Container().Build<ITutorialController>() as IScreenState,
-			Container().Build<ClockEngine>(),
-			Container().Build<ScoreEngine>(),
-			Container().Build<TeamEngine>()
+			container.Build<InputHandler>() as IScreenState,
+			container.Build<ITutorialController>() as IScreenState,
+			container.Build<ClockEngine>(),
+			container.Build<ScoreEngine>(),
+			container.Build<TeamEngine>()
 		});
-		SightEngine sightEngine = Container().Inject(new SightEngine());
-		EngineHost().AddEngine(sightEngine);
-		PlayerEngine playerEngine = Container().Inject(new PlayerEngine());
-		EngineHost().AddEngine(playerEngine);
+		SightEngine sightEngine = container.Inject(new SightEngine());
+		enginesRoot.AddEngine(sightEngine);
+		PlayerEngine playerEngine = container.Inject(new PlayerEngine());
+		enginesRoot.AddEngine(playerEngine);
 		// Engines added to startupTasks are both running engines and startup steps; equalizer and
 		// sight engines are only engines.
-		startupTasks.Add(playerEngine);
-		CubeEngine cubeEngine = Container().Inject(new CubeEngine());
-		EngineHost().AddEngine(cubeEngine);
-		startupTasks.Add(cubeEngine);
-		EqualizerEngine equalizerEngine = Container().Inject(new EqualizerEngine());
-		EngineHost().AddEngine(equalizerEngine);
-		StructureEngine structureEngine = Container().Inject(new StructureEngine());
-		EngineHost().AddEngine(structureEngine);
-		startupTasks.Add(structureEngine);
-		ShieldEngine shieldEngine = Container().Inject(new ShieldEngine());
-		EngineHost().AddEngine(shieldEngine);
-		startupTasks.Add(shieldEngine);
+		_ticker.Add(playerEngine);
+		CubeEngine cubeEngine = container.Inject(new CubeEngine());
+		enginesRoot.AddEngine(cubeEngine);
+		_ticker.Add(cubeEngine);
+		EqualizerEngine equalizerEngine = container.Inject(new EqualizerEngine());
+		enginesRoot.AddEngine(equalizerEngine);
+		StructureEngine structureEngine = container.Inject(new StructureEngine());
+		enginesRoot.AddEngine(structureEngine);
+		_ticker.Add(structureEngine);
+		ShieldEngine shieldEngine = container.Inject(new ShieldEngine());
+		enginesRoot.AddEngine(shieldEngine);
+		_ticker.Add(shieldEngine);
 		BeamEngine beamEngine = new BeamEngine();
-		EngineHost().AddEngine(beamEngine);
-		startupTasks.Add(beamEngine);
+		enginesRoot.AddEngine(beamEngine);
+		_ticker.Add(beamEngine);
 		TargetEngine targetEngine = new TargetEngine();
-		EngineHost().AddEngine(targetEngine);
-		startupTasks.Add(targetEngine);
-		CubeComponent cubeComponent = Container().Build<CubeComponent>();
-		EngineHost().AddComponent(cubeComponent);
-		CharacterInputRelay inputRelay = Container().Build<CharacterInputRelay>();
-		EngineHost().AddComponent(inputRelay);
-		ComponentBase componentBase = Container().Build<ComponentBase>();
-		EngineHost().AddComponent(componentBase);
-		CameraPresenter cameraPresenter = Container().Build<CameraPresenter>();
-		EngineHost().AddComponent(cameraPresenter);
+		enginesRoot.AddEngine(targetEngine);
+		_ticker.Add(targetEngine);
+		CubeComponent cubeComponent = container.Build<CubeComponent>();
+		enginesRoot.AddComponent(cubeComponent);
+		CharacterInputRelay inputRelay = container.Build<CharacterInputRelay>();
+		enginesRoot.AddComponent(inputRelay);
+		ComponentBase componentBase = container.Build<ComponentBase>();
+		enginesRoot.AddComponent(componentBase);
+		CameraPresenter cameraPresenter = container.Build<CameraPresenter>();
+		enginesRoot.AddComponent(cameraPresenter);
 	}
 
 	protected override void SetupHud()
 	{
 		// The HUD is the first child of the built object, not the built root itself.
 		GameObject gameObject = gameObjectFactory.Build(StringLookup.Get(115372990)).transform.GetChild(0).gameObject;
-		HudInitializer hudInitializer = Container().Inject(new HudInitializer());
-		hudInitializer.Setup(gameObject, Container());
-		HudTestModeGravityFactory hudTestModeGravityFactory = new HudTestModeGravityFactory(gameObjectFactory, Container().Build<IEntityFactory>());
+		HudInitializer hudInitializer = container.Inject(new HudInitializer());
+		hudInitializer.Setup(gameObject, container);
+		HudTestModeGravityFactory hudTestModeGravityFactory = new HudTestModeGravityFactory(gameObjectFactory, container.Build<IEntityFactory>());
 		hudTestModeGravityFactory.Build();
 	}
 
 	protected override void WarmUpFactories()
 	{
-		Container().Build<NameProvider>();
-		Container().Build<LoadingPresenter>();
+		container.Build<NameProvider>();
+		container.Build<LoadingPresenter>();
 	}
 }

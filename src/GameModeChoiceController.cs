@@ -35,14 +35,14 @@ internal sealed class GameModeChoiceController
     {
         switch (message.GetMessageType())
         {
-            case GameModeChoiceMessage.MessageType.RefreshModes:
+            case GameModeChoiceMessage.MessageType.PopulateGameModesOnLoad:
                 // Rebuilds the whole list, which loads the modes again before any items are added.
                 Svelto.Tasks.TaskRunner.Instance.Run(new System.Func<System.Collections.IEnumerator>(BuildGameModeList));
                 break;
-            case GameModeChoiceMessage.MessageType.ModeChosen:
+            case GameModeChoiceMessage.MessageType.GameModeChanged:
                 SelectMode(message.GetPayload());
                 break;
-            case GameModeChoiceMessage.MessageType.HostChanged:
+            case GameModeChoiceMessage.MessageType.SessionLeaderChanged:
                 UpdateDropDownAvailability(message.GetPayload());
                 break;
         }
@@ -51,7 +51,7 @@ internal sealed class GameModeChoiceController
     private void StartLoadingModes()
     {
         dataSource = new CustomModeDataSource(ServiceRequestFactory);
-        Svelto.Tasks.TaskRunner.Instance.Run(dataSource.LoadModesRoutine());
+        Svelto.Tasks.TaskRunner.Instance.Run(dataSource.LoadItemsRoutine());
     }
 
     private void UpdateDropDownAvailability(string hostName)
@@ -72,12 +72,12 @@ internal sealed class GameModeChoiceController
     {
         // The popup data must hold a boxed GameModeType, or this cast throws.
         GameModeType selectedMode = (GameModeType) filterView.popupList.data;
-        filterView.Dispatch(GameModeChoiceMessage.MessageType.ModeSelected, selectedMode.ToString());
+        filterView.Dispatch(GameModeChoiceMessage.MessageType.GameModeSelected, selectedMode.ToString());
     }
 
     private System.Collections.IEnumerator BuildGameModeList()
     {
-        yield return dataSource.LoadModesRoutine();
+        yield return dataSource.LoadItemsRoutine();
         // Cleared only once loading has finished, so the old items stay visible until then.
         filterView.popupList.Clear();
 
@@ -134,7 +134,7 @@ internal sealed class GameModeChoiceController
             yield break;
 
         GameModeSelectionResponse response = taskService.result;
-        RoomSnapshot room = response.room;
+        RoomSnapshot room = response.afhi;
 
         if (room != null)
         {

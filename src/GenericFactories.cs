@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Simulation;
 using Simulation.Hardware;
+using Simulation.Hardware.Cosmetic.Trail;
 using Simulation.Hardware.Weapons;
 using Simulation.RenderingLimits;
 using Svelto.DataStructures;

@@ -12,7 +12,7 @@ internal sealed class GetAccountInfoRequest : RequestBase<SessionInfo>, ICacheab
  public GetAccountInfoRequest() : base("Analytics Photon Comm", StringLookup.Get(115528783), 0)
  {}
  
- protected override byte OperationCode()
+ protected override byte GetOperationCode()
  {
   return 19;
  }
@@ -28,12 +28,12 @@ internal sealed class GetAccountInfoRequest : RequestBase<SessionInfo>, ICacheab
   if (isMarked)
    base.Execute();
   else if (ClientCache.session != null)
-   GetServiceBehaviour().succeed(ClientCache.session.Copy());
+   GetAnswer().succeed(ClientCache.session.Copy());
   else
-   GetServiceBehaviour().succeed(null);
+   GetAnswer().succeed(null);
  }
 
- protected override SessionInfo SuccessfulParse(OperationResponse operationResponse)
+ protected override SessionInfo ProcessResponse(OperationResponse operationResponse)
  {
   var parameters = operationResponse.Parameters;
 
@@ -59,7 +59,7 @@ internal sealed class GetAccountInfoRequest : RequestBase<SessionInfo>, ICacheab
  {
   return new OperationRequest
          {
-          OperationCode = OperationCode(),
+          OperationCode = GetOperationCode(),
          };
  }
 
@@ -72,6 +72,6 @@ internal sealed class GetAccountInfoRequest : RequestBase<SessionInfo>, ICacheab
   Utility.Console.LogError("Analytics consent photon call failure:" + e);
 
   ClientCache.session = null;
-  GetServiceBehaviour().succeed(null);
+  GetAnswer().succeed(null);
  }
 }

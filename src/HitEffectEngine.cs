@@ -116,13 +116,13 @@ sealed class HitEffectEngine : SingleEntityViewEngine<HitEntityView>, Svelto.Con
     {
        // Hits from weapons that have no registered view are dropped, because the display methods
        // index the map without checking.
-       if (hitEffectsMap.ContainsKey(_HitData.itemDescriptor) == false)
+       if (hitEffectsMap.ContainsKey(_HitData.ItemDesc) == false)
             return;
         
-        switch (_HitData.targetType)
+        switch (_HitData.TargetType)
         {
             case TargetType.Player:
-                if (_HitData.isSelfHittingSelf)
+                if (_HitData.IsAdvanced)
                     DisplayFXOnHitSelf(null, _HitData);
                 else
                 {
@@ -156,9 +156,9 @@ sealed class HitEffectEngine : SingleEntityViewEngine<HitEntityView>, Svelto.Con
     /// </summary>
     void CreateObjectPools(HitEntityView hitEffectsEntityView, bool isMine)
     {
-        // Protonium and equalizer pools exist only in Normal mode, so hits of those kinds in other
+        // Protonium and equalizer pools exist only in BattleArena mode, so hits of those kinds in other
         // modes rely on Use creating objects on demand.
-        if (GameModeService.GetGameMode() == GameModeType.Normal)
+        if (GameModeService.GetGameMode() == GameModeType.BattleArena)
         {
             prefabProtonium = isMine ? hitEffectsEntityView.protoniumImpact.prefabMine : hitEffectsEntityView.protoniumImpact.prefab;
             Pool.Preallocate(prefabProtonium.name, 1, poolProtonium);
@@ -210,89 +210,89 @@ sealed class HitEffectEngine : SingleEntityViewEngine<HitEntityView>, Svelto.Con
 
     void DisplayFXOnHitEnemy(HitDispatchers _EntityView, TargetInfo hitData)
     {
-        var hitEffects = hitEffectsMap[hitData.itemDescriptor];
+        var hitEffects = hitEffectsMap[hitData.ItemDesc];
 
-        bool bIsMine = hitData.isMine;
+        bool bIsMine = hitData.IsMountLockingIn;
         var particleFX = bIsMine ? hitEffects.enemyImpact.prefab_E : hitEffects.enemyImpact.prefab;
 
         GameObject prefabEnemy = GetDestructibleOnHitPrefab(particleFX);
 
-        DisplayFXOnHit(prefabEnemy, hitData.hitPos, hitData.hitNormal);
+        DisplayFXOnHit(prefabEnemy, hitData.ScenePosition, hitData.HullPosDelta);
 
         // Secondary attacks use the plain event first. Otherwise a mine hit on an enemy uses
         // audioEventHitMe, and everything else uses the other-hit event.
-        if (hitData.isSecondaryAttack)
-            DisplaySFXOn2ndHit(hitEffects.enemyImpact.audioEvent, hitData.hitPos);
+        if (hitData.IsFFEnabled)
+            DisplaySFXOn2ndHit(hitEffects.enemyImpact.audioEvent, hitData.ScenePosition);
         else if (bIsMine && hitData.isHittingEnemy)
-            DisplaySFXOn2ndHit(hitEffects.enemyImpact.audioEventHitMe, hitData.hitPos);
+            DisplaySFXOn2ndHit(hitEffects.enemyImpact.audioEventHitMe, hitData.ScenePosition);
         else
-            DisplaySFXOn2ndHit(hitEffects.enemyImpact.audioEventEnemyHitOther, hitData.hitPos);
+            DisplaySFXOn2ndHit(hitEffects.enemyImpact.audioEventEnemyHitOther, hitData.ScenePosition);
     } 
     
     void DisplayFXOnHitSelf(HitDispatchers _EntityView, TargetInfo hitData)
     {
-        var hitEffects = hitEffectsMap[hitData.itemDescriptor];
+        var hitEffects = hitEffectsMap[hitData.ItemDesc];
 
         var prefabSelfImpact = GetSelfHitPrefab(hitEffects.selfImpact.prefab);
         
-        DisplayFXOnHit(prefabSelfImpact, hitData.hitPos, hitData.hitNormal);
+        DisplayFXOnHit(prefabSelfImpact, hitData.ScenePosition, hitData.HullPosDelta);
 
         //SFX Effect
         string audioEventEvent = hitEffects.selfImpact.audioEvent;
 
-        DisplaySFXOn2ndHit(audioEventEvent, hitData.hitPos);
+        DisplaySFXOn2ndHit(audioEventEvent, hitData.ScenePosition);
     }
 
     void DisplayFXOnHitEqualizer(HitDispatchers _EntityView, TargetInfo hitData)
     {
-        var hitEffects = hitEffectsMap[hitData.itemDescriptor];
+        var hitEffects = hitEffectsMap[hitData.ItemDesc];
 
-        bool bIsMine = hitData.isMine;
+        bool bIsMine = hitData.IsMountLockingIn;
         var prefab = bIsMine ? hitEffects.equalizerImpact.prefabMine : hitEffects.equalizerImpact.prefab;
 
         GameObject prefabEnemy = GetEqualizerOnHitPrefab(prefab);
 
-        DisplayFXOnHit(prefabEnemy, hitData.hitPos, hitData.hitNormal);
+        DisplayFXOnHit(prefabEnemy, hitData.ScenePosition, hitData.HullPosDelta);
     }
 
     void DisplayFxOnHitProtonium(HitDispatchers _EntityView, TargetInfo hitData)
     {
-        var hitEffects = hitEffectsMap[hitData.itemDescriptor];
+        var hitEffects = hitEffectsMap[hitData.ItemDesc];
 
-        bool isMine = hitData.isMine;
+        bool isMine = hitData.IsMountLockingIn;
         var particleFX = isMine ? hitEffects.protoniumImpact.prefabMine : hitEffects.protoniumImpact.prefab;
         
         GameObject prefabProtoniumImpact = GetTeamBaseOnHitPrefab(particleFX);
 
-        DisplayFXOnHit(prefabProtoniumImpact, hitData.hitPos, hitData.hitNormal);
+        DisplayFXOnHit(prefabProtoniumImpact, hitData.ScenePosition, hitData.HullPosDelta);
     }
 
     void DisplayFxOnHitShield(HitDispatchers _EntityView, TargetInfo hitData)
     {
-        var hitEffects = hitEffectsMap[hitData.itemDescriptor];
+        var hitEffects = hitEffectsMap[hitData.ItemDesc];
 
-        bool bIsMine = hitData.isMine;
+        bool bIsMine = hitData.IsMountLockingIn;
         var particleFx = bIsMine ? hitEffects.fusionShieldImpact.prefabMine : hitEffects.fusionShieldImpact.prefab;
 
         string eventStr = hitEffects.fusionShieldImpact.audioEvent;
         
         GameObject prefabFusionImpact = GetFusionShieldOnHitPrefab(particleFx);
         
-        DisplayFXOnHit(prefabFusionImpact, hitData.hitPos, hitData.hitNormal);
+        DisplayFXOnHit(prefabFusionImpact, hitData.ScenePosition, hitData.HullPosDelta);
 
-        DisplaySFXOn2ndHit(eventStr, hitData.hitPos);
+        DisplaySFXOn2ndHit(eventStr, hitData.ScenePosition);
     }
 
     void DisplayFxOnHitSecondary(HitDispatchers evt, TargetInfo hitData)
     {
-        var hitEffects = hitEffectsMap[hitData.itemDescriptor];
+        var hitEffects = hitEffectsMap[hitData.ItemDesc];
 
-        bool bIsMine = hitData.isMine;
+        bool bIsMine = hitData.IsMountLockingIn;
         var particleFX = bIsMine ? hitEffects.secondaryImpact.prefabMine : hitEffects.secondaryImpact.prefab;
         
         GameObject prefabEnemy = GetSecondaryOnHitPrefab(particleFX);
         
-        DisplayFXOnHit(prefabEnemy, hitData.hitPos, hitData.hitNormal);
+        DisplayFXOnHit(prefabEnemy, hitData.ScenePosition, hitData.HullPosDelta);
     } 
     
     void DisplayFXOnHit(GameObject vfxGo, Vector3 hitPos, Vector3 hitDirection)

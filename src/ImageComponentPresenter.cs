@@ -12,7 +12,7 @@ internal sealed class ImageComponentPresenter : ComponentPresenter
     {
     }
 
-    public override ComponentView __n8f4daca61a5627e80a296d52()
+    public override ComponentView GetCurrentItem()
     {
         return this._imageView;
     }
@@ -52,7 +52,7 @@ internal sealed class ImageComponentPresenter : ComponentPresenter
         }
     }
 
-    public override void SetView(ComponentView view)
+    public override void SetCurrentItem(ComponentView view)
     {
         // A view of another type leaves _imageView null.
         this._imageView = (view as Robocraft.GUI.GenericImageComponentView);

@@ -35,7 +35,7 @@ internal sealed class ImageDataRequest : ServiceRequestBase3<ImageDataResponse>,
 		forceReload = false;
 	}
 
-	protected override OperationRequest BuildRequest()
+	protected override OperationRequest CreateOperationRequest()
 	{
 		OperationRequest operationRequest = new OperationRequest();
 		operationRequest.Parameters = new Dictionary<byte, object>();
@@ -54,7 +54,7 @@ internal sealed class ImageDataRequest : ServiceRequestBase3<ImageDataResponse>,
 		}
 		else
 		{
-			AnswerFromCache(Service());
+			AnswerFromCache(GetAnswer());
 		}
 	}
 
@@ -70,7 +70,7 @@ internal sealed class ImageDataRequest : ServiceRequestBase3<ImageDataResponse>,
 		}
 	}
 
-	protected override ImageDataResponse DeserialiseOperationResponse(OperationResponse response)
+	protected override ImageDataResponse ProcessResponse(OperationResponse response)
 	{
 		Hashtable hashtable = response.Parameters[95] as Hashtable;
 		ImageDataResponse result;

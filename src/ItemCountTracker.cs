@@ -70,6 +70,11 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     public void SubscribeCosmeticCount(Action<uint> listener) => this.cosmeticCountChanged += listener;
     public void UnsubscribeCosmeticCount(Action<uint> listener) => this.cosmeticCountChanged -= listener;
 
+    uint PowerStateSource.__n27b77b517cb8e45fa5a14ed7() => StatsCapacity();
+    uint PowerStateSource.__n5ec3e2c12eb4e9bb3561ff13() => MaxCount();
+    void PowerStateSource.__nf7fdd58107a7a282b1ab56df(Action<uint> listener) => SubscribeTotalCount(listener);
+    void PowerStateSource.__n6f8d6deb05db31b1412ed435(Action<uint> listener) => UnsubscribeTotalCount(listener);
+
     public void RefreshCounts() {
         this.totalCountChanged(this.TotalCount());
         this.cosmeticCountChanged(this.DisplayedCosmeticCount());
@@ -183,24 +188,24 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
         this.SetBonusCount((uint)bayChanged.uai);
     }
 
-    void IInventoryListener.__n178f0f39fce648fed35aef31(Byte3 position, CubeEntry entry) {
+    void IInventoryListener.HandleAdded(Byte3 position, CubeEntry entry) {
         this.AddCube(entry);
         this.NotifyCountsChanged();
     }
 
-    void IInventoryListener.__n80eabcafd80d113f87f74e04(Byte3 position, CubeEntry entry) {
+    void IInventoryListener.HandleRemoved(Byte3 position, CubeEntry entry) {
         this.RemoveCube(entry);
         this.NotifyCountsChanged();
     }
 
-    void IInventoryListener.__n73457da1a5fd5a84af495f5b() {
+    void IInventoryListener.ClearRobots() {
     }
 
     /// <summary>
     /// A full reload clears both counts before re-adding, so entries seen earlier are not counted
     /// twice; the bonus count is left untouched.
     /// </summary>
-    void IInventoryListener.__na105306eb0d737a18e1f5bac(CubeEntry[] entries) {
+    void IInventoryListener.SetRobots(CubeEntry[] entries) {
         this.SetBaseCount(0u);
         this.SetCosmeticCount(0u);
         foreach (CubeEntry entry in entries) {

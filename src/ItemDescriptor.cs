@@ -25,13 +25,9 @@ internal abstract class ItemDescriptor
 
     public abstract bool isActivable { get; }
 
-    /// <summary>
-    /// Category and size together: the category's band times 1000 plus the size's band, so every
-    /// pair gives its own id.
-    /// </summary>
     public int itemId
     {
-        get { return (int)_itemCategory * 1000 + (int)_itemSize; }
+        get { return CubeTypeUtility.GetCubeId(_itemCategory, _itemSize); }
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ internal sealed class JoinRoomRequest : ServiceRequestBase3<RoomResponseData>, I
 		return operationRequest;
 	}
 
-	protected override RoomResponseData ParseResponse(OperationResponse a)
+	protected override RoomResponseData ProcessResponse(OperationResponse a)
 	{
 		return (RoomResponseData)a[168];
 	}

@@ -26,7 +26,7 @@ internal sealed class LevelTextRequest : ServiceRequestBase3<bool>, IBoolRequest
         source = value;
     }
 
-    protected override OperationRequest BuildOperationRequest()
+    protected override OperationRequest CreateOperationRequest()
     {
         OperationRequest request = new OperationRequest();
         request.Parameters = new Dictionary<byte, object>();
@@ -38,7 +38,7 @@ internal sealed class LevelTextRequest : ServiceRequestBase3<bool>, IBoolRequest
         return request;
     }
 
-    protected override bool __n138ee3e0c14a0d492722eabe(OperationResponse response)
+    protected override bool ProcessResponse(OperationResponse response)
     {
         // Throws if the response lacks key 103 or if that value is not a bool.
         return (bool)response.Parameters[(byte)103];

@@ -29,7 +29,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	private IInputService inputService;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private LobbyEventBus lobbyEventBus;
+	private MessageBrokerFactory lobbyEventBus;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private IServiceHub serviceHub;
@@ -134,7 +134,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	}
 
 	[Inject]
-	private LobbyEventBus LobbyEvents
+	private MessageBrokerFactory LobbyEvents
 	{
 		get
 		{
@@ -463,7 +463,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		if (skipQueue)
 		{
 			QueueScreen.atno();
-			InputHandler.__n963de426a94dcc36fd305144(true);
+			InputHandler.PopCurrentNavigationState(true);
 			// Break.It ends this routine and its callers, so no game mode request is sent when the
 			// queue is skipped.
 			yield return Break.It;
@@ -759,7 +759,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		ServiceHub.Create<ResetRequest>().Execute();
 		DialogService.xtn(behaviour.exceptionThrown);
 		ResetQueueState();
-		InputHandler.__n963de426a94dcc36fd305144(true);
+		InputHandler.PopCurrentNavigationState(true);
 		ErrorDialogueService.ShowError(behaviour);
 	}
 
@@ -834,7 +834,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		}
 		yield return StateRoutine(MatchmakingStatus.InBattle);
 
-		InputHandler.__n963de426a94dcc36fd305144(true);
+		InputHandler.PopCurrentNavigationState(true);
 		InputHandler.__nac94f510a57b24f4f20d7a7a(ShortCutMode.NoKeyboardInputAllowed);
 		Relay.RaisePrimary(request);
 		inBattle = true;
@@ -919,7 +919,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	{
 		DialogService.xtn(new Exception("[MM] In showing error after matchmaking failure: " + exception));
 		ResetQueueState();
-		InputHandler.__n963de426a94dcc36fd305144(true);
+		InputHandler.PopCurrentNavigationState(true);
 		ErrorDialogueService.ShowDialogue(new ErrorDialogData(Localization.Get("Matchmaking_Failed_Title", true), Localization.Get("Matchmaking_Failed_Text_Server_Almost_There", true)), null);
 	}
 
@@ -928,7 +928,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		DialogService.xtn("ServiceBehaviourFailed", behaviour.exceptionThrown.ToString(), behaviour.exceptionThrown.StackTrace, null);
 		Busy.acqe();
 		QueueScreen.atno();
-		InputHandler.__n963de426a94dcc36fd305144(true);
+		InputHandler.PopCurrentNavigationState(true);
 	}
 
 	private void OnJoinError(LobbyError error)
@@ -1038,6 +1038,6 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 
 	private void EnableInput()
 	{
-		InputHandler.__n963de426a94dcc36fd305144(true);
+		InputHandler.PopCurrentNavigationState(true);
 	}
 }

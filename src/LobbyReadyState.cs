@@ -24,7 +24,7 @@ sealed class LobbyReadyState
         // callback is set.
         onReady = emptyCallback;
 
-        SetReady(GameModeService.psq() == GameModeType.TestMode);
+        SetReady(GameModeService.GetGameModeType() == GameModeType.TestMode);
     }
 
     void SetReady(bool value)
@@ -40,7 +40,7 @@ sealed class LobbyReadyState
     public void SetLobbyView(Simulation.LobbyGameStartView view)
     {
         lobbyView = view;
-        view.gameObject.SetActive(GameModeService.pss());
+        view.gameObject.SetActive(GameModeService.IsMultiplayer());
     }
 
     IEnumerator TimerLoop()

@@ -27,7 +27,7 @@ internal sealed class LobbyRequest : ServiceRequestBase3<LobbyData>, ILobbyTypeR
         _lobbyType = lobbyType;
     }
 
-    protected override OperationRequest CreateRequest()
+    protected override OperationRequest CreateOperationRequest()
     {
         OperationRequest request = new OperationRequest();
         request.Parameters = new Dictionary<byte, object>();

@@ -21,6 +21,6 @@ internal sealed class LockOnCommand : IDispatchableCommandWithDependency, IDispa
 
 	public void Execute()
 	{
-		Broadcaster.__naad119cc4ee4c49007c03d95(NetworkEvent.LockOnNotification, _lockOnData);
+		Broadcaster.RouteEvent(NetworkEvent.LockOnNotification, _lockOnData);
 	}
 }

@@ -44,6 +44,9 @@ internal sealed class MachineDestroyEngine : IQueryingEntityViewEngine
 
 	public IEntityViewsDB entityViewsDB { private get; set; }
 
+	[Svelto.IoC.Inject]
+	internal EnvironmentSet EnvironmentSet { private get; set; }
+
 	public void Ready()
 	{
 	}

@@ -36,19 +36,19 @@ sealed class MachineSpeedEngine : SingleEntityViewEngine<SpeedometerEntityView>,
         // take one sample every 0.5 s, giving raw speed.
         if (entityView.mpViewController.ownedByMe)
         {
-            entityView.speedometer.weightedAverageSpeeds = new float[15];
-            entityView.speedometer.displaySpeedUpdateFrequency = 0.12f;
+            entityView.speedometer.SetWheelSpeeds(new float[15]);
+            entityView.speedometer.SetDrag(0.12f);
         }
         else
         {
-            entityView.speedometer.weightedAverageSpeeds = new float[1];
-            entityView.speedometer.displaySpeedUpdateFrequency = 0.5f;
+            entityView.speedometer.SetWheelSpeeds(new float[1]);
+            entityView.speedometer.SetDrag(0.5f);
         }
 
         // The rigidbody used for the initial reset comes from the capture point view with the same
         // owner machine id, so one must already exist.
         CapturePointView rrpView = GetEntityViewsDB().QueryEntityView<CapturePointView>(entityView.mpViewController.ownerMachineId);
-        Rigidbody machineRB = rrpView.physicsProxy.rb;
+        Rigidbody machineRB = rrpView.rigidbodyComponent.rb;
 
         resetVelocityReportInfo(entityView.speedometer, machineRB);
     }
@@ -78,40 +78,40 @@ sealed class MachineSpeedEngine : SingleEntityViewEngine<SpeedometerEntityView>,
         {
             // When the machine is reactivated, the sample history is reset so the first speed is
             // not measured across the time it was inactive.
-            if (rigidBody.gameObject.activeInHierarchy != viewController.isGameObjectActive.value)
+            if (rigidBody.gameObject.activeInHierarchy != viewController.GetMovingDispatcher().value)
             {
-                viewController.isGameObjectActive.value = rigidBody.gameObject.activeInHierarchy;
+                viewController.GetMovingDispatcher().value = rigidBody.gameObject.activeInHierarchy;
 
-                if (viewController.isGameObjectActive.value)
+                if (viewController.GetMovingDispatcher().value)
                 {
                     resetVelocityReportInfo(viewController, entityView.physicsProxy.rb);
                 }
             }
 
-            if (!viewController.isGameObjectActive.value)
+            if (!viewController.GetMovingDispatcher().value)
             {
                 return;
             }
 
             // Speed is sampled only once the interval is exceeded, e.g. at 60 fps the local
             // machine updates about every 8 frames.
-            viewController.timeSinceLastSpeedUpdate += UnityEngine.Time.deltaTime;
-            if (viewController.timeSinceLastSpeedUpdate > viewController.displaySpeedUpdateFrequency)
+            viewController.SetSpeed(viewController.GetSpeed() + UnityEngine.Time.deltaTime);
+            if (viewController.GetSpeed() > viewController.GetDrag())
             {
                 calculateDisplaySpeed(entityView);
-                viewController.timeSinceLastSpeedUpdate = 0f;
+                viewController.SetSpeed(0f);
             }
         }
     }
 
     void resetVelocityReportInfo(SensorBase viewController, Rigidbody rb)
     {
-        viewController.timeSinceLastSpeedUpdate = 0f;
-        viewController.lastKnownSpeedPosition = rb.worldCenterOfMass;
-        viewController.lastKnownTime = DateTime.UtcNow;
-        for (int i = 0; i < viewController.weightedAverageSpeeds.Length; i++)
+        viewController.SetSpeed(0f);
+        viewController.SetVelocity(rb.worldCenterOfMass);
+        viewController.SetTimestamp(DateTime.UtcNow);
+        for (int i = 0; i < viewController.GetWheelSpeeds().Length; i++)
         {
-            viewController.weightedAverageSpeeds[i] = 0f;
+            viewController.GetWheelSpeeds()[i] = 0f;
         }
     }
 
@@ -123,21 +123,21 @@ sealed class MachineSpeedEngine : SingleEntityViewEngine<SpeedometerEntityView>,
 
         // Speed is distance over real elapsed UTC time, not frame time, e.g. 3 m in 0.12 s gives
         // 25 m/s.
-        double currentSpeed = (curPos - viewController.lastKnownSpeedPosition).magnitude / (now - viewController.lastKnownTime).TotalSeconds;
-        viewController.weightedAverageSpeeds[viewController.weightedAverageIndex] = (float)currentSpeed;
+        double currentSpeed = (curPos - viewController.GetVelocity()).magnitude / (now - viewController.GetTimestamp()).TotalSeconds;
+        viewController.GetWheelSpeeds()[viewController.GetGearIndex()] = (float)currentSpeed;
         // Ring buffer index; wraps so the oldest sample is overwritten, e.g. index 14 of 15 goes
         // back to 0.
-        viewController.weightedAverageIndex = (viewController.weightedAverageIndex + 1) % viewController.weightedAverageSpeeds.Length;
+        viewController.SetGearIndex((viewController.GetGearIndex() + 1) % viewController.GetWheelSpeeds().Length);
         float avg = 0f;
-        for (int i = 0; i < viewController.weightedAverageSpeeds.Length; i++)
-            avg += viewController.weightedAverageSpeeds[i];
+        for (int i = 0; i < viewController.GetWheelSpeeds().Length; i++)
+            avg += viewController.GetWheelSpeeds()[i];
         // A plain mean of all slots, so right after a reset the zero slots pull the value down
         // until the buffer fills.
-        var mps3d = avg / viewController.weightedAverageSpeeds.Length * _milesPerHourScaleFactor;
-        viewController.lastKnownTime = now;
-        viewController.lastKnownSpeedPosition = curPos;
+        var mps3d = avg / viewController.GetWheelSpeeds().Length * _milesPerHourScaleFactor;
+        viewController.SetTimestamp(now);
+        viewController.SetVelocity(curPos);
 
-        viewController.displayedSpeed3d.value = mps3d;
+        viewController.GetSpeedDispatcher().value = mps3d;
         
         // Copies the same value to every HUD grouped under this machine's owner id.
         var playerSpeedEntities = GetEntityViewsDB().QueryGroupedEntityViewsAsArray<PlayerHUDViewDescriptor>(entityView.mpViewController.ownerMachineId, out int numOfLocal);

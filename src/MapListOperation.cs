@@ -9,21 +9,21 @@ internal sealed class MapListOperation : OperationRequestBase<GameStartResult>, 
         :base (StringLookup.Get(115383550), StringLookup.Get(115451096), 0)
     {}
 
-    protected override byte OperationCode() => 24;
+    protected override byte GetOperationCode() => 24;
 
-    protected override ExitGames.Client.Photon.OperationRequest CreateRequest()
+    protected override ExitGames.Client.Photon.OperationRequest CreateOperationRequest()
     {
         // The request sends no parameters. Everything comes back in the response.
         var request = new ExitGames.Client.Photon.OperationRequest
         {
             Parameters = new System.Collections.Generic.Dictionary<byte, object>(),
-            OperationCode = OperationCode()
+            OperationCode = GetOperationCode()
         };
 
         return request;
     }
 
-    protected override GameStartResult GetAnswer(ExitGames.Client.Photon.OperationResponse response)
+    protected override GameStartResult ProcessResponse(ExitGames.Client.Photon.OperationResponse response)
     {
         var parameters = response.Parameters;
 
@@ -55,11 +55,8 @@ internal sealed class MapListOperation : OperationRequestBase<GameStartResult>, 
         return active;
     }
 
-    /// <summary>
-    /// This path reports success straight away, without sending the request.
-    /// </summary>
     void IBkvServiceRequest.Execute()
     {
-        OnSuccessCallback();
+        Execute();
     }
 }

@@ -32,28 +32,28 @@ internal sealed class MapVisibilityPresenter
 	/// </summary>
 	internal void HandleMessage(GameModeChoiceMessage events)
 	{
-		switch (events.aeqa())
+		switch (events.GetMessageType())
 		{
-			case GameModeChoiceMessage.ctm.PopulateGameModesOnLoad:
+			case GameModeChoiceMessage.MessageType.PopulateGameModesOnLoad:
 				TaskRunner.Instance.Run(PopulateVisibilityList);
 				break;
 
-			case GameModeChoiceMessage.ctm.GameModeSelected:
-				SelectGameMode(events.aeqb());
+			case GameModeChoiceMessage.MessageType.GameModeSelected:
+				SelectGameMode(events.GetPayload());
 				break;
 
-			case GameModeChoiceMessage.ctm.DisableDropdownAvailabiltyForUser:
-				string username = events.aeqb();
+			case GameModeChoiceMessage.MessageType.DisableDropdownAvailabiltyForUser:
+				string username = events.GetPayload();
 				DisableDropdownAvailabiltyForUser(username);
 				break;
 
-			case GameModeChoiceMessage.ctm.SetSpecifiedUser:
-				_specifiedUser = events.aeqb();
+			case GameModeChoiceMessage.MessageType.SetSpecifiedUser:
+				_specifiedUser = events.GetPayload();
 				TaskRunner.Instance.Run(PopulateVisibilityList);
 				break;
 
-			case GameModeChoiceMessage.ctm.ResetSpecifiedUser:
-				_specifiedUser = events.aeqb();
+			case GameModeChoiceMessage.MessageType.ResetSpecifiedUser:
+				_specifiedUser = events.GetPayload();
 				TaskRunner.Instance.Run(PopulateVisibilityList);
 				break;
 		}
@@ -65,7 +65,7 @@ internal sealed class MapVisibilityPresenter
 		// straight back to the enum.
 		var mapVisibilityEnum = (EventSystem.DataStructures.MapVisibility)_mapChoiceUI.popupList.data;
 
-		_mapChoiceUI.Dispatch(GameModeChoiceMessage.ctm.MapChoiceSelected, mapVisibilityEnum.ToString());
+		_mapChoiceUI.Dispatch(GameModeChoiceMessage.MessageType.MapChoiceSelected, mapVisibilityEnum.ToString());
 	}
 
 	void SubscribeAndRequestData()

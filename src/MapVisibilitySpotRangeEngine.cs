@@ -3,6 +3,7 @@ using System.Collections;
 using EventSystem.DataStructures;
 using Svelto.DataStructures;
 using Svelto.ECS;
+using Svelto.Tasks;
 
 /// <summary>
 /// Sets each spotter's spot range from the map visibility band once the environment config entity

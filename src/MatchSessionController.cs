@@ -433,7 +433,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		{
 			_localPlayerId = args.jrt;
 			_localUsername = User.Username;
-			Dictionary<string, FriendRecord> dictionary = PlayerSession.ofi();
+			Dictionary<string, FriendRecord> dictionary = PlayerSession.GetFriendsByName();
 			FriendRecord item = dictionary[_localUsername];
 			// The three service requests run through Execute and their results are read right
 			// after with no yield, so each result must be ready once Execute returns.
@@ -494,15 +494,15 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 	private IEnumerator StartupRoutine()
 	{
 		// Test mode skips session analytics, but the match report below still runs.
-		if (GameModeService.psq() != GameModeType.TestMode)
+		if (GameModeService.GetGameModeType() != GameModeType.TestMode)
 		{
 			yield return PlayerAnalyticsRoutine();
 		}
 		// Taken after the optional analytics step, so the match duration in MatchEndRoutine leaves
 		// out the time spent sending analytics.
 		_matchStartTime = DateTime.UtcNow;
-		int cubeCount = ColliderSet.zoa();
-		Dictionary<string, FriendRecord> playerRosterSnapshot = PlayerSession.ofi();
+		int cubeCount = ColliderSet.GetLockedAssignment();
+		Dictionary<string, FriendRecord> playerRosterSnapshot = PlayerSession.GetFriendsByName();
 		// OnLobbyJoined builds _matchRecord, and it may arrive after the framework is ready. Polls
 		// once per frame until it exists; if the lobby is never joined this routine never gets
 		// past here.
@@ -657,8 +657,8 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		// as zero rather than a span of thousands of years.
 		TimeSpan matchDuration = (_matchStartTime == DateTime.MinValue) ? TimeSpan.Zero : (DateTime.UtcNow - _matchStartTime);
 		string matchResultName = didQuit ? StringLookup.iiz(115414723) : StringLookup.iiz(115414741);
-		int targetCount = ColliderSet.zoa();
-		ReadOnlyCollection<int> targetIds = ColliderSet.zoc(TargetType.Player, targetCount);
+		int targetCount = ColliderSet.GetLockedAssignment();
+		ReadOnlyCollection<int> targetIds = ColliderSet.GetGroupReadOnly(TargetType.Player, targetCount);
 		TaskService<GameModeResult> gameModeTask = ServiceHub.Create<GameModeRequest2>().AsTask();
 		yield return gameModeTask;
 		if (!gameModeTask.succeeded)
@@ -714,7 +714,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			{
 				foreach (KeyValuePair<int, int> entry in StatEvents.zlj())
 				{
-					if (ColliderSet.zny(entry.Key))
+					if (ColliderSet.IsLockTarget(entry.Key))
 					{
 						// Dictionary.Add throws on a repeated key. Both branches use a fixed key,
 						// so a second entry landing in the same branch throws and ends the routine
@@ -733,13 +733,13 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 				PlayerRow playerRow = BattleStatsPresenter.FindPlayerByName(playerName);
 				if (playerRow != null)
 				{
-					Dictionary<InGameStatId, uint> stats = playerRow.avli;
+					Dictionary<InGameStatId, uint> stats = playerRow.Stats;
 					// In the default game mode the count comes from capture points and is
 					// overwritten for every row found. Other modes add up kills over all rows, and
 					// the indexer throws if a row has no Kill entry.
-					if (GameModeService.psq() == default(GameModeType))
+					if (GameModeService.GetGameModeType() == default(GameModeType))
 					{
-						matchReport.yih = Convert.ToUInt32(ColliderSet.zod(TargetType.CapturePoint, targetCount));
+						matchReport.yih = Convert.ToUInt32(ColliderSet.CountInGroup(TargetType.CapturePoint, targetCount));
 					}
 					else
 					{

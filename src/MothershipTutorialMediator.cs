@@ -61,7 +61,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     public ShortCutMode GetShortcutMode() { return ShortCutMode.NoKeyboardInputAllowed; }
 
-    public bool IsOverlayScreen() { return false; }
+    public bool IsOverlayVisible() { return false; }
 
     public bool IsMenuOpen() { return false; }
 
@@ -111,7 +111,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         playmakerEventsRegistrator(typeof(GetCurrentCubeSelectedPlaymakerRequest),
             request =>
             {
-                var cubeType = CubeTypeSelectorProperty.__n37d4d19214dcfef733ab294c();
+                var cubeType = CubeTypeSelectorProperty.GetSelectedCubeType();
                 // The ID goes out as eight lowercase hex digits, zero-padded, so ID 0x1A becomes
                 // "0000001a"; the select and location nodes parse this same base-16 form back.
                 var cubeTypeAsHex = Convert.ToString(cubeType.ID, 16).PadLeft(8,'0');
@@ -226,7 +226,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
     void isInventoryScreenActive(IPlayMakerDataRequest request)
     {
         var isInventoryScreenActive =
-            GuiScreenManager.__n518c43cfe0f551f398b1a348() == GuiScreens.InventoryScreen;
+            GuiScreenManager.GetActiveScreen() == GuiScreens.InventoryScreen;
 
         request.AssignResults(new CheckActiveScreensRequestReturn(isInventoryScreenActive));
         request.Execute();
@@ -291,7 +291,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         // hex throws a FormatException.
         var cubeTypeUint = Convert.ToUInt32(cubeType, 16);
         var cubeTypeID = new CubeTypeID(cubeTypeUint);
-        CubeTypeSelectorProperty.__nd73b8d4b420d7e5aeb62b717(cubeTypeID);
+        CubeTypeSelectorProperty.SetSelectedCubeType(cubeTypeID);
     }
 
     void onSetupValidCubeLocationListInputParameters(IInputParameterSource argument)
@@ -453,7 +453,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         _mothershipTutorialScreen.HideScreen();
     }
 
-    public BackgroundData ShowTutorialScreen()
+    public BackgroundData GetBackground()
     {
         _mothershipTutorialScreen.Show();
         return default(BackgroundData);

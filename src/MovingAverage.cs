@@ -11,10 +11,7 @@ internal sealed class MovingAverage
 
     public void AddSample(float newValue)
     {
-        // Stores the change from the previous value, not the value itself; for inputs 10 then 14
-        // the slots hold 10 and 4.
-        this.allocation[this.index] = newValue - this.accumulator;
-        this.accumulator            = newValue;
+        this.allocation[this.index] = newValue;
 
         if (this.filled < this.allocation.Length)
         {
@@ -48,7 +45,6 @@ internal sealed class MovingAverage
     }
 
     float[] allocation;
-    float   accumulator;
     int     index;
     int     filled;
 }

@@ -20,7 +20,7 @@ internal sealed class NameListRequest : PhotonRequestBase, IRequestDescriptor, I
 		names = input;
 	}
 
-	protected override OperationRequest BuildRequest()
+	protected override OperationRequest CreateOperationRequest()
 	{
 		// Inject must be called first, since a null list fails here.
 		string[] array = names.ToArray();
@@ -33,7 +33,7 @@ internal sealed class NameListRequest : PhotonRequestBase, IRequestDescriptor, I
 		};
 	}
 
-	protected override void DeserialiseOperationResponse(OperationResponse response)
+	protected override void ProcessResponse(OperationResponse response)
 	{
 	}
 

@@ -28,7 +28,7 @@ internal sealed class NameRequest : PhotonRequestBase, IStringRequest, IServiceR
         name = value;
     }
 
-    protected override OperationRequest BuildOperationRequest()
+    protected override OperationRequest CreateOperationRequest()
     {
         OperationRequest request = new OperationRequest()
         {
@@ -43,7 +43,7 @@ internal sealed class NameRequest : PhotonRequestBase, IStringRequest, IServiceR
     /// <summary>
     /// Nothing is read from the response.
     /// </summary>
-    protected override void __n138ee3e0c14a0d492722eabe(OperationResponse response)
+    protected override void ProcessResponse(OperationResponse response)
     {
     }
 }

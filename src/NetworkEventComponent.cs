@@ -19,6 +19,13 @@ internal sealed class NetworkEventComponent : ComponentBase3, IComponentBase, IC
 		set;
 	}
 
+	bool _enabled;
+
+	public void SetEnabled(bool enabled)
+	{
+		_enabled = enabled;
+	}
+
 	/// <summary>
 	/// Only a true flag acts: it broadcasts ClientUnregistered, then removes this component from
 	/// its context.
@@ -27,7 +34,7 @@ internal sealed class NetworkEventComponent : ComponentBase3, IComponentBase, IC
 	{
 		if (unregistered)
 		{
-			EventDispatcher.__naad119cc4ee4c49007c03d95(NetworkEvent.ClientUnregistered, new SerializableBase());
+			EventDispatcher.RouteEvent(NetworkEvent.ClientUnregistered, new SerializableBase());
 			// ContextRef.Target is read without a null check, so the context must still be alive
 			// when this runs.
 			ContextRef.Target.RemoveComponent(this);

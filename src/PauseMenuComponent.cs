@@ -5,7 +5,7 @@ using Svelto.ES.Legacy;
 using Svelto.Observer;
 
 /// <summary>
-/// Pause screen state. It shows the widget on Activate and hides it when IsInteractive is queried.
+/// Pause screen state. It shows the widget on GetBackground and hides it when IsInteractive is queried.
 /// </summary>
 sealed class PauseMenuComponent : IScreenState, InputHandler, Svelto.ES.Legacy.IComponent
 {
@@ -48,6 +48,11 @@ sealed class PauseMenuComponent : IScreenState, InputHandler, Svelto.ES.Legacy.I
         return false;
     }
 
+    public bool IsOverlayVisible()
+    {
+        return true;
+    }
+
     public BattleEndState GetActiveCuq()
     {
         return BattleEndState.SolidBackgroundWithPartialHUD;
@@ -61,7 +66,7 @@ sealed class PauseMenuComponent : IScreenState, InputHandler, Svelto.ES.Legacy.I
     PauseMenuWidgetMothership _menu;
 
     /// <summary>
-    /// Starts as an empty delegate, so Activate can invoke it with no listeners and no null check.
+    /// Starts as an empty delegate, so GetBackground can invoke it with no listeners and no null check.
     /// </summary>
     Action _onPausedHandler = () => { };
 
@@ -85,7 +90,7 @@ sealed class PauseMenuComponent : IScreenState, InputHandler, Svelto.ES.Legacy.I
         SetWidget(widget as PauseMenuWidgetMothership);
     }
 
-    public BackgroundData Activate()
+    public BackgroundData GetBackground()
     {
         // The widget mode depends on whether leaving the match is allowed.
         var state = GameModeService.ClientCanLeaveMatch() ? PauseMenuWidgetMothership.HudStateMode.PauseMenu_CanMatchsmake : PauseMenuWidgetMothership.HudStateMode.PauseMenu_NoMatchmake;

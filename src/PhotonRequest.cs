@@ -4,7 +4,7 @@ using ExitGames.Client.Photon;
 abstract class PhotonRequest<T> : PhotonServiceRequest, Svelto.ServiceLayer.IAnswerOnComplete<T>
 {
     protected abstract T _ComposeResult(OperationResponse response);
-    public PhotonRequest(string path, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = "", [System.Runtime.CompilerServices.CallerLineNumber] int callerLineNumber = 0) : base(path, callerMemberName, callerLineNumber)
+    public PhotonRequest(string service, string ipPortOrAlias, int protocol) : base(service, ipPortOrAlias, protocol)
     {
     }
     public Svelto.ServiceLayer.IServiceAnswer<T> GetAnswer()

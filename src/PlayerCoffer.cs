@@ -5,9 +5,10 @@ using Svelto.ServiceLayer;
 using System;
 using System.Collections.Generic;
 
-internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, IServiceRequest<string>, IAnswerOnComplete<ClanUpdateResult>, IServiceRequest
+internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, IServiceRequest<string>, IAnswerOnComplete<ClanUpdateResult>, IServiceRequest, ClanFinalizeRequest
 {
   private string _clanName;
+  private bool _isShared;
 
   /// <summary>
   /// The clan name sent in the request is only what Inject stored; if Inject was never called, the
@@ -22,7 +23,7 @@ internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, ISe
     return 36;
   }
 
-  protected override OperationRequest BuildRequest()
+  protected override OperationRequest CreateOperationRequest()
   {
     Dictionary<byte, object> dictionary = new Dictionary<byte, object>(1);
     dictionary.Add((byte) 31, (object) this._clanName);
@@ -34,7 +35,7 @@ internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, ISe
     };
   }
 
-  protected override ClanUpdateResult __n138ee3e0c14a0d492722eabe(OperationResponse response)
+  protected override ClanUpdateResult ProcessResponse(OperationResponse response)
   {
     try
     {
@@ -61,8 +62,8 @@ internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, ISe
         ClientCache.ItemsByName.Add(item.nfe, item);
       }
       // The stored value is the same float from key 51 that is returned in the result.
-      ClientCache.advi = new float?(num);
-      ClientCache.adve.Set(clanInfo);
+      ClientCache.cachedValue = new float?(num);
+      ClientCache.ClanCache.Set(clanInfo);
       // ItemsByKey is always reset to an empty map on a clan update, even though this response
       // does not fill it.
       ClientCache.ItemsByKey = new Dictionary<string, HeaderDto>();
@@ -78,6 +79,16 @@ internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, ISe
   public void Inject(string clanName)
   {
     this._clanName = clanName;
+  }
+
+  public bool GetIsShared()
+  {
+    return this._isShared;
+  }
+
+  public void SetIsShared(bool isShared)
+  {
+    this._isShared = isShared;
   }
 }
 

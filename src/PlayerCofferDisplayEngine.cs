@@ -104,7 +104,7 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
       return false;
     }
 
-    public bool __ncbf5eb0fc465bdec6ed1d977()
+    public bool IsOverlayVisible()
     {
       return true;
     }
@@ -253,7 +253,7 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
     return _screenView != null && _screenView.bail.active.value;
   }
 
-  public BackgroundData __nbde4dc07a3077aabd0ea27db()
+  public BackgroundData GetBackground()
   {
     this.SetMapVisibility();
     this.MusicPresenter.Detach();

@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-internal sealed class UpdateProfileRequest : gwp<MatchResult>, QueueJoinRequest, IServiceRequest<QueueJoinData>, IAnswerOnComplete<MatchResult>, IServiceRequest
+internal sealed class UpdateProfileRequest : RequestBase<MatchResult>, QueueJoinRequest, IServiceRequest<QueueJoinData>, IAnswerOnComplete<MatchResult>, IServiceRequest
 {
   private QueueJoinData _data;
 
@@ -32,7 +32,7 @@ internal sealed class UpdateProfileRequest : gwp<MatchResult>, QueueJoinRequest,
     this._data = data;
   }
 
-  protected override OperationRequest BuildRequest()
+  protected override OperationRequest CreateOperationRequest()
   {
     string playerId = string.Empty;
     ClientStore clientStore = this._data.avaq;
@@ -56,7 +56,7 @@ internal sealed class UpdateProfileRequest : gwp<MatchResult>, QueueJoinRequest,
     return operationRequest;
   }
 
-  protected override MatchResult __n138ee3e0c14a0d492722eabe(OperationResponse response)
+  protected override MatchResult ProcessResponse(OperationResponse response)
   {
     // Both casts unbox exactly, so the server must send an int under key 13 and a double under key
     // 17. Any other type, or a missing key, throws InvalidCastException or KeyNotFoundException.
@@ -65,17 +65,17 @@ internal sealed class UpdateProfileRequest : gwp<MatchResult>, QueueJoinRequest,
     return new MatchResult(code, value);
   }
 
-  protected override void HandleError(Exception exception)
+  protected override void OnFailed(Exception exception)
   {
     // The reason id is cleared and the server reason is replaced by the enum name of the error
     // code. An undefined code turns into its number as text.
-    this.kwt.reasonID = null;
-    LobbyError errorCode = (LobbyError) this.kwt.errorCode;
-    this.kwt.serverReason = errorCode.ToString();
+    this.behaviour.reasonID = ServiceReasonCode.STR_REASON_CODE_NONE;
+    LobbyError errorCode = (LobbyError) this.behaviour.errorCode;
+    this.behaviour.serverReason = errorCode.ToString();
     // A success code returns before base handling, so it is never reported as an error.
-    if (errorCode == LobbyError.Succes)
+    if (errorCode == LobbyError.Ok)
       return;
-    base.HandleError(exception);
+    base.OnFailed(exception);
   }
 }
 
@@ -127,7 +127,7 @@ internal sealed class SetNicknameRequest : PhotonRequestBase, fww, IServiceReque
     this._nickname = nickname;
   }
 
-  protected override OperationRequest BuildRequest()
+  protected override OperationRequest CreateOperationRequest()
   {
     OperationRequest operationRequest = new OperationRequest();
     operationRequest.OperationCode = this.GetOperationCode();
@@ -139,7 +139,7 @@ internal sealed class SetNicknameRequest : PhotonRequestBase, fww, IServiceReque
   /// <summary>
   /// The response carries nothing this request needs, so it is ignored.
   /// </summary>
-  protected override void __n138ee3e0c14a0d492722eabe(OperationResponse response)
+  protected override void ProcessResponse(OperationResponse response)
   {
   }
 }

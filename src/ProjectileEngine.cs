@@ -204,7 +204,7 @@ internal sealed class ProjectileEngine : SingleEntityViewEngine<ProjectileEntity
     }
     private void UpdateProjectile(ProjectileEntityView projectile, ref PhysicsQuery.PhysicsContext context) {
         Transform projectileTransform = projectile.transformComponent.T;
-        if (!projectileTransform.gameObject.activeInHierarchy || !projectile.lifecycle.IsActive()) {
+        if (!projectileTransform.gameObject.activeInHierarchy || !projectile.lifecycle.GetIsActive()) {
             return;
         }
         Trajectory trajectory = projectile.trajectory;
@@ -419,7 +419,7 @@ internal sealed class ProjectileEngine : SingleEntityViewEngine<ProjectileEntity
     private static void DestroyProjectile(ProjectileEntityView projectile) {
         var id = projectile.ID;
         projectile.lifecycle.GetDestroyedDispatcher().Dispatch(ref id);
-        projectile.lifecycle.SetActive(false);
+        projectile.lifecycle.SetIsActive(false);
     }
     internal struct PendingHit {
         public BlockData target;

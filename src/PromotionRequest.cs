@@ -23,7 +23,7 @@ internal sealed class PromotionRequest : ServiceRequestBase3<PromotionResult>, I
     /// The request has a single parameter, the data passed in through Inject. Inject must be called
     /// before the request is sent.
     /// </summary>
-    protected override OperationRequest CreateRequest()
+    protected override OperationRequest CreateOperationRequest()
     {
         OperationRequest request = new OperationRequest();
         request.Parameters = new Dictionary<byte, object>();

@@ -18,6 +18,6 @@ internal sealed class RequestCapturePointsCommand : Svelto.Command.Dispatcher.ID
 
     public void Execute()
     {
-        NetworkService.Broadcast(RCNetwork.Events.NetworkEvent.RequestCapturePoints, new SerializableBase());
+        NetworkService.RouteEvent(RCNetwork.Events.NetworkEvent.RequestCapturePoints, new SerializableBase());
     }
 }

@@ -94,7 +94,7 @@ internal sealed class RobotInfoPresenter : IInitialize, IWaitForFrameworkDestruc
 			buildDisplayMode = HUDRobotInfoView.hka.hkd;
 		}
 		// Only Garage and BuildMode show the view; every other screen hides it.
-		switch (Navigator.__n518c43cfe0f551f398b1a348()) {
+		switch (Navigator.GetActiveScreen()) {
 		case GuiScreens.Garage:
 			robotInfoView.Show (garageDisplayMode);
 			break;

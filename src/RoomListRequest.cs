@@ -22,12 +22,12 @@ internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMr
         // cached value.
         if (ImageCache.ayvd == null) {
             base.Execute();
-        } else if (this.azen() != null && this.azen().succeed != null) {
-            this.azen().succeed(ImageCache.ayvd as RoomTimingData);
+        } else if (this.GetAnswer() != null && this.GetAnswer().succeed != null) {
+            this.GetAnswer().succeed(ImageCache.ayvd as RoomTimingData);
         }
     }
 
-    protected override RoomTimingData __n138ee3e0c14a0d492722eabe(ExitGames.Client.Photon.OperationResponse response)
+    protected override RoomTimingData ProcessResponse(ExitGames.Client.Photon.OperationResponse response)
     {
         ExitGames.Client.Photon.Hashtable hashtable = (ExitGames.Client.Photon.Hashtable)response.Parameters[61];
         RoomTimingData roomTimingData = new RoomTimingData(hashtable);
@@ -36,7 +36,7 @@ internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMr
         return roomTimingData;
     }
 
-    protected override ExitGames.Client.Photon.OperationRequest BuildRequest()
+    protected override ExitGames.Client.Photon.OperationRequest CreateOperationRequest()
     {
         return new ExitGames.Client.Photon.OperationRequest {
             Parameters = new System.Collections.Generic.Dictionary<byte, object>(),
@@ -55,7 +55,7 @@ internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMr
     /// <summary>
     /// Parameter overrides are not supported and always throw.
     /// </summary>
-    public void __naffd6baaa7ff0d24e6098c23(ParameterOverride parameterOverride)
+    public void SetParameterOverride(ParameterOverride parameterOverride)
     {
         throw new System.Exception(StringLookup.iiz(115428222));
     }

@@ -27,6 +27,21 @@ internal sealed class SensorState : SensorBase
     public int SampleCount { get; set; }
 
     public Svelto.ECS.DispatchOnSet<float> SpeedDispatcher { get; private set; }
+
+    Svelto.ECS.DispatchOnSet<bool> SensorBase.GetMovingDispatcher() => ActiveState;
+    float SensorBase.GetSpeed() => Speed;
+    void SensorBase.SetSpeed(float speed) => Speed = speed;
+    DateTime SensorBase.GetTimestamp() => LastUpdateTime;
+    void SensorBase.SetTimestamp(DateTime timestamp) => LastUpdateTime = timestamp;
+    Vector3 SensorBase.GetVelocity() => Position;
+    void SensorBase.SetVelocity(Vector3 velocity) => Position = velocity;
+    float SensorBase.GetDrag() => Weight;
+    void SensorBase.SetDrag(float drag) => Weight = drag;
+    float[] SensorBase.GetWheelSpeeds() => Samples;
+    void SensorBase.SetWheelSpeeds(float[] wheelSpeeds) => Samples = wheelSpeeds;
+    int SensorBase.GetGearIndex() => SampleCount;
+    void SensorBase.SetGearIndex(int gearIndex) => SampleCount = gearIndex;
+    Svelto.ECS.DispatchOnSet<float> SensorBase.GetSpeedDispatcher() => SpeedDispatcher;
 }
 
 internal sealed class ItemSaveData : SerializableBase

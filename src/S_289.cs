@@ -280,13 +280,13 @@ internal sealed class HudSpeedEngine : Svelto.IoC.IInitialize, Svelto.Context.IW
         }
     }
 
-    void IInventoryListener.OnCubeAdded(Byte3 position, CubeEntry cube)
+    void IInventoryListener.HandleAdded(Byte3 position, CubeEntry cube)
     {
         TryAddMovementCube(cube);
         RefreshSpeed();
     }
 
-    void IInventoryListener.OnCubeRemoved(Byte3 position, CubeEntry cube)
+    void IInventoryListener.HandleRemoved(Byte3 position, CubeEntry cube)
     {
         BlockData block = cube.GetBlock();
         if (block.GetCubeType().itemType == ItemType.Movement)
@@ -308,11 +308,11 @@ internal sealed class HudSpeedEngine : Svelto.IoC.IInitialize, Svelto.Context.IW
         }
     }
 
-    void IInventoryListener.OnCubesCleared()
+    void IInventoryListener.ClearRobots()
     {
     }
 
-    void IInventoryListener.OnCubesLoaded(CubeEntry[] cubes)
+    void IInventoryListener.SetRobots(CubeEntry[] cubes)
     {
         // This resets the same three pieces of state as OnBlocksChanged before replaying the
         // loaded cubes.

@@ -6,4 +6,6 @@ internal interface ServiceRequest : Svelto.ServiceLayer.IServiceRequest, Svelto.
   bool IsLoaded();
 
   void SetLoaded(bool loaded);
+
+  void SetForceRefresh(bool forceRefresh);
 }

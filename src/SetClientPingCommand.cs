@@ -20,6 +20,6 @@ internal sealed class SetClientPingCommand : IDispatchableCommandWithDependency
     
     public void Execute()
     { 
-        Dispatcher.Dispatch(NetworkEvent.SetClientPing, data);
+        Dispatcher.RouteEvent(NetworkEvent.SetClientPing, data);
     }
 }

@@ -15,7 +15,7 @@ internal sealed class SetIntValueRequest : PhotonRequestBase, IPhotonRequest, IS
 	{
 	}
 
-	protected override byte OperationCode()
+	protected override byte GetOperationCode()
 	{
 		return 100;
 	}
@@ -33,7 +33,7 @@ internal sealed class SetIntValueRequest : PhotonRequestBase, IPhotonRequest, IS
 		OperationRequest operationRequest = new OperationRequest ();
 		operationRequest.Parameters = new Dictionary<byte, object> ();
 		operationRequest.Parameters [94] = value;
-		operationRequest.OperationCode = OperationCode();
+		operationRequest.OperationCode = GetOperationCode();
 		return operationRequest;
 	}
 }

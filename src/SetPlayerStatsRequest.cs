@@ -20,7 +20,7 @@ internal sealed class SetPlayerStatsRequest : ServiceRequestBase3<CheckAccountSt
   _accountStatus = accountStatus;
  }
 
- protected override byte OperationCode()
+ protected override byte GetOperationCode()
  {
   return 91;
  }
@@ -28,7 +28,7 @@ internal sealed class SetPlayerStatsRequest : ServiceRequestBase3<CheckAccountSt
  protected override OperationRequest CreateOperationRequest()
  {
   OperationRequest operationRequest = new OperationRequest();
-  operationRequest.OperationCode = OperationCode();
+  operationRequest.OperationCode = GetOperationCode();
   operationRequest.Parameters = new Dictionary<byte, object>();
 
   operationRequest.Parameters[94] = _accountStatus;
@@ -36,7 +36,7 @@ internal sealed class SetPlayerStatsRequest : ServiceRequestBase3<CheckAccountSt
   return operationRequest;
  }
 
- protected override CheckAccountStatusResult SuccessfulParse(OperationResponse fabricOperationResponse)
+ protected override CheckAccountStatusResult ProcessResponse(OperationResponse fabricOperationResponse)
  {
   // Parameter 96 must be a Hashtable holding both keys as ints, or the unboxing throws.
   var scope = fabricOperationResponse.Parameters[96] as Hashtable;

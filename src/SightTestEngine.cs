@@ -94,7 +94,7 @@ internal sealed class SightTestEngine : ITickable, IQueryingEntityViewEngine, IT
         bool inSight = false;
         // For any other crosshair type inSight stays false, so the flag is cleared rather than
         // left stale.
-        if (CrosshairState.GetCrosshairType() == CrosshairType.Nano) {
+        if (CrosshairState.GetCurrentCrosshair() == CrosshairType.Nano) {
             FasterReadOnlyList<TargetEntityView2> views = GetEntityViewsDB().QueryEntityViews<TargetEntityView2>();
             for (int i = 0; i < views.Count; i++) {
                 TargetEntityView2 view = views[i];
@@ -108,7 +108,7 @@ internal sealed class SightTestEngine : ITickable, IQueryingEntityViewEngine, IT
                 }
             }
         }
-        CrosshairState.SetTargetInSight(inSight);
+        CrosshairState.NotifyHitState(inSight);
     }
     /// <summary>
     /// Casts from the first muzzle toward the aim point, limited to the weapon's max range, and

@@ -218,7 +218,7 @@ internal interface ITeleportEffects
 
 internal interface ITypedItem
 {
-    ItemCategory2 type { get; }
+    ItemCategory type { get; }
 }
 
 internal interface ICounters
@@ -295,7 +295,7 @@ internal interface IEffectSettings
 
 internal interface IActivationState
 {
-    bool IsActivated();
+    bool IsActive { get; }
 }
 
 internal interface IShieldAndHealthState

@@ -17,7 +17,7 @@ internal sealed class SliderComponentPresenter : ComponentPresenter
     {
     }
 
-    public override ComponentView __n8f4daca61a5627e80a296d52()
+    public override ComponentView GetCurrentItem()
     {
         return this._sliderView;
     }
@@ -65,13 +65,13 @@ internal sealed class SliderComponentPresenter : ComponentPresenter
     public void NotifyValueAdjusting(float value)
     {
         SliderValueData eventdataContainer = new SliderValueData(value);
-        this._sliderView.BubbleMessageUp(new Robocraft.GUI.GenericComponentMessage(Robocraft.GUI.MessageType.SliderValueAdjusting, string.Empty, this.__n1a2726ce2a483b9c07ccda97(), eventdataContainer));
+        this._sliderView.BubbleMessageUp(new Robocraft.GUI.GenericComponentMessage(Robocraft.GUI.MessageType.SliderValueAdjusting, string.Empty, this.GetCurrentName(), eventdataContainer));
     }
 
     public void NotifyValueConfirmed(float value)
     {
         SliderValueData eventdataContainer = new SliderValueData(value);
-        this._sliderView.BubbleMessageUp(new Robocraft.GUI.GenericComponentMessage(Robocraft.GUI.MessageType.SliderValueConfirmed, string.Empty, this.__n1a2726ce2a483b9c07ccda97(), eventdataContainer));
+        this._sliderView.BubbleMessageUp(new Robocraft.GUI.GenericComponentMessage(Robocraft.GUI.MessageType.SliderValueConfirmed, string.Empty, this.GetCurrentName(), eventdataContainer));
     }
 
     public void SetIndex(int index)
@@ -79,7 +79,7 @@ internal sealed class SliderComponentPresenter : ComponentPresenter
         this._index = index;
     }
 
-    public override void SetView(ComponentView view)
+    public override void SetCurrentItem(ComponentView view)
     {
         this._sliderView = (view as Robocraft.GUI.GenericSliderComponentView);
     }

@@ -39,7 +39,7 @@ internal sealed class SlotIdentifierRequest : OperationRequestBase<UniqueSlotIde
         };
     }
 
-    protected override UniqueSlotIdentifier OnResponse(OperationResponse response)
+    protected override UniqueSlotIdentifier ProcessResponse(OperationResponse response)
     {
         // Parameter 54 must hold the slot id as a string. A missing key or another type throws
         // here, and isDone then stays false.
@@ -52,6 +52,6 @@ internal sealed class SlotIdentifierRequest : OperationRequestBase<UniqueSlotIde
 
     void IUniqueSlotRequest.Execute()
     {
-        SendRequest();
+        Execute();
     }
 }

@@ -48,7 +48,7 @@ internal sealed class SpawnBasesCommand : IDispatchableCommandWithDependency, ID
 		var     gameObjectTransform = gameObject.transform;
 
 		UpdateDataBaseObject(gameStateData, _spawnData.barz[pintBaseNumber], _spawnData.basa[pintBaseNumber], gameObjectTransform);
-		BaseVisuals.__n3ebbac9755c4e8670f02206a(_spawnData.barz[pintBaseNumber], isLocalPlayerBase);
+		BaseVisuals.SetPosition(_spawnData.barz[pintBaseNumber], isLocalPlayerBase);
 
 		var baseStats = new BaseStats();
 		baseStats.sqp = baseSetting;

@@ -227,7 +227,7 @@ sealed class SpawnEnemyCommand : Svelto.Command.ICommand
         // Slot and game-mode components may add view builders. Those builders decide whether the
         // dynamic descriptor is used below.
         WeaponEntityAssembler.AddSlotComponents(_slot, implementors, entityViewBuilders, false);
-        WeaponEntityAssembler.AddGameModeComponents(GameModeService.GetGameMode(), implementors, entityViewBuilders, false);
+        WeaponEntityAssembler.AddGameModeComponents(GameModeService.GetGameModeType(), implementors, entityViewBuilders, false);
 
         // The spawn-group views, together with BotView, are added only for non-negative groups.
         if (_spawnGroup >= 0)

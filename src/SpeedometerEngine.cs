@@ -47,7 +47,7 @@ internal sealed class SpeedometerEngine : SingleEntityViewEngine<SpeedometerEnti
     protected override void Add(SpeedometerEntityView view)
     {
         // Only the local player's vehicle gets a HUD, and it starts hidden.
-        if(view.qqp.ownedByMe)
+        if(view.mpViewController.ownedByMe)
         {
             GameObject gameObject = gameObjectFactory.Build(StringLookup.iiz(115414813));
             gameObject.SetActive(false);
@@ -57,12 +57,12 @@ internal sealed class SpeedometerEngine : SingleEntityViewEngine<SpeedometerEnti
 
     protected override void Remove(SpeedometerEntityView view)
     {
-        if(view.qqp.ownedByMe)
+        if(view.mpViewController.ownedByMe)
         {
             // Detaches the same handlers that RegisterListeners attached, matched by delegate
             // equality.
-            view.qqo.__n913bb9698f46ec3185e10ea4().StopNotify(new System.Action<int, float>(OnSpeedChanged));
-            view.qqo.__n2fdc329409e20615c33225cb().StopNotify(new System.Action<int, bool>(OnVisibilityChanged));
+            view.speedometer.GetSpeedDispatcher().StopNotify(new System.Action<int, float>(OnSpeedChanged));
+            view.speedometer.GetMovingDispatcher().StopNotify(new System.Action<int, bool>(OnVisibilityChanged));
         }
     }
 
@@ -81,15 +81,15 @@ internal sealed class SpeedometerEngine : SingleEntityViewEngine<SpeedometerEnti
         FasterReadOnlyList<SpeedometerEntityView> views = GetEntityViews().QueryEntityViews<SpeedometerEntityView>();
         foreach (SpeedometerEntityView current in views)
         {
-            if (current.qqp.ownedByMe)
+            if (current.mpViewController.ownedByMe)
             {
-                current.qqo.__n913bb9698f46ec3185e10ea4().NotifyOnValueSet(new System.Action<int, float>(OnSpeedChanged));
-                current.qqo.__n2fdc329409e20615c33225cb().NotifyOnValueSet(new System.Action<int, bool>(OnVisibilityChanged));
+                current.speedometer.GetSpeedDispatcher().NotifyOnValueSet(new System.Action<int, float>(OnSpeedChanged));
+                current.speedometer.GetMovingDispatcher().NotifyOnValueSet(new System.Action<int, bool>(OnVisibilityChanged));
                 // The HUD may not exist yet, so the initial visibility is pushed only once it
                 // does.
                 if (speedometerHud != (Object)null)
                 {
-                    OnVisibilityChanged(current.ID, current.qqo.__n2fdc329409e20615c33225cb().value);
+                    OnVisibilityChanged(current.ID, current.speedometer.GetMovingDispatcher().value);
                 }
                 // Only the first owned view is wired up; any later ones are ignored.
                 break;

@@ -244,7 +244,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     bool IsInCameraView(gqb spotter, Vector3 position)
     {
         var cameraEntity = GetEntityViewsDB().QueryEntityView<UnitView>(spotter.ID);
-        return cameraEntity.uid.__nb3301bb166240cb886c93a01().__n400dfb0d3ef56cd1adb14749(position);
+        return cameraEntity.unitComponent.__nb3301bb166240cb886c93a01().__n400dfb0d3ef56cd1adb14749(position);
     }
     
     static bool IsOccluded(Vector3 spotterPosition, float innerRange, CoolantView et)

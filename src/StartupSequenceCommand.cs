@@ -86,7 +86,7 @@ internal sealed class StartupSequenceCommand : Svelto.Command.ICommand
     System.Collections.IEnumerator ValidatePlaytestTask()
     {
         var gameDataService = ServiceFactory.Create<GameDataService>();
-        gameDataService.Prepare();
+        gameDataService.Finish();
 
         var result = Svelto.ServiceLayer.IAnswerOnCompleteExt.AsTask<GameDataAnswer>(gameDataService);
         yield return result;

@@ -207,6 +207,6 @@ sealed class TargetSelectionEngine : SingleEntityViewEngine<ScreenEntityView>, I
         GameObject gameObject = collider.transform.root.gameObject;
         targetID = WeaponConfig.GetId(targetType, gameObject);
         int num                     = this.TeamLookup.GetTeam(targetType, targetID);
-        return !(TargetRegistry.GetGroup(TargetType.Player, playerID) == TargetRegistry.GetGroup(targetType, num));
+        return !(TargetRegistry.FindGroupKey(TargetType.Player, playerID) == TargetRegistry.FindGroupKey(targetType, num));
     }
 }

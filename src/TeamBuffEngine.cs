@@ -78,7 +78,7 @@ sealed class TeamBuffEngine : IInitialize, IWaitForFrameworkDestruction
     {
         foreach (var sourceMechID in ActiveTeamQuery.GetActiveIds())
         {
-            int sourceMechUserType = TargetTypeResolver.GetGroup(TargetType.Player, sourceMechID);
+            int sourceMechUserType = TargetTypeResolver.FindGroupKey(TargetType.Player, sourceMechID);
             // The multiplier is looked up by the player's group; zero or negative means no buff,
             // and nothing is dispatched.
             float multiplier = ctx.buffAppliedFromMech[sourceMechUserType];

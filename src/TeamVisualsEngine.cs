@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Text;
 using Svelto.ECS;
+using Svelto.Tasks;
 
 /// <summary>
 /// Mirrors capture progress onto team flags and percentage labels every frame, and turns base

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using RoboCraft.MiniJSON;
+using MiniJSON;
 using Services.Users;
 using Svelto.Tasks.Enumerators;
 using UnityEngine;

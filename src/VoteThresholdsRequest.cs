@@ -11,24 +11,21 @@ internal sealed class VoteThresholdsRequest : OperationRequestBase<Dictionary<Vo
 	public VoteThresholdsRequest() : base(StringLookup.Get(115383550), StringLookup.Get(115440045), 3)
 	{
 		// The alternative behaviour does nothing, so that path produces no result.
-		serviceBehaviour.SetAlternativeBehaviour(() => { }, StringLookup.Get(115382952));
+		behaviour.SetAlternativeBehaviour(() => { }, StringLookup.Get(115382952));
 	}
 
-	protected override byte OperationCode
+	protected override byte GetOperationCode()
 	{
-		get
-		{
-			return 169;
-		}
+		return 169;
 	}
 
 	public bool isDone { get; private set; }
 
-	protected override OperationRequest BuildRequest()
+	protected override OperationRequest CreateOperationRequest()
 	{
 		return new OperationRequest
 		{
-			OperationCode = OperationCode,
+			OperationCode = GetOperationCode(),
 			Parameters = new Dictionary<byte, object>()
 		};
 	}

@@ -1,16 +1,14 @@
 namespace Robocraft.GUI
 {
     /// <summary>
-    /// A message passed up or down between GUI components: what it says, the component it is for,
-    /// the component it comes from, and an optional value.
+    /// A message passed up or down between GUI components: what it says, the component it is for
+    /// (not kept), the component it comes from, and an optional value.
     /// </summary>
     internal sealed class GenericComponentMessage
     {
         public readonly MessageType Message;
         public readonly string Originator;
         public readonly IGenericComponentDataContainer Data;
-
-        readonly string _target;
 
         public GenericComponentMessage(MessageType message, string target, string originator)
             : this(message, target, originator, null)
@@ -20,7 +18,6 @@ namespace Robocraft.GUI
         public GenericComponentMessage(MessageType message, string target, string originator, IGenericComponentDataContainer data)
         {
             Message = message;
-            _target = target;
             Originator = originator;
             Data = data;
         }

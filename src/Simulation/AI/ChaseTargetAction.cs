@@ -22,7 +22,7 @@ namespace Simulation.AI
         /// Compared with the shared value each update; a different target forces an immediate
         /// destination refresh.
         /// </summary>
-        TargetInfo _cachedTargetInfo;
+        IPlayerTargetGameObjectComponent _cachedTargetInfo;
         Vector3 _currentPosition;
         float _lastUpdateTime;
 

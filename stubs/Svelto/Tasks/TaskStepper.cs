@@ -8,7 +8,8 @@ namespace Svelto.Tasks
     /// <summary>
     /// Runs an IEnumerator one step at a time with nesting: when a step yields another IEnumerator it
     /// is run to its end before the yielding one goes on; a yielded ITask is executed and waited for
-    /// until isDone; a yielded IAbstractTask is waited for. Current is the last plain value yielded
+    /// until isDone; a yielded IAbstractTask is waited for; a yielded Break.It ends the task and every
+    /// task it is nested in. Current is the last plain value yielded
     /// (null, an engine yield instruction, any other object).
     /// </summary>
     public sealed class TaskStepper : IEnumerator
@@ -45,6 +46,12 @@ namespace Svelto.Tasks
                 if (top.MoveNext())
                 {
                     object yielded = top.Current;
+                    if (yielded == Break.It)
+                    {
+                        _stack.Clear();
+                        break;
+                    }
+
                     IEnumerator nested = AsEnumerator(yielded);
                     if (nested != null && nested != top && !_stack.Contains(nested))
                     {

@@ -1,7 +1,7 @@
 // Stand-in for the game engine's API (UnityEngine): the running application. Written from the calls in src/.
 namespace UnityEngine
 {
-    /// <summary>The application: Quit only records that it was asked for (the host decides when the run ends).</summary>
+    /// <summary>The application: Quit only records that it was asked for, OpenURL only logs (the host decides when the run ends).</summary>
     public static class Application
     {
         private static bool s_QuitRequested;
@@ -10,6 +10,12 @@ namespace UnityEngine
         {
             if (!s_QuitRequested) Debug.Log("Application.Quit requested");
             s_QuitRequested = true;
+        }
+
+        /// <summary>No browser here: the address is only logged.</summary>
+        public static void OpenURL(string url)
+        {
+            Debug.Log("Application.OpenURL " + url);
         }
     }
 }

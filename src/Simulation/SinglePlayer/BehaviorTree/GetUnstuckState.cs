@@ -6,6 +6,7 @@ namespace Simulation.SinglePlayer.BehaviorTree
     public enum GetUnstuckState
     {
         Running,
-        Finished
+        Finished,
+        Disable
     }
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// The path an AI machine follows.
+/// </summary>
+internal sealed class AIPathComponent
+{
+}

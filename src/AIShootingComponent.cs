@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether an AI machine is shooting.
+/// </summary>
+internal sealed class AIShootingComponent
+{
+}

@@ -1,0 +1,8 @@
+using Simulation.Hardware;
+using Svelto.ECS;
+
+internal sealed class AiMachineView : EntityView
+{
+    public IMachineOwnerComponent ownerComponent;
+    public bnf weaponOrderSimulationHolder;
+}

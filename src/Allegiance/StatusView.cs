@@ -1,0 +1,8 @@
+using Svelto.ECS;
+
+namespace Allegiance
+{
+    internal sealed class StatusView : EntityView
+    {
+    }
+}

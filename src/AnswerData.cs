@@ -1,0 +1,6 @@
+/// <summary>
+/// An answer handed to an answer handler.
+/// </summary>
+internal class AnswerData
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The stats a team base spawns with: its setting.
+/// </summary>
+internal sealed class BaseStats
+{
+	public int sqp;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The answer of its request.
+/// </summary>
+internal sealed class BigDataAnswer
+{
+}

@@ -1,0 +1,7 @@
+using Svelto.ECS;
+
+internal sealed class CaptureProgressView : EntityView
+{
+    public PhysicsState aoig;
+    public IOwnerTeamIdComponent aoih;
+}

@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+internal sealed class CaptureZoneView : EntityView
+{
+    public IGameObjectHolder transformComponent;
+    public ICaptureRadiusComponent radiusComponent;
+    public ICaptureStateComponent captureStateComponent;
+    public IVisualTeamHolder teamVisualComponent;
+}

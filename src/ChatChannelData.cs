@@ -1,0 +1,6 @@
+/// <summary>
+/// The data of a chat channel that is joined.
+/// </summary>
+internal sealed class ChatChannelData
+{
+}

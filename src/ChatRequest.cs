@@ -1,0 +1,3 @@
+internal sealed class ChatRequest : ChatService2, IFriendInviteHandler
+{
+}

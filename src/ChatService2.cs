@@ -1,0 +1,3 @@
+internal interface ChatService2 : IEventListenerWithData<ChatResponse>
+{
+}

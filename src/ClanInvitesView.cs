@@ -1,0 +1,6 @@
+/// <summary>
+/// The view of the clan invites section.
+/// </summary>
+internal sealed class ClanInvitesView : ClanSectionViewBase
+{
+}

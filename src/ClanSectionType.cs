@@ -1,0 +1,7 @@
+/// <summary>
+/// The sections of the clan screen.
+/// </summary>
+internal enum ClanSectionType
+{
+	ClanInvites
+}

@@ -1,0 +1,3 @@
+internal interface ClanService : IEventListenerWithData<ClanResponse>
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The network configuration of an entity.
+/// </summary>
+internal sealed class ConfigComponent
+{
+	public NetworkConfig config;
+}

@@ -1,0 +1,8 @@
+using Svelto.Ticker.Legacy;
+
+internal sealed class DamageService : ITickable
+{
+    public void Tick(float deltaSec)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An event passed to the DTU handlers.
+/// </summary>
+internal class DtuEvent
+{
+}

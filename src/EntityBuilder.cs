@@ -1,0 +1,15 @@
+using System;
+using EventSystem.DataStructures;
+
+/// <summary>
+/// Tells its listeners when the planet changes.
+/// </summary>
+internal sealed class EntityBuilder
+{
+    public event Action<Planet> planetChanged = delegate { };
+
+    public void zln(Action<Planet> listener)
+    {
+        planetChanged += listener;
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Per-team listeners of the base events: the beam animation playing and rewinding, the penalty
+/// particles, notices and warnings.
+/// </summary>
+internal sealed class EventRegistry
+{
+    public delegate void PlayAnimationHandler();
+    public delegate void RewindAnimationHandler();
+    public delegate void ParticleHandler();
+    public delegate void hel();
+    public delegate void hen();
+
+    readonly Dictionary<int, PlayAnimationHandler> _playAnimation = new Dictionary<int, PlayAnimationHandler>();
+    readonly Dictionary<int, RewindAnimationHandler> _rewindAnimation = new Dictionary<int, RewindAnimationHandler>();
+    readonly Dictionary<int, ParticleHandler> _particle = new Dictionary<int, ParticleHandler>();
+    readonly Dictionary<int, hel> _notice = new Dictionary<int, hel>();
+    readonly Dictionary<int, hen> _warning = new Dictionary<int, hen>();
+
+    Action<int, bool> _baseStateChanged;
+
+    /// <summary>
+    /// Adds a listener of a base changing owner team or the player entering or leaving it.
+    /// </summary>
+    public void bgnq(Action<int, bool> handler)
+    {
+        _baseStateChanged += handler;
+    }
+
+    public void bgoe(int teamId, PlayAnimationHandler handler)
+    {
+        PlayAnimationHandler handlers;
+        _playAnimation.TryGetValue(teamId, out handlers);
+        _playAnimation[teamId] = handlers + handler;
+    }
+
+    public void bgof(int teamId, PlayAnimationHandler handler)
+    {
+        PlayAnimationHandler handlers;
+        if (_playAnimation.TryGetValue(teamId, out handlers))
+            _playAnimation[teamId] = handlers - handler;
+    }
+
+    public void bgoi(int teamId, RewindAnimationHandler handler)
+    {
+        RewindAnimationHandler handlers;
+        _rewindAnimation.TryGetValue(teamId, out handlers);
+        _rewindAnimation[teamId] = handlers + handler;
+    }
+
+    public void bgoj(int teamId, RewindAnimationHandler handler)
+    {
+        RewindAnimationHandler handlers;
+        if (_rewindAnimation.TryGetValue(teamId, out handlers))
+            _rewindAnimation[teamId] = handlers - handler;
+    }
+
+    public void bgok(int teamId, ParticleHandler handler)
+    {
+        ParticleHandler handlers;
+        _particle.TryGetValue(teamId, out handlers);
+        _particle[teamId] = handlers + handler;
+    }
+
+    public void bgol(int teamId, ParticleHandler handler)
+    {
+        ParticleHandler handlers;
+        if (_particle.TryGetValue(teamId, out handlers))
+            _particle[teamId] = handlers - handler;
+    }
+
+    public void bgom(int teamId, hel handler)
+    {
+        hel handlers;
+        _notice.TryGetValue(teamId, out handlers);
+        _notice[teamId] = handlers + handler;
+    }
+
+    public void bgon(int teamId, hel handler)
+    {
+        hel handlers;
+        if (_notice.TryGetValue(teamId, out handlers))
+            _notice[teamId] = handlers - handler;
+    }
+
+    public void bgog(int teamId, hen handler)
+    {
+        hen handlers;
+        _warning.TryGetValue(teamId, out handlers);
+        _warning[teamId] = handlers + handler;
+    }
+
+    public void bgoh(int teamId, hen handler)
+    {
+        hen handlers;
+        if (_warning.TryGetValue(teamId, out handlers))
+            _warning[teamId] = handlers - handler;
+    }
+}

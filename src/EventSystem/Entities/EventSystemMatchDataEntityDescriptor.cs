@@ -1,0 +1,10 @@
+using Svelto.ECS;
+namespace EventSystem.Entities
+{
+	/// <summary>
+	/// Builds the view of the event match's data.
+	/// </summary>
+	class EventSystemMatchDataEntityDescriptor : GenericEntityDescriptor<EventSystemMatchDataEntityView>
+	{
+	}
+}

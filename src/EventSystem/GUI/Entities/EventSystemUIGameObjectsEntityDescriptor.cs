@@ -1,0 +1,10 @@
+using Svelto.ECS;
+namespace EventSystem.GUI.Entities
+{
+	/// <summary>
+	/// Builds the view of the event screen's game objects.
+	/// </summary>
+	class EventSystemUIGameObjectsEntityDescriptor : GenericEntityDescriptor<EventSystemUIGameObjectsEntityView>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Svelto.ECS;
+
+namespace EventSystem.GUI
+{
+	internal sealed class TestModeGravityHudEntityDescriptor : GenericEntityDescriptor<TestModeGravityHudEntityView>
+	{
+	}
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// The data of one frame dispatch: the index handed to the dispatcher.
+/// </summary>
+internal sealed class FrameData
+{
+    public int rqt;
+
+    public FrameData(int index)
+    {
+        rqt = index;
+    }
+}

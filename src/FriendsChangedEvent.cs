@@ -1,0 +1,6 @@
+/// <summary>
+/// Listener of a received friend invite.
+/// </summary>
+internal interface FriendsChangedEvent : IEventListenerWithData<FriendInviteEventData>
+{
+}

@@ -1,0 +1,6 @@
+namespace Game.GUI.EventSystem.EntityDescriptors
+{
+    internal class EventSystemTimerUIEntityDescriptor : Svelto.ECS.GenericEntityDescriptor<TimerEntityView>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Game.GUI.EventSystem.Implementors
+{
+    internal interface ITestModeGravityHud
+    {
+        string gravityValueLabelText { set; }
+    }
+}

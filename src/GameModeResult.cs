@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The parameters of a battle: the host address and port, the map, the mode, when the message was
+/// received, the network settings, the game's id, the template and the last flag of the message.
+/// The short-named accessors read the same values in constructor order.
+/// </summary>
+internal sealed class GameModeResult
+{
+    public readonly string mapName;
+    public readonly int location;
+    public readonly string gameName;
+    public readonly GameModeKey gameModeKey;
+    public readonly DateTime messageTime;
+    public readonly NetworkConfig networkConfig;
+    public readonly Dictionary<string, string> properties;
+    public readonly string extraInfo;
+    public readonly int templateId;
+    public readonly bool isBrawl;
+
+    public GameModeResult(string mapName, int location, string gameName, GameModeKey gameModeKey, DateTime messageTime,
+                          NetworkConfig networkConfig, Dictionary<string, string> properties, string extraInfo, int templateId, bool isBrawl)
+    {
+        this.mapName = mapName;
+        this.location = location;
+        this.gameName = gameName;
+        this.gameModeKey = gameModeKey;
+        this.messageTime = messageTime;
+        this.networkConfig = networkConfig;
+        this.properties = properties;
+        this.extraInfo = extraInfo;
+        this.templateId = templateId;
+        this.isBrawl = isBrawl;
+    }
+
+    public string ahsy { get { return mapName; } }
+
+    public int ahsz { get { return location; } }
+
+    public string ahta { get { return gameName; } }
+
+    public GameModeKey ahtb { get { return gameModeKey; } }
+
+    public DateTime ahtc { get { return messageTime; } }
+
+    public NetworkConfig ahtd { get { return networkConfig; } }
+
+    public Dictionary<string, string> ahte { get { return properties; } }
+
+    public string ahtf { get { return extraInfo; } }
+
+    public int ahtg { get { return templateId; } }
+
+    public bool ahth { get { return isBrawl; } }
+
+    public bool autoRegenEnabled { get { return isBrawl; } }
+}

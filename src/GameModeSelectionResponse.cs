@@ -1,0 +1,16 @@
+using Services.Web.Photon;
+
+/// <summary>
+/// The player's custom game session: the room (null when there is none) and what the lookup found.
+/// </summary>
+internal sealed class GameModeSelectionResponse
+{
+    public readonly RoomSnapshot afhi;
+    public readonly CustomGameSessionRetrieveResponse afhj;
+
+    public GameModeSelectionResponse(RoomSnapshot room, CustomGameSessionRetrieveResponse response)
+    {
+        afhi = room;
+        afhj = response;
+    }
+}

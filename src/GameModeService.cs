@@ -1,0 +1,102 @@
+using UnityEngine;
+
+/// <summary>
+/// The game mode of the current session: its type, lobby, ranked/custom flags and start time.
+/// The lobby sets it through Configure before a match; Start (ptf) records the start time and
+/// runs the routines queued for the start; ResetSession returns to the defaults.
+/// </summary>
+internal sealed class GameModeService : gfs
+{
+	static GameModeType _gameModeType;
+	static LobbyType _lobbyType = LobbyType.None;
+	static bool _isRanked;
+	static bool _isCustomGame;
+	static bool _isCustomRulesActive;
+	static float _startTime;
+	static Svelto.Tasks.ParallelTaskCollection _startRoutines = new Svelto.Tasks.ParallelTaskCollection();
+
+	internal static void Configure(GameModeType gameModeType, LobbyType lobbyType, bool isRanked, bool isCustomGame, bool isCustomRulesActive)
+	{
+		_gameModeType = gameModeType;
+		_lobbyType = lobbyType;
+		_isRanked = isRanked;
+		_isCustomGame = isCustomGame;
+		_isCustomRulesActive = isCustomRulesActive;
+	}
+
+	public static GameModeType GetGameModeType()
+	{
+		return _gameModeType;
+	}
+
+	public static LobbyType psr()
+	{
+		return _lobbyType;
+	}
+
+	/// <summary>
+	/// The time (Time.time) the session started.
+	/// </summary>
+	public static float psn()
+	{
+		return _startTime;
+	}
+
+	public static bool IsRankedMode()
+	{
+		return _isRanked;
+	}
+
+	public static bool IsCustomGame()
+	{
+		return _isCustomGame;
+	}
+
+	public static bool IsCustomRulesActive()
+	{
+		return _isCustomGame && _isCustomRulesActive;
+	}
+
+	public static bool IsMultiplayer()
+	{
+		switch (_gameModeType)
+		{
+			case GameModeType.TestMode:
+			case GameModeType.SinglePlayerTDM:
+			case GameModeType.Campaign:
+				return false;
+			default:
+				return true;
+		}
+	}
+
+	/// <summary>
+	/// A ranked multiplayer match cannot be left for the lobby.
+	/// </summary>
+	public static bool ClientCanLeaveMatch()
+	{
+		return !(_isRanked && IsMultiplayer());
+	}
+
+	/// <summary>
+	/// The routines run when the session starts.
+	/// </summary>
+	public static Svelto.Tasks.TaskCollection __n4da04be195565999ad0c95de()
+	{
+		return _startRoutines;
+	}
+
+	public void ptf()
+	{
+		_startTime = Time.time;
+		Svelto.Tasks.ParallelTaskCollection routines = _startRoutines;
+		_startRoutines = new Svelto.Tasks.ParallelTaskCollection();
+		Svelto.Tasks.TaskRunner.Instance.Run(routines);
+	}
+
+	public void ResetSession()
+	{
+		Configure(default(GameModeType), LobbyType.None, false, false, false);
+		_startTime = 0f;
+	}
+}

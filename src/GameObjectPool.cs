@@ -1,0 +1,72 @@
+using UnityEngine;
+
+/// <summary>
+/// A pool of game objects whose objects go back into their pool when they are disabled. Audio
+/// objects use pool number 1; the others the name of their prefab.
+/// </summary>
+internal sealed class GameObjectPool : ObjectPool<GameObject>
+{
+    const int AudioPool = 1;
+
+    public GameObject AddRecycleOnDisableForAudio()
+    {
+        GameObject go = new GameObject();
+        go.AddComponent<Recycler>().Set(this, AudioPool);
+        go.SetActive(false);
+        return go;
+    }
+
+    public GameObject AddRecycleOnDisableForParticlesGO(GameObject prefab, bool resetOnRecycle, bool startInactive)
+    {
+        return AddRecycleOnDisableForGameObject(prefab, resetOnRecycle, startInactive);
+    }
+
+    /// <summary>
+    /// A copy of the prefab that goes back into the prefab's pool when disabled; with
+    /// resetOnRecycle it is also moved back to the origin then.
+    /// </summary>
+    public GameObject AddRecycleOnDisableForGameObject(GameObject prefab, bool resetOnRecycle, bool startInactive)
+    {
+        GameObject go = Object.Instantiate(prefab);
+        go.AddComponent<Recycler>().Set(this, prefab.name, resetOnRecycle);
+        if (startInactive)
+            go.SetActive(false);
+        return go;
+    }
+
+    sealed class Recycler : MonoBehaviour
+    {
+        GameObjectPool _pool;
+        string _poolName;
+        int _poolNumber;
+        bool _reset;
+
+        public void Set(GameObjectPool pool, int poolNumber)
+        {
+            _pool = pool;
+            _poolNumber = poolNumber;
+        }
+
+        public void Set(GameObjectPool pool, string poolName, bool reset)
+        {
+            _pool = pool;
+            _poolName = poolName;
+            _reset = reset;
+        }
+
+        void OnDisable()
+        {
+            if (_pool == null)
+                return;
+            if (_reset)
+            {
+                transform.position = Vector3.zero;
+                transform.rotation = Quaternion.identity;
+            }
+            if (_poolName != null)
+                _pool.Recycle(gameObject, _poolName);
+            else
+                _pool.Recycle(gameObject, _poolNumber);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+/// <summary>
+/// The two current maps, the first being the current selection, and when they expire (UTC
+/// ticks).
+/// </summary>
+internal sealed class GameStartResult
+{
+	public readonly ColorScheme PrimaryColors;
+	public readonly ColorScheme SecondaryColors;
+	public readonly long expiration;
+
+	public GameStartResult(ColorScheme primary, ColorScheme secondary, long expiration)
+	{
+		PrimaryColors = primary;
+		SecondaryColors = secondary;
+		this.expiration = expiration;
+	}
+
+	public ColorScheme wse
+	{
+		get { return PrimaryColors; }
+	}
+
+	public long TimeUntilExpiry
+	{
+		get { return Math.Max(0L, expiration - DateTime.UtcNow.Ticks); }
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// How the match ended for the local player; None while it has not ended.
+/// </summary>
+internal enum GameStateResult
+{
+	None,
+	Won,
+	Lost,
+	Draw,
+	Quit
+}

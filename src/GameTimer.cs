@@ -1,0 +1,6 @@
+/// <summary>
+/// The process-wide game timer the client cache holds.
+/// </summary>
+internal sealed class GameTimer
+{
+}

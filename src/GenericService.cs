@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the client's service requests.
+/// </summary>
+internal abstract class GenericService
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One reward of a season pass grade.
+/// </summary>
+internal sealed class GradeReward
+{
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+
+namespace HighwayRacer
+{
+    /// <summary>
+    /// Holds one handler per listener type, and the implementation type bound to each view
+    /// interface.
+    /// </summary>
+    internal abstract class BindingContext
+    {
+        readonly Dictionary<Type, IFriendInviteHandler> _handlers = new Dictionary<Type, IFriendInviteHandler>();
+        readonly Dictionary<Type, Type> _bindings = new Dictionary<Type, Type>();
+
+        public Dictionary<Type, IFriendInviteHandler> GetHandlers()
+        {
+            return _handlers;
+        }
+
+        /// <summary>
+        /// Registers a new THandler as the handler of the TListener events, which carry TData.
+        /// </summary>
+        protected void aoab<TListener, THandler, TData>() where TListener : IEventListenerWithData<TData> where THandler : IFriendInviteHandler, TListener, new()
+        {
+            _handlers[typeof(TListener)] = new THandler();
+        }
+
+        protected void aoab<TInterface, TImplementation>() where TImplementation : TInterface
+        {
+            _bindings[typeof(TInterface)] = typeof(TImplementation);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The configuration component of an actor entity.
+/// </summary>
+internal interface IActorConfigComponent
+{
+}

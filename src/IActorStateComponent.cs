@@ -1,0 +1,6 @@
+/// <summary>
+/// The state component of an actor entity.
+/// </summary>
+internal interface IActorStateComponent
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The player component of a battle stats entity.
+/// </summary>
+internal interface IBattleStatsPlayerComponent
+{
+}

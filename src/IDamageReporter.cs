@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+
+using Simulation.Hardware.Weapons;
+
+/// <summary>
+/// Reports damage and capture progress to its listeners, and knows for which targets the power
+/// relic is active and how much damage each may still take.
+/// </summary>
+internal sealed class IDamageReporter
+{
+    internal struct DamageInfo
+    {
+        public int awze;
+        public int awzg;
+    }
+
+    readonly HashSet<KeyValuePair<TargetType, int>> _powerRelicActive = new HashSet<KeyValuePair<TargetType, int>>();
+    readonly Dictionary<KeyValuePair<TargetType, int>, float> _maxDamageToTake = new Dictionary<KeyValuePair<TargetType, int>, float>();
+    Action<DamageInfo> _damageListeners = delegate { };
+    Action<TargetType, int, float, float> _captureProgressListeners = delegate { };
+
+    public bool isPowerRelicActiveFor(TargetType targetType, int id)
+    {
+        return _powerRelicActive.Contains(new KeyValuePair<TargetType, int>(targetType, id));
+    }
+
+    public float GetMaxFromPlayerType(TargetType targetType, int id)
+    {
+        float max;
+        _maxDamageToTake.TryGetValue(new KeyValuePair<TargetType, int>(targetType, id), out max);
+        return max;
+    }
+
+    public void awxp(Action<DamageInfo> listener)
+    {
+        _damageListeners += listener;
+    }
+
+    public void awxq(Action<DamageInfo> listener)
+    {
+        _damageListeners -= listener;
+    }
+
+    public void RegisterCaptureProgressListener(Action<TargetType, int, float, float> listener)
+    {
+        _captureProgressListeners += listener;
+    }
+
+    public void UnregisterCaptureProgressListener(Action<TargetType, int, float, float> listener)
+    {
+        _captureProgressListeners -= listener;
+    }
+}

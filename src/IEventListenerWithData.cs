@@ -1,0 +1,6 @@
+/// <summary>
+/// A listener of an event that carries one value.
+/// </summary>
+internal interface IEventListenerWithData<TData>
+{
+}

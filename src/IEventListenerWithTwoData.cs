@@ -1,0 +1,6 @@
+/// <summary>
+/// A listener of an event that carries two values.
+/// </summary>
+internal interface IEventListenerWithTwoData<TData1, TData2>
+{
+}

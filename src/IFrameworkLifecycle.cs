@@ -1,0 +1,48 @@
+using System;
+using Svelto.Context;
+using UnityEngine;
+
+/// <summary>
+/// Tells listeners when the framework is ready, and keeps the time it became ready. A listener
+/// added after that moment waits for the next initialization.
+/// </summary>
+internal sealed class IFrameworkLifecycle : IWaitForFrameworkInitialization
+{
+    Action _onFrameworkReady;
+    float _frameworkReadyTime;
+
+    public void aycq(Action listener)
+    {
+        _onFrameworkReady += listener;
+    }
+
+    public void aycr(Action listener)
+    {
+        _onFrameworkReady -= listener;
+    }
+
+    public void RegisterListener(Action listener)
+    {
+        aycq(listener);
+    }
+
+    public void UnregisterListener(Action listener)
+    {
+        aycr(listener);
+    }
+
+    /// <summary>
+    /// The real time at which the framework became ready; 0 until then.
+    /// </summary>
+    public float aycp()
+    {
+        return _frameworkReadyTime;
+    }
+
+    public void OnFrameworkInitialized()
+    {
+        _frameworkReadyTime = Time.realtimeSinceStartup;
+        if (_onFrameworkReady != null)
+            _onFrameworkReady();
+    }
+}

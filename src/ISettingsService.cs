@@ -1,0 +1,4 @@
+internal interface ISettingsService
+{
+    void IsMouseVisible(bool visible);
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The per-player statistics of the match, keyed by player id; null until any are recorded.
+/// </summary>
+internal sealed class IStatEvents
+{
+    Dictionary<int, int> _stats;
+
+    public Dictionary<int, int> zlj()
+    {
+        return _stats;
+    }
+}

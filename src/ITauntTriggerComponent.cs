@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+/// <summary>
+/// Set whenever the machine's taunt input is given; the value tells whether it is initialised.
+/// </summary>
+internal interface ITauntTriggerComponent
+{
+    DispatchOnSet<bool> __naab4e5897ce3c475cd408fcd();
+}

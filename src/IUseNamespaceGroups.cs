@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a class that groups its listeners by namespace.
+/// </summary>
+internal interface IUseNamespaceGroups
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The single component of a one-component view.
+/// </summary>
+internal interface IViewComponent
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Redraws the after-battle vote window.
+/// </summary>
+internal interface IVotingAfterBattleRefreshComponent
+{
+    void Refresh();
+}

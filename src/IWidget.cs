@@ -1,0 +1,7 @@
+/// <summary>
+/// A screen's widget, bound to the screen's presenter.
+/// </summary>
+internal interface IWidget
+{
+    bool IsActive();
+}

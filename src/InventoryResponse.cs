@@ -1,0 +1,8 @@
+/// <summary>
+/// A setting of the custom game: its key and its value.
+/// </summary>
+internal sealed class InventoryResponse
+{
+    public string aeol;
+    public string aeom;
+}

@@ -1,0 +1,3 @@
+internal interface InventoryService : IEventListenerWithData<InventoryResponse>
+{
+}

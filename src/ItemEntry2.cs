@@ -1,0 +1,6 @@
+/// <summary>
+/// One item listed by a component.
+/// </summary>
+internal class ItemEntry2
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The settings of a component's item.
+/// </summary>
+internal class ItemInfo
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The variant of an item.
+/// </summary>
+internal interface ItemVariant
+{
+}

@@ -1,0 +1,6 @@
+using Svelto.ECS;
+
+internal sealed class ItemView : EntityView
+{
+    public IRemoveEntityComponent removeEntityComponent;
+}

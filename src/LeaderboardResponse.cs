@@ -1,0 +1,4 @@
+internal sealed class LeaderboardResponse
+{
+    public bool nia;
+}

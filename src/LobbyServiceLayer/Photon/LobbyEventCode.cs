@@ -1,0 +1,11 @@
+namespace LobbyServiceLayer.Photon
+{
+    /// <summary>
+    /// The lobby server's event codes.
+    /// </summary>
+    internal enum LobbyEventCode : byte
+    {
+        EnterBattle,
+        ErrorInQueue
+    }
+}

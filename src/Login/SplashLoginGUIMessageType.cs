@@ -1,0 +1,9 @@
+namespace Login
+{
+    /// <summary>
+    /// The messages the splash login screen handles.
+    /// </summary>
+    internal enum SplashLoginGUIMessageType
+    {
+    }
+}

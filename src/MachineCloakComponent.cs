@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether a machine is cloaked.
+/// </summary>
+internal sealed class MachineCloakComponent
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether a machine is dead.
+/// </summary>
+internal sealed class MachineDeathComponent
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A machine's map of blocks.
+/// </summary>
+internal sealed class MachineMapComponent
+{
+	public ahl machineMap;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether a machine is spotted.
+/// </summary>
+internal sealed class MachineSpotComponent
+{
+}

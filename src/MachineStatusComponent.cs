@@ -1,0 +1,6 @@
+/// <summary>
+/// The status of a machine.
+/// </summary>
+internal sealed class MachineStatusComponent
+{
+}

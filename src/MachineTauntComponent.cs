@@ -1,0 +1,6 @@
+/// <summary>
+/// The taunt a machine shows.
+/// </summary>
+internal sealed class MachineTauntComponent
+{
+}

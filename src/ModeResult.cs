@@ -1,0 +1,14 @@
+/// <summary>
+/// The player's reward-tier page: its index and the progress through it (0 to 1).
+/// </summary>
+internal sealed class ModeResult
+{
+	public readonly uint apmw;
+	public readonly float progress;
+
+	public ModeResult(uint pageIndex, float progress)
+	{
+		apmw = pageIndex;
+		this.progress = progress;
+	}
+}

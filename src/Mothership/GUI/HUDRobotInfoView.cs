@@ -1,0 +1,38 @@
+using UnityEngine;
+
+namespace Mothership.GUI
+{
+	/// <summary>
+	/// The HUD's robot information panel, shown in one of its display modes: build mode without
+	/// and with a robot, garage without and with a robot.
+	/// </summary>
+	internal sealed class HUDRobotInfoView : MonoBehaviour
+	{
+		internal enum hka
+		{
+			hkd,
+			hke,
+			hkg,
+			hkh
+		}
+
+		[SerializeField] GameObject buildModeNoRobot;
+		[SerializeField] GameObject garageNoRobot;
+		[SerializeField] GameObject garageWithRobot;
+		[SerializeField] GameObject buildModeWithRobot;
+
+		internal void Show(hka displayMode)
+		{
+			gameObject.SetActive(true);
+			buildModeNoRobot.SetActive(displayMode == hka.hkd);
+			garageNoRobot.SetActive(displayMode == hka.hke);
+			garageWithRobot.SetActive(displayMode == hka.hkg);
+			buildModeWithRobot.SetActive(displayMode == hka.hkh);
+		}
+
+		internal void Hide()
+		{
+			gameObject.SetActive(false);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections;
+
+namespace Mothership
+{
+	/// <summary>
+	/// Saves the player's robot bay; the routine ends when the save has finished.
+	/// </summary>
+	internal interface ISaveGameService
+	{
+		IEnumerator __n30d0f9abf23f46ac860237ef();
+	}
+}

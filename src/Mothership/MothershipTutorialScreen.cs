@@ -1,0 +1,9 @@
+namespace Mothership
+{
+	/// <summary>
+	/// The garage's tutorial screen.
+	/// </summary>
+	internal sealed class MothershipTutorialScreen : TutorialScreenBase
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Mothership
+{
+	/// <summary>
+	/// A bundle sold in the real money store.
+	/// </summary>
+	internal sealed class RealMoneyStoreItemBundle
+	{
+	}
+}

@@ -1,0 +1,15 @@
+namespace Mothership
+{
+	/// <summary>
+	/// Whether the build mode toolbar is locked.
+	/// </summary>
+	internal sealed class ToolbarLocker
+	{
+		bool _locked;
+
+		internal void ltn(bool locked)
+		{
+			_locked = locked;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Mothership
+{
+	/// <summary>
+	/// The garage's top bar.
+	/// </summary>
+	internal sealed class TopBar : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Mothership
+{
+	/// <summary>
+	/// The top bar shown in build mode.
+	/// </summary>
+	internal sealed class TopBarBuildMode : MonoBehaviour
+	{
+	}
+}

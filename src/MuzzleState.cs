@@ -1,0 +1,6 @@
+/// <summary>
+/// The state of a weapon muzzle.
+/// </summary>
+internal sealed class MuzzleState
+{
+}

@@ -1,0 +1,48 @@
+/// <summary>
+/// Components of the player and screen entity views: team, weapon order, selection, exit
+/// dispatcher and the target a force field holds.
+/// </summary>
+internal interface dnm
+{
+	TeamColor visualTeam { get; set; }
+}
+
+internal interface bnf
+{
+	Services.Simulation.WeaponOrderSimulation GetWeaponOrderSimulation();
+}
+
+internal interface ftu
+{
+}
+
+internal interface dfd
+{
+}
+
+internal interface brj
+{
+}
+
+internal interface akf
+{
+	Svelto.ECS.Legacy.Dispatcher<akf, int> ExitDispatcher();
+}
+
+internal interface eyh
+{
+	bool HasTarget();
+	void SetHasTarget(bool hasTarget);
+	int GetTargetId();
+	void SetTargetId(int targetId);
+	void SetTargetTeam(int targetTeam);
+	void SetTargetType(Simulation.Hardware.Weapons.TargetType targetType);
+	void SetTargetTransform(UnityEngine.Transform targetTransform);
+	void SetHitPoint(UnityEngine.Vector3 hitPoint);
+	Svelto.DataStructures.FasterList<UnityEngine.Collider> Colliders();
+}
+
+internal interface bfn
+{
+	bool selected { get; }
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The stored data of a cube type: its id, category, item descriptor and type, health, health
+/// boost and the extra stats shown for it.
+/// </summary>
+internal sealed class PersistentCubeData
+{
+	public readonly CubeTypeID cubeType;
+	public readonly CubeCategory category;
+	public readonly ItemDescriptor binq;
+	public readonly ItemType binr;
+	public readonly float health;
+	public readonly float healthBoost;
+	public readonly Dictionary<string, object> displayStats;
+
+	public PersistentCubeData(CubeTypeID cubeType, CubeCategory category, ItemDescriptor itemDescriptor, ItemType itemType, float health, float healthBoost, Dictionary<string, object> displayStats)
+	{
+		this.cubeType = cubeType;
+		this.category = category;
+		binq = itemDescriptor;
+		binr = itemType;
+		this.health = health;
+		this.healthBoost = healthBoost;
+		this.displayStats = displayStats;
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The physics state component of a ship entity.
+/// </summary>
+internal interface PhysicsStateComponent
+{
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// The body component of a player hover entity.
+/// </summary>
+internal interface IBodyComponent
+{
+}
+
+/// <summary>
+/// The input component of a player hover entity.
+/// </summary>
+internal interface IInputComponent
+{
+}
+
+/// <summary>
+/// The settings component of a player hover entity.
+/// </summary>
+internal interface ISettingsComponent
+{
+}
+
+/// <summary>
+/// The functionals component of a player hover entity.
+/// </summary>
+internal interface IFunctionalsComponent
+{
+}

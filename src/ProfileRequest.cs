@@ -1,0 +1,3 @@
+internal sealed class ProfileRequest : ProfileService, IFriendInviteHandler
+{
+}

@@ -1,0 +1,3 @@
+internal interface ProfileService : IEventListenerWithData<ProfileResponse>
+{
+}

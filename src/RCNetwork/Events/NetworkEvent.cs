@@ -1,0 +1,19 @@
+namespace RCNetwork.Events
+{
+    /// <summary>
+    /// The codes of the network events a client sends to and receives from the game server.
+    /// </summary>
+    internal enum NetworkEvent
+    {
+        BroadcastLoadingProgress,
+        ClientUnregistered,
+        EnemySpotted,
+        FireMiss,
+        FireWeaponEffect,
+        LockOnNotification,
+        RequestCapturePoints,
+        SetClientPing,
+        Taunt,
+        UpdateVotingAfterBattle,
+    }
+}

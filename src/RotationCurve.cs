@@ -1,0 +1,6 @@
+/// <summary>
+/// How a part turns over its motion.
+/// </summary>
+internal class RotationCurve
+{
+}

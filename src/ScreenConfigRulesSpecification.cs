@@ -1,0 +1,6 @@
+/// <summary>
+/// One rule of a screen configuration.
+/// </summary>
+internal class ScreenConfigRulesSpecification
+{
+}

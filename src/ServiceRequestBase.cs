@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the requests that answer locally, without sending anything.
+/// </summary>
+internal abstract class ServiceRequestBase
+{
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace Services.Gui
+{
+	/// <summary>
+	/// Asks for the shown robot to be rebuilt: every listener rebuilds its part.
+	/// </summary>
+	internal sealed class RobotRebuildService
+	{
+		readonly List<Action> _listeners = new List<Action>();
+
+		internal void AddRebuildListener(Action onRebuild)
+		{
+			_listeners.Add(onRebuild);
+		}
+
+		internal void vwf()
+		{
+			for (int i = 0; i < _listeners.Count; i++)
+			{
+				_listeners[i]();
+			}
+		}
+	}
+}

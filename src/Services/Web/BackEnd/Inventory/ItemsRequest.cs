@@ -1,0 +1,11 @@
+using Svelto.ServiceLayer;
+
+namespace Services.Web.BackEnd.Inventory
+{
+    /// <summary>
+    /// Reads a player's item version.
+    /// </summary>
+    internal interface ItemsRequest : IServiceRequest<string>, IAnswerOnComplete<VersionNumber>
+    {
+    }
+}

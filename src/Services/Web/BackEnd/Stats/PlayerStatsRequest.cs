@@ -1,0 +1,11 @@
+using Svelto.ServiceLayer;
+
+namespace Services.Web.BackEnd.Stats
+{
+    /// <summary>
+    /// Reads the local player's stats.
+    /// </summary>
+    internal interface PlayerStatsRequest : IServiceRequest, IAnswerOnComplete<PlayerStatsResult>
+    {
+    }
+}

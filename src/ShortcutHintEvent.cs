@@ -1,0 +1,22 @@
+/// <summary>
+/// A vote after the battle: the player voted for, the change of the count (+1 or -1) and the kind
+/// of vote. One instance is reused: oqm sets all three again.
+/// </summary>
+internal sealed class ShortcutHintEvent
+{
+	public string oqj;
+	public int oqk;
+	public VoteType oql;
+
+	public ShortcutHintEvent(string playerName, int count, VoteType voteType)
+	{
+		oqm(playerName, count, voteType);
+	}
+
+	public void oqm(string playerName, int count, VoteType voteType)
+	{
+		oqj = playerName;
+		oqk = count;
+		oql = voteType;
+	}
+}

@@ -1,0 +1,12 @@
+using Svelto.ECS;
+
+namespace Simulation.Elimination.GUI
+{
+	internal sealed class EliminationBaseProgressWidgetEntityView : EntityView
+	{
+		public PhysicsState physicsState;
+		public InputState inputState;
+		public IAnimationHolder animationHolder;
+		public IParticleHost particleHost;
+	}
+}

@@ -1,0 +1,12 @@
+using Svelto.ECS;
+
+namespace Simulation.Elimination.GUI
+{
+	internal sealed class EliminationCaptureWidgetEntityView : EntityView
+	{
+		public PhysicsState physicsState;
+		public InputState inputState;
+		public IVisibleElement visibleElement;
+		public IDamageState damageState;
+	}
+}

@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+namespace Simulation.Elimination.GUI
+{
+	internal sealed class EnemyAttackWarningEntityView : EntityView
+	{
+		public IVisibleElement visibleElement;
+	}
+}

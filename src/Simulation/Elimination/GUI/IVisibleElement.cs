@@ -1,0 +1,7 @@
+namespace Simulation.Elimination.GUI
+{
+	internal interface IVisibleElement
+	{
+		bool shown { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Simulation.Friends
+{
+	internal sealed class ChatPresenter
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Simulation.GUI
+{
+	internal interface IGravityHudView
+	{
+		string gravityValueLabelText { set; }
+	}
+}

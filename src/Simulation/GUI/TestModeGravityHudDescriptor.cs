@@ -1,0 +1,8 @@
+using Svelto.ECS;
+
+namespace Simulation.GUI
+{
+	internal sealed class TestModeGravityHudDescriptor : GenericEntityDescriptor<GravityHudEntityView>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Svelto.ECS;
+
+namespace Simulation.Hardware.Cosmetic
+{
+    internal sealed class ExhaustEffectEngine : IEngine
+    {
+    }
+}

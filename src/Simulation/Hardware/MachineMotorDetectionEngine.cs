@@ -1,0 +1,8 @@
+using Svelto.ECS;
+
+namespace Simulation.Hardware
+{
+    internal sealed class MachineMotorDetectionEngine : IEngine
+    {
+    }
+}

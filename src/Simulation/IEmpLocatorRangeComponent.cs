@@ -1,0 +1,9 @@
+namespace Simulation
+{
+    /// <summary>
+    /// The range component of an EMP locator entity.
+    /// </summary>
+    internal interface IEmpLocatorRangeComponent
+    {
+    }
+}

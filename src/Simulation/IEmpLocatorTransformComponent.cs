@@ -1,0 +1,9 @@
+namespace Simulation
+{
+    /// <summary>
+    /// The transform component of an EMP locator entity.
+    /// </summary>
+    internal interface IEmpLocatorTransformComponent
+    {
+    }
+}

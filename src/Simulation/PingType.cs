@@ -1,0 +1,9 @@
+namespace Simulation
+{
+    /// <summary>
+    /// The kind of a map ping.
+    /// </summary>
+    internal enum PingType
+    {
+    }
+}

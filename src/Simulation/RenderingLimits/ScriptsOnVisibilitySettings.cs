@@ -1,0 +1,6 @@
+namespace Simulation.RenderingLimits
+{
+    internal sealed class ScriptsOnVisibilitySettings
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using BehaviorDesigner.Runtime;
+
+namespace Simulation.SinglePlayer
+{
+    [System.Serializable]
+    public class SharedTargetInfoComponent : SharedVariable<IPlayerTargetGameObjectComponent>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Simulation
+{
+    /// <summary>
+    /// The collider settings of one wheel.
+    /// </summary>
+    internal class WheelColliderData
+    {
+    }
+}

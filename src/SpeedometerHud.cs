@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The speedometer panel of the HUD.
+/// </summary>
+internal sealed class SpeedometerHud : MonoBehaviour
+{
+}

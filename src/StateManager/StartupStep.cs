@@ -1,0 +1,11 @@
+using Svelto.Ticker.Legacy;
+
+namespace StateManager
+{
+	internal sealed class StartupStep : ITickable
+	{
+		public void Tick(float deltaSec)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// String checks the chat commands use.
+/// </summary>
+internal static class StringUtility
+{
+    public static bool IsNullOrWhiteSpace(string text)
+    {
+        return string.IsNullOrWhiteSpace(text);
+    }
+}

@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class StunObserver : Observer<MachineStunnedData>
+{
+    public StunObserver(fsr observable) : base(observable)
+    {
+    }
+}

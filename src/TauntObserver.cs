@@ -1,0 +1,11 @@
+using Svelto.Observer.IntraNamespace;
+
+/// <summary>
+/// Observes the taunts dispatched by the taunt source.
+/// </summary>
+internal sealed class TauntObserver : Observer<TauntEventData>
+{
+    public TauntObserver(dna observable) : base(observable)
+    {
+    }
+}

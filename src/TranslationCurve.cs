@@ -1,0 +1,6 @@
+/// <summary>
+/// How a part moves over its motion.
+/// </summary>
+internal class TranslationCurve
+{
+}

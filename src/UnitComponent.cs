@@ -1,0 +1,6 @@
+/// <summary>
+/// The component of a unit entity.
+/// </summary>
+internal interface UnitComponent
+{
+}

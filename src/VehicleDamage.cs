@@ -1,0 +1,6 @@
+/// <summary>
+/// The damage component of a vehicle entity.
+/// </summary>
+internal interface VehicleDamage
+{
+}

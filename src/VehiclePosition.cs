@@ -1,0 +1,6 @@
+/// <summary>
+/// The position component of a vehicle entity.
+/// </summary>
+internal interface VehiclePosition
+{
+}

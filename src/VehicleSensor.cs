@@ -1,0 +1,6 @@
+/// <summary>
+/// The sensor component of a vehicle entity.
+/// </summary>
+internal interface VehicleSensor
+{
+}

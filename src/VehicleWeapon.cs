@@ -1,0 +1,6 @@
+/// <summary>
+/// The weapon component of a vehicle entity.
+/// </summary>
+internal interface VehicleWeapon
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The model component of a model entity.
+/// </summary>
+internal interface ViewModel
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Where a machine's weapon aims.
+/// </summary>
+internal sealed class WeaponAimState
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The ammunition of a machine's weapon.
+/// </summary>
+internal sealed class WeaponAmmoComponent
+{
+}

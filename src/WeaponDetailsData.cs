@@ -1,0 +1,6 @@
+/// <summary>
+/// The weapon details an item slot shows.
+/// </summary>
+internal class WeaponDetailsData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether a machine's weapon fires.
+/// </summary>
+internal sealed class WeaponFireState
+{
+}

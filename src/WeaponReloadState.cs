@@ -1,0 +1,6 @@
+/// <summary>
+/// The reload state of a machine's weapon.
+/// </summary>
+internal sealed class WeaponReloadState
+{
+}

@@ -1,0 +1,6 @@
+using Svelto.ECS;
+
+internal sealed class WheelControllerDescriptor : EntityView
+{
+    public ISteering wheelController;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The data an arena menu is opened with.
+/// </summary>
+internal sealed class WidgetData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The view of the clan editing section.
+/// </summary>
+internal sealed class YourClanEditingView : ClanSectionViewBase
+{
+}

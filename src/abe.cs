@@ -1,0 +1,8 @@
+using Svelto.Context;
+
+internal sealed class abe : IWaitForFrameworkDestruction
+{
+    public void OnFrameworkDestroyed()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Svelto.ECS;
+
+internal sealed class adh : IEngine
+{
+    readonly HitObserver _hitObserver;
+
+    public adh(HitObserver hitObserver)
+    {
+        _hitObserver = hitObserver;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using Svelto.ES.Legacy;
+using Svelto.Ticker.Legacy;
+
+internal sealed class ann : IEngine, ITickable
+{
+    public Type[] AcceptedComponents()
+    {
+        return Type.EmptyTypes;
+    }
+
+    public void Add(IComponent obj)
+    {
+    }
+
+    public void Remove(IComponent obj)
+    {
+    }
+
+    public void Tick(float deltaSec)
+    {
+    }
+}

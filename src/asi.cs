@@ -1,0 +1,11 @@
+using Svelto.ECS;
+
+internal sealed class asi : IEngine
+{
+    readonly IPlayerDirectory _playerDirectory;
+
+    public asi(IPlayerDirectory playerDirectory)
+    {
+        _playerDirectory = playerDirectory;
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class aza
+{
+    readonly ICommandDispatcher _commandDispatcher;
+
+    public aza(ICommandDispatcher commandDispatcher)
+    {
+        _commandDispatcher = commandDispatcher;
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class bcg : jp
+{
+    readonly gaf _lobbySource;
+
+    public bcg(gaf lobbySource)
+    {
+        _lobbySource = lobbySource;
+    }
+}

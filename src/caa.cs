@@ -1,0 +1,12 @@
+using Svelto.Context;
+
+internal sealed class caa : IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
+{
+    public void OnFrameworkInitialized()
+    {
+    }
+
+    public void OnFrameworkDestroyed()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class cju
+{
+    readonly gfv _chargeState;
+
+    public cju(gfv chargeState)
+    {
+        _chargeState = chargeState;
+    }
+}

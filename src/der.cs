@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class der : Observer<os>
+{
+    public der(btl observable) : base(observable)
+    {
+    }
+}

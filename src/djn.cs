@@ -1,0 +1,6 @@
+internal static class djn
+{
+    public static void aiss()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class dla
+{
+    readonly IDamageReporter _damageReporter;
+
+    public dla(IDamageReporter damageReporter)
+    {
+        _damageReporter = damageReporter;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The answer data of its request.
+/// </summary>
+internal sealed class dul
+{
+}

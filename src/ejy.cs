@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using Svelto.Observer;
+
+/// <summary>
+/// Observer of the garage session's bay changes: each change is passed on to the actions added.
+/// </summary>
+internal sealed class ejy
+{
+	readonly List<ObserverAction<BayChangedEvent>> _actions = new List<ObserverAction<BayChangedEvent>>();
+
+	public ejy(EventBus session)
+	{
+		session.vus(OnBayChanged);
+	}
+
+	public void AddAction(ObserverAction<BayChangedEvent> action)
+	{
+		_actions.Add(action);
+	}
+
+	public void RemoveAction(ObserverAction<BayChangedEvent> action)
+	{
+		_actions.Remove(action);
+	}
+
+	void OnBayChanged(BayChangedEvent bayChanged)
+	{
+		ObserverAction<BayChangedEvent>[] actions = _actions.ToArray();
+		for (int i = 0; i < actions.Length; i++)
+		{
+			actions[i](ref bayChanged);
+		}
+	}
+}

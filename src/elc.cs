@@ -1,0 +1,12 @@
+using Svelto.ECS;
+using Svelto.ServiceLayer;
+
+internal sealed class elc : IEngine
+{
+    readonly IServiceRequestFactory _serviceRequestFactory;
+
+    public elc(IServiceRequestFactory serviceRequestFactory)
+    {
+        _serviceRequestFactory = serviceRequestFactory;
+    }
+}

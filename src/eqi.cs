@@ -1,0 +1,8 @@
+using Svelto.Ticker.Legacy;
+
+internal sealed class eqi : ITickable
+{
+    public void Tick(float deltaSec)
+    {
+    }
+}

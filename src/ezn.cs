@@ -1,0 +1,9 @@
+internal sealed class ezn
+{
+    readonly amj _targetState;
+
+    public ezn(amj targetState)
+    {
+        _targetState = targetState;
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class fib
+{
+    readonly aaf _statSource;
+
+    public fib(aaf statSource)
+    {
+        _statSource = statSource;
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class fot
+{
+    readonly bcj _aimState;
+
+    public fot(bcj aimState)
+    {
+        _aimState = aimState;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The value dispatched by the machine observable.
+/// </summary>
+internal struct ftw
+{
+}

@@ -1,0 +1,9 @@
+internal sealed class fvc
+{
+    readonly iv _source;
+
+    public fvc(iv source)
+    {
+        _source = source;
+    }
+}

@@ -1,0 +1,18 @@
+using Svelto.ECS;
+using Svelto.Ticker.Legacy;
+
+internal sealed class fwf : IEngine, ITickable
+{
+    readonly fib _statFeed;
+    readonly gak _moduleTracker;
+
+    public fwf(fib statFeed, gak moduleTracker)
+    {
+        _statFeed = statFeed;
+        _moduleTracker = moduleTracker;
+    }
+
+    public void Tick(float deltaSec)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class gaf
+{
+    readonly dkm _lobbyData;
+
+    public gaf(dkm lobbyData)
+    {
+        _lobbyData = lobbyData;
+    }
+}

@@ -1,0 +1,6 @@
+internal static class gbu
+{
+    public static void azny()
+    {
+    }
+}

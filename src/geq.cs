@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The GUI's navigation: a stack of shown screens (the top one is active), each remembering the
+/// shortcut mode that was in force when it was shown; the registered screen states; whether
+/// navigation is enabled; and the listeners told when the active screen changes.
+/// </summary>
+internal sealed class geq : NavigationService, IInputService
+{
+    readonly List<IScreenState> _screenStates = new List<IScreenState>();
+    readonly List<GuiScreens> _screens = new List<GuiScreens>();
+    readonly List<ShortCutMode> _savedShortCutModes = new List<ShortCutMode>();
+    bool _navigationEnabled = true;
+    ShortCutMode _shortCutMode;
+    Action _screenChanged = delegate { };
+
+    public GuiScreens GetActiveScreen()
+    {
+        return _screens.Count > 0 ? _screens[_screens.Count - 1] : GuiScreens.Undefined;
+    }
+
+    public void ShowScreen(GuiScreens screen)
+    {
+        _screens.Add(screen);
+        _savedShortCutModes.Add(_shortCutMode);
+        _screenChanged();
+    }
+
+    public void __n46c26797cb1a8bf6a1d46024(GuiScreens screen)
+    {
+        ShowScreen(screen);
+    }
+
+    /// <summary>
+    /// Leaves the active screen; with restoreInput the shortcut mode goes back to what it was
+    /// when that screen was shown.
+    /// </summary>
+    public void PopCurrentNavigationState(bool restoreInput)
+    {
+        if (_screens.Count == 0)
+            return;
+        RemoveState(_screens.Count - 1, restoreInput);
+    }
+
+    /// <summary>
+    /// Closes the given screen wherever it stands in the stack.
+    /// </summary>
+    public void __nedaa93798a13591110231f81(GuiScreens screen)
+    {
+        int index = _screens.LastIndexOf(screen);
+        if (index >= 0)
+            RemoveState(index, true);
+    }
+
+    public void SetNavigationEnabled(bool enabled)
+    {
+        _navigationEnabled = enabled;
+    }
+
+    public void SetShortCutAvailabilityMode(ShortCutMode mode)
+    {
+        _shortCutMode = mode;
+    }
+
+    public void __nac94f510a57b24f4f20d7a7a(ShortCutMode mode)
+    {
+        SetShortCutAvailabilityMode(mode);
+    }
+
+    public ShortCutMode GetShortCutAvailabilityMode()
+    {
+        return _shortCutMode;
+    }
+
+    public void __n9f0d4efec93f6f5af0d86d04(Action onScreenChanged)
+    {
+        _screenChanged += onScreenChanged;
+    }
+
+    public void __naccc6ca503cf2aab6fa7db33(Action onScreenChanged)
+    {
+        _screenChanged -= onScreenChanged;
+    }
+
+    public void NotifyButtonClicked()
+    {
+    }
+
+    /// <summary>
+    /// Null entries (builds that are not screen states) are skipped.
+    /// </summary>
+    public void __n223e0aad824214415459101d(IScreenState[] screenStates)
+    {
+        for (int i = 0; i < screenStates.Length; i++)
+            if (screenStates[i] != null)
+                _screenStates.Add(screenStates[i]);
+    }
+
+    void RemoveState(int index, bool restoreInput)
+    {
+        if (restoreInput)
+            _shortCutMode = _savedShortCutModes[index];
+        _screens.RemoveAt(index);
+        _savedShortCutModes.RemoveAt(index);
+        _screenChanged();
+    }
+}

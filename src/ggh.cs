@@ -1,0 +1,9 @@
+internal sealed class ggh
+{
+    readonly bpm _reloadState;
+
+    public ggh(bpm reloadState)
+    {
+        _reloadState = reloadState;
+    }
+}

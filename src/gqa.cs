@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class gqa : Observer<bool>
+{
+    public gqa(BoolObservable observable) : base(observable)
+    {
+    }
+}

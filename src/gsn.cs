@@ -1,0 +1,6 @@
+internal static class gsn
+{
+    public static void bduk()
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Holds the value of each cube type; a type with no entry counts for nothing.
+/// </summary>
+internal sealed class gvt : CubeValueTable
+{
+    readonly Dictionary<CubeTypeID, uint> _values = new Dictionary<CubeTypeID, uint>();
+
+    public uint __n1aa2c68ba7119a050bc65e46(CubeTypeID cubeType)
+    {
+        uint value;
+        _values.TryGetValue(cubeType, out value);
+        return value;
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// A HUD panel whose visibility the HUD commands set.
+/// </summary>
+internal sealed class gzs
+{
+	public bool isVisible { get; private set; }
+
+	public void bfia(bool visible)
+	{
+		isVisible = visible;
+	}
+}

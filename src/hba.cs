@@ -1,0 +1,17 @@
+using Svelto.Command;
+using Svelto.IoC;
+
+/// <summary>
+/// The custom game screen's primary command: leaves the screen for the play screen.
+/// </summary>
+internal sealed class hba : ICommand
+{
+	[Inject]
+	internal IInputService navigation { private get; set; }
+
+	public void Execute()
+	{
+		navigation.PopCurrentNavigationState(true);
+		navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
+	}
+}

@@ -1,0 +1,9 @@
+internal sealed class hbs
+{
+    readonly yr _lockState;
+
+    public hbs(yr lockState)
+    {
+        _lockState = lockState;
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class ko
+{
+    readonly ScreenContext _screenContext;
+
+    public ko(ScreenContext screenContext)
+    {
+        _screenContext = screenContext;
+    }
+}

@@ -1,0 +1,11 @@
+using Svelto.ECS;
+
+internal sealed class ql : IEngine
+{
+    readonly HitObserver _hitObserver;
+
+    public ql(HitObserver hitObserver)
+    {
+        _hitObserver = hitObserver;
+    }
+}

@@ -1,0 +1,5 @@
+using Svelto.ECS;
+
+internal sealed class xj : IEngine
+{
+}

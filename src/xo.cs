@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class xo : Observer<fng>
+{
+    public xo(EventObservable observable) : base(observable)
+    {
+    }
+}
