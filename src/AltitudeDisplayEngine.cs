@@ -136,7 +136,7 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
     if (task.succeeded)
     {
       // The scale is chosen once from the config response. A failed request leaves it at 1.
-      _measureScale = task.result.ybg? METER_TO_FEET : 1.0f;
+      _measureScale = task.result.useImperialUnits? METER_TO_FEET : 1.0f;
     }
     else
     {

@@ -2,9 +2,9 @@ using Svelto.DataStructures;
 using Svelto.ECS;
 
 /// <summary>
-/// Describes an entity built from azr.
+/// Describes an entity built from AltitudeEntityView.
 /// </summary>
-sealed class AltitudeEntityDescriptor : GenericEntityDescriptor<azr> {}
+sealed class AltitudeEntityDescriptor : GenericEntityDescriptor<AltitudeEntityView> {}
 
 /// <summary>
 /// Holds the altitude visibility state and the paired display state for one entity.

@@ -58,7 +58,7 @@ internal sealed class BattleExperienceBinder
         // Creates the label component on the target object, passing false for the factory's last
         // flag.
         GuiComponent component = Presenter.CreateComponent(Robocraft.GUI.GUIComponentType.TextLabel, context, target, false);
-        LabelView label = (LabelView)(object)component.aodq;
+        LabelView label = (LabelView)(object)component.guiView;
         // Runs before the kind is set, so the label is prepared first and then told which value to
         // show.
         label.__n1d2a83c17cc9882eecf62525();

@@ -97,7 +97,7 @@ internal sealed class CampaignDifficultyEngine : MultiEntityViewsEngine<StateVie
     // flush.
     throw new Exception(string.Format("Damage scale calculated to negative number {0}", scale));
    }
-   componentView.componentVisualsModel.campaignDifficultyFactor = scale;
+   componentView.State.campaignDifficultyFactor = scale;
   }
   // Each view is scaled once; later wave changes do not rescale views already applied.
   _pendingComponents.Clear();

@@ -8,12 +8,12 @@ internal sealed class ColliderBuffer : PhysicsQueryBase
 {
 	private FasterList<Collider> hitColliders;
 
-	public FasterList<Collider> GetHitColliders()
+	public FasterList<Collider> GetContacts()
 	{
 		return hitColliders;
 	}
 
-	public void SetHitColliders(FasterList<Collider> colliders)
+	public void SetContacts(FasterList<Collider> colliders)
 	{
 		hitColliders = colliders;
 	}

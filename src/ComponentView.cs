@@ -34,6 +34,31 @@ internal class ComponentView : MonoBehaviour
         enabled = false;
     }
 
+    public void SetGuiViewName(string viewName)
+    {
+        gameObject.name = viewName;
+    }
+
+    /// <summary>
+    /// A click no longer tints the button's target.
+    /// </summary>
+    public void DisableClickAnimation()
+    {
+        UIButtonColor button = GetComponent<UIButtonColor>();
+        if (button != null)
+        {
+            button.tweenTarget = null;
+        }
+    }
+
+    /// <summary>
+    /// Moves the view under another parent and changes nothing else.
+    /// </summary>
+    public void ReparentOnly(Transform parent)
+    {
+        transform.parent = parent;
+    }
+
     public void BubbleMessageUp(GenericComponentMessage message)
     {
         Transform parent = transform.parent;

@@ -47,7 +47,7 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
 
     private void Subscribe()
     {
-        PowerState.__nf7fdd58107a7a282b1ab56df(new System.Action<uint>(OnCpuChanged));
+        PowerState.SubscribeTotalCount(new System.Action<uint>(OnCpuChanged));
         Bus.vus(new System.Action<BayChangedEvent>(OnBayChanged));
     }
 
@@ -60,7 +60,7 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
     {
         // New delegates built from the same method compare equal, so this removes the handlers
         // Subscribe added.
-        PowerState.__n6f8d6deb05db31b1412ed435(new System.Action<uint>(OnCpuChanged));
+        PowerState.UnsubscribeTotalCount(new System.Action<uint>(OnCpuChanged));
         Bus.vut(new System.Action<BayChangedEvent>(OnBayChanged));
     }
 
@@ -101,16 +101,16 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
         DG.Tweening.TweenSettingsExtensions.SetRecyclable(sequence, false);
         // Animates from the value last shown to currentCpu, over the gauge's tween duration.
         DG.Tweening.TweenSettingsExtensions.Append(sequence, DG.Tweening.DOTween.To(new DG.Tweening.Core.DOGetter<float>(GetDisplayedCpu), new DG.Tweening.Core.DOSetter<float>(SetDisplayedCpu), (float)currentCpu, gauge.tweenDuration));
-        gauge.SetMegabotStyle(currentCpu > PowerState.__n27b77b517cb8e45fa5a14ed7());
+        gauge.SetMegabotStyle(currentCpu > PowerState.StatsCapacity());
         gauge.SetCurrentCpuLabel(currentCpu.ToString(StringLookup.iiz(115389389), global::System.Globalization.CultureInfo.InvariantCulture) + StringLookup.iiz(115389382) + bayCpu.ToString(StringLookup.iiz(115389389), global::System.Globalization.CultureInfo.InvariantCulture));
-        gauge.SetCurrentCpuSliderInvalidState(currentCpu > PowerState.__n5ec3e2c12eb4e9bb3561ff13());
+        gauge.SetCurrentCpuSliderInvalidState(currentCpu > PowerState.MaxCount());
     }
 
     private void SetDisplayedCpu(float value)
     {
         // Above the first limit, the normal bars fill and the overflow is shown on the megabot
         // slider.
-        if(value > (float)PowerState.__n27b77b517cb8e45fa5a14ed7())
+        if(value > (float)PowerState.StatsCapacity())
         {
             gauge.CurrentCpuSliderValue = 1f;
             gauge.BayCpuSliderValue = 1f;
@@ -125,7 +125,7 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
 
         // Widened to long so the signed bay value compares with the unsigned limit without
         // wrapping.
-        gauge.IsMegaBay = bayCpu > (long)PowerState.__n27b77b517cb8e45fa5a14ed7();
+        gauge.IsMegaBay = bayCpu > (long)PowerState.StatsCapacity();
         displayedCpu = value;
     }
 
@@ -135,13 +135,13 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
     /// </summary>
     private float ToSliderValue(float value)
     {
-        if(value > (float)PowerState.__n27b77b517cb8e45fa5a14ed7())
+        if(value > (float)PowerState.StatsCapacity())
         {
             // If the two limits are equal, this divides by zero.
-            return (value - (float)PowerState.__n27b77b517cb8e45fa5a14ed7()) / (float)(PowerState.__n5ec3e2c12eb4e9bb3561ff13() - PowerState.__n27b77b517cb8e45fa5a14ed7());
+            return (value - (float)PowerState.StatsCapacity()) / (float)(PowerState.MaxCount() - PowerState.StatsCapacity());
         }
 
-        return value / (float)PowerState.__n27b77b517cb8e45fa5a14ed7();
+        return value / (float)PowerState.StatsCapacity();
     }
 
     private void OnBayChanged(BayChangedEvent bayEvent)

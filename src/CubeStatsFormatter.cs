@@ -85,12 +85,12 @@ internal static class CubeStatsFormatter
 	{
 		int key = CubeTypeUtility.nlp(descriptor);
 		WeaponStatsData value = default(WeaponStatsData);
-		if (tables.WeaponStatsById().TryGetValue(key, out value))
+		if (tables.WeaponStatsById.TryGetValue(key, out value))
 		{
 			// The upgrade and power tables are indexed without checks, so every id with stats must
 			// have an upgrade entry and a power row for its size.
-			int index = tables.WeaponUpgradesById()[CubeTypeUtility.nlp(descriptor)].weaponPowerIndex;
-			float damageMultiplier = tables.WeaponPowersBySize()[descriptor.itemSize][index].damageMultiplier;
+			int index = tables.WeaponUpgradesById[CubeTypeUtility.nlp(descriptor)].weaponPowerIndex;
+			float damageMultiplier = tables.WeaponPowersBySize[descriptor.itemSize][index].damageMultiplier;
 			// Damage is cast, not rounded: 95 base at a 1.5 multiplier gives 142.
 			int num = (int)((float)value.damageInflicted * damageMultiplier);
 			string damageSuffix = StringTableBase<StringTable>.Instance.GetString("ckkdJI9qEINh");
@@ -198,7 +198,7 @@ internal static class CubeStatsFormatter
 	{
 		int key = CubeTypeUtility.nlp(descriptor);
 		WeaponStatsData value = default(WeaponStatsData);
-		if (tables.WeaponStatsById().TryGetValue(key, out value))
+		if (tables.WeaponStatsById.TryGetValue(key, out value))
 		{
 			if (descriptor.itemCategory == ItemCategory.EnergyModule)
 			{
@@ -242,7 +242,7 @@ internal static class CubeStatsFormatter
 	{
 		int key = CubeTypeUtility.nlp(descriptor);
 		WeaponStats value = default(WeaponStats);
-		if (tables.ItemsById().TryGetValue(key, out value))
+		if (tables.ItemsById.TryGetValue(key, out value))
 		{
 			stats.Add(new StatLine
 			{

@@ -1,9 +1,9 @@
-using UnityEngine;
-
 /// <summary>
-/// A GUI component made by the component factory, with the view it drives.
+/// A GUI component made by the component factory: the view it drives and the view at the root of
+/// its objects.
 /// </summary>
 internal class GuiComponent
 {
-	public MonoBehaviour aodq;
+	public ComponentView guiView;
+	public ComponentView guiRoot;
 }

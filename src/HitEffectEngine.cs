@@ -158,7 +158,7 @@ sealed class HitEffectEngine : SingleEntityViewEngine<HitEntityView>, Svelto.Con
     {
         // Protonium and equalizer pools exist only in BattleArena mode, so hits of those kinds in other
         // modes rely on Use creating objects on demand.
-        if (GameModeService.GetGameMode() == GameModeType.BattleArena)
+        if (GameModeService.GetGameModeType() == GameModeType.BattleArena)
         {
             prefabProtonium = isMine ? hitEffectsEntityView.protoniumImpact.prefabMine : hitEffectsEntityView.protoniumImpact.prefab;
             Pool.Preallocate(prefabProtonium.name, 1, poolProtonium);

@@ -70,11 +70,6 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     public void SubscribeCosmeticCount(Action<uint> listener) => this.cosmeticCountChanged += listener;
     public void UnsubscribeCosmeticCount(Action<uint> listener) => this.cosmeticCountChanged -= listener;
 
-    uint PowerStateSource.__n27b77b517cb8e45fa5a14ed7() => StatsCapacity();
-    uint PowerStateSource.__n5ec3e2c12eb4e9bb3561ff13() => MaxCount();
-    void PowerStateSource.__nf7fdd58107a7a282b1ab56df(Action<uint> listener) => SubscribeTotalCount(listener);
-    void PowerStateSource.__n6f8d6deb05db31b1412ed435(Action<uint> listener) => UnsubscribeTotalCount(listener);
-
     public void RefreshCounts() {
         this.totalCountChanged(this.TotalCount());
         this.cosmeticCountChanged(this.DisplayedCosmeticCount());

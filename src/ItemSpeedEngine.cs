@@ -34,7 +34,7 @@ sealed class ItemSpeedEngine : SingleEntityViewEngine<MachineItemView>, IInitial
 
         // On failure the dictionary stays unset and every later Add cannot find a template.
         if (loadTask.succeeded)
-            statsByItemId = loadTask.result.nvm();
+            statsByItemId = loadTask.result.GetMovementStats();
         else
             Console.LogError(StringLookup.iiz(115412861) + loadTask.behaviour.exceptionThrown);
             

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A text label component's view: the label, and the kind of value it shows.
 /// </summary>
-internal sealed class LabelView : MonoBehaviour
+internal sealed class LabelView : ComponentView
 {
 	UILabel _label;
 	int _valueKind;

@@ -133,9 +133,9 @@ internal interface IVectorStore
 /// </summary>
 internal struct StatLine
 {
-    public string Title;
-    public string Subtitle;
-    public string Value;
+    public string KeyString;
+    public string SuffixString;
+    public string ValueString;
 }
 internal interface IWheelState
 {
@@ -731,6 +731,12 @@ internal interface ProjectileParams
     void SetIsDirtyState(bool value);
     bool GetIsActive();
     void SetIsActive(bool value);
+    bool UsesAltLayers();
+    int GetCollisionMask();
+    bool GetIgnoreFriendly();
+    bool IsLocal();
+    int GetOwnerId();
+    int GetTeamId();
 }
 internal interface ITrickState
 {

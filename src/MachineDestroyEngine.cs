@@ -3,6 +3,7 @@ using Svelto.Command;
 using Svelto.DataStructures;
 using Svelto.ECS;
 using Svelto.Observer;
+using Svelto.Tasks;
 using UnityEngine;
 
 /// <summary>
@@ -84,7 +85,7 @@ internal sealed class MachineDestroyEngine : IQueryingEntityViewEngine
 		// only used by the weapon slot.
 		SetLayer(machineView, colliders, LegControllerMode.AIControlled, 4f);
 		_machineMapService.Register(machineId);
-		_vehicleAssembler.InitialiseVisibility(machineView.root, true);
+		_vehicleAssembler.InitialiseVisibility(machineView.root.transform, true);
 		SpawnEnemyCommand buildCommand = _commandFactory.Build<SpawnEnemyCommand>();
 		// Reuses the existing slot as an AI enemy, keeping its team and player name.
 		buildCommand.Configure(machineId, ownerTeamId, _playerIdentityMap.GetPlayerName(machineId), machineView, 25f, 90f, ownedByMe, -1, true, true);

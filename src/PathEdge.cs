@@ -23,7 +23,7 @@ internal sealed class PathEdge : IRobotNode {
     /// once per contact kept after deduplication.
     /// </summary>
     public PathEdge(ContactPair contact, System.Action<ContactPair> onAdded, System.Action<ContactPair> onDetached) {
-        SetEnabled(true);
+        SetVisited(true);
         SetParts(new System.Collections.Generic.List<ContactPair>());
         shape = contact.GetBody();
         bounds = contact.GetCombinedBounds();
@@ -33,7 +33,7 @@ internal sealed class PathEdge : IRobotNode {
         SetRoot(first);
         SetParent(second);
         // Weight is the sum of both merged nodes, so repeated merges accumulate the total.
-        SetWeight(first.GetWeight() + second.GetWeight());
+        SetWeight(first.GetCost() + second.GetCost());
         width = contact.GetVolume();
         extentSquared = contact.GetExtentSquared();
         // Both old nodes point at this edge as their state, which lets callers follow a merged
@@ -68,13 +68,13 @@ internal sealed class PathEdge : IRobotNode {
     internal void SetLength(double value) {
         mass = value;
     }
-    public void SetEnabled(bool value) {
+    public void SetVisited(bool value) {
         enabled = value;
     }
-    public bool IsEnabled() {
+    public bool IsVisited() {
         return enabled;
     }
-    public bool IsLocked() {
+    public bool IsLeaf() {
         return false;
     }
     public bool IsReady() {
@@ -86,7 +86,7 @@ internal sealed class PathEdge : IRobotNode {
     private void SetRoot(IRobotNode value) {
         root = value;
     }
-    public float GetWeight() {
+    public float GetCost() {
         return weight;
     }
     internal void SetWeight(float value) {

@@ -1,7 +1,8 @@
 using Svelto.ECS.Legacy;
 
 /// <summary>
-/// Active and locked flags, plus a dispatcher that carries an int on activation.
+/// Active, locked and resync flags, plus dispatchers that carry an int on activation and on
+/// destruction.
 /// </summary>
 interface ProjectileLifecycle
 {
@@ -10,4 +11,7 @@ interface ProjectileLifecycle
     bool GetIsLocked();
     void SetIsLocked(bool isLocked);
     Dispatcher<ProjectileLifecycle, int> GetActivationDispatcher();
+    bool NeedsResync();
+    void SetNeedsResync(bool needsResync);
+    Dispatcher<ProjectileLifecycle, int> GetDestroyedDispatcher();
 }

@@ -367,7 +367,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 		}
 
 		// Example: if the bay value is 100 and the provider returns 90, isFirstUpload is true.
-		var isFirstUpload = _bayState.tzy > TimeProvider.__n27b77b517cb8e45fa5a14ed7();
+		var isFirstUpload = _bayState.tzy > TimeProvider.StatsCapacity();
 		// FindSegmentIndex is zero-based, and adding 1 makes the number one-based, so index 0
 		// becomes upload 1.
 		var uploadNumber = LevelTextHelper.FindSegmentIndex(_bayState.uaa, isFirstUpload, robotConfig) + 1u;

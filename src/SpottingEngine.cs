@@ -273,7 +273,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         // The network event is only sent when some player is not local; the local spotted state is
         // set either way.
         if (HasRemotePlayers())
-            eventService.__naad119cc4ee4c49007c03d95(NetworkEvent.EnemySpotted, new bxu(spotter.bdes.ownerTeamId, enemy.anyz.ownerId));
+            eventService.RouteEvent(NetworkEvent.EnemySpotted, new bxu(spotter.bdes.ownerTeamId, enemy.anyz.ownerId));
         SetSpotted(enemy);
     }
 
@@ -291,7 +291,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     void SpotByTeamSpotter(abl spotter, CoolantView enemy)
     {
         if (HasRemotePlayers())
-            eventService.__naad119cc4ee4c49007c03d95(NetworkEvent.EnemySpotted, new bxu(spotter.nvr.ownerTeamId, enemy.anyz.ownerId));
+            eventService.RouteEvent(NetworkEvent.EnemySpotted, new bxu(spotter.nvr.ownerTeamId, enemy.anyz.ownerId));
         SetSpotted(enemy);
     }
 

@@ -40,6 +40,10 @@ internal struct TargetInfo
 
     public readonly int LockingIndex;
 
+    public readonly bool isHittingEnemy;
+
+    public readonly bool bHitEqualizerImpact;
+
     /// <summary>
     /// Leaves GO_ID at 0; the only constructor that takes LockingIndex and Shown.
     /// </summary>

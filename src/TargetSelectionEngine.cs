@@ -31,6 +31,8 @@ sealed class TargetSelectionEngine : SingleEntityViewEngine<ScreenEntityView>, I
         private set;
     }
 
+    IEntityViewsDB _entityViewsDB;
+
     public IEntityViewsDB GetEntityViewsDB()
     {
         return _entityViewsDB;
@@ -63,8 +65,8 @@ sealed class TargetSelectionEngine : SingleEntityViewEngine<ScreenEntityView>, I
         }
         
         TargetNotifierSource notifier = entityView.progression;
-        notifier.EnterNotifier().NotifyOnValueSet(OnEnter);
-        notifier.ExitNotifier().NotifyOnValueSet(OnExit);
+        notifier.GetOnEnter().NotifyOnValueSet(OnEnter);
+        notifier.GetOnExit().NotifyOnValueSet(OnExit);
     }
 
     protected override void Remove(ScreenEntityView entityView)
@@ -74,8 +76,8 @@ sealed class TargetSelectionEngine : SingleEntityViewEngine<ScreenEntityView>, I
             health.IsDetached())
         {
             TargetNotifierSource notifier = entityView.progression;
-            notifier.EnterNotifier().StopNotify(OnEnter);
-            notifier.ExitNotifier().StopNotify(OnExit);
+            notifier.GetOnEnter().StopNotify(OnEnter);
+            notifier.GetOnExit().StopNotify(OnExit);
         }
     }
 

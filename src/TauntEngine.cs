@@ -195,7 +195,7 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 				taunt.zkn = localpos;
 				taunt.zkm = groupName;
 
-				_networkEventsDispatcher.__naad119cc4ee4c49007c03d95(NetworkEvent.Taunt, taunt);
+				_networkEventsDispatcher.RouteEvent(NetworkEvent.Taunt, taunt);
 				// Example: a taunt sent at 12 s means the next one can be broadcast after 42 s.
 				// Local masks still show in between.
 				_nextNetworkEventTime = currentTime + 30;

@@ -8,10 +8,10 @@ internal sealed class ViewFactory : MessageBrokerFactory, IEventBusProvider
     }
 
     /// <summary>
-    /// Each call returns a new PanelView instead of a shared bus.
+    /// Each call returns a new event bus over the context's handlers instead of a shared bus.
     /// </summary>
     public IEventBus GetEventBus()
     {
-        return new PanelView(_contextSource);
+        return new ServiceEventBus(_contextSource);
     }
 }

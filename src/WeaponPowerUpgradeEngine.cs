@@ -70,7 +70,7 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
         else
         {
             // Weapons that cannot take power upgrades keep a neutral 1x damage multiplier.
-            entityView.zqv.powerUpgradeDamageMultiplier = 1;
+            entityView.State.powerUpgradeDamageMultiplier = 1;
         }
     }
 
@@ -98,7 +98,7 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
 
         // The multiplier comes from the table indexed first by item size, then by weapon power
         // index.
-        weapon.zqv.powerUpgradeDamageMultiplier =
+        weapon.State.powerUpgradeDamageMultiplier =
             weaponPowerData.allWeaponPowersData[itemSize][weaponPower].damageMultiplier;
     }
 

@@ -238,7 +238,7 @@ internal class WeaponSpawner
 
     /// <summary>
     /// Gathers the MonoBehaviours on the machine together with newly created components, and builds
-    /// a MachineEntityDescriptor2 entity under slot.entityId.
+    /// a MachineEntityDescriptor entity under slot.entityId.
     /// </summary>
     private void BuildWeaponEntity(int machineId, BaseSlot slot, int ownerId)
     {
@@ -328,12 +328,12 @@ internal class WeaponSpawner
         // Extra builders need the dynamic descriptor; with none, the static descriptor is enough.
         if (extraBuilders.Count != 0)
         {
-            Svelto.ECS.DynamicEntityDescriptorInfo<MachineEntityDescriptor2> descriptorInfo = new Svelto.ECS.DynamicEntityDescriptorInfo<MachineEntityDescriptor2>(extraBuilders);
+            Svelto.ECS.DynamicEntityDescriptorInfo<MachineEntityDescriptor> descriptorInfo = new Svelto.ECS.DynamicEntityDescriptorInfo<MachineEntityDescriptor>(extraBuilders);
             EntityFactory.BuildEntity(entityId, (Svelto.ECS.IEntityDescriptorInfo) descriptorInfo, entityImplementors.ToArray());
         }
         else
         {
-            EntityFactory.BuildEntity<MachineEntityDescriptor2>(entityId, entityImplementors.ToArray());
+            EntityFactory.BuildEntity<MachineEntityDescriptor>(entityId, entityImplementors.ToArray());
         }
     }
 }

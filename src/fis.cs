@@ -1,6 +1,7 @@
 /// <summary>
-/// The collider settings component of a ship or weapon entity.
+/// The settings component of a ship, weapon or screen entity: whether the entity is local.
 /// </summary>
 internal interface fis
 {
+	bool isLocal { get; }
 }

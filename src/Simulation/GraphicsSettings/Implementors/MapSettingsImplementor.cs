@@ -22,11 +22,11 @@ namespace Simulation.GraphicsSettings.Implementors
         /// <summary>
         /// Spot ranges are computed from the serialized fog settings on every read, not cached.
         /// </summary>
-        public float goodVisibilitySpotRange { get { return _fogGraphicsSettings.goodVisibility.GetSpotRange(); } }
+        public float goodVisibilitySpotRange { get { return _fogGraphicsSettings.goodVisibility.GetSpotDistance(); } }
 
-        public float poorVisibilitySpotRange { get { return _fogGraphicsSettings.poorVisibility.GetSpotRange(); } }
+        public float poorVisibilitySpotRange { get { return _fogGraphicsSettings.poorVisibility.GetSpotDistance(); } }
 
-        public float veryPoorVisibilitySpotRange { get { return _fogGraphicsSettings.veryPoorVisibility.GetSpotRange(); } }
+        public float veryPoorVisibilitySpotRange { get { return _fogGraphicsSettings.veryPoorVisibility.GetSpotDistance(); } }
 
         public DispatchOnSet<MapVisibility> mapVisibility { get; private set; }
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// The game's audio events that code posts by name.
+/// </summary>
+internal enum AudioFabricGameEvents
+{
+	Supernova
+}

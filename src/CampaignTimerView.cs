@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+/// <summary>
+/// The campaign's timer.
+/// </summary>
+internal sealed class CampaignTimerView : EntityView
+{
+    public CampaignTimerData ajyq;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game.WeaponUpgrades.GUI.Components
+{
+    /// <summary>
+    /// The rank badges of a weapon upgrade widget.
+    /// </summary>
+    public class RankBadges : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// An entity's altitude.
+/// </summary>
+internal interface IAltitudeComponent
+{
+    float GetAltitude();
+}

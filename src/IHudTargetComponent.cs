@@ -1,0 +1,9 @@
+using Svelto.ECS;
+
+/// <summary>
+/// The entity the HUD shows.
+/// </summary>
+internal interface IHudTargetComponent
+{
+    DispatchOnSet<int> GetTargetId();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Whether an entity is the local player's.
+/// </summary>
+internal interface ILocalPlayerComponent
+{
+    bool IsLocalPlayer();
+}

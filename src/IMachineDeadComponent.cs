@@ -1,0 +1,7 @@
+/// <summary>
+/// Whether a machine is dead.
+/// </summary>
+internal interface IMachineDeadComponent
+{
+    bool IsDead { get; }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Whether a target is ignored by target selection.
+/// </summary>
+internal interface ITargetStateComponent
+{
+    bool IsIgnored();
+}

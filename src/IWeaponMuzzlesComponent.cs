@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The muzzles a weapon fires from.
+/// </summary>
+internal interface IWeaponMuzzlesComponent
+{
+    Transform[] GetMuzzles();
+}

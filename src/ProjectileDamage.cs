@@ -1,0 +1,10 @@
+using Svelto.ECS;
+
+/// <summary>
+/// The map's visibility settings: the spot range of each visibility band and the current band.
+/// </summary>
+internal sealed class ProjectileDamage : EntityView
+{
+    public SpotRangeSettings bbkc;
+    public IMapVisibilityState bbkd;
+}

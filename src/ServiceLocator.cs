@@ -1,0 +1,6 @@
+/// <summary>
+/// Where a screen finds its services.
+/// </summary>
+internal sealed class ServiceLocator
+{
+}

@@ -1,0 +1,22 @@
+using Simulation.Hardware;
+using UnityEngine;
+
+namespace Simulation.BattleArena.Equalizer
+{
+	/// <summary>
+	/// The equalizer crystal: its ids, team, visual team, body, root and machine map.
+	/// </summary>
+	internal sealed class EqualizerImplementor : MonoBehaviour, IOwnerTeamIdComponent, dnm, IRigidBodyComponent
+	{
+		public int machineId;
+		public int playerId;
+		public GameObject root;
+		public ahl machineMap;
+
+		public int ownerTeamId { get; set; }
+
+		public TeamColor visualTeam { get; set; }
+
+		public Rigidbody rb { get; set; }
+	}
+}

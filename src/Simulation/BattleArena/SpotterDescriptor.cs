@@ -1,0 +1,11 @@
+using Svelto.ECS;
+
+namespace Simulation.BattleArena
+{
+	/// <summary>
+	/// A team base's spotter structure.
+	/// </summary>
+	internal sealed class SpotterDescriptor : GenericEntityDescriptor<abl>
+	{
+	}
+}

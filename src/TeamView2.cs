@@ -1,0 +1,10 @@
+using Svelto.ECS;
+
+/// <summary>
+/// A machine's team and colliders.
+/// </summary>
+internal sealed class TeamView2 : EntityView
+{
+    public IOwnerTeamIdComponent ownerComponent;
+    public IMachineCollidersComponent colliderComponent;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The game object a view shows.
+/// </summary>
+internal interface ViewComponent2
+{
+    GameObject referencedGO { get; }
+}
