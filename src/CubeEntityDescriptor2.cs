@@ -1,5 +1,5 @@
 using Svelto.ECS;
 
-internal sealed class CubeEntityDescriptor2 : GenericEntityDescriptor<CubeEntity>
+internal sealed class CubeEntityDescriptor2 : GenericEntityDescriptor<CubeEntityView2>
 {
 }

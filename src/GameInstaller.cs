@@ -80,6 +80,8 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<Mothership.HintManagement.BuildModeShortcutHintsObserveable>();
 		container.BindSelf<BlockGrid>();
 		container.BindSelf<EventRelay>();
+		container.BindSelf<Svelto.Observer.Observable<ItemCountChange>>();
+		container.BindSelf<ItemCountObserver>();
 		container.Bind<LayerProvider>().AsSingle<PlanetEventListener>();
 		container.Bind<PowerStateSource>().AsSingle<ItemCountTracker>();
 		container.BindSelf<ViewInjector>();
@@ -149,6 +151,7 @@ internal sealed class GameInstaller : BaseInstaller
 		_AddEngine(container.Inject(new CampaignTimerEngine()));
 		_AddEngine(container.Inject(new TimerEngine(container.Build<IServiceRequestFactory>(), container.Build<IInputService>(), container.Build<LocalizationSource>())));
 		_AddEngine(container.Inject(new ButtonPressedEngine()));
+		_AddEngine(container.Inject(new ItemLabelAnimationEngine(container.Build<ItemCountObserver>())));
 		_AddEngine(container.Inject(new MachinePreviewEngine(container.Build<FrameworkEventBus>())));
 		_AddEngine(container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new rm(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory)));
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using ServiceLayer;
 using Services.Web.Photon;
 using Svelto.ECS;
 using Svelto.ServiceLayer;

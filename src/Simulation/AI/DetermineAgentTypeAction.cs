@@ -94,7 +94,7 @@ namespace Simulation.AI
 			}
 			else
 			{
-				DialogService.ReportHandledException(StringLookup.Get(115435046), null, null, null);
+				DialogService.xtn(StringLookup.Get(115435046), null, null, null);
 			}
 		}
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// A change of map, as raised to the map change observers.
+/// </summary>
+internal struct MapChangedData
+{
+}

@@ -1,9 +1,0 @@
-using Services.Web.Photon;
-using Svelto.ServiceLayer;
-
-/// <summary>
-/// Reads the static weapon power data: the damage multiplier of each power index, by item size.
-/// </summary>
-internal interface WeaponXpDataRequest : IServiceRequest, IAnswerOnComplete<WeaponXpStaticData>
-{
-}
