@@ -21,6 +21,7 @@ internal sealed class BaseSlot
     public object atcq;
 
     public FasterList<Renderer> atcm;
+    public CosmeticDamageSettings atcl;
     public IList<Transform> atco;
     public TeamBaseLayout layout;
     public GameObject experienceObject;

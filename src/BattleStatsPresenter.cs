@@ -405,7 +405,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
                                  eventData.FriendName
                              }
                          };
-        DialogService.ShowMessage(StringLookup.Get(115416935), User.Username, null, dictionary);
+        DialogService.xtn(StringLookup.Get(115416935), User.Username, null, dictionary);
     }
 
     /// <summary>
@@ -447,7 +447,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
     /// In that case friendsLoaded stays false.
     /// </summary>
     private void OnFriendsLoadFailed(ServiceBehaviour behaviour) {
-        DialogService.ShowMessage(behaviour.errorTitle, behaviour.errorBody, null, null);
+        DialogService.xtn(behaviour.errorTitle, behaviour.errorBody, null, null);
         LoadPlayers();
     }
 
@@ -519,7 +519,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
         }
         // Only the local player's assignment recolours rows and resets to the default sort. Other
         // players' assignments just record the id.
-        if (Colliders.IsLocal(Simulation.Hardware.Weapons.TargetType.Player, assignment.apff)) {
+        if (Colliders.IsLockedOn(Simulation.Hardware.Weapons.TargetType.Player, assignment.apff)) {
             UpdateTeamColours(assignment.apff);
             SortByDefault(false);
         }
@@ -582,18 +582,18 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
 
     private void UpdateTeamColours(int playerId) {
         for (var i = 0; i < playerRows.Count; i++) {
-            playerLayout.SetTeamColour(i, playerRows[i].PlayerId == playerId, Colliders.IsSlotActive(playerRows[i].Flags));
+            playerLayout.SetTeamColour(i, playerRows[i].PlayerId == playerId, Colliders.IsLockTarget(playerRows[i].Flags));
         }
     }
 
     public bool IsSlotActive(int slot) {
-        return Colliders.IsSlotActive(slot);
+        return Colliders.IsLockTarget(slot);
     }
 
     private void RefreshPlayer(int index, bool isNew) {
         // New rows always show as non-spectator. Existing rows use the slot activity of their
         // flags.
-        var spectator = !isNew && Colliders.IsSlotActive(playerRows[index].Flags);
+        var spectator = !isNew && Colliders.IsLockTarget(playerRows[index].Flags);
         var playerName = playerRows[index].PlayerName;
         var displayName = playerRows[index].DisplayName;
         var clanTag = string.Empty;
@@ -603,7 +603,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
             clanTag = string.Format(StringLookup.Get(115459837), StringLookup.Get(115401198), clanInfo.ClanName,
                                     StringLookup.Get(115400990));
         }
-        playerLayout.UpdatePlayerWidget(index, Colliders.IsLocal(Simulation.Hardware.Weapons.TargetType.Player, playerRows[index].PlayerId),
+        playerLayout.UpdatePlayerWidget(index, Colliders.IsLockedOn(Simulation.Hardware.Weapons.TargetType.Player, playerRows[index].PlayerId),
                                         spectator, playerName, displayName, playerRows[index].IsFriend,
                                         playerRows[index].InviteSent, friendsLoaded, clanTag,
                                         GameModeService.GetGameModeType() == GameModeType.SinglePlayerTDM);
@@ -742,8 +742,8 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
         // Only activity decides here. Equal activity returns 0, which keeps the name order from
         // the previous pass.
         SortPlayers(delegate(PlayerRow first, PlayerRow second, bool isAscending, InGameStatId statId) {
-                        var firstActive = Colliders.IsSlotActive(first.Flags);
-                        var secondActive = Colliders.IsSlotActive(second.Flags);
+                        var firstActive = Colliders.IsLockTarget(first.Flags);
+                        var secondActive = Colliders.IsLockTarget(second.Flags);
                         if (firstActive && !secondActive) {
                             int result;
                             if (isAscending) {

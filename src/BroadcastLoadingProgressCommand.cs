@@ -1,6 +1,3 @@
-using Economy;
-using Gameplay.BarterSystem;
-using RCNetwork.Config.URLs;
 using RCNetwork.Events;
 using RC.Server;
 using Scoring;

@@ -37,7 +37,7 @@ internal sealed class CampaignDifficultyEngine : MultiEntityViewsEngine<StateVie
  /// </summary>
  protected override void Add(StateView entityView)
  {
-  if (!entityView.component.IsAffectedByDifficulty())
+  if (!entityView.Input.IsAffectedByDifficulty())
    return;
 
   _pendingComponents.Add(entityView);

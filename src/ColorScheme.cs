@@ -1,5 +1,8 @@
+using UnityEngine;
+
 /// <summary>
-/// One of the current maps: its file name, visibility, game mode and whether a developer owns it.
+/// One of the current maps: its file name, visibility, game mode and whether a developer owns it,
+/// and the colors its category widgets show.
 /// </summary>
 internal sealed class ColorScheme
 {
@@ -7,6 +10,10 @@ internal sealed class ColorScheme
 	public readonly EventSystem.DataStructures.MapVisibility visibility;
 	public readonly GameModeType bept;
 	public readonly bool ownedByDev;
+	public Color backgroundColor;
+	public Color borderColor;
+	public Color textColor;
+	public Color iconColor;
 
 	public ColorScheme(string mapName, EventSystem.DataStructures.MapVisibility visibility, GameModeType gameModeType, bool ownedByDev)
 	{

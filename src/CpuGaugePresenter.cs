@@ -1,5 +1,4 @@
 using Building;
-using Gui;
 using System.Linq;
 using System.Globalization;
 using Svelto.Context;

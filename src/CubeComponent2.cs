@@ -1,6 +1,6 @@
 /// <summary>
-/// An entity view component of a cube entity. Its views read no member of it.
+/// An entity view component of a cube entity: the item it was built from.
 /// </summary>
-internal interface CubeComponent2
+internal interface CubeComponent2 : IItemDescriptorComponent
 {
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Building;
 
 /// <summary>
 /// The garage session: the selected bay and the listeners of its changes.

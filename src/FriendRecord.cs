@@ -64,7 +64,7 @@ internal sealed class FriendRecord
 
     public string Name { get { return username; } }
 
-    public int Flags { get { return (int)xpRank; } }
+    public int Flags { get { return teamId; } }
 
     public int Level { get { return tierLevel; } }
 

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The game mode of the current session: its type, lobby, ranked/custom flags and start time.
 /// The lobby sets it through Configure before a match; Start (ptf) records the start time and
-/// runs the routines queued for the start; ResetSession returns to the defaults.
+/// runs the routines queued for the start; ResetSession returns to the defaults. Listeners of
+/// world switches are added and removed here.
 /// </summary>
 internal sealed class GameModeService : gfs
 {
@@ -14,6 +15,7 @@ internal sealed class GameModeService : gfs
 	static bool _isCustomRulesActive;
 	static float _startTime;
 	static Svelto.Tasks.ParallelTaskCollection _startRoutines = new Svelto.Tasks.ParallelTaskCollection();
+	static System.Action<WorldSwitchMode> _onWorldSwitched;
 
 	internal static void Configure(GameModeType gameModeType, LobbyType lobbyType, bool isRanked, bool isCustomGame, bool isCustomRulesActive)
 	{
@@ -84,6 +86,22 @@ internal sealed class GameModeService : gfs
 	public static Svelto.Tasks.TaskCollection __n4da04be195565999ad0c95de()
 	{
 		return _startRoutines;
+	}
+
+	/// <summary>
+	/// Adds a listener told the mode of each world switch.
+	/// </summary>
+	public void __nef528274ea52a4cb425d969b(System.Action<WorldSwitchMode> callback)
+	{
+		_onWorldSwitched += callback;
+	}
+
+	/// <summary>
+	/// Removes a listener added with the same delegate.
+	/// </summary>
+	public void __nfc676a6531bd9bef153cff54(System.Action<WorldSwitchMode> callback)
+	{
+		_onWorldSwitched -= callback;
 	}
 
 	public void ptf()

@@ -132,9 +132,9 @@ internal sealed class VehicleAssembler: IInitialize
         // Layers are set before the trackers are given that layer and the colliders, so the
         // trackers see the final layers.
         SetRenderersLayerRecursively(machineData.atco, layer);
-        machineData.atcs.aysb.berm(layer, massLimit);
+        machineData.atcs.aysb.SetLayer(layer, massLimit);
         machineData.atcs.aysb.bern(machineTransform, _colliderBuffer.GetColliders(), _colliderBuffer.GetTriggers());
-        machineData.atcs.aysc.acpp(layer);
+        machineData.atcs.aysc.SetLayer(layer);
         machineData.atcs.aysc.acpq(machineTransform, machineData.atcs.aysb, machineData.atcl.xht, _colliderBuffer.GetColliders());
     }
 

@@ -1,6 +1,4 @@
-using Gameplay;
 using SocialServiceLayer;
-using Gui;
 using Svelto.Command;
 using Svelto.Command.Dispatcher;
 

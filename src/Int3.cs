@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// A cell of the cube grid: three integer coordinates, equal when all three are.
 /// </summary>
-internal struct Int3 : IEquatable<Int3>
+public struct Int3 : IEquatable<Int3>
 {
 	public int x;
 	public int y;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Building;
 using Svelto.ServiceLayer;
 using UnityEngine;
 

@@ -1,3 +1,5 @@
+using Server.Items;
+
 /// <summary>
 /// Pairs an item definition with its variant. Both fields are public and mutable.
 /// </summary>

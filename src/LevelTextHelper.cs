@@ -1,6 +1,3 @@
-using MainMenuNameSpace;
-using Realm;
-
 static class LevelTextHelper
 {
     /// <summary>

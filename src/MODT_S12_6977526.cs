@@ -75,7 +75,7 @@ internal struct StatChange
 /// The answer is a ReadOnlyDictionary keyed by CubeTypeID, so receivers can look values up but
 /// cannot add or remove entries through it.
 /// </summary>
-internal interface IParameterOverrideRequest : Svelto.ServiceLayer.IServiceRequest, Svelto.ServiceLayer.IAnswerOnComplete<Svelto.DataStructures.ReadOnlyDictionary<CubeTypeID, dtt>>, Svelto.ServiceLayer.IShareableRequest
+internal interface IParameterOverrideRequest : Svelto.ServiceLayer.IServiceRequest, Svelto.ServiceLayer.IAnswerOnComplete<Svelto.DataStructures.ReadOnlyDictionary<CubeTypeID, CubeType>>, Svelto.ServiceLayer.IShareableRequest
 {
     void Execute();
     void SetOverride(ParameterOverride parameterOverride);
@@ -710,6 +710,12 @@ internal interface HealthComponent
     bool GetIsDirty();
     bool GetIsPending();
     bool GetIsComplete();
+    bool __n3714fe61b9de42585e19c93e();
+    bool IsAffectedByDifficulty();
+    bool HasOwner();
+    bool IsDetached();
+    int GetTargetId();
+    int GetPlayerId();
 }
 internal interface ForcePointComponent
 {

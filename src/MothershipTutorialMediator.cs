@@ -436,7 +436,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
     public override void OpenTutorialScreen()
     {
         GuiScreenManager.__n46c26797cb1a8bf6a1d46024(GuiScreens.MothershipTutorialScreen);
-        ProgressTrackerProperty.zqs();
+        ProgressTrackerProperty.ClearCenterOfMass();
     }
 
     public override void BindTutorialScreen(TutorialScreenBase mothershipTutorialScreen)

@@ -58,7 +58,7 @@ internal sealed class LoadingSequenceFactory {
         }
         firstStage = new Svelto.Tasks.ParallelTaskCollection();
         // Each request reports failure through onError, which throws.
-        firstStage.Add(RunServiceRequest<enw, Svelto.DataStructures.ReadOnlyDictionary<CubeTypeID, dtt>>(serviceFactory, onError));
+        firstStage.Add(RunServiceRequest<enw, Svelto.DataStructures.ReadOnlyDictionary<CubeTypeID, CubeType>>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<cnz, Svelto.DataStructures.ReadOnlyDictionary<uint, so>>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<fy, haz>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<fmo, ColorPalette>(serviceFactory, onError));

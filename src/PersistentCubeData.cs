@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The stored data of a cube type: its id, category, item descriptor and type, health, health
-/// boost and the extra stats shown for it.
+/// boost, CPU rating, ranking and the extra stats shown for it.
 /// </summary>
 internal sealed class PersistentCubeData
 {
@@ -12,9 +12,11 @@ internal sealed class PersistentCubeData
 	public readonly ItemType binr;
 	public readonly float health;
 	public readonly float healthBoost;
+	public readonly uint cpuRating;
+	public readonly int cubeRanking;
 	public readonly Dictionary<string, object> displayStats;
 
-	public PersistentCubeData(CubeTypeID cubeType, CubeCategory category, ItemDescriptor itemDescriptor, ItemType itemType, float health, float healthBoost, Dictionary<string, object> displayStats)
+	public PersistentCubeData(CubeTypeID cubeType, CubeCategory category, ItemDescriptor itemDescriptor, ItemType itemType, float health, float healthBoost, uint cpuRating, int cubeRanking, Dictionary<string, object> displayStats)
 	{
 		this.cubeType = cubeType;
 		this.category = category;
@@ -22,6 +24,8 @@ internal sealed class PersistentCubeData
 		binr = itemType;
 		this.health = health;
 		this.healthBoost = healthBoost;
+		this.cpuRating = cpuRating;
+		this.cubeRanking = cubeRanking;
 		this.displayStats = displayStats;
 	}
 }

@@ -327,7 +327,7 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
     // Pressing sends +1 and releasing sends -1 for the shown player. The single _voteEvent
     // instance is overwritten before every broadcast.
     this._voteEvent.oqm(str, pressed ? 1 : -1, type);
-    this.Broadcaster.__naad119cc4ee4c49007c03d95(NetworkEvent.UpdateVotingAfterBattle, this._voteEvent);
+    this.Broadcaster.RouteEvent(NetworkEvent.UpdateVotingAfterBattle, this._voteEvent);
     // While this button is pressed, the other buttons of the same vote type are disabled. This
     // allows one vote per category.
     for (int index = 0; index < votingWidgetEntityViews.Count; ++index)

@@ -1,3 +1,5 @@
+using Scoring;
+
 /// <summary>
 /// Polls two scores and broadcasts a weighted progress value until it reaches 1.
 /// </summary>

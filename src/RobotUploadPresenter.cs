@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Building;
 using Mothership;
 using Mothership.Garage.Thumbnail;
 using Svelto.Context;

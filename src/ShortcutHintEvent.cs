@@ -1,8 +1,10 @@
+using System.IO;
+
 /// <summary>
 /// A vote after the battle: the player voted for, the change of the count (+1 or -1) and the kind
 /// of vote. One instance is reused: oqm sets all three again.
 /// </summary>
-internal sealed class ShortcutHintEvent
+internal sealed class ShortcutHintEvent : SerializableBase
 {
 	public string oqj;
 	public int oqk;
@@ -18,5 +20,19 @@ internal sealed class ShortcutHintEvent
 		oqj = playerName;
 		oqk = count;
 		oql = voteType;
+	}
+
+	public override byte[] Serialize()
+	{
+		using (MemoryStream output = new MemoryStream())
+		{
+			using (BinaryWriter writer = new BinaryWriter(output))
+			{
+				writer.Write(oqj);
+				writer.Write(oqk);
+				writer.Write((int)oql);
+				return output.ToArray();
+			}
+		}
 	}
 }

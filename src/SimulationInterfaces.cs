@@ -237,6 +237,7 @@ internal interface IFadeAwayComponent : Svelto.ES.Legacy.IComponent
 internal interface IDirectionProvider
 {
     Vector3 GetDirection();
+    Vector3 GetPosition();
 }
 
 internal interface ICubeFactory : ICubeProvider

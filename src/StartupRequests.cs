@@ -5,7 +5,7 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// The start-up requests of the loading sequence, each answered with the data it loads.
 /// </summary>
-internal interface enw : IServiceRequest, IAnswerOnComplete<ReadOnlyDictionary<CubeTypeID, dtt>>
+internal interface enw : IServiceRequest, IAnswerOnComplete<ReadOnlyDictionary<CubeTypeID, CubeType>>
 {
 }
 

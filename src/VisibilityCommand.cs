@@ -1,6 +1,4 @@
-using Gameplay.BarterSystem;
 using Scoring;
-using Economy;
 using Svelto.Command;
 using Svelto.IoC;
 

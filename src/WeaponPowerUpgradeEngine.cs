@@ -54,7 +54,7 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
 
     protected override void Add(StateView entityView)
     {
-        if (entityView.zqu.__n3714fe61b9de42585e19c93e())
+        if (entityView.Input.__n3714fe61b9de42585e19c93e())
         {
             if (_metaDataWeaponUpgrades == null)
             {
@@ -90,9 +90,9 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
 
     void trySetDamageMultiplier(StateView weapon)
     {
-        var itemSize = weapon.zqw.itemDescriptor.itemSize;
+        var itemSize = weapon.Owner.itemDescriptor.itemSize;
 
-        var upgradeDataItemID = CubeTypeUtility.nlp(weapon.zqw.itemDescriptor);
+        var upgradeDataItemID = CubeTypeUtility.nlp(weapon.Owner.itemDescriptor);
         // Throws KeyNotFoundException when the item has no upgrade entry; weaponPowerData is not
         // waited for and is assumed loaded.
         var weaponPower = _metaDataWeaponUpgrades[upgradeDataItemID].weaponPowerIndex;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Building;
 using Svelto.Observer;
 
 /// <summary>

@@ -3,7 +3,7 @@ namespace Simulation
     /// <summary>
     /// Whether a machine is visible to the others.
     /// </summary>
-    internal interface IMachineVisibilityComponent
+    public interface IMachineVisibilityComponent
     {
         bool isVisible { get; }
     }

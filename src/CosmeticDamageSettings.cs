@@ -1,0 +1,7 @@
+/// <summary>
+/// The settings a machine's cosmetic damage trackers are built with.
+/// </summary>
+internal sealed class CosmeticDamageSettings
+{
+    public float xht;
+}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The variant of an item.
-/// </summary>
-internal interface ItemVariant
-{
-}
