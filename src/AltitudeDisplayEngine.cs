@@ -155,7 +155,7 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
   
   float _measureScale = 1.0f;
 
-  const float METER_TO_FEET = 0.3048f;
+  const float METER_TO_FEET = 1f / 0.3048f;
 
   const int OWNED_UPDATE_INTERVAL = 2;
 

@@ -356,6 +356,7 @@ abstract class BaseInstaller:
         gaf lobbySource = new gaf(lobbyData);
         container.Bind<jp>().AsInstance(new bcg(lobbySource));
         container.Bind<LobbyApi>().AsSingle<ahb>();
+        container.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
         container.Bind<CubeComponent>().AsSingle<byy>();
         container.Bind<IDtuListener>().AsSingle<dsm>();
         container.Bind<ComponentBase>().AsSingle<AerofoilTuningComponent>();

@@ -226,7 +226,7 @@ internal sealed class BattleDataHandler : GenericEventHandler<JoinRequest>, Matc
         Hashtable cgGameBackendData = (Hashtable)eventParameters[(byte)23];
         NetworkConfig networkConfig = new NetworkConfig(cgGameBackendData);
 
-        GameModeKey gameModeKey = new GameModeKey(gameModeType, isCustomGame, isRanked);
+        GameModeKey gameModeKey = new GameModeKey(gameModeType, isRanked, isCustomGame);
         GameModeResult gameParameters = new GameModeResult(mapName, location, gameName, gameModeKey, messageTime, networkConfig, null, extraInfo, templateId, isBrawl);
 
         JoinRequest returnValue = new JoinRequest(new ReadOnlyDictionary<string, FriendRecord>(players), gameParameters, new ReadOnlyDictionary<string, AvatarDefinition>(avatars), new ReadOnlyDictionary<string, ClanInfo>(clans));

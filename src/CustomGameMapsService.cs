@@ -55,15 +55,15 @@ sealed class CustomGameMapsService : DataSourceBase
   }
 
   /// <summary>
-  /// LoadItemsRoutine's last yielded value is non-null only on failure. A null value means success,
-  /// so the finished callback runs.
+  /// LoadItemsRoutine's last yielded value is a behaviour only on failure. Anything else means
+  /// success, so the finished callback runs.
   /// </summary>
   IEnumerator RunRequest(System.Action mapsFinishedRetrieving, System.Action<ServiceBehaviour> mapRetrieveBehaviour)
   {
     var routine = LoadItemsRoutine();
     yield return routine;
 
-    var behaviour = routine.Current;
+    var behaviour = routine.Current as ServiceBehaviour;
     if (behaviour == null)
     {
       mapsFinishedRetrieving();

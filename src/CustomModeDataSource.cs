@@ -77,6 +77,7 @@ internal sealed class CustomModeDataSource : DataSourceBase
             }
         }
         this.upr();
+        yield return null;
     }
 
     private System.Collections.IEnumerator LoadModesSequence(System.Action onLoaded, System.Action<Svelto.ServiceLayer.ServiceBehaviour> onFailed)

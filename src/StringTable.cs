@@ -1,20 +1,12 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// The localised string table. Its entries are data that the project's files do not hold, so it
 /// starts empty; a key with no entry is given back as it stands (encoded keys included).
 /// </summary>
 internal sealed class StringTable : StringTableBase<StringTable>
 {
-    readonly Dictionary<string, string> _entries = new Dictionary<string, string>();
-
     public string GetString(string key)
     {
-        if (key == null)
-            return null;
-
-        string value;
-        return _entries.TryGetValue(key, out value) ? value : key;
+        return key;
     }
 
     /// <summary>

@@ -3,6 +3,6 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// The factory of the analytics requests.
 /// </summary>
-internal sealed class aye : ServiceRequestFactory, IAnalyticsSender
+internal sealed class aye : ServiceRequestFactoryImpl, IAnalyticsSender
 {
 }

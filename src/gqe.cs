@@ -97,6 +97,7 @@ internal sealed class gqe : DataSourceBase
 			}
 		}
 		upr();
+		yield return null;
 	}
 
 	static int ParseValue(string text)

@@ -1,0 +1,62 @@
+using ExitGames.Client.Photon;
+using SocialServiceLayer.Photon;
+
+/// <summary>
+/// Fetches the player's clan invites from the social server, one header each. Once loaded, later
+/// requests answer from the loaded headers unless a refresh is forced.
+/// </summary>
+internal sealed class ClanInvitesRequest : RequestBase<HeaderDto[]>, ServiceRequest
+{
+	static HeaderDto[] _headers;
+	static bool _loaded;
+
+	bool _forceRefresh;
+
+	public ClanInvitesRequest() : base(StringLookup.iiz(115530013), string.Empty, 0)
+	{
+	}
+
+	public bool IsLoaded()
+	{
+		return _loaded;
+	}
+
+	public void SetLoaded(bool loaded)
+	{
+		_loaded = loaded;
+	}
+
+	public void SetForceRefresh(bool forceRefresh)
+	{
+		_forceRefresh = forceRefresh;
+	}
+
+	public override void Execute()
+	{
+		if (_loaded == false || _forceRefresh)
+			base.Execute();
+		else if (GetAnswer() != null && GetAnswer().succeed != null)
+			GetAnswer().succeed(_headers);
+	}
+
+	protected override byte GetOperationCode()
+	{
+		return (byte)SocialOperationCode.GetClanInvites;
+	}
+
+	protected override OperationRequest CreateOperationRequest()
+	{
+		return new OperationRequest();
+	}
+
+	protected override HeaderDto[] ProcessResponse(OperationResponse response)
+	{
+		object[] invites = (object[])response.Parameters[(byte)SocialParameterCode.Clans];
+		HeaderDto[] headers = new HeaderDto[invites.Length];
+		for (int i = 0; i < headers.Length; i++)
+			headers[i] = new HeaderDto();
+		_headers = headers;
+		_loaded = true;
+		return headers;
+	}
+}

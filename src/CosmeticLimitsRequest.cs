@@ -1,0 +1,30 @@
+using ExitGames.Client.Photon;
+
+/// <summary>
+/// Fetches the cosmetic render limits: trails, lights and particle systems per machine.
+/// </summary>
+internal sealed class CosmeticLimitsRequest : RequestBase<gkv>, cgx
+{
+	public CosmeticLimitsRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
+	{
+	}
+
+	protected override byte GetOperationCode()
+	{
+		return (byte)WebServicesOperationCode.CosmeticLimits;
+	}
+
+	protected override OperationRequest CreateOperationRequest()
+	{
+		return new OperationRequest();
+	}
+
+	protected override gkv ProcessResponse(OperationResponse response)
+	{
+		gkv limits;
+		limits.bbqj = (uint)response.Parameters[(byte)WebServicesParameterCode.TrailLimit];
+		limits.bbqk = (uint)response.Parameters[(byte)WebServicesParameterCode.LightLimit];
+		limits.bbql = (uint)response.Parameters[(byte)WebServicesParameterCode.ParticleSystemLimit];
+		return limits;
+	}
+}

@@ -1,0 +1,176 @@
+using System;
+using RCNetwork.Events;
+using Scoring;
+using Svelto.Command;
+using Svelto.Command.Dispatcher;
+using Svelto.IoC;
+using Xunit;
+
+public class ServerCommandTests
+{
+    sealed class Received : IDispatchableCommandWithDependency
+    {
+        public object data = "nothing";
+        public int count;
+
+        public IDispatchableCommand Inject(object dependency)
+        {
+            data = dependency;
+            return this;
+        }
+
+        public void Execute()
+        {
+            count++;
+        }
+    }
+
+    static Received Listen(IoCContainer container, NetworkEvent networkEvent)
+    {
+        var received = new Received();
+        container.Build<EventBroadcaster>().RegisterCommand(networkEvent, received);
+        return received;
+    }
+
+    static ICommandFactory Commands(out IoCContainer container)
+    {
+        container = new IoCContainer();
+        container.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
+        return new CommandFactory(container);
+    }
+
+    [Fact]
+    public void BroadcastCommandsRouteTheirPayloadToTheCommandOfTheirEvent()
+    {
+        ICommandFactory commands = Commands(out IoCContainer container);
+
+        var lockOn = new LockOnData(1, 2);
+        Received lockOnReceived = Listen(container, NetworkEvent.LockOnNotification);
+        commands.Build<LockOnCommand>().Inject(lockOn).Execute();
+        Assert.Same(lockOn, lockOnReceived.data);
+        commands.Build<LockOnCommand>().Inject(new FireWeaponArgs()).Execute();
+        Assert.Null(lockOnReceived.data);
+
+        var fire = new FireWeaponArgs();
+        Received fireReceived = Listen(container, NetworkEvent.FireWeaponEffect);
+        commands.Build<FireWeaponCommand2>().Inject(fire).Execute();
+        Assert.Same(fire, fireReceived.data);
+
+        var ping = new SerializableRecord(0.5f, 3);
+        Received pingReceived = Listen(container, NetworkEvent.SetClientPing);
+        commands.Build<SetClientPingCommand>().Inject(ping).Execute();
+        Assert.Same(ping, pingReceived.data);
+
+        var progress = new ScoreChangedCommandData(0.25f);
+        Received progressReceived = Listen(container, NetworkEvent.BroadcastLoadingProgress);
+        commands.Build<BroadcastLoadingProgressCommand>().WithProgress(progress).Execute();
+        Assert.Same(progress, progressReceived.data);
+
+        Received captureReceived = Listen(container, NetworkEvent.RequestCapturePoints);
+        commands.Build<RequestCapturePointsCommand>().Execute();
+        Assert.IsType<SerializableBase>(captureReceived.data);
+        Assert.Equal(1, captureReceived.count);
+    }
+
+    [Fact]
+    public void DispatchingCommandsHandTheirPayloadToTheirService()
+    {
+        ICommandFactory commands = Commands(out IoCContainer container);
+        container.BindSelf<AbilityDispatchService>();
+        container.BindSelf<AbilityQueueService>();
+        container.BindSelf<CommandDispatcher>();
+        container.Bind<ICommandDispatcher>().AsInstance(new ICommandDispatcher());
+        container.BindSelf<Simulation.Factions.ActionHandler>();
+        container.BindSelf<IMessageHandler>();
+
+        int revision = 0;
+        container.Build<AbilityDispatchService>().ItemValuesDispatched += (primary, secondary, r) => revision = r;
+        commands.Build<DispatchCommand>().Inject(new ItemSaveData(null, null, -2)).Execute();
+        Assert.Equal(-2, revision);
+
+        container.Build<ICommandDispatcher>().Notify += (ref int index) => index = 9;
+        var byRef = new FrameData(4);
+        commands.Build<DispatchRequestCommand>().Inject(byRef).Execute();
+        Assert.Equal(9, byRef.rqt);
+
+        int seen = 0;
+        container.Build<CommandDispatcher>().Notify += (ref int index) => { seen = index; index = 9; };
+        var copied = new FrameData(4);
+        commands.Build<RequestDispatchCommand>().Inject(copied).Execute();
+        Assert.Equal(4, seen);
+        Assert.Equal(4, copied.rqt);
+
+        float hit = 0, move = 0;
+        container.Build<Simulation.Factions.ActionHandler>().hit += v => hit = v;
+        container.Build<Simulation.Factions.ActionHandler>().move += v => move = v;
+        commands.Build<ToggleStateCommand>().Inject(new Simulation.Factions.CommandRequest(true, 3f)).Execute();
+        commands.Build<ToggleStateCommand>().Inject(new Simulation.Factions.CommandRequest(false, 5f)).Execute();
+        Assert.Equal(new[] { 3f, 5f }, new[] { hit, move });
+
+        float countdown = 0;
+        container.Build<IMessageHandler>().RegisterCountdownListener(s => countdown = s);
+        commands.Build<ForwardMessageCommand>().Inject(new Photon.Lobby.ChatMessage(BitConverter.GetBytes(7.5f))).Execute();
+        Assert.Equal(7.5f, countdown);
+    }
+
+    [Fact]
+    public void SessionStartFlagsTheBattleBeforeRunningTheQueuedStartRoutinesAndResetForgetsTheBattle()
+    {
+        ICommandFactory commands = Commands(out IoCContainer container);
+        container.BindSelf<GameModeService>();
+        container.BindSelf<BattleInfoService>();
+        container.BindSelf<MatchmakingService>();
+        container.BindSelf<StateResetter>();
+        var battle = container.Build<BattleInfoService>();
+        bool? overWhenStarted = null;
+        GameModeService.__n4da04be195565999ad0c95de().Add(Record(() => overWhenStarted = battle.IsBattleOver()));
+        UnityEngine.FrameLoop.Run(1, 0.5f);
+
+        commands.Build<StartSessionCommand>().Execute();
+        UnityEngine.FrameLoop.Run(1, 0.02f);
+        Assert.False(overWhenStarted);
+        Assert.Equal(UnityEngine.Time.time - 0.02f, GameModeService.psn(), 3);
+
+        container.Build<MatchmakingService>().SetBattle("map", 2, null);
+        commands.Build<RefreshCommand2>().Execute();
+        Assert.Null(container.Build<MatchmakingService>().mapName);
+        Assert.Equal(0f, GameModeService.psn());
+        Assert.Equal(LobbyType.None, GameModeService.psr());
+    }
+
+    static System.Collections.IEnumerator Record(Action action)
+    {
+        action();
+        yield break;
+    }
+
+    sealed class Holder : Svelto.ES.Legacy.IEngine
+    {
+        public readonly System.Collections.Generic.List<Svelto.ES.Legacy.IComponent> held = new System.Collections.Generic.List<Svelto.ES.Legacy.IComponent>();
+        public Type[] AcceptedComponents() { return new[] { typeof(NetworkEventComponent) }; }
+        public void Add(Svelto.ES.Legacy.IComponent obj) { held.Add(obj); }
+        public void Remove(Svelto.ES.Legacy.IComponent obj) { held.Remove(obj); }
+    }
+
+    [Fact]
+    public void AnUnregisteredClientIsAnnouncedAndLeavesItsContext()
+    {
+        Commands(out IoCContainer container);
+        var root = new Svelto.ES.Legacy.EnginesRoot();
+        var engine = new Holder();
+        root.AddEngine(engine);
+        container.Bind<Svelto.DataStructures.WeakReference<Svelto.ES.Legacy.IEntitySystemContext>>()
+            .AsInstance(new Svelto.DataStructures.WeakReference<Svelto.ES.Legacy.IEntitySystemContext>(root));
+        var component = container.Inject(new NetworkEventComponent());
+        root.AddComponent(component);
+        Received unregistered = Listen(container, NetworkEvent.ClientUnregistered);
+
+        component.NotifyUnregistered(false);
+        Assert.Equal(0, unregistered.count);
+        Assert.Single(engine.held);
+
+        component.NotifyUnregistered(true);
+        Assert.Equal(1, unregistered.count);
+        Assert.Empty(engine.held);
+    }
+}

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using Svelto.ECS;
+using Svelto.IoC;
+using Svelto.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    // Under the context it is injected by the root, as every MonoBehaviour of the scene.
+    sealed class Probe : MonoBehaviour
+    {
+        [Inject] internal InputProvider Input { get; set; }
+    }
+
+    // The implementor of a weapon entity built from the scene by the root.
+    sealed class Weapon : MonoBehaviour, HealthComponent, IDamageModifiers, IItemOwnerComponent
+    {
+        public int damage { get; set; }
+        public float protoniumDamageScale { get; set; }
+        public float teamDamageBuff { get; set; }
+        public float customGameDamageMultiplier { get; set; }
+        public float cpuDamageBoost { get; set; }
+        public float campaignDifficultyFactor { get; set; }
+        public float powerUpgradeDamageMultiplier { get; set; }
+        public int GetMinCount() => 0;
+        public int GetMaxCount() => 1;
+        public int GetCurrentCount() => 1;
+        public bool GetIsDirty() => false;
+        public bool GetIsPending() => false;
+        public bool GetIsComplete() => true;
+        public bool __n3714fe61b9de42585e19c93e() => false;
+        public bool IsAffectedByDifficulty() => false;
+        public bool HasOwner() => true;
+        public bool IsDetached() => false;
+        public int GetTargetId() => 0;
+        public int GetPlayerId() => 0;
+        public bool IsOwnedByAi() => false;
+        public int GetOwnerMachineId() => 0;
+    }
+
+    [Fact]
+    public void TheContextComposesTheRootTicksItAndHandsItsEnginesTheSceneEntities()
+    {
+        var before = new HashSet<GameObject>(FrameLoop.GameObjects());
+        int enginesBefore = EnginesRoot.totalEnginesAdded;
+        Camera camera = new GameObject("Camera").AddComponent<Camera>();
+        camera.tag = "MainCamera";
+        camera.transform.rotation = Quaternion.Euler(30f, 90f, 0f);
+        GameObject context = new GameObject("GameContext");
+        Probe probe = new GameObject("Probe").AddComponent<Probe>();
+        probe.transform.SetParent(context.transform);
+        GameObject weaponObject = new GameObject("Weapon");
+        weaponObject.transform.SetParent(context.transform);
+        weaponObject.AddComponent<GenericEntityDescriptorHolder<GameEntityDescriptor>>();
+        Weapon weapon = weaponObject.AddComponent<Weapon>();
+        try
+        {
+            context.AddComponent<GameContext>();
+            FrameLoop.Run(3, 1f / 60f);
+
+            Assert.True(EnginesRoot.totalEnginesAdded > enginesBefore + 100);
+            // The ticked input provider follows the main camera's heading on the ground plane.
+            Assert.True(Vector3.Distance(Vector3.right, probe.Input.forwardsDirection()) < 1e-4f);
+            // WeaponPowerUpgradeEngine got the entity: a weapon that cannot be upgraded deals 1x.
+            Assert.Equal(1f, weapon.powerUpgradeDamageMultiplier);
+        }
+        finally
+        {
+            Object.Destroy(context);
+            StandardSchedulers.StopSchedulers();
+            foreach (GameObject go in FrameLoop.GameObjects())
+                if (!before.Contains(go) && go.GetComponent<RunnerBehaviour>() == null) Object.Destroy(go);
+        }
+    }
+}
