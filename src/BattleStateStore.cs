@@ -28,4 +28,9 @@ internal static class BattleStateStore
     {
         _clanInfos = clanInfos;
     }
+
+    public static ReadOnlyDictionary<string, ClanInfo> GetClanInfos()
+    {
+        return _clanInfos;
+    }
 }

@@ -107,6 +107,63 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<UserAccountService>();
 		container.BindSelf<HudSpeedEngine>();
 		container.BindSelf<TeamBuffEngine>();
+		container.BindSelf<QueueView>();
+		container.BindSelf<BusyIndicator>();
+		container.BindSelf<MatchmakingService>();
+		container.BindSelf<LobbyStateHolder>();
+		container.BindSelf<EventBus>();
+		container.BindSelf<StateResetter>();
+		container.BindSelf<Svelto.Observer.Observable<MachinesReady>>();
+		container.BindSelf<MachineObserver>();
+		container.Bind<ILobbyServiceLayer>().AsSingle<MatchClock>();
+		// The voting screen reaches the music through IMusicPresenter: the same MusicController.
+		container.Bind<IMusicPresenter>().AsInstance(container.Build<MusicController>());
+		container.BindSelf<cof>();
+		container.BindSelf<TeamModeRules>();
+		container.BindSelf<GameModeEventSource>();
+		container.BindSelf<NetworkEvents>();
+		container.BindSelf<ejy>();
+		container.BindSelf<aau>();
+		container.Bind<ahl>().AsInstance(container.Build<BlockGrid>());
+		container.BindSelf<we>();
+		container.BindSelf<dvc>();
+		container.BindSelf<Mothership.GhostCubeSource>();
+		container.BindSelf<Mothership.CubeLocationService>();
+		container.BindSelf<Mothership.CubeCategoryController>();
+		container.BindSelf<Mothership.CubeTypeAvailability>();
+		container.BindSelf<Mothership.ToolbarLocker>();
+		container.BindSelf<Mothership.ToolModeController>();
+		container.BindSelf<Services.Gui.LoadingScreenController>();
+		container.BindSelf<Services.Gui.RobotRebuildService>();
+		container.BindSelf<CpuGaugePresenter>();
+		container.BindSelf<Svelto.Observer.Observable<vu>>();
+		container.BindSelf<csm>();
+		container.BindSelf<HealthDisplayController>();
+		container.BindSelf<Svelto.Observer.Observable<Simulation.TeamBuff.BuffAppliedSnapshot>>();
+		container.BindSelf<Simulation.TeamBuff.BuffAppliedObserver>();
+		container.Bind<Simulation.TeamBuff.IDispatchBuffEffective>().AsSingle<Simulation.TeamBuff.BuffEffectiveDispatcher>();
+		container.BindSelf<ObserverFactory>();
+		container.BindSelf<CubeEventSource>();
+		container.BindSelf<CubeSlotRegistry>();
+		container.BindSelf<GroundHeightRegistry>();
+		container.BindSelf<EventSystem.DataStructures.EventSystemEntitiesFactory>();
+		container.BindSelf<drh>();
+		container.BindSelf<PlatformIdentityService>();
+		container.BindSelf<CrossPromotionLinkPresenter>();
+		container.BindSelf<AbilityDispatchService>();
+		container.BindSelf<AbilityQueueService>();
+		container.BindSelf<PlayerValueStore>();
+		container.BindSelf<BattleArenaBuilder>();
+		container.BindSelf<Simulation.BattleArena.TargetTeamLinks>();
+		container.BindSelf<EventDispatcher>();
+		container.BindSelf<BlockPlacementService>();
+		container.BindSelf<CooldownService>();
+		container.BindSelf<FrameDispatcher>();
+		container.BindSelf<PreviewCameraController>();
+		container.BindSelf<SocialService>();
+		container.BindSelf<Simulation.Factions.ActionHandler>();
+		container.BindSelf<gzs>();
+		container.BindSelf<cqe>();
 	}
 
 	/// <summary>
@@ -153,7 +210,10 @@ internal sealed class GameInstaller : BaseInstaller
 		_AddEngine(container.Inject(new ButtonPressedEngine()));
 		_AddEngine(container.Inject(new ItemLabelAnimationEngine(container.Build<ItemCountObserver>())));
 		_AddEngine(container.Inject(new MachinePreviewEngine(container.Build<FrameworkEventBus>())));
-		_AddEngine(container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new rm(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory)));
+		VotingAfterBattleEngine votingEngine = container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new rm(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory));
+		_AddEngine(votingEngine);
+		// The battle's screens, shown when the stats or the voting after the battle are navigated to.
+		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<BattleStatsPresenter>(), votingEngine });
 	}
 
 	protected override void AddEnginesAndComponents()
@@ -216,5 +276,9 @@ internal sealed class GameInstaller : BaseInstaller
 	{
 		container.Build<NameProvider>();
 		container.Build<LoadingPresenter>();
+		container.Build<TeamBuffEngine>();
+		container.Build<AudioCueController>();
+		container.Build<CubeColorController>();
+		container.Build<MatchSessionController>();
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The error dialogue: shows the texts of an ErrorDialogData and runs its actions from the two
-/// buttons. The alternative button is hidden when the data has no alternative.
+/// buttons. The alternative button is hidden when the data has no alternative text.
 /// </summary>
 internal sealed class GenericErrorDialogue : MonoBehaviour
 {
@@ -30,7 +30,7 @@ internal sealed class GenericErrorDialogue : MonoBehaviour
 		if (alternativeButton != null)
 		{
 			alternativeButton.onClicked = data.jno();
-			alternativeButton.gameObject.SetActive(data.jno() != null);
+			alternativeButton.gameObject.SetActive(string.IsNullOrEmpty(data.jnk()) == false);
 		}
 
 		isOpen = true;

@@ -13,6 +13,23 @@ internal sealed class GetClansRequestImpl : RequestBase<ReadOnlyDictionary<strin
 	{
 	}
 
+	/// <summary>
+	/// The clans the lobby's EnterBattle event brought are answered at once, like the battle's
+	/// players; without them the server is asked.
+	/// </summary>
+	public override void Execute()
+	{
+		ReadOnlyDictionary<string, ClanInfo> clans = BattleStateStore.GetClanInfos();
+		if (clans == null)
+		{
+			base.Execute();
+			return;
+		}
+
+		if (GetAnswer() != null && GetAnswer().succeed != null)
+			GetAnswer().succeed(clans);
+	}
+
 	protected override byte GetOperationCode()
 	{
 		return (byte)WebServicesOperationCode.GetClans;

@@ -1,9 +1,9 @@
 using Simulation.SinglePlayer;
 
 /// <summary>
-/// Who owns a machine: player, team and machine id.
+/// Who owns an AI machine: player, team and machine id; the AI owns it, the local player does not.
 /// </summary>
-internal sealed class MachineOwnerComponent : IAIBotIdDataComponent
+internal sealed class MachineOwnerComponent : IAIBotIdDataComponent, Simulation.Hardware.IMachineOwnerComponent
 {
 	public MachineOwnerComponent(int playerId, int teamId, int machineId)
 	{
@@ -15,4 +15,9 @@ internal sealed class MachineOwnerComponent : IAIBotIdDataComponent
 	public int playerId { get; private set; }
 	public int teamId { get; private set; }
 	public int machineId { get; private set; }
+
+	public bool ownedByMe { get { return false; } }
+	public bool ownedByAi { get { return true; } }
+	public int ownerMachineId { get { return machineId; } }
+	public int ownerTeamId { get { return teamId; } }
 }

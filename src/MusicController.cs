@@ -8,7 +8,7 @@ using Simulation.Hardware.Weapons;
 
 // It monitors the scoring from all Team Bases. Once a team score is above 95% (both teams can get above 95% at the same time) - switch to the end game music.
 sealed class MusicController :
-        IInitialize, IWaitForFrameworkDestruction, IUseNamespaceGroups
+        IInitialize, IWaitForFrameworkDestruction, IUseNamespaceGroups, IMusicPresenter
 {
     public MusicController(MachineObserver machineObserver, ObserverHub2 scoringObserver)
     {
@@ -56,6 +56,10 @@ sealed class MusicController :
     {
         _view.SwitchToVotingScreenLoop();
     }
+
+    void IMusicPresenter.Attach(MusicManagerView view) { BindMusicView(view); }
+
+    void IMusicPresenter.Detach() { ShowVotingScreen(); }
 
     void onCountdownStarted(float countdown)
     {

@@ -20,10 +20,16 @@ internal sealed class geq : NavigationService, IInputService
         return _screens.Count > 0 ? _screens[_screens.Count - 1] : GuiScreens.Undefined;
     }
 
+    /// <summary>
+    /// The registered state of the screen it replaces is hidden (IsInteractive), then the new
+    /// screen's state is shown (GetBackground).
+    /// </summary>
     public void ShowScreen(GuiScreens screen)
     {
+        Hide(GetActiveScreen());
         _screens.Add(screen);
         _savedShortCutModes.Add(_shortCutMode);
+        Show(screen);
         _screenChanged();
     }
 
@@ -97,12 +103,45 @@ internal sealed class geq : NavigationService, IInputService
                 _screenStates.Add(screenStates[i]);
     }
 
+    /// <summary>
+    /// The left screen's state is hidden; when it was the active one, the screen below it is shown
+    /// again.
+    /// </summary>
     void RemoveState(int index, bool restoreInput)
     {
+        bool wasActive = index == _screens.Count - 1;
+        Hide(_screens[index]);
         if (restoreInput)
             _shortCutMode = _savedShortCutModes[index];
         _screens.RemoveAt(index);
         _savedShortCutModes.RemoveAt(index);
+        if (wasActive)
+            Show(GetActiveScreen());
         _screenChanged();
+    }
+
+    void Show(GuiScreens screen)
+    {
+        IScreenState state = StateOf(screen);
+        if (state != null)
+            state.GetBackground();
+    }
+
+    void Hide(GuiScreens screen)
+    {
+        IScreenState state = StateOf(screen);
+        if (state != null)
+            state.IsInteractive();
+    }
+
+    /// <summary>
+    /// The registered state of a screen; states of no particular screen (Undefined) are never
+    /// shown or hidden.
+    /// </summary>
+    IScreenState StateOf(GuiScreens screen)
+    {
+        if (screen == GuiScreens.Undefined)
+            return null;
+        return _screenStates.Find(state => state.GetCurrentScreen() == screen);
     }
 }

@@ -10,7 +10,8 @@ namespace BehaviorDesigner.Runtime
     /// frame the engine updates it, ticks its tasks. Tasks are ticked side by side: a task that is
     /// not running gets <see cref="Task.OnStart"/>, then <see cref="Task.OnUpdate"/>; when that
     /// answers anything but Running the task gets <see cref="Task.OnEnd"/> and starts again on the
-    /// next tick. <see cref="Task.OnAwake"/> runs once, on the first tick after the task is added.
+    /// next tick. <see cref="Task.OnAwake"/> runs once, on a task's first tick. src/ adds no tasks,
+    /// so a tick finds none to run.
     /// </summary>
     public abstract class Behavior : MonoBehaviour
     {
@@ -35,31 +36,10 @@ namespace BehaviorDesigner.Runtime
             return variable;
         }
 
-        /// <summary>Puts the variable in the tree under that name, replacing any held before.</summary>
-        public void SetVariable(string name, SharedVariable item)
-        {
-            if (item != null)
-                item.Name = name;
-            _variables[name] = item;
-        }
-
         /// <summary>Sets the value of the variable with that name.</summary>
         public void SetVariableValue(string name, object value)
         {
             GetVariable(name).SetValue(value);
-        }
-
-        /// <summary>Adds a task for the tree to tick.</summary>
-        public void AddTask(Task task)
-        {
-            task.Owner = this;
-            _tasks.Add(new TaskState { Task = task });
-        }
-
-        /// <summary>The status each task answered on its last tick, in the order they were added.</summary>
-        public TaskStatus GetTaskStatus(int index)
-        {
-            return _tasks[index].LastStatus;
         }
 
         /// <summary>Ticks every task once.</summary>

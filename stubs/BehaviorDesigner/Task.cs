@@ -8,9 +8,6 @@ namespace BehaviorDesigner.Runtime.Tasks
     /// </summary>
     public abstract class Task
     {
-        /// <summary>The tree that runs this task, set when the task is added to it.</summary>
-        public Behavior Owner { get; internal set; }
-
         public virtual void OnAwake()
         {
         }

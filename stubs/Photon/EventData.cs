@@ -10,24 +10,6 @@ namespace ExitGames.Client.Photon
 
         public Dictionary<byte, object> Parameters;
 
-        /// <summary>The parameter under that key, or null when the event lacks it.</summary>
-        public object this[byte key]
-        {
-            get
-            {
-                object value;
-                if (Parameters != null && Parameters.TryGetValue(key, out value))
-                    return value;
-                return null;
-            }
-            set
-            {
-                if (Parameters == null)
-                    Parameters = new Dictionary<byte, object>();
-                Parameters[key] = value;
-            }
-        }
-
         public override string ToString()
         {
             return string.Format("Event {0}.", Code);

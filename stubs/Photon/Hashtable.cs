@@ -15,10 +15,6 @@ namespace ExitGames.Client.Photon
         {
         }
 
-        public Hashtable(int capacity) : base(capacity)
-        {
-        }
-
         public new object this[object key]
         {
             get

@@ -12,7 +12,7 @@ namespace ExitGames.Client.Photon
     /// and the debug message "no server", unless an answer for its operation code was registered
     /// with <see cref="RegisterAnswer(byte, OperationResponse)"/> (tests only);</item>
     /// <item>a connect attempt gets <see cref="StatusCode.ExceptionOnConnect"/>: the peer never
-    /// connects, and its <see cref="PeerState"/> stays <see cref="PeerStateValue.Disconnected"/>.</item>
+    /// connects.</item>
     /// </list>
     /// </summary>
     public class PhotonPeer
@@ -35,30 +35,14 @@ namespace ExitGames.Client.Photon
             DebugOut = DebugLevel.ERROR;
         }
 
-        public PhotonPeer(ConnectionProtocol protocolType) : this(null, protocolType)
-        {
-        }
-
         public IPhotonPeerListener Listener { get; set; }
 
         public ConnectionProtocol UsedProtocol { get; private set; }
 
         public DebugLevel DebugOut { get; set; }
 
-        /// <summary>Always <see cref="PeerStateValue.Disconnected"/>: there is no server to connect to.</summary>
-        public PeerStateValue PeerState
-        {
-            get { return PeerStateValue.Disconnected; }
-        }
-
         /// <summary>The address given to the last <see cref="Connect"/> call, kept as given and never used.</summary>
         public string ServerAddress { get; private set; }
-
-        /// <summary>How many answers wait for the next dispatch.</summary>
-        public int QueuedIncomingCommands
-        {
-            get { lock (_lock) return _incoming.Count; }
-        }
 
         /// <summary>Operations sent so far, in all.</summary>
         public int OperationsSent { get; private set; }
@@ -110,21 +94,11 @@ namespace ExitGames.Client.Photon
         {
         }
 
-        public virtual bool OpCustom(byte customOpCode, Dictionary<byte, object> customOpParameters, bool sendReliable)
-        {
-            return Send(new OperationRequest { OperationCode = customOpCode, Parameters = customOpParameters });
-        }
-
         public virtual bool OpCustom(OperationRequest operationRequest, bool sendReliable, byte channelId, bool encrypt)
         {
             if (operationRequest == null)
                 throw new ArgumentNullException("operationRequest");
             return Send(operationRequest);
-        }
-
-        public virtual bool SendOperation(byte operationCode, Dictionary<byte, object> operationParameters, SendOptions sendOptions)
-        {
-            return Send(new OperationRequest { OperationCode = operationCode, Parameters = operationParameters });
         }
 
         /// <summary>Nothing goes on a wire: answers are queued as operations are sent. Returns false.</summary>

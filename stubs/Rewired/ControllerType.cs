@@ -1,11 +1,7 @@
-// Stand-in for the input library (Rewired): the kinds of controller. Written from the calls in src/.
+// Stand-in for the input library (Rewired): the kinds of controller. src/ names the type only, none of its values.
 namespace Rewired
 {
     public enum ControllerType
     {
-        Keyboard = 0,
-        Mouse = 1,
-        Joystick = 2,
-        Custom = 20,
     }
 }

@@ -33,25 +33,7 @@ namespace Svelto.DataStructures
             _count = collection.Length;
         }
 
-        public FasterList(IEnumerable<T> collection) : this(MinSize)
-        {
-            AddRange(collection);
-        }
-
-        public FasterList(FasterList<T> other) : this(other.ToArrayFast(), other.Count)
-        {
-        }
-
-        FasterList(T[] source, int count)
-        {
-            _buffer = new T[Math.Max(count, MinSize)];
-            Array.Copy(source, _buffer, count);
-            _count = count;
-        }
-
         public int Count { get { return _count; } }
-
-        public int Capacity { get { return _buffer.Length; } }
 
         public bool IsReadOnly { get { return false; } }
 
@@ -73,31 +55,6 @@ namespace Svelto.DataStructures
         {
             if (_count == _buffer.Length) Grow(_count + 1);
             _buffer[_count++] = item;
-        }
-
-        public void AddRange(IEnumerable<T> items)
-        {
-            if (items == null) throw new ArgumentNullException("items");
-            var collection = items as ICollection<T>;
-            if (collection != null && collection.Count + _count > _buffer.Length) Grow(collection.Count + _count);
-            foreach (var item in items) Add(item);
-        }
-
-        public void AddRange(T[] items)
-        {
-            AddRange(items, items.Length);
-        }
-
-        public void AddRange(T[] items, int count)
-        {
-            if (_count + count > _buffer.Length) Grow(_count + count);
-            Array.Copy(items, 0, _buffer, _count, count);
-            _count += count;
-        }
-
-        public void AddRange(FasterList<T> items)
-        {
-            AddRange(items.ToArrayFast(), items.Count);
         }
 
         public void Insert(int index, T item)
@@ -167,34 +124,9 @@ namespace Svelto.DataStructures
             _count = 0;
         }
 
-        public void Push(T item)
-        {
-            Add(item);
-        }
-
-        public T Pop()
-        {
-            if (_count == 0) throw new InvalidOperationException("the list is empty");
-            T item = _buffer[--_count];
-            _buffer[_count] = default(T);
-            return item;
-        }
-
-        public T Peek()
-        {
-            if (_count == 0) throw new InvalidOperationException("the list is empty");
-            return _buffer[_count - 1];
-        }
-
         /// <summary>The list's own array (longer than Count when there is spare room).</summary>
         public T[] ToArrayFast()
         {
-            return _buffer;
-        }
-
-        public T[] ToArrayFast(out int count)
-        {
-            count = _count;
             return _buffer;
         }
 
@@ -205,45 +137,9 @@ namespace Svelto.DataStructures
             return array;
         }
 
-        public FasterReadOnlyList<T> AsReadOnly()
-        {
-            return new FasterReadOnlyList<T>(this);
-        }
-
         public void CopyTo(T[] array, int arrayIndex)
         {
             Array.Copy(_buffer, 0, array, arrayIndex, _count);
-        }
-
-        public void Sort()
-        {
-            Array.Sort(_buffer, 0, _count);
-        }
-
-        public void Sort(IComparer<T> comparer)
-        {
-            Array.Sort(_buffer, 0, _count, comparer);
-        }
-
-        public void Sort(Comparison<T> comparison)
-        {
-            Array.Sort(_buffer, 0, _count, Comparer<T>.Create(comparison));
-        }
-
-        public void Reverse()
-        {
-            Array.Reverse(_buffer, 0, _count);
-        }
-
-        /// <summary>Makes room for at least newSize items.</summary>
-        public void Resize(int newSize)
-        {
-            if (newSize > _buffer.Length) Grow(newSize);
-        }
-
-        public void Trim()
-        {
-            if (_count < _buffer.Length) Array.Resize(ref _buffer, Math.Max(_count, MinSize));
         }
 
         void Grow(int needed)

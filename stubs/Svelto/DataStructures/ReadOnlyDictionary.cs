@@ -16,8 +16,6 @@ namespace Svelto.DataStructures
             _dictionary = dictionary;
         }
 
-        public bool isInitialized { get { return _dictionary != null; } }
-
         public int Count { get { return _dictionary.Count; } }
 
         public bool IsReadOnly { get { return true; } }

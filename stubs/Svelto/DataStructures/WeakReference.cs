@@ -29,7 +29,5 @@ namespace Svelto.DataStructures
                 return true;
             }
         }
-
-        public bool IsAlive { get { return IsValid; } }
     }
 }

@@ -19,8 +19,6 @@ namespace Svelto.ECS
         {
         }
 
-        public int senderID { get { return _senderID; } }
-
         public T value
         {
             get { return _value; }

@@ -52,23 +52,6 @@ namespace Svelto.ECS
 
         public IEntityViewsDB entityViewsDB { get { return _db; } }
 
-        public int enginesCount { get { return _engines.Count; } }
-
-        /// <summary>Entities submitted and not removed.</summary>
-        public int entitiesCount
-        {
-            get
-            {
-                int count = 0;
-                foreach (var records in _entities.Values) count += records.Count;
-                return count;
-            }
-        }
-
-        public int pendingEntitiesCount { get { return _pending.Count; } }
-
-        public IEnumerable<IEngine> engines { get { return _engines; } }
-
         public void AddEngine(IEngine engine)
         {
             if (engine == null) throw new ArgumentNullException("engine");
@@ -282,11 +265,6 @@ namespace Svelto.ECS
             public void RemoveEntity(int entityID, IRemoveEntityComponent removeInfo)
             {
                 _root.RemoveEntity(entityID);
-            }
-
-            public void RemoveEntity<TDescriptor>(int entityID)
-            {
-                _root.RemoveEntity(entityID, typeof(TDescriptor));
             }
 
             public void RemoveGroupedEntities(int groupID)

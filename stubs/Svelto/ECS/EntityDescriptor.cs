@@ -8,7 +8,6 @@ namespace Svelto.ECS
     /// <summary>What the entity factory needs to build an entity: the builders of its views.</summary>
     public interface IEntityDescriptorInfo
     {
-        string name { get; }
         IEntityViewBuilder[] entityViewsToBuild { get; }
     }
 
@@ -26,8 +25,6 @@ namespace Svelto.ECS
         {
             _entityViewsToBuild = entityViewsToBuild ?? new IEntityViewBuilder[0];
         }
-
-        public virtual string name { get { return GetType().Name; } }
 
         public IEntityViewBuilder[] entityViewsToBuild { get { return _entityViewsToBuild; } }
     }
@@ -69,8 +66,6 @@ namespace Svelto.ECS
             : this((IEnumerable<IEntityViewBuilder>)extraEntityViews)
         {
         }
-
-        public string name { get { return typeof(TDescriptor).Name; } }
 
         public IEntityViewBuilder[] entityViewsToBuild { get { return _entityViewsToBuild; } }
     }

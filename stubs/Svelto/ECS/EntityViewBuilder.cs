@@ -15,11 +15,6 @@ namespace Svelto.ECS
     {
         static FieldInfo[] _bindableFields;
 
-        public Type GetEntityViewType()
-        {
-            return typeof(T);
-        }
-
         public object BuildEntityView(int entityID, object[] implementors)
         {
             object view = Activator.CreateInstance(typeof(T), true);

@@ -6,7 +6,6 @@ namespace Svelto.ECS
     {
         void RemoveEntity(int entityID);
         void RemoveEntity(int entityID, IRemoveEntityComponent removeInfo);
-        void RemoveEntity<TDescriptor>(int entityID);
         void RemoveGroupedEntities(int groupID);
     }
 }

@@ -1,14 +1,10 @@
 // Stand-in for the Svelto framework (Svelto.ECS): how a descriptor makes one entity view. Written from the calls in src/.
-using System;
 using Svelto.ECS.Internal;
 
 namespace Svelto.ECS
 {
     public interface IEntityViewBuilder
     {
-        /// <summary>The type of the entity view built.</summary>
-        Type GetEntityViewType();
-
         /// <summary>Makes the view for entity entityID, its interface fields bound to the implementors.</summary>
         object BuildEntityView(int entityID, object[] implementors);
 

@@ -51,21 +51,4 @@ namespace Svelto.ECS
             return false;
         }
     }
-
-    public abstract class MultiEntityViewsEngine<T, U, V, W> : MultiEntityViewsEngine<T, U, V>
-    {
-        protected abstract void Add(W entityView);
-        protected abstract void Remove(W entityView);
-
-        protected override bool Route(object entityView, bool add)
-        {
-            if (base.Route(entityView, add)) return true;
-            if (entityView is W)
-            {
-                if (add) Add((W)entityView); else Remove((W)entityView);
-                return true;
-            }
-            return false;
-        }
-    }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Svelto.Observer
 {
-    /// <summary>Listens to an Observable; each Dispatch on it calls the added actions in order.</summary>
+    /// <summary>Listens to an Observable; each Dispatch on it calls the actions it holds, in order (src/ adds none).</summary>
     public class Observer
     {
         readonly List<Action> _actions = new List<Action>();
@@ -13,17 +13,6 @@ namespace Svelto.Observer
         {
             if (observable != null)
                 observable.Notify += OnObservableDispatched;
-        }
-
-        public void AddAction(Action action)
-        {
-            if (action != null)
-                _actions.Add(action);
-        }
-
-        public void RemoveAction(Action action)
-        {
-            _actions.Remove(action);
         }
 
         void OnObservableDispatched()

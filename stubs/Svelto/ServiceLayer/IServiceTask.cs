@@ -7,6 +7,5 @@ namespace Svelto.ServiceLayer
     interface IServiceTask : ITask
     {
         bool succeeded { get; }
-        ServiceBehaviour behaviour { get; }
     }
 }

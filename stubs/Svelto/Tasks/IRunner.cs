@@ -7,10 +7,5 @@ namespace Svelto.Tasks
     {
         /// <summary>Adds a task to be stepped by this runner until it ends.</summary>
         void StartCoroutine(IEnumerator task);
-        void StopAllCoroutines();
-
-        bool paused { get; set; }
-        bool isStopping { get; }
-        int numberOfRunningTasks { get; }
     }
 }

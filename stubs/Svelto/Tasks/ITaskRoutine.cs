@@ -13,12 +13,9 @@ namespace Svelto.Tasks
         /// <summary>Starts (or restarts from the beginning) the routine on its scheduler.
         /// onFail receives an exception thrown by the routine (wrapped); onStop runs when the routine is stopped.</summary>
         IEnumerator Start(Action<PausableTaskException> onFail = null, Action onStop = null);
-        IEnumerator ThreadSafeStart(Action<PausableTaskException> onFail = null, Action onStop = null);
         void Stop();
         void Pause();
-        void Resume();
 
         bool isRunning { get; }
-        bool isPaused { get; }
     }
 }

@@ -38,10 +38,7 @@ namespace Svelto.Tasks
             EnsureBehaviour();
         }
 
-        public string name { get { return _name; } }
         public bool paused { get; set; }
-        public bool isStopping { get { return _stopping; } }
-        public int numberOfRunningTasks { get { return _running.Count + _added.Count; } }
 
         public void StartCoroutine(IEnumerator task)
         {
@@ -61,13 +58,6 @@ namespace Svelto.Tasks
             _stopping = true;
             _running.Clear();
             _added.Clear();
-        }
-
-        public virtual void Dispose()
-        {
-            StopAllCoroutines();
-            if (_behaviour != null) UnityEngine.Object.Destroy(_behaviour.gameObject);
-            _behaviour = null;
         }
 
         void EnsureBehaviour()

@@ -1,5 +1,4 @@
 // Stand-in for the Svelto framework (Svelto.Tasks): tasks run side by side. Written from the calls in src/.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Svelto.Tasks
@@ -10,10 +9,6 @@ namespace Svelto.Tasks
         readonly List<TaskStepper> _steppers = new List<TaskStepper>();
 
         public ParallelTaskCollection()
-        {
-        }
-
-        public ParallelTaskCollection(int initialSize) : base(initialSize)
         {
         }
 

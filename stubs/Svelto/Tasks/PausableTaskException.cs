@@ -10,9 +10,5 @@ namespace Svelto.Tasks
             : base(innerException != null ? innerException.Message : "task failed", innerException)
         {
         }
-
-        public PausableTaskException(string message, Exception innerException) : base(message, innerException)
-        {
-        }
     }
 }

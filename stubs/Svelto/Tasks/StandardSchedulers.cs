@@ -19,11 +19,6 @@ namespace Svelto.Tasks
             get { return _updateScheduler ?? (_updateScheduler = new UpdateMonoRunner("StandardUpdateRunner")); }
         }
 
-        public static IRunner lateScheduler
-        {
-            get { return _lateScheduler ?? (_lateScheduler = new LateMonoRunner("StandardLateRunner")); }
-        }
-
         public static IRunner physicScheduler
         {
             get { return _physicScheduler ?? (_physicScheduler = new PhysicMonoRunner("StandardPhysicRunner")); }

@@ -25,8 +25,6 @@ namespace Svelto.Tasks
 
         public event Action onComplete;
 
-        public int Count { get { return tasks.Count; } }
-
         public bool isRunning { get; protected set; }
 
         public object Current { get { return current; } }
@@ -43,12 +41,6 @@ namespace Svelto.Tasks
         {
             if (task == null) throw new ArgumentNullException("task");
             return Add(new TaskWrapper(task));
-        }
-
-        public TaskCollection Add(IEnumerable<IEnumerator> enumerators)
-        {
-            foreach (var enumerator in enumerators) Add(enumerator);
-            return this;
         }
 
         public abstract bool MoveNext();

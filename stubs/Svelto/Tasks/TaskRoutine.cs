@@ -7,7 +7,7 @@ namespace Svelto.Tasks
     /// <summary>
     /// Holds an enumerator (or a provider making a fresh one for each start) and a scheduler
     /// (the coroutine scheduler unless set). Start runs it from the beginning (stopping a run still
-    /// going), Stop ends it (calling the onStop given to Start), Pause/Resume hold and release it.
+    /// going), Stop ends it (calling the onStop given to Start), Pause holds it.
     /// An exception thrown by the routine ends it and goes to onFail (wrapped in a
     /// PausableTaskException) when one was given, else to the error console.
     /// </summary>
@@ -55,11 +55,6 @@ namespace Svelto.Tasks
             return _run.WaitForEnd();
         }
 
-        public IEnumerator ThreadSafeStart(Action<PausableTaskException> onFail = null, Action onStop = null)
-        {
-            return Start(onFail, onStop);
-        }
-
         public void Stop()
         {
             if (_run != null && _run.finished == false) _run.Stop();
@@ -68,11 +63,6 @@ namespace Svelto.Tasks
         public void Pause()
         {
             isPaused = true;
-        }
-
-        public void Resume()
-        {
-            isPaused = false;
         }
 
         IEnumerator NextEnumerator()

@@ -38,11 +38,6 @@ namespace Svelto.Tasks
             return new TaskRoutine().SetScheduler(runner).SetEnumerator(task).Start();
         }
 
-        public IEnumerator RunOnSchedule(IRunner runner, Func<IEnumerator> taskProvider)
-        {
-            return RunOnSchedule(runner, taskProvider());
-        }
-
         public void StopAndCleanupAllDefaultSchedulerTasks()
         {
             StandardSchedulers.StopSchedulers();

@@ -10,10 +10,5 @@ namespace Svelto.Tasks
         {
             return TaskRunner.Instance.Run(task);
         }
-
-        public static IEnumerator RunOnSchedule(this IEnumerator task, IRunner runner)
-        {
-            return TaskRunner.Instance.RunOnSchedule(runner, task);
-        }
     }
 }

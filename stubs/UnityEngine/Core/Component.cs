@@ -1,7 +1,4 @@
 // Stand-in for the game engine's API (UnityEngine): the base of everything attached to a GameObject. Written from the calls in src/.
-using System;
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     /// <summary>A part of a GameObject; its name and tag are the object's, its lookups go through the object.</summary>
@@ -56,11 +53,6 @@ namespace UnityEngine
             return m_GameObject.GetComponentInChildren<T>(false);
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return m_GameObject.GetComponentInChildren<T>(includeInactive);
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return m_GameObject.GetComponentsInChildren<T>(false);
@@ -69,11 +61,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return m_GameObject.GetComponentInParent<T>(false);
         }
 
         internal override void DestroyObject()

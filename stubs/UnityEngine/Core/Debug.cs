@@ -26,16 +26,6 @@ namespace UnityEngine
             Write(LogType.Exception, exception);
         }
 
-        public static void Assert(bool condition)
-        {
-            if (!condition) Write(LogType.Assert, "Assertion failed");
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition) Write(LogType.Assert, message);
-        }
-
         private static void Write(LogType type, object message)
         {
             string text = message == null ? "Null" : message.ToString();

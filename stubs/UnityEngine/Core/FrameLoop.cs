@@ -33,7 +33,7 @@ namespace UnityEngine
         /// <summary>Frames run by Run, in all.</summary>
         public static int FramesRun { get; private set; }
 
-        /// <summary>Runs that many frames of deltaTime seconds each (unscaled; Time.timeScale applies).</summary>
+        /// <summary>Runs that many frames of deltaTime seconds each.</summary>
         public static void Run(int frames, float deltaTime)
         {
             for (int i = 0; i < frames; i++)
@@ -265,11 +265,6 @@ namespace UnityEngine
             s_Coroutines.Add(co);
             Step(co);
             return co;
-        }
-
-        internal static void StopCoroutine(Coroutine co)
-        {
-            Finish(co);
         }
 
         private static void StopCoroutinesOf(MonoBehaviour mb)

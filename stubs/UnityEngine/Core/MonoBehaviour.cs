@@ -23,24 +23,5 @@ namespace UnityEngine
             if (routine == null) throw new ArgumentNullException(nameof(routine));
             return FrameLoop.StartCoroutine(this, routine);
         }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            if (routine == null) return;
-            foreach (Coroutine c in m_Coroutines.ToArray())
-                if (ReferenceEquals(c.m_Root, routine)) FrameLoop.StopCoroutine(c);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine == null || routine.m_Owner != this) return;
-            FrameLoop.StopCoroutine(routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-                FrameLoop.StopCoroutine(c);
-        }
     }
 }

@@ -1,15 +1,12 @@
 // Stand-in for the game engine's API (UnityEngine): the base of all engine objects. Written from the calls in src/.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
     /// <summary>
     /// Base of every engine object: a unique instance id, a name, and "destroyed" state. A destroyed
-    /// object compares equal to null (== / != / implicit bool), as in the engine.
+    /// object compares equal to null (== / !=), as in the engine.
     /// Destroy happens at the end of the current frame while FrameLoop runs a frame; outside a frame
     /// (nothing to wait for) it happens at once. DestroyImmediate always happens at once.
     /// </summary>
@@ -95,11 +92,6 @@ namespace UnityEngine
         public static bool operator !=(Object x, Object y)
         {
             return !CompareObjects(x, y);
-        }
-
-        public static implicit operator bool(Object exists)
-        {
-            return !IsNull(exists);
         }
 
         // ---------------------------------------------------------------- destroy
@@ -198,13 +190,6 @@ namespace UnityEngine
             copy.m_Destroyed = false;
             copy.m_DestroyQueued = false;
             return copy;
-        }
-
-        /// <summary>Gives an object made without running its constructor its own instance id.</summary>
-        internal void AssignNewInstanceId()
-        {
-            m_InstanceID = ++s_NextInstanceId;
-            if (m_Name == null) m_Name = string.Empty;
         }
     }
 }

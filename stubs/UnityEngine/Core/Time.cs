@@ -2,7 +2,7 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// Game time. FrameLoop advances it: each frame adds its delta (times timeScale) to time; inside
+    /// Game time. FrameLoop advances it: each frame adds its delta to time; inside
     /// FixedUpdate, deltaTime and time answer the fixed step values, as in the engine.
     /// realtimeSinceStartup is the unscaled time the loop has run (deterministic, not the wall clock).
     /// </summary>
@@ -25,11 +25,6 @@ namespace UnityEngine
             get { return s_InFixedStep ? s_FixedDeltaTime : s_DeltaTime; }
         }
 
-        public static float unscaledDeltaTime
-        {
-            get { return s_UnscaledDeltaTime; }
-        }
-
         public static float time
         {
             get { return s_InFixedStep ? s_FixedTime : s_Time; }
@@ -39,20 +34,6 @@ namespace UnityEngine
         {
             get { return s_FixedDeltaTime; }
             set { s_FixedDeltaTime = value < 0.0001f ? 0.0001f : value; }
-        }
-
-        public static float timeScale
-        {
-            get { return s_TimeScale; }
-            set
-            {
-                if (value < 0f)
-                {
-                    Debug.LogError("Time.timeScale can't be negative");
-                    return;
-                }
-                s_TimeScale = value;
-            }
         }
 
         public static int frameCount

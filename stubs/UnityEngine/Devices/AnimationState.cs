@@ -3,12 +3,6 @@ namespace UnityEngine
 {
     public sealed class AnimationState
     {
-        internal AnimationState(string name, AnimationClip clip)
-        {
-            this.name = name;
-            this.clip = clip;
-        }
-
         public string name { get; set; }
         public AnimationClip clip { get; private set; }
         public bool enabled { get; set; }
@@ -18,11 +12,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
         public float length { get { return clip != null ? clip.length : 0f; } }
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
-        }
 
         internal float m_LastUpdate;
 

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's API (UnityEngine): Camera. Plain stand-in that draws nothing; it keeps its settings and does the engine's projection maths between world, viewport and screen points. Written from the calls in src/.
+// Stand-in for the game engine's API (UnityEngine): Camera. Plain stand-in that draws nothing; it keeps its settings and does the engine's projection maths from world to viewport points. Written from the calls in src/.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -6,10 +6,7 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
+        SolidColor = 2
     }
 
     public class Camera : Behaviour
@@ -38,20 +35,7 @@ namespace UnityEngine
             }
         }
 
-        public static Camera[] allCameras
-        {
-            get
-            {
-                List<Camera> result = new List<Camera>();
-                foreach (Camera c in s_Cameras)
-                    if (c != null && c.isActiveAndEnabled) result.Add(c);
-                return result.ToArray();
-            }
-        }
-
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
@@ -72,16 +56,6 @@ namespace UnityEngine
         }
 
         public float aspect { get { return (float)pixelWidth / pixelHeight; } }
-
-        public Rect pixelRect
-        {
-            get
-            {
-                float w = targetTexture != null ? targetTexture.width : Screen.width;
-                float h = targetTexture != null ? targetTexture.height : Screen.height;
-                return new Rect(rect.x * w, rect.y * h, pixelWidth, pixelHeight);
-            }
-        }
 
         /// <summary>Viewport point (x, y in 0..1, z = distance along the view) of a world point.</summary>
         public Vector3 WorldToViewportPoint(Vector3 position)
@@ -107,65 +81,7 @@ namespace UnityEngine
             return new Vector3(local.x / (dz * halfW) * 0.5f + 0.5f, local.y / (dz * halfH) * 0.5f + 0.5f, z);
         }
 
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            float halfH, halfW;
-            Vector3 local;
-            if (orthographic)
-            {
-                halfH = orthographicSize;
-                halfW = halfH * aspect;
-                local = new Vector3((position.x - 0.5f) * 2f * halfW, (position.y - 0.5f) * 2f * halfH, position.z);
-            }
-            else
-            {
-                halfH = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-                halfW = halfH * aspect;
-                local = new Vector3((position.x - 0.5f) * 2f * halfW * position.z, (position.y - 0.5f) * 2f * halfH * position.z, position.z);
-            }
-            Transform t = transform;
-            if (t == null) return local;
-            return t.position + t.rotation * local;
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 v = WorldToViewportPoint(position);
-            return ViewportToScreen(v);
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(ScreenToViewportPoint(position));
-        }
-
-        public Vector3 ViewportToScreenPoint(Vector3 position) { return ViewportToScreen(position); }
-
-        public Vector3 ScreenToViewportPoint(Vector3 position)
-        {
-            Rect r = pixelRect;
-            return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
-        }
-
-        public Ray ViewportPointToRay(Vector3 position)
-        {
-            Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
-            Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane + 1f));
-            return new Ray(near, far - near);
-        }
-
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            return ViewportPointToRay(ScreenToViewportPoint(position));
-        }
-
         /// <summary>Draws the view in the engine; nothing is drawn here.</summary>
         public void Render() { }
-
-        private Vector3 ViewportToScreen(Vector3 v)
-        {
-            Rect r = pixelRect;
-            return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z);
-        }
     }
 }

@@ -3,6 +3,5 @@ namespace UnityEngine
 {
     public class MeshCollider : Collider
     {
-        public bool convex { get; set; }
     }
 }

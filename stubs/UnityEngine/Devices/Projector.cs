@@ -1,15 +1,8 @@
-// Stand-in for the game engine's API (UnityEngine): Projector, which projects a material onto surfaces. Plain stand-in: keeps its material and settings, draws nothing. Written from the calls in src/.
+// Stand-in for the game engine's API (UnityEngine): Projector, which projects a material onto surfaces. Plain stand-in: keeps its material, draws nothing. Written from the calls in src/.
 namespace UnityEngine
 {
     public class Projector : Behaviour
     {
         public Material material { get; set; }
-        public float nearClipPlane { get; set; } = 0.1f;
-        public float farClipPlane { get; set; } = 100f;
-        public float fieldOfView { get; set; } = 60f;
-        public float aspectRatio { get; set; } = 1f;
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 10f;
-        public int ignoreLayers { get; set; }
     }
 }

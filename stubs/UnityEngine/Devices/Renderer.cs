@@ -1,24 +1,9 @@
-// Stand-in for the game engine's API (UnityEngine): Renderer, the base of the drawing components. Plain stand-in: keeps its materials and flags, draws nothing. Written from the calls in src/.
+// Stand-in for the game engine's API (UnityEngine): Renderer, the base of the drawing components. Plain stand-in: keeps its materials, draws nothing. Written from the calls in src/.
 namespace UnityEngine
 {
     public class Renderer : Component
     {
         private Material[] m_Materials = new Material[0];
-        private bool m_Enabled = true;
-
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-
-        /// <summary>Nothing is drawn, so nothing is ever visible to a camera.</summary>
-        public bool isVisible { get { return false; } }
-
-        public Bounds bounds
-        {
-            get
-            {
-                Transform t = transform;
-                return new Bounds(t != null ? t.position : Vector3.zero, Vector3.zero);
-            }
-        }
 
         public Material sharedMaterial
         {
@@ -40,12 +25,6 @@ namespace UnityEngine
                 return m_Materials[0];
             }
             set { sharedMaterial = value; }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; }
         }
 
         public Material[] materials

@@ -9,20 +9,6 @@ namespace UnityEngine
         VelocityChange = 2
     }
 
-    public enum RigidbodyConstraints
-    {
-        None = 0,
-        FreezePositionX = 2,
-        FreezePositionY = 4,
-        FreezePositionZ = 8,
-        FreezePosition = 14,
-        FreezeRotationX = 16,
-        FreezeRotationY = 32,
-        FreezeRotationZ = 64,
-        FreezeRotation = 112,
-        FreezeAll = 126
-    }
-
     public class Rigidbody : Component
     {
         private float m_Mass = 1f;
@@ -31,14 +17,8 @@ namespace UnityEngine
 
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public bool detectCollisions { get; set; } = true;
-        public bool freezeRotation { get; set; }
-        public float maxAngularVelocity { get; set; } = 7f;
-        public RigidbodyConstraints constraints { get; set; }
         public Quaternion inertiaTensorRotation { get; set; } = Quaternion.identity;
 
         public float mass
@@ -74,21 +54,12 @@ namespace UnityEngine
         }
 
         public void MovePosition(Vector3 position) { this.position = position; }
-        public void MoveRotation(Quaternion rot) { rotation = rot; }
 
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
             if (isKinematic) return;
             velocity += VelocityChange(force, mode, m_Mass);
-        }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-
-        public void AddRelativeForce(Vector3 force) { AddRelativeForce(force, ForceMode.Force); }
-        public void AddRelativeForce(Vector3 force, ForceMode mode)
-        {
-            Transform t = transform;
-            AddForce(t != null ? t.TransformDirection(force) : force, mode);
         }
 
         public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
@@ -107,7 +78,6 @@ namespace UnityEngine
             angularVelocity += change;
         }
 
-        public void AddRelativeTorque(Vector3 torque) { AddRelativeTorque(torque, ForceMode.Force); }
         public void AddRelativeTorque(Vector3 torque, ForceMode mode)
         {
             Transform t = transform;
@@ -125,16 +95,6 @@ namespace UnityEngine
         {
             return velocity + Vector3.Cross(angularVelocity, worldPoint - worldCenterOfMass);
         }
-
-        public Vector3 ClosestPointOnBounds(Vector3 position)
-        {
-            Collider c = GetComponent<Collider>();
-            return c != null ? c.ClosestPointOnBounds(position) : this.position;
-        }
-
-        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
-        public bool IsSleeping() { return velocity.sqrMagnitude == 0f && angularVelocity.sqrMagnitude == 0f; }
 
         /// <summary>Velocity change over one fixed step for a force of the given mode.</summary>
         private static Vector3 VelocityChange(Vector3 force, ForceMode mode, float mass)

@@ -5,17 +5,8 @@ namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        ARGB4444 = 2,
-        RGB24 = 3,
         RGBA32 = 4,
-        ARGB32 = 5,
-        RGB565 = 7,
-        R16 = 9,
-        DXT1 = 10,
-        DXT5 = 12,
-        RGBA4444 = 13,
-        BGRA32 = 14
+        ARGB32 = 5
     }
 
     public class Texture2D : Texture
@@ -80,13 +71,6 @@ namespace UnityEngine
 
         public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }
 
-        public void SetPixels32(Color32[] colors)
-        {
-            if (colors == null || colors.Length != m_Pixels.Length)
-                throw new ArgumentException("Array size must be at least width*height");
-            Array.Copy(colors, m_Pixels, colors.Length);
-        }
-
         /// <summary>Changes the size; the pixels become undefined (cleared), as in the engine.</summary>
         public bool Resize(int width, int height)
         {
@@ -96,16 +80,8 @@ namespace UnityEngine
             return true;
         }
 
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
-        {
-            this.format = format;
-            return Resize(width, height);
-        }
-
         /// <summary>Uploads to the graphics card in the engine; nothing to do here.</summary>
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 
         /// <summary>
         /// Reads a PNG or JPEG file. The size is taken from the file's header; the stand-in has no
@@ -121,8 +97,6 @@ namespace UnityEngine
             for (int i = 0; i < m_Pixels.Length; i++) m_Pixels[i] = grey;
             return true;
         }
-
-        public bool LoadImage(byte[] data, bool markNonReadable) { return LoadImage(data); }
 
         /// <summary>Writes the pixels as a baseline JPEG file.</summary>
         public byte[] EncodeToJPG(int quality)

@@ -1,7 +1,6 @@
 // Stand-in for the game engine's API (UnityEngine): WWW, a web request. Plain stand-in with no network: a request is done at once, with an error, no response headers and no body. Written from the calls in src/.
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -11,14 +10,6 @@ namespace UnityEngine
 
         private readonly byte[] m_Bytes = new byte[0];
         private readonly Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
-
-        public WWW(string url) : this(url, null, null)
-        {
-        }
-
-        public WWW(string url, byte[] postData) : this(url, postData, null)
-        {
-        }
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -32,18 +23,12 @@ namespace UnityEngine
         internal Dictionary<string, string> requestHeaders { get; private set; }
 
         public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
-        public float uploadProgress { get { return 1f; } }
         public string error { get { return NoNetworkError; } }
         public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
-        public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
         public Dictionary<string, string> responseHeaders { get { return new Dictionary<string, string>(m_ResponseHeaders); } }
 
         public override bool keepWaiting { get { return !isDone; } }
 
         public void Dispose() { }
-
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? string.Empty); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? string.Empty); }
     }
 }

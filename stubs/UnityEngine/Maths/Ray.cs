@@ -1,4 +1,4 @@
-// Stand-in for the game engine's API (UnityEngine): Ray, an origin and a unit direction. Written from the calls in src/.
+// Stand-in for the game engine's API (UnityEngine): Ray, an origin and a unit direction. src/ names the type in signatures only.
 using System;
 
 namespace UnityEngine
@@ -8,17 +8,6 @@ namespace UnityEngine
     {
         private Vector3 m_Origin;
         private Vector3 m_Direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            m_Origin = origin;
-            m_Direction = direction.normalized;
-        }
-
-        public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
-        public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
-
-        public Vector3 GetPoint(float distance) { return m_Origin + m_Direction * distance; }
 
         public override string ToString() { return "Origin: " + m_Origin + ", Dir: " + m_Direction; }
     }

@@ -1,5 +1,4 @@
 // Stand-in for the game engine's UI kit: a callback held in a widget's event list. Written from the calls in src/.
-using System;
 using System.Collections.Generic;
 
 public class EventDelegate
@@ -18,21 +17,6 @@ public class EventDelegate
     public EventDelegate(Callback call)
     {
         _callback = call;
-    }
-
-    public bool isValid
-    {
-        get { return _callback != null; }
-    }
-
-    public void Set(Callback call)
-    {
-        _callback = call;
-    }
-
-    public void Clear()
-    {
-        _callback = null;
     }
 
     /// <summary>Runs the callback; returns whether there was one to run.</summary>
@@ -69,16 +53,6 @@ public class EventDelegate
         }
     }
 
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null)
-            return false;
-        foreach (EventDelegate del in list)
-            if (del != null && del.isValid)
-                return true;
-        return false;
-    }
-
     /// <summary>Adds the callback unless the list already holds it; returns the delegate holding it.</summary>
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
@@ -96,72 +70,6 @@ public class EventDelegate
         del.oneShot = oneShot;
         list.Add(del);
         return del;
-    }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev)
-    {
-        Add(list, ev, ev != null && ev.oneShot);
-    }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
-    {
-        if (list == null || ev == null)
-            return;
-        foreach (EventDelegate existing in list)
-            if (existing != null && existing.Equals(ev))
-                return;
-        EventDelegate copy = new EventDelegate(ev._callback);
-        copy.oneShot = oneShot;
-        list.Add(copy);
-    }
-
-    /// <summary>Replaces the list's contents with the one callback.</summary>
-    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null)
-            return null;
-        EventDelegate del = new EventDelegate(callback);
-        list.Clear();
-        list.Add(del);
-        return del;
-    }
-
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null)
-            return;
-        list.Clear();
-        list.Add(del);
-    }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null)
-            return false;
-        for (int i = 0; i < list.Count; i++)
-        {
-            if (list[i] != null && list[i].Equals(callback))
-            {
-                list.RemoveAt(i);
-                return true;
-            }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null || ev == null)
-            return false;
-        for (int i = 0; i < list.Count; i++)
-        {
-            if (list[i] != null && list[i].Equals(ev))
-            {
-                list.RemoveAt(i);
-                return true;
-            }
-        }
-        return false;
     }
 
     public override bool Equals(object obj)

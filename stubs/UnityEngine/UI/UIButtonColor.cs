@@ -28,25 +28,6 @@ public class UIButtonColor : MonoBehaviour
         set { SetState(value, false); }
     }
 
-    /// <summary>The colour of the normal state: the target widget's colour when first seen.</summary>
-    public Color defaultColor
-    {
-        get
-        {
-            if (!mInitDone)
-                OnInit();
-            return mDefaultColor;
-        }
-        set
-        {
-            if (!mInitDone)
-                OnInit();
-            mDefaultColor = value;
-            if (mState == State.Normal)
-                ApplyColor(value);
-        }
-    }
-
     protected virtual void Awake()
     {
         if (!mInitDone)

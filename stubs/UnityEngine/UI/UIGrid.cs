@@ -1,4 +1,4 @@
-// Stand-in for the game engine's UI kit: lays its children out in fixed-size cells, row by row or column by column. Written from the calls in src/.
+// Stand-in for the game engine's UI kit: lays its children out in fixed-size cells, row by row. Written from the calls in src/.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,14 +6,13 @@ public class UIGrid : MonoBehaviour
 {
     public enum Arrangement
     {
-        Horizontal,
-        Vertical,
+        Horizontal
     }
 
     public Arrangement arrangement = Arrangement.Horizontal;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    /// <summary>Cells per row (Horizontal) or per column (Vertical); 0 means no limit.</summary>
+    /// <summary>Cells per row; 0 means no limit.</summary>
     public int maxPerLine;
     /// <summary>When true, inactive children are left out of the layout.</summary>
     public bool hideInactive = true;

@@ -1,20 +1,13 @@
-// Stand-in for the game engine's UI kit: a panel that draws the widgets under it (alpha and depth). Written from the calls in src/.
+// Stand-in for the game engine's UI kit: a panel that draws the widgets under it (alpha). Written from the calls in src/.
 using UnityEngine;
 
 public class UIPanel : UIRect
 {
     [SerializeField] float mAlpha = 1f;
-    [SerializeField] int mDepth;
 
     public override float alpha
     {
         get { return mAlpha; }
         set { mAlpha = Mathf.Clamp01(value); }
-    }
-
-    public int depth
-    {
-        get { return mDepth; }
-        set { mDepth = value; }
     }
 }

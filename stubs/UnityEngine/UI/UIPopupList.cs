@@ -43,11 +43,6 @@ public class UIPopupList : MonoBehaviour
         itemData.Clear();
     }
 
-    public void AddItem(string text)
-    {
-        AddItem(text, null);
-    }
-
     public void AddItem(string text, object data)
     {
         items.Add(text);

@@ -6,8 +6,7 @@ public class UITable : MonoBehaviour
 {
     public enum Direction
     {
-        Down,
-        Up,
+        Down
     }
 
     /// <summary>Children per row; 0 puts them all in one row.</summary>
@@ -51,7 +50,7 @@ public class UITable : MonoBehaviour
     }
 
     /// <summary>Each column is as wide as its widest child and each row as tall as its tallest; a
-    /// child sits at its cell's top-left corner (bottom-left going Up), inside the padding.</summary>
+    /// child sits at its cell's top-left corner, inside the padding.</summary>
     public void Reposition()
     {
         repositionNow = false;

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's UI kit: a drawn rectangle holding colour, alpha, size and depth. Written from the calls in src/.
+// Stand-in for the game engine's UI kit: a drawn rectangle holding colour, alpha and size. Written from the calls in src/.
 using UnityEngine;
 
 public class UIWidget : UIRect
@@ -6,7 +6,6 @@ public class UIWidget : UIRect
     [SerializeField] protected Color mColor = Color.white;
     [SerializeField] protected int mWidth = 100;
     [SerializeField] protected int mHeight = 100;
-    [SerializeField] protected int mDepth;
 
     public Color color
     {
@@ -32,11 +31,5 @@ public class UIWidget : UIRect
     {
         get { return mHeight; }
         set { mHeight = Mathf.Max(2, value); }
-    }
-
-    public int depth
-    {
-        get { return mDepth; }
-        set { mDepth = value; }
     }
 }

@@ -123,6 +123,8 @@ public class ServerCommandTests
         container.BindSelf<StateResetter>();
         var battle = container.Build<BattleInfoService>();
         bool? overWhenStarted = null;
+        // A composed context leaves its own start routines queued in the session.
+        GameModeService.__n4da04be195565999ad0c95de().Clear();
         GameModeService.__n4da04be195565999ad0c95de().Add(Record(() => overWhenStarted = battle.IsBattleOver()));
         UnityEngine.FrameLoop.Run(1, 0.5f);
 

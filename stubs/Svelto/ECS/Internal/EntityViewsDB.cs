@@ -34,9 +34,6 @@ namespace Svelto.ECS.Internal
 
         int _count;
 
-        /// <summary>How many views are stored in all.</summary>
-        public int Count { get { return _count; } }
-
         public void Add<T>(T entityView, int entityID, int groupID)
         {
             var store = GetStore<T>(true);

@@ -15,8 +15,6 @@ namespace Svelto.ECS.Legacy
 
         public event Action<S, T> subscribers;
 
-        public S sender { get { return _sender; } }
-
         public void Dispatch(ref T value)
         {
             var handler = subscribers;
@@ -29,24 +27,8 @@ namespace Svelto.ECS.Legacy
         }
     }
 
-    /// <summary>Dispatch calls every subscriber with the sender.</summary>
+    /// <summary>src/ names this one in signatures only and calls none of its members.</summary>
     public class Dispatcher<S>
     {
-        readonly S _sender;
-
-        public Dispatcher(S sender)
-        {
-            _sender = sender;
-        }
-
-        public event Action<S> subscribers;
-
-        public S sender { get { return _sender; } }
-
-        public void Dispatch()
-        {
-            var handler = subscribers;
-            if (handler != null) handler(_sender);
-        }
     }
 }

@@ -17,8 +17,6 @@ namespace Svelto.Tasks.Enumerators
             _seconds = seconds;
         }
 
-        public float seconds { get { return _seconds; } }
-
         public object Current { get { return null; } }
 
         public bool MoveNext()

@@ -1,18 +1,8 @@
-// Stand-in for the game engine's API (UnityEngine.Assertions): assertions that throw on failure. Written from the calls in src/.
+// Stand-in for the game engine's API (UnityEngine.Assertions): its assertions namespace. src/ imports the namespace but names none of its types.
 namespace UnityEngine.Assertions
 {
-    /// <summary>Checks that throw an AssertionException when they fail.</summary>
+    /// <summary>Makes the namespace exist for src/'s using directives; src/ calls nothing in it.</summary>
     public static class Assert
     {
-        public static void IsTrue(bool condition)
-        {
-            IsTrue(condition, null);
-        }
-
-        public static void IsTrue(bool condition, string message)
-        {
-            if (!condition) throw new AssertionException("Assertion failure. Value was False\nExpected: True", message);
-        }
-
     }
 }
