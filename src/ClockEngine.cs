@@ -1,76 +1,14 @@
 using Svelto.Ticker.Legacy;
 
 /// <summary>
-/// Counts the time passed since it was first ticked. As a screen state it is not a screen of
-/// its own: it keeps the top bar and shows the HUD.
+/// Counts the time passed since it was first ticked; a screen state of the match.
 /// </summary>
-internal sealed class ClockEngine : ITickable, IScreenState
+internal sealed class ClockEngine : MatchScreenState, ITickable
 {
     float _elapsedSec;
-    bool _interactive = true;
 
     public void Tick(float deltaSec)
     {
         _elapsedSec += deltaSec;
-    }
-
-    public GuiScreens GetCurrentScreen()
-    {
-        return GuiScreens.Undefined;
-    }
-
-    public TopBarStyle GetTopBarStyle()
-    {
-        return TopBarStyle.SameAsPrevious;
-    }
-
-    public ShortCutMode GetShortcutMode()
-    {
-        return ShortCutMode.AllShortCuts;
-    }
-
-    public bool IsOverlayVisible()
-    {
-        return false;
-    }
-
-    public bool IsMenuOpen()
-    {
-        return false;
-    }
-
-    public bool IsHudVisible()
-    {
-        return true;
-    }
-
-    public BattleEndState GetActiveCuq()
-    {
-        return BattleEndState.None;
-    }
-
-    public bool IsLoading()
-    {
-        return false;
-    }
-
-    public BackgroundData GetBackground()
-    {
-        return BackgroundData.Default;
-    }
-
-    public bool IsInteractive()
-    {
-        return _interactive;
-    }
-
-    public void SetInteractive(bool interactive)
-    {
-        _interactive = interactive;
-    }
-
-    public bool IsBlocked()
-    {
-        return false;
     }
 }
