@@ -1,8 +1,7 @@
 /// <summary>
-/// Which of the two current match categories an entity shows.
+/// Which of the current match categories an entity shows.
 /// </summary>
 internal enum CategoryIndex
 {
-    Primary,
-    Secondary
+    Primary
 }

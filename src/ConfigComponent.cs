@@ -1,7 +1,6 @@
 /// <summary>
-/// The network configuration of an entity.
+/// An entity's network configuration component; the game names the type only and reads nothing from it.
 /// </summary>
 internal sealed class ConfigComponent
 {
-	public NetworkConfig config;
 }

@@ -2,21 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Shows the cross-promotion image in its view and opens the promoted link when it is clicked.
-/// With no promotion set, the view is hidden.
+/// With no promotion set (nothing in the game sets one), the view is hidden.
 /// </summary>
 internal sealed class CrossPromotionLinkPresenter
 {
     CrossPromotionLinkView _view;
     Texture2D _texture;
     string _link;
-
-    public void SetPromotion(Texture2D texture, string link)
-    {
-        _texture = texture;
-        _link = link;
-        if (_view != null)
-            ShowPromotion();
-    }
 
     public void RegisterView(CrossPromotionLinkView view)
     {

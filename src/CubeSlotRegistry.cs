@@ -24,11 +24,6 @@ internal sealed class CubeSlotRegistry
 		_slotCubes[cube] = handlers;
 	}
 
-	internal void Unregister(BlockData cube)
-	{
-		_slotCubes.Remove(cube);
-	}
-
 	internal bool bexe(BlockData cube)
 	{
 		return _slotCubes.ContainsKey(cube);

@@ -8,11 +8,6 @@ internal sealed class ExperienceContext : CubeData
 {
 	readonly Dictionary<ExperienceKind, long> _values = new Dictionary<ExperienceKind, long>();
 
-	internal void SetValue(ExperienceKind kind, long value)
-	{
-		_values[kind] = value;
-	}
-
 	internal long GetValue(ExperienceKind kind)
 	{
 		long value;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Tells its listeners when the availability of a game mode changes.
+/// Holds the listeners to changes of a game mode's availability; nothing in the game reports such a change.
 /// </summary>
 internal sealed class GameModeEventSource
 {
@@ -11,13 +11,5 @@ internal sealed class GameModeEventSource
 	internal void aykf(Action<GameModeType> listener)
 	{
 		_listeners.Add(listener);
-	}
-
-	internal void Dispatch(GameModeType mode)
-	{
-		for (int i = 0; i < _listeners.Count; i++)
-		{
-			_listeners[i](mode);
-		}
 	}
 }

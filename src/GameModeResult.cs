@@ -42,15 +42,9 @@ internal sealed class GameModeResult
 
     public GameModeKey ahtb { get { return gameModeKey; } }
 
-    public DateTime ahtc { get { return messageTime; } }
-
     public NetworkConfig ahtd { get { return networkConfig; } }
 
-    public Dictionary<string, string> ahte { get { return properties; } }
-
     public string ahtf { get { return extraInfo; } }
-
-    public int ahtg { get { return templateId; } }
 
     public bool ahth { get { return isBrawl; } }
 

@@ -4,8 +4,5 @@
 internal enum GameStateResult
 {
 	None,
-	Won,
-	Lost,
-	Draw,
-	Quit
+	Quit = 4
 }

@@ -3,5 +3,4 @@
 /// </summary>
 internal interface IWidget
 {
-    bool IsActive();
 }

@@ -55,12 +55,6 @@ internal sealed class JoinClanInviteListItem : ComponentView
 		EventDelegate.Add(declineButton.onClick, OnDecline);
 	}
 
-	internal void SetInvite(string clanId, string clanName)
-	{
-		_clanId = clanId;
-		clanNameLabel.text = clanName;
-	}
-
 	void OnAccept()
 	{
 		SendChoice(JoinClanInviteOptionType.Accept);

@@ -14,10 +14,6 @@ internal sealed class LockOnData : SerializableBase
 		TargetId = targetId;
 	}
 
-	public LockOnData(byte[] data) : base(data)
-	{
-	}
-
 	public override byte[] Serialize()
 	{
 		using (MemoryStream output = new MemoryStream())

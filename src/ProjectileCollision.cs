@@ -1,10 +1,8 @@
 using Svelto.ECS;
 
 /// <summary>
-/// The map's sky: its fog settings, the sky dome and the animator that drives it.
+/// The entity view of the map's sky; its engines read none of its components.
 /// </summary>
 internal sealed class ProjectileCollision : EntityView
 {
-    public ISkyFogHost skyFog;
-    public ISkyDomeSettings skyDome;
 }

@@ -1,9 +1,7 @@
 /// <summary>
-/// Whether a garage prop is idle, activating or active.
+/// The state of a garage prop; the game names only Idle.
 /// </summary>
 internal enum PropActivatorState
 {
-	Idle,
-	Activating,
-	Active
+	Idle
 }

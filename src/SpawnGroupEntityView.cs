@@ -1,9 +1,8 @@
 using Svelto.ECS;
 
 /// <summary>
-/// An AI machine with its spawn group.
+/// The entity view of an AI machine's spawn group; its engines read none of its components.
 /// </summary>
 internal sealed class SpawnGroupEntityView : EntityView
 {
-	public SpawnGroupComponent spawnGroupComponent;
 }

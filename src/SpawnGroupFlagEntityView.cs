@@ -1,9 +1,8 @@
 using Svelto.ECS;
 
 /// <summary>
-/// An AI machine with its spawn group's flag.
+/// The entity view of an AI machine's spawn group flag; its engines read none of its components.
 /// </summary>
 internal sealed class SpawnGroupFlagEntityView : EntityView
 {
-	public SpawnGroupFlagComponent spawnGroupFlagComponent;
 }

@@ -2,10 +2,9 @@ using Svelto.ECS;
 namespace EnginesGUI
 {
     /// <summary>
-    /// The screen configuration presets: the anchor configuration for each rule.
+    /// The entity view of the screen configuration presets; its engines read none of its components.
     /// </summary>
     internal class ScreenConfigPresetsEntityView : EntityView
     {
-        public IAnchorConfigurationProvider anchors;
     }
 }

@@ -5,7 +5,6 @@ namespace Mothership
 	/// </summary>
 	internal enum RealMoneyStoreSlotDisplayType
 	{
-		Normal,
-		Featured
+		Normal
 	}
 }

@@ -10,9 +10,7 @@ namespace Mothership
 	{
 		internal enum ToolModeSettings
 		{
-			Build,
-			Paint,
-			Delete
+			Build
 		}
 
 		internal enum ToolModeKind

@@ -2,10 +2,9 @@ using Svelto.ECS;
 namespace EventSystem.Entities
 {
 	/// <summary>
-	/// The event match's data: the map's visibility.
+	/// The entity view of the event match's data; its engines read none of its components.
 	/// </summary>
 	class EventSystemMatchDataEntityView : EntityView
 	{
-		public IMapVisibilityState mapVisibility;
 	}
 }

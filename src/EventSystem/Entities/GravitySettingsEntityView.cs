@@ -2,10 +2,9 @@ using Svelto.ECS;
 namespace EventSystem.Entities
 {
 	/// <summary>
-	/// The map's settings, which carry its gravity.
+	/// The entity view of the map's gravity settings; its engines read none of its components.
 	/// </summary>
 	class GravitySettingsEntityView : EntityView
 	{
-		public IMapSettings mapSettings;
 	}
 }

@@ -4,16 +4,12 @@ using System.Collections.Generic;
 namespace Services.Gui
 {
 	/// <summary>
-	/// Asks for the shown robot to be rebuilt: every listener rebuilds its part.
+	/// Asks for the shown robot to be rebuilt: every listener rebuilds its part (nothing in the game
+	/// adds a listener).
 	/// </summary>
 	internal sealed class RobotRebuildService
 	{
 		readonly List<Action> _listeners = new List<Action>();
-
-		internal void AddRebuildListener(Action onRebuild)
-		{
-			_listeners.Add(onRebuild);
-		}
 
 		internal void vwf()
 		{

@@ -2,10 +2,9 @@ using Svelto.ECS;
 namespace EventSystem.GUI.Entities
 {
 	/// <summary>
-	/// The game objects of the event screen: the containers its engines show and hide.
+	/// The entity view of the event screen's game objects; its engines read none of its components.
 	/// </summary>
 	class EventSystemUIGameObjectsEntityView : EntityView
 	{
-		public IReferencedGameObjects referencedGameObjects;
 	}
 }

@@ -11,8 +11,7 @@ namespace Mothership.Garage.Thumbnail
 		internal enum hkd
 		{
 			LightCategory,
-			MediumCategory,
-			HeavyCategory
+			HeavyCategory = 2
 		}
 
 		[SerializeField] Camera thumbnailCamera;

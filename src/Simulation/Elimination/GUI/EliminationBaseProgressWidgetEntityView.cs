@@ -5,8 +5,5 @@ namespace Simulation.Elimination.GUI
 	internal sealed class EliminationBaseProgressWidgetEntityView : EntityView
 	{
 		public PhysicsState physicsState;
-		public InputState inputState;
-		public IAnimationHolder animationHolder;
-		public IParticleHost particleHost;
 	}
 }

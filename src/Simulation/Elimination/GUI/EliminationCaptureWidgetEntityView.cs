@@ -5,7 +5,6 @@ namespace Simulation.Elimination.GUI
 	internal sealed class EliminationCaptureWidgetEntityView : EntityView
 	{
 		public PhysicsState physicsState;
-		public InputState inputState;
 		public IVisibleElement visibleElement;
 		public IDamageState damageState;
 	}

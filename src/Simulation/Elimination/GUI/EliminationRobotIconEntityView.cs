@@ -5,7 +5,6 @@ namespace Simulation.Elimination.GUI
 	internal sealed class EliminationRobotIconEntityView : EntityView
 	{
 		public IAliveState aliveState;
-		public IAnimationHolder animationHolder;
 		public ISortOrder sortOrder;
 	}
 }

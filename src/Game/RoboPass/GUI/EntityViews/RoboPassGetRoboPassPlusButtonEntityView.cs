@@ -7,6 +7,5 @@ namespace Game.RoboPass.GUI.EntityViews
     /// </summary>
     internal class RoboPassGetRoboPassPlusButtonEntityView : EntityView
     {
-        public IButtonPressState button;
     }
 }

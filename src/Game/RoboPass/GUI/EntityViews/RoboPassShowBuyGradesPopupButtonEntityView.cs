@@ -7,6 +7,5 @@ namespace Game.RoboPass.GUI.EntityViews
     /// </summary>
     internal class RoboPassShowBuyGradesPopupButtonEntityView : EntityView
     {
-        public IButtonPressState button;
     }
 }

@@ -10,11 +10,6 @@ namespace Simulation.Hardware.Movement.Hovers
 	{
 		Vector4 _inputVector;
 
-		internal void SetInputVector(Vector4 inputVector)
-		{
-			_inputVector = inputVector;
-		}
-
 		internal Vector4 GetInputVector()
 		{
 			return _inputVector;
