@@ -55,6 +55,8 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<RoundPresenter>();
 		container.BindSelf<ScorePresenter>();
 		container.Bind<CubeSpawnService>().AsSingle<CubeSpawnServiceImpl>();
+		// ForwardingCommand joins parties through IPartyController: the same CubeSpawnServiceImpl.
+		container.Bind<IPartyController>().AsInstance((CubeSpawnServiceImpl) container.Build<CubeSpawnService>());
 		container.BindSelf<TeamPresenter>();
 		container.Bind<IGuiComponentFactory>().AsSingle<AudioServiceImpl>();
 		container.BindSelf<MinimapPresenter>();
@@ -89,6 +91,8 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<GameModeChoiceController>();
 		container.BindSelf<MapVisibilityPresenter>();
 		container.BindSelf<RobotInfoPresenter>();
+		container.Bind<INavigationService>().AsSingle<WorldModeService>();
+		container.Bind<CubeTypeSelector>().AsSingle<CubeTypeSelectorImpl>();
 		container.BindSelf<PauseMenuComponent>();
 		container.BindSelf<MothershipTutorialMediator>();
 		container.BindSelf<EnterPlanetPresenter>();

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 namespace Simulation.Grid
 {
 	/// <summary>
-	/// Holds the notifications it is given. No party is joined through it, so it has no current
-	/// party and sends no invites.
+	/// Holds the notifications it is given and the party joined through it; it sends no invites.
 	/// </summary>
-	internal sealed class CubeSpawnServiceImpl : CubeSpawnService
+	internal sealed class CubeSpawnServiceImpl : CubeSpawnService, IPartyController
 	{
 		readonly List<string> _notifications = new List<string>();
 		object _currentParty;
@@ -14,6 +13,14 @@ namespace Simulation.Grid
 		public object GetCurrentParty()
 		{
 			return _currentParty;
+		}
+
+		/// <summary>
+		/// The party the session message names becomes the current party.
+		/// </summary>
+		public void JoinOrCreateParty(CubeLayoutData sessionMessage)
+		{
+			_currentParty = sessionMessage;
 		}
 
 		public bool IsPartyReady()
