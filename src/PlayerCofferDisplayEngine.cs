@@ -357,6 +357,7 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
   {
     IMapVisibilityState state = GetMapVisibilityState(this.GetEntityViewsDB());
     state.mapVisibility.value = MapVisibility.Good;
+    state.isDefaultVisibility = false;
   }
 
   private static IMapVisibilityState GetMapVisibilityState(IEntityViewsDB entityViewsDB)

@@ -6,10 +6,11 @@ internal interface IBodyComponent
 }
 
 /// <summary>
-/// The input component of a player hover entity.
+/// The input component of a player hover entity: its movement input vector.
 /// </summary>
 internal interface IInputComponent
 {
+    UnityEngine.Vector4 GetInputVector();
 }
 
 /// <summary>

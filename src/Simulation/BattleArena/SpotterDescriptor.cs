@@ -3,9 +3,9 @@ using Svelto.ECS;
 namespace Simulation.BattleArena
 {
 	/// <summary>
-	/// A team base's spotter structure.
+	/// A team base's spotter structure; its spot range follows the map's visibility.
 	/// </summary>
-	internal sealed class SpotterDescriptor : GenericEntityDescriptor<abl>
+	internal sealed class SpotterDescriptor : GenericEntityDescriptor<abl, SpotRangeEntityView>
 	{
 	}
 }

@@ -12,6 +12,16 @@ namespace Svelto.ECS
     }
 
     /// <summary>Builds one view of each type argument.</summary>
+    public class GenericEntityDescriptor<T1, T2> : EntityDescriptor
+    {
+        static readonly IEntityViewBuilder[] _builders = { new EntityViewBuilder<T1>(), new EntityViewBuilder<T2>() };
+
+        public GenericEntityDescriptor() : base(_builders)
+        {
+        }
+    }
+
+    /// <summary>Builds one view of each type argument.</summary>
     public class GenericEntityDescriptor<T1, T2, T3> : EntityDescriptor
     {
         static readonly IEntityViewBuilder[] _builders = { new EntityViewBuilder<T1>(), new EntityViewBuilder<T2>(), new EntityViewBuilder<T3>() };

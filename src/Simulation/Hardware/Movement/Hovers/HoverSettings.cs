@@ -1,12 +1,14 @@
+using HSDataStructures;
 using UnityEngine;
 
 namespace Simulation.Hardware.Movement.Hovers
 {
 	/// <summary>
 	/// The hover settings of a machine (strengths, speeds and heights set on the machine) and the
-	/// values the hover engine works out for it each physics tick.
+	/// values the hover engine works out for it each physics tick. As the machine's hover stats,
+	/// the count of enabled hovers and the movement values averaged from them replace the set ones.
 	/// </summary>
-	internal sealed class HoverSettings : MonoBehaviour
+	internal sealed class HoverSettings : MonoBehaviour, IHoverStatsComponent
 	{
 		[SerializeField] int hoverCount;
 		[SerializeField] float hoverHeight = 4f;
@@ -43,6 +45,7 @@ namespace Simulation.Hardware.Movement.Hovers
 		bool _isChangingHeight;
 		float _currentSpeedSqr;
 		bool _armourTanking;
+		bool _statsDirty;
 
 		internal int GetHoverCount() { return hoverCount; }
 		internal float GetHoverHeight() { return hoverHeight; }
@@ -87,5 +90,23 @@ namespace Simulation.Hardware.Movement.Hovers
 		internal bool GetIsChangingHeight() { return _isChangingHeight; }
 		internal void SetIsChangingHeight(bool value) { _isChangingHeight = value; }
 		internal void SetCurrentSpeedSqr(float value) { _currentSpeedSqr = value; }
+
+		public bool __n20f213d1a2e8c4ef7d1865a2() { return _statsDirty; }
+		public void __n74ad228b091239a7720792fa(bool dirty) { _statsDirty = dirty; }
+		public int __n6fa52993a238e78f2c63306a() { return hoverCount; }
+		public void __n3df87b8ad648e125940499d0(int partCount) { hoverCount = partCount; }
+		public void __nb1a057a77277f287295824de(float carryMass) { }
+		public void __nbd11d9ef06064886bc3c03c9(float massPerPart) { }
+		// Nothing in this part of the program gives the machine's power, so the power ratio is 0.
+		public float __n2b8e8bca5330bede7c646a86() { return 0f; }
+		public void __n4d4c6ffee089573589dec17e(float powerRatio) { }
+		public void __ncdfb49e2f0a7b5c9e68f48ca(float heightChangeSpeed) { climbSpeed = heightChangeSpeed; }
+		public void __nb203a658e71929fd70b1b76e(float acceleration) { this.acceleration = acceleration; }
+		public void __n9d5dbe1c8f77795feb10e117(float turnTorque) { turnSpeed = turnTorque; }
+		public void __n6d5d4ae3b869d62617f06172(float maxAngularVelocity) { maxTurnSpeed = maxAngularVelocity; }
+		public void __n6c30d021b0227ecc3d366a44(float maxHoverHeight) { }
+		public void __nc0902af22910ea21530a68bd(float hoverHeight) { this.hoverHeight = hoverHeight; }
+		// Lateral damping is the brake against sideways and forwards drift.
+		public void __ndffda3c0ae46a8f2a53805ab(float lateralDamping) { brakeStrength = lateralDamping; }
 	}
 }
