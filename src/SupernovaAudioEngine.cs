@@ -12,7 +12,7 @@ using UnityEngine;
 /// </summary>
 internal sealed class SupernovaAudioEngine : IEngine, IInitialize, IWaitForFrameworkDestruction
 {
-	private FasterList<AudioSourceComponent> _audioComponents = new FasterList<AudioSourceComponent>();
+	private FasterList<IAudioStopper> _audioComponents = new FasterList<IAudioStopper>();
 
 	[Inject]
 	internal GameObjectSignal SceneRegistry { private get; set; }
@@ -22,22 +22,22 @@ internal sealed class SupernovaAudioEngine : IEngine, IInitialize, IWaitForFrame
 
 	public Type[] AcceptedComponents()
 	{
-		return new Type[] { typeof(AudioSourceComponent) };
+		return new Type[] { typeof(IAudioStopper) };
 	}
 
 	public void Add(IComponent component)
 	{
-		if (component is AudioSourceComponent)
+		if (component is IAudioStopper)
 		{
-			_audioComponents.Add(component as AudioSourceComponent);
+			_audioComponents.Add(component as IAudioStopper);
 		}
 	}
 
 	public void Remove(IComponent component)
 	{
-		if (component is AudioSourceComponent)
+		if (component is IAudioStopper)
 		{
-			_audioComponents.Remove(component as AudioSourceComponent);
+			_audioComponents.Remove(component as IAudioStopper);
 		}
 	}
 

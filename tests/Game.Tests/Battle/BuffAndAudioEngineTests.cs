@@ -41,7 +41,7 @@ public class BuffAndAudioEngineTests
         Assert.Equal(30, big.denominator);
     }
 
-    sealed class Source : AudioSourceComponent
+    sealed class Source : IAudioStopper
     {
         public int stopped;
         public void StopAudio() { stopped++; }
