@@ -9,4 +9,11 @@ internal sealed class BaseSpawnData
 	public readonly Vector3[] barz;
 	public readonly Quaternion[] basa;
 	public readonly int basb;
+
+	public BaseSpawnData(Vector3[] positions, Quaternion[] rotations, int baseSetting)
+	{
+		barz = positions;
+		basa = rotations;
+		basb = baseSetting;
+	}
 }

@@ -1,9 +1,32 @@
+using System.Collections;
+using Svelto.ECS;
+using Svelto.IoC;
 using Svelto.Ticker.Legacy;
 
 namespace StateManager
 {
-	internal sealed class StartupStep : ITickable
+	/// <summary>
+	/// The battle's start-up: once injected it queues the arena's build and the elimination HUD's
+	/// build with the routines that run when the session starts.
+	/// </summary>
+	internal sealed class StartupStep : ITickable, IInitialize
 	{
+		[Inject] internal BattleArenaBuilder Arena { private get; set; }
+		[Inject] internal EliminationHudBuilder Hud { private get; set; }
+		[Inject] internal IEntityFactory EntityFactory { private get; set; }
+
+		public void OnDependenciesInjected()
+		{
+			GameModeService.__n4da04be195565999ad0c95de().Add(Arena.BuildArena());
+			GameModeService.__n4da04be195565999ad0c95de().Add(BuildHud());
+		}
+
+		IEnumerator BuildHud()
+		{
+			Hud.BuildHud(EntityFactory);
+			yield break;
+		}
+
 		public void Tick(float deltaSec)
 		{
 		}
