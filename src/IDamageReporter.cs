@@ -32,6 +32,26 @@ internal sealed class IDamageReporter
         return max;
     }
 
+    /// <summary>
+    /// The game server's report of a machine's damage: its player is told the change (negative
+    /// for damage), and the machine's remaining damage and power relic are kept.
+    /// </summary>
+    public void ReportDamage(int playerId, int machineId, int amount, float maxDamageToTake, bool powerRelicActive)
+    {
+        KeyValuePair<TargetType, int> key = new KeyValuePair<TargetType, int>(TargetType.Player, machineId);
+        _maxDamageToTake[key] = maxDamageToTake;
+        if (powerRelicActive)
+            _powerRelicActive.Add(key);
+        else
+            _powerRelicActive.Remove(key);
+        _damageListeners(new DamageInfo { awze = playerId, awzg = amount });
+    }
+
+    public void ReportCaptureProgress(TargetType targetType, int teamIndex, float capturedAmount, float normalisedCaptureProgress)
+    {
+        _captureProgressListeners(targetType, teamIndex, capturedAmount, normalisedCaptureProgress);
+    }
+
     public void awxp(Action<DamageInfo> listener)
     {
         _damageListeners += listener;

@@ -15,5 +15,9 @@ namespace RCNetwork.Events
         SetClientPing,
         Taunt,
         UpdateVotingAfterBattle,
+        // Sent by the game server to the engines that report them: a machine's damage state and
+        // a team base's capture progress.
+        MachineDamaged,
+        CaptureProgress,
     }
 }
