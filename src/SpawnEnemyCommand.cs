@@ -221,6 +221,7 @@ sealed class SpawnEnemyCommand : Svelto.Command.ICommand
         implementors.Add(new WeaponScopeComponent());
         implementors.Add(new ColliderBuffer());
         implementors.Add(aim);
+        implementors.Add(new SelectedWeaponComponent(machineId));
 
         FasterList<IEntityViewBuilder> entityViewBuilders = new FasterList<IEntityViewBuilder>();
 

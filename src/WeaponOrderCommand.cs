@@ -20,4 +20,14 @@ internal sealed class WeaponOrderCommand : IInjectableCommand<OrderContext>
     {
         _selectedItems[_context.machineId] = _context.itemDescriptor;
     }
+
+    /// <summary>
+    /// The item the machine's last order selected; null before its first order.
+    /// </summary>
+    internal static ItemDescriptor GetSelectedItem(int machineId)
+    {
+        ItemDescriptor item;
+        _selectedItems.TryGetValue(machineId, out item);
+        return item;
+    }
 }
