@@ -9,6 +9,7 @@ static class Program
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 60;
 
+        Prefabs.Give();
         GameObject context = new GameObject("GameContext");
         context.AddComponent<GameContext>();
         FrameLoop.Run(frames, 1f / 60f);

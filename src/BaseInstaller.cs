@@ -437,6 +437,8 @@ abstract class BaseInstaller:
 
         _crosshairState = new CrosshairState();
         container.Bind<CrosshairState>().AsInstance(_crosshairState);
+        _frameworkDestructionNotifier.AddFrameworkInitializationListener(_crosshairState);
+        _frameworkDestructionNotifier.AddFrameworkDestructionListener(_crosshairState);
 
         container.BindSelf<dkk>();
         container.BindSelf<ama>();

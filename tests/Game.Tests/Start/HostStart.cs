@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Svelto.IoC;
+using Svelto.Tasks;
+using UnityEngine;
+
+// Starts the program as host/ does (the prefabs given to Resources, the context object, the frame loop),
+// reaches its container, and tears the scene down again.
+internal sealed class HostStart : IDisposable
+{
+    const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+    readonly HashSet<GameObject> _before = new HashSet<GameObject>(FrameLoop.GameObjects());
+    internal readonly GameObject Context = new GameObject("GameContext");
+    internal readonly GameInstaller Root;
+    internal readonly IContainer Container;
+
+    internal HostStart(int frames = 3)
+    {
+        Prefabs.Give();
+        GameContext context = Context.AddComponent<GameContext>();
+        Root = (GameInstaller)typeof(UnityContext<GameInstaller>).GetField("_applicationRoot", Members).GetValue(context);
+        Container = (IContainer)typeof(BaseInstaller).GetProperty("container", Members).GetValue(Root);
+        FrameLoop.Run(frames, 1f / 60f);
+    }
+
+    internal T Build<T>() => Container.Build<T>();
+
+    internal static GameObject Live(string name) => GameObject.Find(name);
+
+    public void Dispose()
+    {
+        UnityEngine.Object.Destroy(Context);
+        StandardSchedulers.StopSchedulers();
+        foreach (GameObject go in FrameLoop.GameObjects())
+            if (!_before.Contains(go) && go.GetComponent<RunnerBehaviour>() == null) UnityEngine.Object.Destroy(go);
+    }
+}
