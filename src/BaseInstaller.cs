@@ -345,6 +345,7 @@ abstract class BaseInstaller:
 
         ddd contextData = new ddd();
         ContextSource contextSource = new ContextSource(contextData);
+        PhotonRequestChannel.Instance.eventHandlers = contextSource;
         container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(contextSource));
         container.Bind<AnswerServices>().AsSingle<glb>();
         container.BindSelf<TeamBuffObservable>();
@@ -1122,7 +1123,7 @@ abstract class BaseInstaller:
         _AddEngine(new ezq(container.Build<IServiceRequestFactory>()));
         gqs syncRelay = new gqs(_syncSource);
         MachineEvents machineEvents = container.Build<MachineEvents>();
-        evk machineEventEngine = new evk(eventBroadcaster, machineEvents, syncRelay);
+        evk machineEventEngine = container.Inject(new evk(eventBroadcaster, machineEvents, syncRelay));
         _AddEngine(machineEventEngine);
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(machineEventEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(machineEventEngine);

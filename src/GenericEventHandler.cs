@@ -6,11 +6,16 @@ using LobbyServiceLayer.Photon;
 /// Base of the handlers of one lobby event: the subclass names the event code and parses the
 /// event's data; Dispatch hands the result to the listeners.
 /// </summary>
-internal abstract class GenericEventHandler<T> : IFriendInviteHandler
+internal abstract class GenericEventHandler<T> : IFriendInviteHandler, IServerEventHandler
 {
     Action<T> _listeners;
 
     public abstract LobbyEventCode EventCodeToHandle();
+
+    public byte HandledEventCode()
+    {
+        return (byte)EventCodeToHandle();
+    }
 
     protected abstract void OnEventReceived(EventData eventData);
 

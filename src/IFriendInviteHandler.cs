@@ -4,3 +4,13 @@
 internal interface IFriendInviteHandler
 {
 }
+
+/// <summary>
+/// A handler that takes the server events whose code is its own.
+/// </summary>
+internal interface IServerEventHandler
+{
+    byte HandledEventCode();
+
+    void ReceiveEvent(ExitGames.Client.Photon.EventData eventData);
+}

@@ -80,6 +80,11 @@ internal interface IConnectionHandler
     /// </summary>
     void OnConnect(string host, int port, NetworkConfig config, byte[] token);
     void OnDisconnect();
+    void SendEvent(byte eventCode, object content);
+    /// <summary>
+    /// The listener gets the code and the content of each event from the game server.
+    /// </summary>
+    void AddEventListener(Action<byte, object> listener);
 }
 
 /// <summary>

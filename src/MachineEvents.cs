@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Keeps the listeners of machine destruction and of target detection.
+/// Keeps the listeners of machine destruction and of target detection, and tells them of each.
 /// </summary>
 internal sealed class MachineEvents
 {
@@ -21,5 +21,15 @@ internal sealed class MachineEvents
     public void ObserveTargetDetected(Action<int, int, bool> listener)
     {
         _targetDetectedListeners += listener;
+    }
+
+    public void NotifyMachineDestroyed(MachineDestroyedEvent destroyedEvent)
+    {
+        _machineDestroyedListeners(destroyedEvent);
+    }
+
+    public void NotifyTargetDetected(int machineId, int targetId, bool isDetected)
+    {
+        _targetDetectedListeners(machineId, targetId, isDetected);
     }
 }

@@ -6,7 +6,7 @@ using SocialServiceLayer.Photon;
 /// Base of the handlers of one social event: the subclass names the event code and parses the
 /// event's data; aimz hands the result to the listeners.
 /// </summary>
-internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler
+internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler, IServerEventHandler
 {
     Action<T> _listeners;
 
@@ -15,6 +15,11 @@ internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler
     }
 
     public abstract SocialEventCode __n11050d2a8caee65359b1001a();
+
+    public byte HandledEventCode()
+    {
+        return (byte)__n11050d2a8caee65359b1001a();
+    }
 
     protected abstract void __nc02ffadad490f370fdd652e1(EventData eventData);
 

@@ -6,7 +6,8 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// The client's connection to the game's servers: one Photon peer that every request sends its
 /// operation through. The peer is serviced once a frame while answers are awaited, and each answer
-/// goes back to the oldest waiting request with the same operation code.
+/// goes back to the oldest waiting request with the same operation code. An event from the servers
+/// goes to the handler of the event handlers whose code is the event's.
 /// </summary>
 internal sealed class PhotonRequestChannel : IPhotonPeerListener
 {
@@ -25,6 +26,8 @@ internal sealed class PhotonRequestChannel : IPhotonPeerListener
 	{
 		get { return _peer; }
 	}
+
+	public IBindingSource eventHandlers { private get; set; }
 
 	PhotonRequestChannel()
 	{
@@ -101,6 +104,15 @@ internal sealed class PhotonRequestChannel : IPhotonPeerListener
 
 	public void OnEvent(EventData eventData)
 	{
+		if (eventHandlers == null)
+			return;
+
+		foreach (IFriendInviteHandler handler in eventHandlers.GetHandlers().Values)
+		{
+			IServerEventHandler eventHandler = handler as IServerEventHandler;
+			if (eventHandler != null && eventHandler.HandledEventCode() == eventData.Code)
+				eventHandler.ReceiveEvent(eventData);
+		}
 	}
 
 	public void DebugReturn(DebugLevel level, string message)

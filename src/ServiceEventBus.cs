@@ -1,10 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
 /// An event bus over the handlers of a binding source. A subscription listens to the handler
 /// bound to its listener type; the events it hears wait until Flush delivers them to the
-/// subscriber. ClearHandlers drops the subscriptions; Dispose drops them too and tells the stopped
+/// subscriber, on the frame after they were heard. ClearHandlers drops the subscriptions; Dispose drops them too and tells the stopped
 /// handlers.
 /// </summary>
 internal sealed class ServiceEventBus : IEventBus
@@ -60,7 +61,12 @@ internal sealed class ServiceEventBus : IEventBus
         if (_heard.Add(listenerType) == false || _source.GetHandlers().TryGetValue(listenerType, out handler) == false)
             return;
 
-        Action<TEventData> hear = data => _pending.Enqueue(() => Deliver(listenerType, data, onError));
+        Action<TEventData> hear = data =>
+        {
+            _pending.Enqueue(() => Deliver(listenerType, data, onError));
+            if (_pending.Count == 1)
+                Svelto.Tasks.TaskRunner.Instance.Run(FlushNextFrame());
+        };
         GenericEventHandler<TEventData> lobbyHandler = handler as GenericEventHandler<TEventData>;
         if (lobbyHandler != null)
             lobbyHandler.AddListener(hear);
@@ -78,6 +84,13 @@ internal sealed class ServiceEventBus : IEventBus
     {
         while (_pending.Count > 0)
             _pending.Dequeue()();
+    }
+
+    IEnumerator FlushNextFrame()
+    {
+        yield return null;
+
+        Flush();
     }
 
     public void ClearHandlers()

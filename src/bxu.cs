@@ -1,3 +1,5 @@
+using System.IO;
+
 /// <summary>
 /// The payload of an enemy-spotted event: the spotting team and the spotted player.
 /// </summary>
@@ -10,5 +12,18 @@ internal sealed class bxu : SerializableBase
     {
         this.spotterTeamId = spotterTeamId;
         this.spottedPlayerId = spottedPlayerId;
+    }
+
+    public override byte[] Serialize()
+    {
+        using (MemoryStream output = new MemoryStream())
+        {
+            using (BinaryWriter writer = new BinaryWriter(output))
+            {
+                writer.Write(spotterTeamId);
+                writer.Write(spottedPlayerId);
+                return output.ToArray();
+            }
+        }
     }
 }

@@ -1,11 +1,22 @@
+using System;
+using RCNetwork.Events;
+using Svelto.Command;
+using Svelto.Command.Dispatcher;
 using Svelto.Context;
 using Svelto.ECS;
+using Svelto.IoC;
 
+/// <summary>
+/// Once the framework is up, registers with the broadcaster the commands that the game server's
+/// events run, and relays its machine-destroyed and target-detected events to the machine events.
+/// </summary>
 internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
     readonly EventBroadcaster _eventBroadcaster;
     readonly MachineEvents _machineEvents;
     readonly gqs _syncRelay;
+
+    [Inject] internal ICommandFactory CommandFactory { private get; set; }
 
     public evk(EventBroadcaster eventBroadcaster, MachineEvents machineEvents, gqs syncRelay)
     {
@@ -16,9 +27,46 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
 
     public void OnFrameworkInitialized()
     {
+        _eventBroadcaster.RegisterCommand<ShipStatsSnapshot>(NetworkEvent.Ability, CommandFactory.Build<AbilityCommand>());
+        _eventBroadcaster.RegisterCommand(NetworkEvent.ApplyPresentation, CommandFactory.Build<ApplyPresentationCommand>());
+        _eventBroadcaster.RegisterCommand<ItemSaveData>(NetworkEvent.Dispatch, CommandFactory.Build<DispatchCommand>());
+        _eventBroadcaster.RegisterCommand(NetworkEvent.DispatchRequest, CommandFactory.Build<DispatchRequestCommand>());
+        _eventBroadcaster.RegisterCommand<Photon.Lobby.ChatMessage>(NetworkEvent.ForwardMessage, CommandFactory.Build<ForwardMessageCommand>());
+        _eventBroadcaster.RegisterCommand<CubeLayoutData>(NetworkEvent.JoinParty, CommandFactory.Build<ForwardingCommand>());
+        _eventBroadcaster.RegisterCommand(NetworkEvent.RequestDispatch, CommandFactory.Build<RequestDispatchCommand>());
+        _eventBroadcaster.RegisterCommand(NetworkEvent.SpawnBases, CommandFactory.Build<SpawnBasesCommand>());
+        // The destroyed machine's id; the machine, the target and whether it is detected.
+        _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data => _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data })));
+        _eventBroadcaster.RegisterCommand(NetworkEvent.TargetDetected, new RelayCommand(data =>
+        {
+            object[] detection = (object[])data;
+            _machineEvents.NotifyTargetDetected((int)detection[0], (int)detection[1], (bool)detection[2]);
+        }));
     }
 
     public void OnFrameworkDestroyed()
     {
+    }
+
+    sealed class RelayCommand : IDispatchableCommandWithDependency
+    {
+        readonly Action<object> _relay;
+        object _data;
+
+        public RelayCommand(Action<object> relay)
+        {
+            _relay = relay;
+        }
+
+        public IDispatchableCommand Inject(object data)
+        {
+            _data = data;
+            return this;
+        }
+
+        public void Execute()
+        {
+            _relay(_data);
+        }
     }
 }

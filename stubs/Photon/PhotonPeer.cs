@@ -14,6 +14,8 @@ namespace ExitGames.Client.Photon
     /// <item>a connect attempt gets <see cref="StatusCode.ExceptionOnConnect"/>: the peer never
     /// connects.</item>
     /// </list>
+    /// Events the client raises are kept in <see cref="RaisedEvents"/>; events from a server are given
+    /// to the listener's OnEvent by whoever plays the server (a test or the host).
     /// </summary>
     public class PhotonPeer
     {
@@ -46,6 +48,9 @@ namespace ExitGames.Client.Photon
 
         /// <summary>Operations sent so far, in all.</summary>
         public int OperationsSent { get; private set; }
+
+        /// <summary>The events raised on this peer so far, oldest first: the event code and its content under key 245.</summary>
+        public readonly List<EventData> RaisedEvents = new List<EventData>();
 
         /// <summary>
         /// Registers the answer to give, from now on, to every operation with that code (tests only).
@@ -99,6 +104,14 @@ namespace ExitGames.Client.Photon
             if (operationRequest == null)
                 throw new ArgumentNullException("operationRequest");
             return Send(operationRequest);
+        }
+
+        /// <summary>Keeps the event: nothing goes on a wire. Returns true, as a peer that queued it.</summary>
+        public virtual bool OpRaiseEvent(byte eventCode, object customEventContent, bool sendReliable, byte channelId)
+        {
+            lock (_lock)
+                RaisedEvents.Add(new EventData { Code = eventCode, Parameters = new Dictionary<byte, object> { { 245, customEventContent } } });
+            return true;
         }
 
         /// <summary>Nothing goes on a wire: answers are queued as operations are sent. Returns false.</summary>

@@ -15,5 +15,16 @@ namespace RCNetwork.Events
         SetClientPing,
         Taunt,
         UpdateVotingAfterBattle,
+        // Sent by the game server: each runs the command registered for it.
+        Ability,
+        ApplyPresentation,
+        Dispatch,
+        DispatchRequest,
+        ForwardMessage,
+        JoinParty,
+        MachineDestroyed,
+        RequestDispatch,
+        SpawnBases,
+        TargetDetected,
     }
 }

@@ -5,7 +5,8 @@ namespace SocialServiceLayer.Photon
     /// </summary>
     internal enum SocialEventCode : byte
     {
-        FriendInviteReceived,
+        // Numbered after the lobby's codes: both servers' events reach the client's one peer here.
+        FriendInviteReceived = 2,
         ClanInviteCancelled
     }
 }

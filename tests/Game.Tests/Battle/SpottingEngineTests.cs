@@ -38,24 +38,24 @@ public class SpottingEngineTests
         public ViewFrustum __nb3301bb166240cb886c93a01() { return new ViewFrustum(new GameObject().AddComponent<Camera>()); }
     }
 
-    sealed class Routed : IDispatchableCommandWithDependency
-    {
-        public readonly List<bxu> events = new List<bxu>();
-        public IDispatchableCommand Inject(object dependency) { events.Add((bxu)dependency); return this; }
-        public void Execute() { }
-    }
-
     readonly btl graphics = new btl();
     readonly List<string> shown = new List<string>();
-    readonly Routed routed = new Routed();
+    readonly Svelto.IoC.IoCContainer network = new Svelto.IoC.IoCContainer();
+
+    // The spots sent to the game server: the spotting team and the spotted player.
+    List<(int, int)> Routed()
+    {
+        return ServerPhoton.Raised(network.Build<IConnectionHandler>(), NetworkEvent.EnemySpotted).ConvertAll(content =>
+            (System.BitConverter.ToInt32((byte[])content, 0), System.BitConverter.ToInt32((byte[])content, 4)));
+    }
     readonly ayw teamStates = new ayw();
 
     BattleRoot Battle(out Machine mine, out Machine enemy)
     {
         graphics.Notify += (ref os state) => shown.Add(state.ownerId + ":" + state.isSpotted);
-        RepositoryServiceImpl network = new RepositoryServiceImpl();
-        network.RegisterCommand(NetworkEvent.EnemySpotted, routed);
-        BattleRoot battle = new BattleRoot(new SpottingEngine(network, new tf(new CommandDispatcher()), graphics, new cyd(teamStates)));
+        network.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
+        network.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
+        BattleRoot battle = new BattleRoot(new SpottingEngine(network.Build<EventBroadcaster>(), new tf(new CommandDispatcher()), graphics, new cyd(teamStates)));
         mine = new Machine(1) { ownerId = 1, ownedByMe = true, isLocal = true };
         enemy = new Machine(2) { ownerId = 2, ownerTeamId = 1 };
         enemy.rb.position = new Vector3(0f, 0f, 10f);
@@ -73,8 +73,7 @@ public class SpottingEngineTests
         Assert.True(enemy.spotted.value);
         Assert.False(mine.spotted.value);
         Assert.Equal(new[] { "2:True" }, shown);
-        Assert.Equal(2, routed.events[0].spottedPlayerId);
-        Assert.Equal(0, routed.events[0].spotterTeamId);
+        Assert.Equal((0, 2), Routed()[0]);
 
         enemy.rb.position = new Vector3(0f, 0f, 60f);
         BattleRoot.Run(1);
@@ -96,7 +95,7 @@ public class SpottingEngineTests
         Assert.True(enemy.spotted.value);
         Assert.False(hidden.spotted.value);
         Assert.False(mine.spotted.value);
-        Assert.Empty(routed.events);
+        Assert.Empty(Routed());
 
         enemy.spottable.value = false;
         Assert.False(enemy.spotted.value);

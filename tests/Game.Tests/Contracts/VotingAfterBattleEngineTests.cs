@@ -73,12 +73,14 @@ public class VotingAfterBattleEngineTests : IDisposable
         public void Detach() { detached++; }
     }
 
-    sealed class SentVotes : IDispatchableCommandWithDependency
+    // The votes sent to the game server: the player's name and the change of the count.
+    List<string> SentVotes()
     {
-        public readonly List<string> sent = new List<string>();
-        ShortcutHintEvent _vote;
-        public IDispatchableCommand Inject(object dependency) { _vote = (ShortcutHintEvent)dependency; return this; }
-        public void Execute() { sent.Add(_vote.oqj + " " + _vote.oqk); }
+        return ServerPhoton.Raised(_container.Build<IConnectionHandler>(), NetworkEvent.UpdateVotingAfterBattle).ConvertAll(content =>
+        {
+            var reader = new System.IO.BinaryReader(new System.IO.MemoryStream((byte[])content));
+            return reader.ReadString() + " " + reader.ReadInt32();
+        });
     }
 
     readonly HashSet<GameObject> _before = new HashSet<GameObject>(Object.FindObjectsOfType<GameObject>());
@@ -102,6 +104,7 @@ public class VotingAfterBattleEngineTests : IDisposable
         _container.BindSelf<InventoryObserver>();
         _container.BindSelf<GameModeService>();
         _container.BindSelf<BattleInfoService>();
+        _container.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
         _container.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
         _container.Bind<ICommandFactory>().AsInstance(new CommandFactory(_container));
         _container.Bind<IMusicPresenter>().AsInstance(_music);
@@ -191,8 +194,6 @@ public class VotingAfterBattleEngineTests : IDisposable
     [Fact]
     public void PressingAVoteSendsItAndLocksTheOtherButtonsOfItsKind()
     {
-        var sent = new SentVotes();
-        ((RepositoryServiceImpl)_container.Build<EventBroadcaster>()).RegisterCommand(NetworkEvent.UpdateVotingAfterBattle, sent);
         Player("ann", 7, false, false, (InGameStatId.Score, 9u));
         Player("bob", 3, false, false, (InGameStatId.Score, 5u));
         _engine.GetBackground();
@@ -201,7 +202,7 @@ public class VotingAfterBattleEngineTests : IDisposable
         Assert.Equal(new[] { false, true, true }, _votes.Select(v => v.ButtonEnabled.value));
         _votes[1].ButtonPressed.value = false;
         Assert.Equal(new[] { true, true, true }, _votes.Select(v => v.ButtonEnabled.value));
-        Assert.Equal(new[] { "bob 1", "bob -1" }, sent.sent);
+        Assert.Equal(new[] { "bob 1", "bob -1" }, SentVotes());
 
         _votes[2].ThresholdReached.value = "3/5";
         Assert.Equal(new[] { null, "3/5", null }, _robots.Select(r => r.ThresholdUpdated.value));

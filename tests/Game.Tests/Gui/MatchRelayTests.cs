@@ -1,33 +1,23 @@
 using RCNetwork.Events;
 using Svelto.Command;
-using Svelto.Command.Dispatcher;
 using Svelto.IoC;
 using UnityEngine;
 using Xunit;
 
 public class MatchRelayTests
 {
-    sealed class Reply : IDispatchableCommandWithDependency
-    {
-        public object payload;
-        public int executed;
-        public IDispatchableCommand Inject(object dependency) { payload = dependency; return this; }
-        public void Execute() { executed++; }
-    }
-
     [Fact]
     public void ImpactExecutorRoutesTheImpactAsTheFireMissReply()
     {
         IoCContainer container = new IoCContainer();
+        container.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
         container.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
-        Reply reply = new Reply();
-        container.Build<EventBroadcaster>().RegisterCommand(NetworkEvent.FireMiss, reply);
         ImpactCommand impact = new ImpactCommand { shooterId = 4 };
 
         container.Build<ICommandFactory>().Build<ImpactExecutor>().Inject(impact).Execute();
 
-        Assert.Equal((impact, 1), (reply.payload, reply.executed));
+        Assert.Equal(impact.Serialize(), Assert.Single(ServerPhoton.Raised(container.Build<IConnectionHandler>(), NetworkEvent.FireMiss)));
     }
 
     [Fact]

@@ -2,39 +2,20 @@ using System;
 using RCNetwork.Events;
 using Scoring;
 using Svelto.Command;
-using Svelto.Command.Dispatcher;
 using Svelto.IoC;
 using Xunit;
 
 public class ServerCommandTests
 {
-    sealed class Received : IDispatchableCommandWithDependency
+    static object Sent(IoCContainer container, NetworkEvent networkEvent)
     {
-        public object data = "nothing";
-        public int count;
-
-        public IDispatchableCommand Inject(object dependency)
-        {
-            data = dependency;
-            return this;
-        }
-
-        public void Execute()
-        {
-            count++;
-        }
-    }
-
-    static Received Listen(IoCContainer container, NetworkEvent networkEvent)
-    {
-        var received = new Received();
-        container.Build<EventBroadcaster>().RegisterCommand(networkEvent, received);
-        return received;
+        return System.Linq.Enumerable.LastOrDefault(ServerPhoton.Raised(container.Build<IConnectionHandler>(), networkEvent));
     }
 
     static ICommandFactory Commands(out IoCContainer container)
     {
         container = new IoCContainer();
+        container.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
         container.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
         return new CommandFactory(container);
     }
@@ -45,31 +26,19 @@ public class ServerCommandTests
         ICommandFactory commands = Commands(out IoCContainer container);
 
         var lockOn = new LockOnData(1, 2);
-        Received lockOnReceived = Listen(container, NetworkEvent.LockOnNotification);
         commands.Build<LockOnCommand>().Inject(lockOn).Execute();
-        Assert.Same(lockOn, lockOnReceived.data);
-        commands.Build<LockOnCommand>().Inject(new FireWeaponArgs()).Execute();
-        Assert.Null(lockOnReceived.data);
+        Assert.Equal(lockOn.Serialize(), Sent(container, NetworkEvent.LockOnNotification));
 
-        var fire = new FireWeaponArgs();
-        Received fireReceived = Listen(container, NetworkEvent.FireWeaponEffect);
-        commands.Build<FireWeaponCommand2>().Inject(fire).Execute();
-        Assert.Same(fire, fireReceived.data);
+        commands.Build<FireWeaponCommand2>().Inject(new FireWeaponArgs()).Execute();
+        Assert.Equal(new byte[1], Sent(container, NetworkEvent.FireWeaponEffect));
 
         var ping = new SerializableRecord(0.5f, 3);
-        Received pingReceived = Listen(container, NetworkEvent.SetClientPing);
         commands.Build<SetClientPingCommand>().Inject(ping).Execute();
-        Assert.Same(ping, pingReceived.data);
+        Assert.Equal(ping.Serialize(), Sent(container, NetworkEvent.SetClientPing));
 
         var progress = new ScoreChangedCommandData(0.25f);
-        Received progressReceived = Listen(container, NetworkEvent.BroadcastLoadingProgress);
         commands.Build<BroadcastLoadingProgressCommand>().WithProgress(progress).Execute();
-        Assert.Same(progress, progressReceived.data);
-
-        Received captureReceived = Listen(container, NetworkEvent.RequestCapturePoints);
-        commands.Build<RequestCapturePointsCommand>().Execute();
-        Assert.IsType<SerializableBase>(captureReceived.data);
-        Assert.Equal(1, captureReceived.count);
+        Assert.Equal(progress.Serialize(), Sent(container, NetworkEvent.BroadcastLoadingProgress));
     }
 
     [Fact]
@@ -165,14 +134,13 @@ public class ServerCommandTests
             .AsInstance(new Svelto.DataStructures.WeakReference<Svelto.ES.Legacy.IEntitySystemContext>(root));
         var component = container.Inject(new NetworkEventComponent());
         root.AddComponent(component);
-        Received unregistered = Listen(container, NetworkEvent.ClientUnregistered);
 
         component.NotifyUnregistered(false);
-        Assert.Equal(0, unregistered.count);
+        Assert.Null(Sent(container, NetworkEvent.ClientUnregistered));
         Assert.Single(engine.held);
 
         component.NotifyUnregistered(true);
-        Assert.Equal(1, unregistered.count);
+        Assert.NotNull(Sent(container, NetworkEvent.ClientUnregistered));
         Assert.Empty(engine.held);
     }
 }

@@ -9,7 +9,7 @@ using Xunit;
 
 public class ServerLobbyControllerTests
 {
-    static readonly Dictionary<byte, Dictionary<byte, object>> Answers = new Dictionary<byte, Dictionary<byte, object>>
+    internal static readonly Dictionary<byte, Dictionary<byte, object>> Answers = new Dictionary<byte, Dictionary<byte, object>>
     {
         { 15, new Dictionary<byte, object> { { 28, false } } },
         { (byte)WebServicesOperationCode.GameModeSelection, new Dictionary<byte, object> { { (byte)WebServicesParameterCode.Result, (int)Services.Web.Photon.CustomGameSessionRetrieveResponse.NoSession } } },

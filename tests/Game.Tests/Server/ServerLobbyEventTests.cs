@@ -20,7 +20,7 @@ public class ServerLobbyEventTests
         return heard;
     }
 
-    static Hashtable Player(string name, string leader, int team, bool generatedAvatar)
+    internal static Hashtable Player(string name, string leader, int team, bool generatedAvatar)
     {
         var p = new Hashtable();
         object[] fields =

@@ -47,6 +47,13 @@ internal static class ServerPhoton
         Answer(op, parameters, task.Execute);
         return task;
     }
+
+    // The contents of the events with that code raised on the game server connection's peer.
+    internal static List<object> Raised(IConnectionHandler connection, RCNetwork.Events.NetworkEvent networkEvent)
+    {
+        var peer = (PhotonPeer)typeof(GameServerConnection).GetField("_peer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(connection);
+        return peer.RaisedEvents.FindAll(e => e.Code == (byte)networkEvent).ConvertAll(e => e.Parameters[245]);
+    }
 }
 
 // What the engine does from a prefab or on input: fills serialized fields, sends messages by name.
