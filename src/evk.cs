@@ -35,6 +35,7 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
         _eventBroadcaster.RegisterCommand<CubeLayoutData>(NetworkEvent.JoinParty, CommandFactory.Build<ForwardingCommand>());
         _eventBroadcaster.RegisterCommand(NetworkEvent.RequestDispatch, CommandFactory.Build<RequestDispatchCommand>());
         _eventBroadcaster.RegisterCommand(NetworkEvent.SpawnBases, CommandFactory.Build<SpawnBasesCommand>());
+        _eventBroadcaster.RegisterCommand(NetworkEvent.ToggleState, CommandFactory.Build<ToggleStateCommand>());
         // The destroyed machine's id; the machine, the target and whether it is detected.
         _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data => _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data })));
         _eventBroadcaster.RegisterCommand(NetworkEvent.TargetDetected, new RelayCommand(data =>

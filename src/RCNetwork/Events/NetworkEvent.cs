@@ -26,5 +26,6 @@ namespace RCNetwork.Events
         RequestDispatch,
         SpawnBases,
         TargetDetected,
+        ToggleState,
     }
 }
