@@ -21,8 +21,13 @@ internal sealed class BlockData
     public int denominator;
     public float oldMultiplier;
 
-    PersistentCubeData _cubeData;
+    readonly PersistentCubeData _cubeData;
     int _value;
+
+    public BlockData(PersistentCubeData cubeData = null)
+    {
+        _cubeData = cubeData;
+    }
 
     /// <summary>
     /// The grid position.

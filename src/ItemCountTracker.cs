@@ -53,6 +53,7 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
         this.Ticker.ampj(new Action(this.OnStateChanged));
         this.Registry.__n674384219835d60f82c1191e(this);
         this.WorldEvents.vus(new Action<BayChangedEvent>(this.OnBayChanged));
+        Svelto.Tasks.TaskRunner.Instance.Run(this.RunInitialization());
     }
 
     /// <summary>

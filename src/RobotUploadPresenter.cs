@@ -78,6 +78,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 		// Paired with the unsubscribes in OnFrameworkDestroyed; keep both sides in step.
 		UpdateEvents.SubscribeFlushed(OnUploadsFlushed);
 		BayChangedObserver.AddAction(OnBayChanged);
+		TaskRunner.Instance.Run(LoadUploadData());
 	}
 
 	/// <summary>

@@ -46,6 +46,27 @@ internal class ahl
     }
 
     /// <summary>
+    /// Adds the block, and its cube object at the block's grid position.
+    /// </summary>
+    internal void AddBlock(BlockData block, GameObject cubeObject)
+    {
+        _blocks.Add(block);
+        _cubeObjects[block.gridPosition] = cubeObject;
+    }
+
+    internal void RemoveBlock(BlockData block)
+    {
+        _blocks.Remove(block);
+        _cubeObjects.Remove(block.gridPosition);
+    }
+
+    internal void ClearBlocks()
+    {
+        _blocks.FastClear();
+        _cubeObjects.Clear();
+    }
+
+    /// <summary>
     /// The cube object at the grid position.
     /// </summary>
     public GameObject __n26fbce22169761884facb38a(Int3 gridPosition)

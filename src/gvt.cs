@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Holds the value of each cube type; a type with no entry counts for nothing.
+/// Holds the value of each cube type, its CPU rating; a type with no entry counts for nothing.
 /// </summary>
 internal sealed class gvt : CubeValueTable
 {
@@ -12,5 +12,10 @@ internal sealed class gvt : CubeValueTable
         uint value;
         _values.TryGetValue(cubeType, out value);
         return value;
+    }
+
+    public void Add(PersistentCubeData cubeData)
+    {
+        _values[cubeData.cubeType] = cubeData.cpuRating;
     }
 }

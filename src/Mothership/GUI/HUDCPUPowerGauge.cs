@@ -1,3 +1,4 @@
+using Svelto.IoC;
 using UnityEngine;
 
 namespace Mothership.GUI
@@ -6,7 +7,7 @@ namespace Mothership.GUI
 	/// The HUD's CPU gauge: the current CPU, the bay's CPU and the megabot part, as sliders and a
 	/// label.
 	/// </summary>
-	internal sealed class HUDCPUPowerGauge : MonoBehaviour
+	internal sealed class HUDCPUPowerGauge : MonoBehaviour, IInitialize
 	{
 		[SerializeField] UIProgressBar currentCpuSlider;
 		[SerializeField] UIProgressBar bayCpuSlider;
@@ -17,6 +18,14 @@ namespace Mothership.GUI
 		[SerializeField] GameObject megaBayStyle;
 
 		public float tweenDuration = 0.5f;
+
+		[Inject]
+		internal CpuGaugePresenter presenter { private get; set; }
+
+		public void OnDependenciesInjected()
+		{
+			presenter.SetGauge(this);
+		}
 
 		internal float CurrentCpuSliderValue
 		{

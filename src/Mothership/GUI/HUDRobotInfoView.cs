@@ -1,3 +1,4 @@
+using Svelto.IoC;
 using UnityEngine;
 
 namespace Mothership.GUI
@@ -6,7 +7,7 @@ namespace Mothership.GUI
 	/// The HUD's robot information panel, shown in one of its display modes: build mode without
 	/// and with a robot, garage without and with a robot.
 	/// </summary>
-	internal sealed class HUDRobotInfoView : MonoBehaviour
+	internal sealed class HUDRobotInfoView : MonoBehaviour, IInitialize
 	{
 		internal enum hka
 		{
@@ -20,6 +21,14 @@ namespace Mothership.GUI
 		[SerializeField] GameObject garageNoRobot;
 		[SerializeField] GameObject garageWithRobot;
 		[SerializeField] GameObject buildModeWithRobot;
+
+		[Inject]
+		internal RobotInfoPresenter presenter { private get; set; }
+
+		public void OnDependenciesInjected()
+		{
+			presenter.SetRobotInfoView(this);
+		}
 
 		internal void Show(hka displayMode)
 		{
