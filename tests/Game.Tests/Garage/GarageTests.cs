@@ -118,4 +118,25 @@ public class GarageTests
         Assert.Equal(Message(115471973), Refusal(2, 3));
         Assert.Equal(Message(115472120), Refusal(3, 3));
     }
+
+    [Fact]
+    public void AChooseRobotSlotReachesThePreviewEngineWhichParksTheChosenMachineAndRendersItIntoTheSlot()
+    {
+        using GuiScene scene = new GuiScene();
+        IoCContainer container = new IoCContainer();
+        container.BindSelf<IPlayerDirectory>();
+        container.BindSelf<PreviewCameraController>();
+        scene.Root.AddEngine(container.Inject(new MachinePreviewEngine(new FrameworkEventBus())));
+        Rigidbody body = scene.Add<Rigidbody>("machine");
+        // The physics proxy stays on the ground, so the preview waits there for it.
+        container.Build<IPlayerDirectory>().Register("bob", new BaseSlot { rigidbody = body, experienceObject = scene.Make("xp", null, false), atcm = new Svelto.DataStructures.FasterList<Renderer>(), physicsProxy = new PrefabHandle(null, scene.Add<Rigidbody>("proxy")) });
+        RobotDescriptionImplementor slot = scene.Add<RobotDescriptionImplementor>("slot");
+        scene.Root.GenerateEntityFactory().BuildEntity(slot.gameObject.GetInstanceID(), slot.RetrieveDescriptor(), slot.gameObject.GetComponents<MonoBehaviour>());
+        GuiScene.Frames();
+
+        slot.PlayerName.value = "bob";
+        GuiScene.Frames(2);
+        Assert.Equal((new Vector3(1000f, 1000f, 1000f), true), (body.position, body.isKinematic));
+        Assert.NotNull(slot.RobotTexture.value);
+    }
 }
