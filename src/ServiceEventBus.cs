@@ -61,12 +61,7 @@ internal sealed class ServiceEventBus : IEventBus
         if (_heard.Add(listenerType) == false || _source.GetHandlers().TryGetValue(listenerType, out handler) == false)
             return;
 
-        Action<TEventData> hear = data =>
-        {
-            _pending.Enqueue(() => Deliver(listenerType, data, onError));
-            if (_pending.Count == 1)
-                Svelto.Tasks.TaskRunner.Instance.Run(FlushNextFrame());
-        };
+        Action<TEventData> hear = data => Hear(listenerType, subscriber => ((Action<TEventData>)subscriber)(data), onError);
         GenericEventHandler<TEventData> lobbyHandler = handler as GenericEventHandler<TEventData>;
         if (lobbyHandler != null)
             lobbyHandler.AddListener(hear);
@@ -77,7 +72,12 @@ internal sealed class ServiceEventBus : IEventBus
 
     public void Subscribe<TListener, TData1, TData2>(Action<TData1, TData2> onEvent, Action<Exception> onError) where TListener : IEventListenerWithTwoData<TData1, TData2>
     {
-        Register(typeof(TListener), onEvent);
+        Type listenerType = typeof(TListener);
+        Register(listenerType, onEvent);
+
+        IFriendInviteHandler handler;
+        if (_heard.Add(listenerType) && _source.GetHandlers().TryGetValue(listenerType, out handler))
+            ((TwoDataEventHandler<TData1, TData2>)handler).AddListener((data1, data2) => Hear(listenerType, subscriber => ((Action<TData1, TData2>)subscriber)(data1, data2), onError));
     }
 
     public void Flush()
@@ -118,16 +118,26 @@ internal sealed class ServiceEventBus : IEventBus
     }
 
     /// <summary>
+    /// Keeps the heard event for the next flush.
+    /// </summary>
+    void Hear(Type listenerType, Action<Delegate> deliver, Action<Exception> onError)
+    {
+        _pending.Enqueue(() => Deliver(listenerType, deliver, onError));
+        if (_pending.Count == 1)
+            Svelto.Tasks.TaskRunner.Instance.Run(FlushNextFrame());
+    }
+
+    /// <summary>
     /// The subscriber's error callback gets what its handler throws; without one it goes on up.
     /// </summary>
-    void Deliver<TEventData>(Type listenerType, TEventData data, Action<Exception> onError)
+    void Deliver(Type listenerType, Action<Delegate> deliver, Action<Exception> onError)
     {
         Delegate onEvent;
         if (_subscriptions.TryGetValue(listenerType, out onEvent) == false)
             return;
         try
         {
-            ((Action<TEventData>)onEvent)(data);
+            deliver(onEvent);
         }
         catch (Exception e)
         {

@@ -131,4 +131,6 @@ internal enum WebServicesParameterCode : byte
 	ThirdOption = 56,
 	FriendId = 57,
 	HardwareId = 58,
+	HostAddress = 59,
+	HostPort = 60,
 }

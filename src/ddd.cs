@@ -12,6 +12,10 @@ internal sealed class ddd : BindingContext
     {
         aoab<MatchFoundEvent, BattleDataHandler, JoinRequest>();
         aoab<AbandonEvent, LobbyErrorHandler, LobbyError>();
+        aoab<JoinedEvent, LobbyJoinErrorHandler, LobbyError>();
+        aoab<KickEvent, LobbyKickHandler, LobbyError>();
+        aoab<HostFoundEvent, HostFoundHandler, LobbyServiceLayer.Host, NetworkConfig>();
+        aoab<StatusEvent, ClientStatusHandler, ClientStore>();
         aoab<FriendsChangedEvent, FriendInviteReceivedHandler, FriendInviteEventData>();
         aoab<bnx, ClanInviteCancelledHandler, HeaderDto[]>();
     }

@@ -25,6 +25,14 @@ namespace HighwayRacer
             _handlers[typeof(TListener)] = new THandler();
         }
 
+        /// <summary>
+        /// Registers a new THandler as the handler of the TListener events, which carry two values.
+        /// </summary>
+        protected void aoab<TListener, THandler, TData1, TData2>() where TListener : IEventListenerWithTwoData<TData1, TData2> where THandler : IFriendInviteHandler, TListener, new()
+        {
+            _handlers[typeof(TListener)] = new THandler();
+        }
+
         protected void aoab<TInterface, TImplementation>() where TImplementation : TInterface
         {
             _bindings[typeof(TInterface)] = typeof(TImplementation);

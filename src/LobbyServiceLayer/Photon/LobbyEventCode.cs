@@ -6,6 +6,10 @@ namespace LobbyServiceLayer.Photon
     internal enum LobbyEventCode : byte
     {
         EnterBattle,
-        ErrorInQueue
+        ErrorInQueue,
+        JoinFailed,
+        Kicked,
+        HostFound,
+        StatusChanged
     }
 }

@@ -6,7 +6,7 @@ namespace SocialServiceLayer.Photon
     internal enum SocialEventCode : byte
     {
         // Numbered after the lobby's codes: both servers' events reach the client's one peer here.
-        FriendInviteReceived = 2,
+        FriendInviteReceived = 6,
         ClanInviteCancelled
     }
 }

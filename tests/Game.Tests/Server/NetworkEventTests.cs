@@ -45,8 +45,13 @@ public class NetworkEventTests : IDisposable
         FrameLoop.Run(frames, 0.02f);
     }
 
+    static void Lobby(LobbyServiceLayer.Photon.LobbyEventCode code, Dictionary<byte, object> parameters)
+    {
+        ServerPhoton.Peer.Listener.OnEvent(new EventData { Code = (byte)code, Parameters = parameters });
+    }
+
     [Fact]
-    public void AServerEventGivenToThePeerReachesTheQueuedLobby()
+    public void TheLobbyHearsTheServersEventsFromQueueToAFailedConnectionToTheFoundHost()
     {
         LobbyController lobby = _container.Build<LobbyController>();
         _container.Build<LobbyStateHolder>().SetLobbyState(LobbyType.QuickPlay);
@@ -54,11 +59,17 @@ public class NetworkEventTests : IDisposable
         lobby.AddCancelledHandler(() => cancelled++);
         JoinRequest matched = null;
         _container.Build<EventRelay>().AddSecondaryHandler(request => matched = request);
+        int joined = 0;
+        _container.Build<EventRelay>().AddPrimaryHandler(request => joined++);
+
+        Lobby(LobbyServiceLayer.Photon.LobbyEventCode.StatusChanged, new Dictionary<byte, object> { { 43, "p" }, { 44, true }, { 45, false }, { 46, 5 } });
+        Serve(1);
+        Assert.Equal(5, lobby.GetQueueIndex());
 
         lobby.ConnectToLobby();
         Serve(20);
         Assert.True(_container.Build<QueueView>().isShown);
-        ServerPhoton.Peer.Listener.OnEvent(new EventData { Code = (byte)LobbyServiceLayer.Photon.LobbyEventCode.ErrorInQueue, Parameters = new Dictionary<byte, object> { { 21, (short)9 }, { 22, "no lobby" } } });
+        Lobby(LobbyServiceLayer.Photon.LobbyEventCode.Kicked, new Dictionary<byte, object> { { 21, (short)9 } });
         Serve(2);
         Assert.NotEqual(0, cancelled);
 
@@ -69,12 +80,19 @@ public class NetworkEventTests : IDisposable
             { 6, "map" }, { 7, 3 }, { 8, "game" }, { 1, GameModeType.Pit }, { 40, "" }, { 25, false }, { 27, true },
             { 42, false }, { 5, new[] { ServerLobbyEventTests.Player("al", "", 1, true) } }, { 23, new ExitGames.Client.Photon.Hashtable() },
         };
-        ServerPhoton.Peer.Listener.OnEvent(new EventData { Code = (byte)LobbyServiceLayer.Photon.LobbyEventCode.EnterBattle, Parameters = parameters });
+        Lobby(LobbyServiceLayer.Photon.LobbyEventCode.EnterBattle, parameters);
         Assert.Null(matched);
         try
         {
             Serve(2);
             Assert.Equal("game", matched.gameParameters.gameName);
+
+            // The found host cannot be reached (no server), so the join ends: getting ready later joins nothing.
+            Lobby(LobbyServiceLayer.Photon.LobbyEventCode.HostFound, new Dictionary<byte, object> { { 59, "localhost" }, { 60, 5055 }, { 23, new ExitGames.Client.Photon.Hashtable() } });
+            Serve(5);
+            lobby.SetReady();
+            Serve(10);
+            Assert.Equal(0, joined);
         }
         finally
         {
@@ -112,22 +130,5 @@ public class NetworkEventTests : IDisposable
         Assert.Equal(10u, primary[1]);
         Assert.Equal(4, revision);
         Assert.Equal(42, destroyed);
-    }
-
-    [Fact]
-    public void AFailedConnectionToTheGameServerEndsTheJoin()
-    {
-        LobbyController lobby = _container.Build<LobbyController>();
-        int joined = 0;
-        _container.Build<EventRelay>().AddPrimaryHandler(request => joined++);
-        var mode = new GameModeResult("map", 1, "game", new GameModeKey(GameModeType.Pit, true, false), DateTime.UtcNow, null, null, "", -1, false);
-        lobby.JoinGame(new JoinRequest(new Svelto.DataStructures.ReadOnlyDictionary<string, FriendRecord>(new Dictionary<string, FriendRecord>()), mode, null, null));
-
-        _container.Build<ICommandFactory>().Build<ConnectCommand>().Inject(new HostConnectCommand("localhost", 5055, null, new byte[2])).Execute();
-        Serve(5);
-        lobby.SetReady();
-        Serve(10);
-
-        Assert.Equal(0, joined);
     }
 }
