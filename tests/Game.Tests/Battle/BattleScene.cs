@@ -7,8 +7,9 @@ using Svelto.Tasks;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-// The program as host/ starts it: GameContext on an object whose children (made by the scene
-// callback) are the scene's objects, then frames; Dispose destroys the context and what was made.
+// The program as host/ starts it (the prefabs given to Resources, GameContext on an object whose
+// children, made by the scene callback, are the scene's objects, then frames); Dispose destroys the
+// context and what was made.
 sealed class BattleScene : IDisposable
 {
     readonly HashSet<GameObject> _before = new HashSet<GameObject>(FrameLoop.GameObjects());
@@ -18,6 +19,7 @@ sealed class BattleScene : IDisposable
 
     public BattleScene(Action<GameObject> scene = null, int frames = 3)
     {
+        Prefabs.Give();
         if (scene != null) scene(context);
         GameContext gameContext = context.AddComponent<GameContext>();
         root = (GameInstaller)Field(gameContext, "_applicationRoot");

@@ -6,19 +6,16 @@ using Simulation.Damage;
 using Simulation.Hardware;
 using Simulation.Hardware.Weapons;
 using Simulation.SinglePlayerModes;
-using Svelto.Command.Dispatcher;
 using Svelto.ECS;
 using UnityEngine;
 using Xunit;
 
 public class CombatTests
 {
-    // An event from the game server, run by the command registered for its code.
-    static void FromServer(BattleScene scene, NetworkEvent code, object data)
+    // An event from the game server, as its connection hears it.
+    internal static void FromServer(BattleScene scene, NetworkEvent code, object data)
     {
-        object commands = BattleScene.Field(scene.Build<EventBroadcaster>(), "_commands");
-        IDispatchableCommand command = ((Dictionary<NetworkEvent, IDispatchableCommand>)commands)[code];
-        ((IDispatchableCommandWithDependency)command).Inject(data).Execute();
+        ((GameServerConnection)scene.Build<IConnectionHandler>()).OnEvent(new EventData { Code = (byte)code, Parameters = new Dictionary<byte, object> { { 245, data } } });
     }
 
     sealed class Machine : IHealthRegenComponent, IMachineOwnerComponent
