@@ -1,10 +1,26 @@
+using Svelto.IoC;
+using Svelto.UI.Comms.SignalChain;
 using UnityEngine;
 
 /// <summary>
 /// The pause menu widget: shown in the mode the match allows, with a quit confirmation dialogue.
+/// Injected from the scene, it binds itself to the pause menu, and hands it the buttons pressed on it.
 /// </summary>
-internal sealed class PauseMenuWidgetMothership : MonoBehaviour, IWidget
+internal sealed class PauseMenuWidgetMothership : MonoBehaviour, IWidget, IInitialize, IChainListener
 {
+    [Inject] internal PauseMenuComponent pauseMenu { private get; set; }
+
+    public void OnDependenciesInjected()
+    {
+        pauseMenu.BindWidget(this);
+    }
+
+    public void Listen(object message)
+    {
+        if (message is ButtonType)
+            pauseMenu.OnButtonClicked((ButtonType)message);
+    }
+
     internal enum HudStateMode
     {
         PauseMenu_CanMatchsmake,

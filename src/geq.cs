@@ -21,14 +21,20 @@ internal sealed class geq : NavigationService, IInputService
     }
 
     /// <summary>
-    /// The registered state of the screen it replaces is hidden (IsInteractive), then the new
-    /// screen's state is shown (GetBackground).
+    /// Nothing moves while navigation is disabled. The registered state of the screen it replaces
+    /// is hidden (IsInteractive), then the new screen's shortcut mode is applied and its state is
+    /// shown (GetBackground).
     /// </summary>
     public void ShowScreen(GuiScreens screen)
     {
+        if (!_navigationEnabled)
+            return;
         Hide(GetActiveScreen());
         _screens.Add(screen);
         _savedShortCutModes.Add(_shortCutMode);
+        IScreenState state = StateOf(screen);
+        if (state != null)
+            _shortCutMode = state.GetShortcutMode();
         Show(screen);
         _screenChanged();
     }

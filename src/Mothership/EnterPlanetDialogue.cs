@@ -1,19 +1,32 @@
+using Svelto.IoC;
+using Svelto.Tasks;
 using UnityEngine;
 
 namespace Mothership
 {
 	/// <summary>
 	/// The play screen's dialogue: one panel per screen category, the quick play and custom game
-	/// buttons with their availability, and the back button.
+	/// buttons with their availability, and the back button. Injected from the garage's scene, it
+	/// hands itself to the play screen's presenter, registers that screen and loads its game modes.
 	/// </summary>
-	internal sealed class EnterPlanetDialogue : MonoBehaviour
+	internal sealed class EnterPlanetDialogue : MonoBehaviour, IInitialize
 	{
+		[Inject] internal EnterPlanetPresenter presenter { private get; set; }
+		[Inject] internal NavigationService navigation { private get; set; }
+
 		[SerializeField] GameObject trainingPanel;
 		[SerializeField] GameObject customPanel;
 		[SerializeField] GameObject gameModePreferencesPanel;
 		[SerializeField] UIButton quickPlayButton;
 		[SerializeField] UIButton customGamesButton;
 		[SerializeField] UIButton backButton;
+
+		public void OnDependenciesInjected()
+		{
+			presenter.SetDialogue(this);
+			navigation.__n223e0aad824214415459101d(new IScreenState[] { presenter });
+			TaskRunner.Instance.Run(presenter.LoadGameModes());
+		}
 
 		internal bool IsActive()
 		{

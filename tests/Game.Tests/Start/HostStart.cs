@@ -15,9 +15,11 @@ internal sealed class HostStart : IDisposable
     internal readonly GameInstaller Root;
     internal readonly IContainer Container;
 
-    internal HostStart(int frames = 3)
+    // Objects that sceneObjects puts under the context are the scene's, injected by the root as it starts.
+    internal HostStart(int frames = 3, Action<GameObject> sceneObjects = null)
     {
         Prefabs.Give();
+        if (sceneObjects != null) sceneObjects(Context);
         GameContext context = Context.AddComponent<GameContext>();
         Root = (GameInstaller)typeof(UnityContext<GameInstaller>).GetField("_applicationRoot", Members).GetValue(context);
         Container = (IContainer)typeof(BaseInstaller).GetProperty("container", Members).GetValue(Root);
