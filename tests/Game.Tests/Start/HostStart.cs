@@ -30,8 +30,17 @@ internal sealed class HostStart : IDisposable
 
     internal static GameObject Live(string name) => GameObject.Find(name);
 
+    // Lets the requests still waiting on the shared network channel get their answers, so that
+    // stopping the schedulers does not leave the channel waiting.
+    internal static void Drain()
+    {
+        for (int i = 0; i < 120 && GuiScene.Get<System.Collections.IList>(PhotonRequestChannel.Instance, "_pending").Count > 0; i++)
+            FrameLoop.Run(1, 1f / 60f);
+    }
+
     public void Dispose()
     {
+        Drain();
         UnityEngine.Object.Destroy(Context);
         StandardSchedulers.StopSchedulers();
         foreach (GameObject go in FrameLoop.GameObjects())

@@ -67,6 +67,7 @@ public class StartTests
         }
         finally
         {
+            HostStart.Drain();
             Object.Destroy(context);
             StandardSchedulers.StopSchedulers();
             foreach (GameObject go in FrameLoop.GameObjects())
