@@ -4,9 +4,9 @@ using UnityEngine;
 /// The game mode of the current session: its type, lobby, ranked/custom flags and start time.
 /// The lobby sets it through Configure before a match; Start (ptf) records the start time and
 /// runs the routines queued for the start; ResetSession returns to the defaults. Listeners of
-/// world switches are added and removed here.
+/// world switches are added and removed here, and told when the program enters the match's world.
 /// </summary>
-internal sealed class GameModeService : gfs
+internal sealed class GameModeService : gfs, Svelto.Context.IWaitForFrameworkInitialization
 {
 	static GameModeType _gameModeType;
 	static LobbyType _lobbyType = LobbyType.None;
@@ -102,6 +102,16 @@ internal sealed class GameModeService : gfs
 	public void __nfc676a6531bd9bef153cff54(System.Action<WorldSwitchMode> callback)
 	{
 		_onWorldSwitched -= callback;
+	}
+
+	/// <summary>
+	/// The framework is up, so the program is in the match's world: a multiplayer or single-player
+	/// simulation after the game mode.
+	/// </summary>
+	public void OnFrameworkInitialized()
+	{
+		if (_onWorldSwitched != null)
+			_onWorldSwitched(IsMultiplayer() ? WorldSwitchMode.SimulationMP : WorldSwitchMode.SimulationSP);
 	}
 
 	public void ptf()
