@@ -12,6 +12,14 @@ internal sealed class IPauseGate
         _quitRequestHandler = handler;
     }
 
+    /// <summary>
+    /// Asks the handler whether quitting may go ahead now; with no handler it may.
+    /// </summary>
+    public bool IsQuitAllowed()
+    {
+        return _quitRequestHandler == null || _quitRequestHandler();
+    }
+
     public void awvf(Func<bool> handler)
     {
         if (_quitRequestHandler == handler)
