@@ -36,7 +36,7 @@ internal sealed class GameInstaller : BaseInstaller
 	protected override void BindServices()
 	{
 		container.BindSelf<SessionService>();
-		container.Bind<InputHandler>().AsSingle<PauseMenuComponent>();
+		container.Bind<InputHandler>().AsSingle<KeyboardInputHandler>();
 		container.Bind<ScoreTracker>().AsSingle<ScoreTrackerImpl>();
 		container.Bind<Svelto.ServiceLayer.IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
 		container.Bind<PlayerContext>().AsSingle<PlayerContextImpl>();
@@ -93,8 +93,7 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<RobotInfoPresenter>();
 		container.Bind<INavigationService>().AsSingle<WorldModeService>();
 		container.Bind<CubeTypeSelector>().AsSingle<CubeTypeSelectorImpl>();
-		// The pause menu is the InputHandler: its widget reaches the same instance.
-		container.Bind<PauseMenuComponent>().AsInstance((PauseMenuComponent) container.Build<InputHandler>());
+		container.BindSelf<PauseMenuComponent>();
 		container.BindSelf<MothershipTutorialMediator>();
 		container.BindSelf<EnterPlanetPresenter>();
 		container.BindSelf<BattleStatsPresenter>();
@@ -219,9 +218,9 @@ internal sealed class GameInstaller : BaseInstaller
 		_AddEngine(votingEngine);
 		// The battle's screens, shown when the stats or the voting after the battle are navigated to.
 		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<BattleStatsPresenter>(), votingEngine });
-		// The custom game and tutorial screens; the pause menu is the InputHandler, and the play screen
-		// is registered by its dialogue (EnterPlanetDialogue), which comes with the garage's scene.
-		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<CustomGameScreenPresenter>(), container.Build<MothershipTutorialMediator>() });
+		// The custom game, pause and tutorial screens; the play screen is registered by its dialogue
+		// (EnterPlanetDialogue), which comes with the garage's scene.
+		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<CustomGameScreenPresenter>(), container.Build<PauseMenuComponent>(), container.Build<MothershipTutorialMediator>() });
 	}
 
 	protected override void AddEnginesAndComponents()
