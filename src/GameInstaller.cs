@@ -218,6 +218,9 @@ internal sealed class GameInstaller : BaseInstaller
 		_AddEngine(votingEngine);
 		// The battle's screens, shown when the stats or the voting after the battle are navigated to.
 		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<BattleStatsPresenter>(), votingEngine });
+		// The custom game, pause and tutorial screens; the play screen is registered by its dialogue
+		// (EnterPlanetDialogue), which comes with the garage's scene.
+		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<CustomGameScreenPresenter>(), container.Build<PauseMenuComponent>(), container.Build<MothershipTutorialMediator>() });
 	}
 
 	protected override void AddEnginesAndComponents()

@@ -15,9 +15,11 @@ internal sealed class HostStart : IDisposable
     internal readonly GameInstaller Root;
     internal readonly IContainer Container;
 
-    internal HostStart(int frames = 3)
+    // Objects that sceneObjects puts under the context are the scene's, injected by the root as it starts.
+    internal HostStart(int frames = 3, Action<GameObject> sceneObjects = null)
     {
         Prefabs.Give();
+        if (sceneObjects != null) sceneObjects(Context);
         GameContext context = Context.AddComponent<GameContext>();
         Root = (GameInstaller)typeof(UnityContext<GameInstaller>).GetField("_applicationRoot", Members).GetValue(context);
         Container = (IContainer)typeof(BaseInstaller).GetProperty("container", Members).GetValue(Root);
@@ -28,8 +30,17 @@ internal sealed class HostStart : IDisposable
 
     internal static GameObject Live(string name) => GameObject.Find(name);
 
+    // Lets the requests still waiting on the shared network channel get their answers, so that
+    // stopping the schedulers does not leave the channel waiting.
+    internal static void Drain()
+    {
+        for (int i = 0; i < 120 && GuiScene.Get<System.Collections.IList>(PhotonRequestChannel.Instance, "_pending").Count > 0; i++)
+            FrameLoop.Run(1, 1f / 60f);
+    }
+
     public void Dispose()
     {
+        Drain();
         UnityEngine.Object.Destroy(Context);
         StandardSchedulers.StopSchedulers();
         foreach (GameObject go in FrameLoop.GameObjects())
