@@ -1060,7 +1060,7 @@ abstract class BaseInstaller:
 
         Simulation.Hardware.Cosmetic.ExhaustEffectEngine exhaustEffectEngine = new Simulation.Hardware.Cosmetic.ExhaustEffectEngine();
         _AddEngine(exhaustEffectEngine);
-        Simulation.Hardware.MachineMotorDetectionEngine machineMotorDetectionEngine = new Simulation.Hardware.MachineMotorDetectionEngine();
+        Simulation.Hardware.MachineMotorDetectionEngine machineMotorDetectionEngine = new Simulation.Hardware.MachineMotorDetectionEngine(container.Build<InputProvider>(), container.Build<ConfigData>());
         _AddEngine(machineMotorDetectionEngine);
 
         hm queueEngine = new hm(eventQueue);
