@@ -1226,6 +1226,7 @@ abstract class BaseInstaller:
         container.Inject(new WeaponViewInitializer());
         _consoleCommandRegistrar = container.Inject(new ConsoleCommandRegistrar());
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(_consoleCommandRegistrar);
+        _frameworkDestructionNotifier.AddFrameworkDestructionListener(container.Inject(new CommandRegistrationInitializer()));
         _loggingTask = container.Build<LoggingTask>();
         _frameworkDestructionNotifier.AddFrameworkDestructionListener((IWaitForFrameworkDestruction) _loggingTask);
         _lifecycleListener = container.Inject(new caa());

@@ -30,6 +30,21 @@ internal sealed class ConsoleRegistry
     }
 
     /// <summary>
+    /// Runs a typed line: its first word names the command, the words after it are the arguments,
+    /// handed to the handler as one text. An unknown name, or a number of arguments outside the
+    /// command's limits, is refused (false) without calling the handler; otherwise the handler's
+    /// answer is returned.
+    /// </summary>
+    public bool RunCommand(string line)
+    {
+        string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        ChatCommand command;
+        if (words.Length == 0 || !_commands.TryGetValue(words[0], out command) || words.Length - 1 < command.minArguments || words.Length - 1 > command.maxArguments)
+            return false;
+        return command.handler(string.Join(" ", words, 1, words.Length - 1));
+    }
+
+    /// <summary>
     /// The target is the platform id, optionally followed by the friend id; a missing part comes
     /// back empty, never null.
     /// </summary>

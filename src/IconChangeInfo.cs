@@ -1,6 +1,13 @@
 /// <summary>
-/// A change of a notification icon, as the notification observable sends it.
+/// A notification, as the notification observable sends it to the notifications box (whose icon
+/// then changes): its text.
 /// </summary>
 internal sealed class IconChangeInfo
 {
+    public readonly string text;
+
+    public IconChangeInfo(string text)
+    {
+        this.text = text;
+    }
 }

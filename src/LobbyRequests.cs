@@ -48,3 +48,10 @@ internal interface UserStatusRequest : IServiceRequest<UserStatusData>, IAnswerO
 internal interface JoinRequestService : IServiceRequest<JoinRequest>, IAnswerOnComplete
 {
 }
+
+/// <summary>
+/// Invites a player into the local player's party: the invite's parameters are injected.
+/// </summary>
+internal interface LobbyInviteRequest : IServiceRequest<System.Collections.Generic.Dictionary<byte, object>>
+{
+}

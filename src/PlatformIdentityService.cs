@@ -1,19 +1,20 @@
+using Steamworks;
+using UnityEngine;
+
 /// <summary>
-/// The local player's identity on the platform: the friend id and the hardware id, empty (nothing
-/// in the game hands them in).
+/// The local player's identity on the platform, while the platform runs: the platform user's id
+/// (the friend id) and the id of this device (the hardware id). Both are empty while the platform
+/// does not run.
 /// </summary>
 internal sealed class PlatformIdentityService
 {
-    string _friendId = string.Empty;
-    string _hardwareId = string.Empty;
-
     public string GetFriendId()
     {
-        return _friendId;
+        return SteamAPI.IsSteamRunning() ? SteamUser.GetSteamID().ToString() : string.Empty;
     }
 
     public string GetHardwareId()
     {
-        return _hardwareId;
+        return SteamAPI.IsSteamRunning() ? SystemInfo.deviceUniqueIdentifier : string.Empty;
     }
 }

@@ -78,6 +78,8 @@ internal class ServiceRequestFactoryImpl : ServiceRequestFactory
         AddRelation<ServiceRequest, ClanInvitesRequest>();
         AddRelation<InviteByPlatformIdService, InviteByPlatformIdRequest>();
         AddRelation<InviteFriendRequest, InviteFriendRequestImpl>();
+        AddRelation<LobbyInviteRequest, LobbyInviteRequestImpl>();
+        AddRelation<fww, SetNicknameRequest>();
         AddRelation<ServiceRequestBase2, ServiceRequestHandler>();
         AddRelation<ServiceRequestBaseWithAnswer, SetAnswerServiceRequest>();
         AddRelation<ServiceLayer.WeaponUpgradeDataRequest, ServiceLayer.WeaponUpgradeDataRequestImpl>();

@@ -15,9 +15,10 @@ internal sealed class HostStart : IDisposable
     internal readonly GameInstaller Root;
     internal readonly IContainer Container;
 
-    internal HostStart(int frames = 3)
+    internal HostStart(int frames = 3, Action<GameObject> sceneObjects = null)
     {
         Prefabs.Give();
+        if (sceneObjects != null) sceneObjects(Context);
         GameContext context = Context.AddComponent<GameContext>();
         Root = (GameInstaller)typeof(UnityContext<GameInstaller>).GetField("_applicationRoot", Members).GetValue(context);
         Container = (IContainer)typeof(BaseInstaller).GetProperty("container", Members).GetValue(Root);
