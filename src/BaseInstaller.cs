@@ -158,6 +158,10 @@ abstract class BaseInstaller:
                        foreach (var component in transform.GetComponentsInChildren<MonoBehaviour>(true))
                            if (component != null)
                                ((IUnityContextHierarchyChangedListener) this).OnMonobehaviourAdded(component);
+        // The scene's notifications boxes get their controllers.
+        NotificationsBoxInitializer boxInitializer = container.Inject(new NotificationsBoxInitializer());
+        foreach (var box in transform.GetComponentsInChildren<Mothership.GUI.Social.NotificationsBoxView>(true))
+            boxInitializer.BuildNotificationsBox(box.gameObject, container);
 
         // The entity factory is generated once and reused for every holder in the loop.
         var holders = contextHolder.GetComponentsInChildren<IEntityDescriptorHolder>();

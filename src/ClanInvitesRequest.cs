@@ -1,13 +1,13 @@
+using System.Collections.Generic;
 using ExitGames.Client.Photon;
 using SocialServiceLayer.Photon;
 
 /// <summary>
-/// Fetches the player's clan invites from the social server, one header each. Once loaded, later
-/// requests answer from the loaded headers unless a refresh is forced.
+/// Fetches the player's clan invites from the social server, one header each, kept in the client
+/// cache by clan name. Once loaded, later requests answer from the cache unless a refresh is forced.
 /// </summary>
 internal sealed class ClanInvitesRequest : RequestBase<HeaderDto[]>, ServiceRequest
 {
-	static HeaderDto[] _headers;
 	static bool _loaded;
 
 	bool _forceRefresh;
@@ -36,7 +36,7 @@ internal sealed class ClanInvitesRequest : RequestBase<HeaderDto[]>, ServiceRequ
 		if (_loaded == false || _forceRefresh)
 			base.Execute();
 		else if (GetAnswer() != null && GetAnswer().succeed != null)
-			GetAnswer().succeed(_headers);
+			GetAnswer().succeed(new List<HeaderDto>(ClientCache.ItemsByKey.Values).ToArray());
 	}
 
 	protected override byte GetOperationCode()
@@ -53,9 +53,13 @@ internal sealed class ClanInvitesRequest : RequestBase<HeaderDto[]>, ServiceRequ
 	{
 		object[] invites = (object[])response.Parameters[(byte)SocialParameterCode.Clans];
 		HeaderDto[] headers = new HeaderDto[invites.Length];
+		ClientCache.ItemsByKey = new Dictionary<string, HeaderDto>();
 		for (int i = 0; i < headers.Length; i++)
-			headers[i] = new HeaderDto();
-		_headers = headers;
+		{
+			Hashtable invite = (Hashtable)invites[i];
+			headers[i] = new HeaderDto((string)invite[(byte)SocialParameterCode.Guid], (string)invite[(byte)SocialParameterCode.ClanName]);
+			ClientCache.ItemsByKey[headers[i].clanName] = headers[i];
+		}
 		_loaded = true;
 		return headers;
 	}

@@ -165,6 +165,10 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<FrameDispatcher>();
 		container.BindSelf<PreviewCameraController>();
 		container.BindSelf<SocialService>();
+		container.BindSelf<PartyInviteBinder>();
+		container.BindSelf<JoinGroupTabComponent>();
+		container.BindSelf<RoboPassViewFactory>();
+		container.BindSelf<DataListProvider>();
 		container.BindSelf<Simulation.Factions.ActionHandler>();
 		container.BindSelf<gzs>();
 		container.BindSelf<cqe>();

@@ -118,8 +118,8 @@ public class ServerLobbyEventTests
     [Fact]
     public void ClanInviteCancelledEventDropsTheNamedInvite()
     {
-        var kept = new HeaderDto();
-        ClientCache.ItemsByKey = new Dictionary<string, HeaderDto> { { "gone", new HeaderDto() }, { "kept", kept } };
+        var kept = new HeaderDto("1", "kept");
+        ClientCache.ItemsByKey = new Dictionary<string, HeaderDto> { { "gone", new HeaderDto("2", "gone") }, { "kept", kept } };
         try
         {
             var heard = Heard<bnx, HeaderDto[]>(new EventData { Parameters = new Dictionary<byte, object> { { 31, "gone" } } });

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ExitGames.Client.Photon;
 using Svelto.Command;
 using Svelto.IoC;
@@ -24,7 +25,7 @@ public class ServerSocialTests
         container.Build<SocialService>().dataPosted += d => published = d;
                 PhotonPeer peer = ServerPhoton.Peer;
         peer.RegisterAnswer((byte)SocialServiceLayer.Photon.SocialOperationCode.GetClanInvites,
-            new OperationResponse { Parameters = new Dictionary<byte, object> { { (byte)SocialServiceLayer.Photon.SocialParameterCode.Clans, new object[invites] } } });
+            new OperationResponse { Parameters = new Dictionary<byte, object> { { (byte)SocialServiceLayer.Photon.SocialParameterCode.Clans, Enumerable.Range(0, invites).Select(i => (object)new Hashtable { { (byte)31, "c" + i } }).ToArray() } } });
         try
         {
             ServerPhoton.Answer((byte)WebServicesOperationCode.SocialUpdate, new Dictionary<byte, object>(),
@@ -38,6 +39,7 @@ public class ServerSocialTests
         {
             peer.RemoveAnswer((byte)SocialServiceLayer.Photon.SocialOperationCode.GetClanInvites);
             new ClanInvitesRequest().SetLoaded(false);
+            ClientCache.ItemsByKey = null;
         }
     }
 }
