@@ -33,6 +33,7 @@ public class SocialNotificationsTests
         UILabel listed = null;
         object[] invites = { new Hashtable { { (byte)0, "c1" }, { (byte)31, "Wolves" } }, new Hashtable { { (byte)0, "c2" }, { (byte)31, "Bears" } } };
         ServerPhoton.Peer.RegisterAnswer((byte)SocialOperationCode.GetClanInvites, new OperationResponse { Parameters = new Dictionary<byte, object> { { 42, invites } } });
+        new ClanInvitesRequest().SetLoaded(false);
         try
         {
             using HostStart start = new HostStart(3, scene => listed = Box(scene, NotificationsBoxType.Clan));

@@ -28,6 +28,7 @@ public class NetworkEventTests : IDisposable
         ServerPhoton.Peer.RemoveAnswer((byte)WebServicesOperationCode.Quitter);
         _start.Dispose();
         new GameModeService().ResetSession();
+        new GameModeSelectionRequestImpl().Initialize();
         ClientCache.store = new ClientStore();
     }
 
