@@ -27,5 +27,9 @@ namespace RCNetwork.Events
         SpawnBases,
         TargetDetected,
         ToggleState,
+        // Sent by the game server to the engines that report them: a machine's damage state and
+        // a team base's capture progress.
+        MachineDamaged,
+        CaptureProgress,
     }
 }
