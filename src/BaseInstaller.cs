@@ -158,6 +158,10 @@ abstract class BaseInstaller:
                        foreach (var component in transform.GetComponentsInChildren<MonoBehaviour>(true))
                            if (component != null)
                                ((IUnityContextHierarchyChangedListener) this).OnMonobehaviourAdded(component);
+        // The scene's notifications boxes get their controllers.
+        NotificationsBoxInitializer boxInitializer = container.Inject(new NotificationsBoxInitializer());
+        foreach (var box in transform.GetComponentsInChildren<Mothership.GUI.Social.NotificationsBoxView>(true))
+            boxInitializer.BuildNotificationsBox(box.gameObject, container);
 
         // The entity factory is generated once and reused for every holder in the loop.
         var holders = contextHolder.GetComponentsInChildren<IEntityDescriptorHolder>();
@@ -1227,6 +1231,7 @@ abstract class BaseInstaller:
         container.Inject(new WeaponViewInitializer());
         _consoleCommandRegistrar = container.Inject(new ConsoleCommandRegistrar());
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(_consoleCommandRegistrar);
+        _frameworkDestructionNotifier.AddFrameworkDestructionListener(container.Inject(new CommandRegistrationInitializer()));
         _loggingTask = container.Build<LoggingTask>();
         _frameworkDestructionNotifier.AddFrameworkDestructionListener((IWaitForFrameworkDestruction) _loggingTask);
         _lifecycleListener = container.Inject(new caa());
