@@ -3,15 +3,17 @@ using UnityEngine;
 namespace Simulation.Hardware
 {
 	/// <summary>
-	/// On a machine's root object: who owns the machine, its team and its body. The machine's id is
-	/// the id the root builds its entity under, the object's instance id.
+	/// On a machine's root object: who owns the machine, its team, its body and whether it can be
+	/// seen. The machine's id is the id the root builds its entity under, the object's instance id.
 	/// </summary>
-	internal sealed class MachineOwnerImplementor : MonoBehaviour, IMachineOwnerComponent, IOwnerTeamIdComponent, IRigidBodyComponent
+	internal sealed class MachineImplementor : MonoBehaviour, IMachineOwnerComponent, IOwnerTeamIdComponent, IRigidBodyComponent, IMachineVisibilityComponent
 	{
 		/// <summary>Set in the inspector: the local player's machine.</summary>
 		public bool localPlayer;
 		/// <summary>Set in the inspector: a machine the AI drives.</summary>
 		public bool aiControlled;
+		/// <summary>Set in the inspector: whether the machine can be seen.</summary>
+		public bool visible = true;
 		[SerializeField] int _teamId;
 
 		public bool ownedByMe
@@ -38,6 +40,11 @@ namespace Simulation.Hardware
 		public Rigidbody rb
 		{
 			get { return GetComponent<Rigidbody>(); }
+		}
+
+		public bool isVisible
+		{
+			get { return visible; }
 		}
 	}
 }
