@@ -1064,7 +1064,7 @@ abstract class BaseInstaller:
 
         Simulation.Hardware.Cosmetic.ExhaustEffectEngine exhaustEffectEngine = new Simulation.Hardware.Cosmetic.ExhaustEffectEngine();
         _AddEngine(exhaustEffectEngine);
-        Simulation.Hardware.MachineMotorDetectionEngine machineMotorDetectionEngine = new Simulation.Hardware.MachineMotorDetectionEngine(container.Build<InputProvider>(), container.Build<ConfigData>());
+        Simulation.Hardware.MachineMotorDetectionEngine machineMotorDetectionEngine = container.Inject(new Simulation.Hardware.MachineMotorDetectionEngine());
         _AddEngine(machineMotorDetectionEngine);
 
         hm queueEngine = new hm(eventQueue);

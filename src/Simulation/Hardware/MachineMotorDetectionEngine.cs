@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Svelto.ECS;
+using Svelto.IoC;
 using Svelto.Tasks;
 using UnityEngine;
 
@@ -13,15 +14,10 @@ namespace Simulation.Hardware
     /// </summary>
     internal sealed class MachineMotorDetectionEngine : SingleEntityViewEngine<MachineOwnerView>
     {
-        readonly InputProvider _inputProvider;
-        readonly ConfigData _config;
         readonly HashSet<int> _machines = new HashSet<int>();
 
-        public MachineMotorDetectionEngine(InputProvider inputProvider, ConfigData config)
-        {
-            _inputProvider = inputProvider;
-            _config = config;
-        }
+        [Inject] internal InputProvider inputProvider { private get; set; }
+        [Inject] internal ConfigData config { private get; set; }
 
         protected override void Add(MachineOwnerView machine)
         {
@@ -34,8 +30,8 @@ namespace Simulation.Hardware
             IDefinitionProvider input = body.GetComponent<IDefinitionProvider>();
             DataDefinition data = input != null ? input.GetDefinition() : null;
             CubeMechLegDriver driver = machine.machineOwner.ownedByMe
-                ? new CubeMechLegDriver(body, _config, data, _inputProvider)
-                : new CubeMechLegDriver(body, _config, data);
+                ? new CubeMechLegDriver(body, config, data, inputProvider)
+                : new CubeMechLegDriver(body, config, data);
             for (int i = 0; i < legs.Length; i++)
                 driver.__ndeb19da4e21a2369e80cb256(legs[i]);
             driver.EnterActiveMode();
