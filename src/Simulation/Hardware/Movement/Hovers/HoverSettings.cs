@@ -6,7 +6,8 @@ namespace Simulation.Hardware.Movement.Hovers
 	/// <summary>
 	/// The hover settings of a machine (strengths, speeds and heights set on the machine) and the
 	/// values the hover engine works out for it each physics tick. As the machine's hover stats,
-	/// the count of enabled hovers and the movement values averaged from them replace the set ones.
+	/// the count of enabled hovers and the movement values averaged from them replace the set ones,
+	/// and the carry, mass per hover, power ratio and highest hover height are kept as worked out.
 	/// </summary>
 	internal sealed class HoverSettings : MonoBehaviour, IHoverStatsComponent
 	{
@@ -32,6 +33,8 @@ namespace Simulation.Hardware.Movement.Hovers
 		[SerializeField] bool compassAndCoolControlStyle;
 		// Armour tanking takes off the share of strength that the machine's lost hovers carried.
 		[SerializeField] float armourTankingStrength = 1f;
+		// The power the machine has for its hovers; against its mass it gives the power ratio.
+		[SerializeField] float power;
 
 		float _maxHoverableHeight;
 		float _minHoverableHeight;
@@ -46,6 +49,10 @@ namespace Simulation.Hardware.Movement.Hovers
 		float _currentSpeedSqr;
 		bool _armourTanking;
 		bool _statsDirty;
+		float _carryMass;
+		float _massPerPart;
+		float _powerRatio;
+		float _maxHoverHeight;
 
 		internal int GetHoverCount() { return hoverCount; }
 		internal float GetHoverHeight() { return hoverHeight; }
@@ -95,16 +102,15 @@ namespace Simulation.Hardware.Movement.Hovers
 		public void __n74ad228b091239a7720792fa(bool dirty) { _statsDirty = dirty; }
 		public int __n6fa52993a238e78f2c63306a() { return hoverCount; }
 		public void __n3df87b8ad648e125940499d0(int partCount) { hoverCount = partCount; }
-		public void __nb1a057a77277f287295824de(float carryMass) { }
-		public void __nbd11d9ef06064886bc3c03c9(float massPerPart) { }
-		// Nothing in this part of the program gives the machine's power, so the power ratio is 0.
-		public float __n2b8e8bca5330bede7c646a86() { return 0f; }
-		public void __n4d4c6ffee089573589dec17e(float powerRatio) { }
+		public void __nb1a057a77277f287295824de(float carryMass) { _carryMass = carryMass; }
+		public void __nbd11d9ef06064886bc3c03c9(float massPerPart) { _massPerPart = massPerPart; }
+		public float __n2b8e8bca5330bede7c646a86() { return power; }
+		public void __n4d4c6ffee089573589dec17e(float powerRatio) { _powerRatio = powerRatio; }
 		public void __ncdfb49e2f0a7b5c9e68f48ca(float heightChangeSpeed) { climbSpeed = heightChangeSpeed; }
 		public void __nb203a658e71929fd70b1b76e(float acceleration) { this.acceleration = acceleration; }
 		public void __n9d5dbe1c8f77795feb10e117(float turnTorque) { turnSpeed = turnTorque; }
 		public void __n6d5d4ae3b869d62617f06172(float maxAngularVelocity) { maxTurnSpeed = maxAngularVelocity; }
-		public void __n6c30d021b0227ecc3d366a44(float maxHoverHeight) { }
+		public void __n6c30d021b0227ecc3d366a44(float maxHoverHeight) { _maxHoverHeight = maxHoverHeight; }
 		public void __nc0902af22910ea21530a68bd(float hoverHeight) { this.hoverHeight = hoverHeight; }
 		// Lateral damping is the brake against sideways and forwards drift.
 		public void __ndffda3c0ae46a8f2a53805ab(float lateralDamping) { brakeStrength = lateralDamping; }
