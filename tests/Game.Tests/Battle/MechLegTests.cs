@@ -8,17 +8,6 @@ using Xunit;
 
 public class MechLegTests
 {
-    sealed class LeggedMachineDescriptor : GenericEntityDescriptor<MachineOwnerView> { }
-
-    sealed class Hull : MonoBehaviour, IMachineOwnerComponent, IRigidBodyComponent
-    {
-        public bool ownedByMe { get { return true; } }
-        public bool ownedByAi { get { return false; } }
-        public int ownerMachineId { get { return 0; } }
-        public int ownerTeamId { get { return 0; } }
-        public Rigidbody rb { get { return GetComponent<Rigidbody>(); } }
-    }
-
     [Fact]
     public void AMachinesLegsAreDrivenByItsInputEachStepAndLoopTheirSoundUntilItIsRemoved()
     {
@@ -27,7 +16,7 @@ public class MechLegTests
         int before = EventManager.Instance.PostedCount;
         using BattleScene scene = new BattleScene(context =>
         {
-            machine = BattleScene.Add(context, "machine", typeof(GenericEntityDescriptorHolder<LeggedMachineDescriptor>), typeof(Rigidbody), typeof(ControlVectors), typeof(Hull));
+            machine = MachineScene.Machine(context);
             machine.GetComponent<ControlVectors>().GetDefinition().forwardAxis = 1f;
             center = BattleScene.Add(machine, "center", typeof(MachineCenter));
             leg = BattleScene.Add(machine, "leg", typeof(CubeMechLeg), typeof(CubeLeg)).GetComponent<CubeMechLeg>();
