@@ -2,8 +2,6 @@ using EventSystem.DataStructures;
 using Simulation.BattleArena;
 using Simulation.GraphicsSettings.Entities;
 using Simulation.GraphicsSettings.Implementors;
-using Simulation.Hardware;
-using Simulation.Hardware.Movement;
 using Simulation.Hardware.Movement.Hovers;
 using Svelto.ECS;
 using UnityEngine;
