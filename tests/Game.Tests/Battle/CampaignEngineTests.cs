@@ -1,11 +1,11 @@
 using Simulation.SinglePlayerCampaign.DataTypes;
-using SinglePlayerCampaign.Simulation.Components;
 using Svelto.ECS;
-using UnityEngine;
 using Xunit;
 
+// The campaign entity as the program would build it (CampaignEntityDescriptor, id 207), through the program's start.
 public class CampaignEngineTests
 {
+    // An enemy weapon: no part of the program builds a weapon's state view yet, so the test gives its two components.
     sealed class Weapon : HealthComponent, IDamageModifiers
     {
         public bool affected = true;
@@ -30,61 +30,50 @@ public class CampaignEngineTests
         public float powerUpgradeDamageMultiplier { get; set; }
     }
 
-    sealed class Campaign : ICampaignDifficultyComponent, ICounterComponent, CampaignTimerData
+    static CampaignImplementor Campaign()
     {
-        public float initialBoost = 0.2f;
-        public CampaignDifficulty GetCampaignDifficulty() { return new CampaignDifficulty(new CampaignDifficultySettings(new EnemyDifficultySettings(initialBoost, 0.05f))); }
-        public DispatchOnSet<int> counterValue { get; } = new DispatchOnSet<int> { value = 4 };
-        public int maxValue { get; set; }
-        public float time;
-        public readonly DispatchOnSet<bool> running = new DispatchOnSet<bool>();
-        public float __n12f30e7ce60e0a16c1aa3de6() { return time; }
-        public void __nf7349f2aa218f440f13fbe8b(float value) { time = value; }
-        public DispatchOnSet<bool> __n850bb1a077952b2ef2b47236() { return running; }
+        return new CampaignImplementor(207, new CampaignDifficulty(new CampaignDifficultySettings(new EnemyDifficultySettings(0.2f, 0.05f))));
     }
 
     [Fact]
-    public void AffectedWeaponsWaitForDifficultyAndWaveThenTakeTheirDamageScaleOnce()
+    public void AffectedWeaponsWaitForTheCampaignThenTakeTheDamageScaleOfItsWaveOnce()
     {
-        using BattleRoot battle = new BattleRoot(new CampaignDifficultyEngine());
+        using BattleScene scene = new BattleScene();
+        IEntityFactory factory = scene.Build<IEntityFactory>();
         Weapon early = new Weapon(), unaffected = new Weapon { affected = false }, late = new Weapon();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(StateView)), early);
-        battle.factory.BuildEntity(2, BattleRoot.Views(typeof(StateView)), unaffected);
-        Campaign campaign = new Campaign();
-        battle.factory.BuildEntity(3, BattleRoot.Views(typeof(SinglePlayerDifficultyEntityView)), campaign);
-        BattleRoot.Run(1);
+        factory.BuildEntity<GameEntityDescriptor>(9001, early);
+        factory.BuildEntity<GameEntityDescriptor>(9002, unaffected);
+        BattleScene.Run(1);
         Assert.Equal(-1f, early.campaignDifficultyFactor);
 
-        battle.factory.BuildEntity(4, BattleRoot.Views(typeof(CampaignCounterEntityView)), campaign);
-        BattleRoot.Run(1);
+        CampaignImplementor campaign = Campaign();
+        campaign.counterValue.value = 4;
+        factory.BuildEntity<CampaignEntityDescriptor>(207, campaign);
+        BattleScene.Run(1);
         Assert.Equal(1.4f, early.campaignDifficultyFactor, 5);
         Assert.Equal(-1f, unaffected.campaignDifficultyFactor);
 
         campaign.counterValue.value = 10;
-        campaign.initialBoost = -2f;
-        battle.factory.BuildEntity(5, BattleRoot.Views(typeof(StateView)), late);
-        BattleRoot.Run(1);
+        factory.BuildEntity<GameEntityDescriptor>(9003, late);
+        BattleScene.Run(1);
         Assert.Equal(1.4f, early.campaignDifficultyFactor, 5);
-        Assert.Equal(-1f, late.campaignDifficultyFactor);
-        campaign.initialBoost = 0f;
-        battle.factory.BuildEntity(6, BattleRoot.Views(typeof(CampaignCounterEntityView)), campaign);
-        BattleRoot.Run(1);
-        Assert.Equal(1.5f, late.campaignDifficultyFactor, 5);
+        Assert.Equal(1.7f, late.campaignDifficultyFactor, 5);
     }
 
     [Fact]
     public void TheCampaignTimerCountsFrameTimeOnlyWhileRunning()
     {
-        using BattleRoot battle = new BattleRoot(new CampaignTimerEngine());
-        Campaign campaign = new Campaign { time = 12.5f };
-        battle.factory.BuildEntity(207, BattleRoot.Views(typeof(CampaignTimerView)), campaign);
-        BattleRoot.Run(2);
-        Assert.Equal(12.5f, campaign.time);
-        campaign.running.value = true;
-        BattleRoot.Run(3);
-        Assert.Equal(12.5f + 4 * 0.02f, campaign.time, 4);
-        campaign.running.value = false;
-        BattleRoot.Run(2);
-        Assert.Equal(12.5f + 4 * 0.02f, campaign.time, 4);
+        using BattleScene scene = new BattleScene();
+        CampaignImplementor campaign = Campaign();
+        campaign.__nf7349f2aa218f440f13fbe8b(12.5f);
+        scene.Build<IEntityFactory>().BuildEntity<CampaignEntityDescriptor>(207, campaign);
+        BattleScene.Run(2);
+        Assert.Equal(12.5f, campaign.__n12f30e7ce60e0a16c1aa3de6());
+        campaign.__n850bb1a077952b2ef2b47236().value = true;
+        BattleScene.Run(3);
+        Assert.Equal(12.5f + 4 * 0.02f, campaign.__n12f30e7ce60e0a16c1aa3de6(), 4);
+        campaign.__n850bb1a077952b2ef2b47236().value = false;
+        BattleScene.Run(2);
+        Assert.Equal(12.5f + 4 * 0.02f, campaign.__n12f30e7ce60e0a16c1aa3de6(), 4);
     }
 }
