@@ -3,161 +3,88 @@ using System.Collections.Generic;
 using System.Linq;
 using EventSystem.DataStructures;
 using RCNetwork.Events;
-using Svelto.Command;
-using Svelto.Command.Dispatcher;
-using Svelto.Context;
+using Simulation.GraphicsSettings.Entities;
+using Simulation.GraphicsSettings.Implementors;
 using Svelto.ECS;
-using Svelto.ECS.Schedulers.Unity;
-using Svelto.IoC;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
+// The voting screen after a battle, as its scene carries it (a window, three robot widgets on the pedestal and
+// three vote buttons, the map), through the program as host/ starts it.
 public class VotingAfterBattleEngineTests : IDisposable
 {
-    sealed class Window : IVotingAfterBattleMainWindowComponent, IVotingAfterBattleRefreshComponent
-    {
-        public int pedestal, refreshes;
-        public DispatchOnChange<bool> confirmButtonPressed { get; } = new DispatchOnChange<bool>(1);
-        public DispatchOnChange<bool> active { get; } = new DispatchOnChange<bool>(1);
-        public DispatchOnSet<bool> victory { get; } = new DispatchOnSet<bool>(1);
-        public DispatchOnSet<int> numWidgetShowAnimationsEnded { get; } = new DispatchOnSet<int>(1);
-        public int numPlayersOnPedestal { set { pedestal = value; } }
-        public void Refresh() { refreshes++; }
-    }
-
-    sealed class Robot : IVotingAfterBattleRobotWidgetComponent
-    {
-        public Robot(int position) { PedestalPosition = position; }
-        public int PedestalPosition { get; }
-        public DispatchOnSet<bool> Active { get; } = new DispatchOnSet<bool>();
-        public DispatchOnSet<string> PlayerName { get; } = new DispatchOnSet<string>();
-        public DispatchOnSet<string> DisplayName { get; } = new DispatchOnSet<string>();
-        public DispatchOnSet<int> NumPlayersOnPedestal { get; } = new DispatchOnSet<int>();
-        public DispatchOnSet<bool> IsMe { get; } = new DispatchOnSet<bool>();
-        public DispatchOnSet<bool> IsMyTeam { get; } = new DispatchOnSet<bool>();
-        public DispatchOnSet<string> ThresholdUpdated { get; } = new DispatchOnSet<string>();
-        public DispatchOnSet<bool> ShowAnimationEnded { get; } = new DispatchOnSet<bool>();
-    }
-
-    sealed class Vote : IVotingAfterBattleRobotVoteComponent
-    {
-        public Vote(int id, int robotId, VoteType type, GameObject prefab)
-        {
-            RobotWidgetID = robotId; Type = type; ReceiveVoteParticlePrefab = prefab;
-            ButtonPressed = new DispatchOnChange<bool>(id);
-            ThresholdReached = new DispatchOnChange<string>(id);
-            ButtonEnabled.value = true;
-        }
-        public int RobotWidgetID { get; }
-        public DispatchOnChange<bool> ButtonPressed { get; }
-        public DispatchOnSet<bool> ButtonEnabled { get; } = new DispatchOnSet<bool>();
-        public DispatchOnSet<int> CountUpdated { get; } = new DispatchOnSet<int>();
-        public DispatchOnChange<string> ThresholdReached { get; }
-        public GameObject ReceiveVoteParticlePrefab { get; }
-        public VoteType Type { get; }
-    }
-
-    sealed class MapState : IMapVisibilityState
-    {
-        public MapState() { mapVisibility.value = MapVisibility.Poor; }
-        public DispatchOnSet<MapVisibility> mapVisibility { get; } = new DispatchOnSet<MapVisibility>();
-        public bool isDefaultVisibility { get; set; }
-    }
-
-    // Nothing in the program implements IMusicPresenter yet.
-    sealed class Music : IMusicPresenter
-    {
-        public int detached;
-        public void Attach(MusicManagerView view) { }
-        public void Detach() { detached++; }
-    }
-
-    // The votes sent to the game server: the player's name and the change of the count.
-    List<string> SentVotes()
-    {
-        return ServerPhoton.Raised(_container.Build<IConnectionHandler>(), NetworkEvent.UpdateVotingAfterBattle).ConvertAll(content =>
-        {
-            var reader = new System.IO.BinaryReader(new System.IO.MemoryStream((byte[])content));
-            return reader.ReadString() + " " + reader.ReadInt32();
-        });
-    }
-
-    readonly HashSet<GameObject> _before = new HashSet<GameObject>(Object.FindObjectsOfType<GameObject>());
-    readonly IoCContainer _container = new IoCContainer();
-    readonly EnginesRoot _root = new EnginesRoot(new UnitySumbmissionEntityViewScheduler());
-    readonly Window _window = new Window();
-    readonly MapState _map = new MapState();
-    readonly Music _music = new Music();
     readonly GameObject _prefab = new GameObject("vote particle");
-    readonly Robot[] _robots;
-    readonly Vote[] _votes;
-    readonly VotingAfterBattleEngine _engine;
+    readonly BattleScene _scene;
+    VotingAfterBattleMainWindowImplementor _window;
+    MapSettingsImplementor _map;
+    readonly VotingAfterBattleRobotWidgetImplementor[] _robots = new VotingAfterBattleRobotWidgetImplementor[3];
+    readonly VotingAfterBattleRobotVoteImplementor[] _votes = new VotingAfterBattleRobotVoteImplementor[3];
 
     public VotingAfterBattleEngineTests()
     {
-        _container.BindSelf<EventBroadcasterService>();
-        _container.BindSelf<FrameworkEventBus>();
-        _container.BindSelf<HintEventObservable>();
-        _container.BindSelf<IPlayerIdentityMap>();
-        _container.BindSelf<WeaponRosterObservable>();
-        _container.BindSelf<InventoryObserver>();
-        _container.BindSelf<GameModeService>();
-        _container.BindSelf<BattleInfoService>();
-        _container.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
-        _container.Bind<EventBroadcaster>().AsSingle<RepositoryServiceImpl>();
-        _container.Bind<ICommandFactory>().AsInstance(new CommandFactory(_container));
-        _container.Bind<IMusicPresenter>().AsInstance(_music);
-        _engine = _container.Inject(new VotingAfterBattleEngine(_container.Build<InventoryObserver>(), _container.Build<EventBroadcasterService>(),
-            new rm(_container.Build<HintEventObservable>()), _container.Build<FrameworkEventBus>(), new GameObjectFactory(null)));
-        _root.AddEngine(_engine);
-
-        IEntityFactory factory = _root.GenerateEntityFactory();
-        factory.BuildEntity(1, new GenericEntityDescriptor<gfg>(), _window);
-        factory.BuildEntity(2, new GenericEntityDescriptor<BattleStatsEntityView>(), _map);
-        _robots = Enumerable.Range(0, 3).Select(p => new Robot(p)).ToArray();
-        for (int i = 0; i < _robots.Length; i++) factory.BuildEntity(10 + i, new GenericEntityDescriptor<het>(), _robots[i]);
-        _votes = new[] { new Vote(20, 10, VoteType.BestLooking, _prefab), new Vote(21, 11, VoteType.BestLooking, _prefab), new Vote(22, 11, (VoteType)1, _prefab) };
-        for (int i = 0; i < _votes.Length; i++) factory.BuildEntity(20 + i, new GenericEntityDescriptor<fhw>(), _votes[i]);
-        FrameLoop.Run(1, 0.02f);
+        _scene = new BattleScene(context =>
+        {
+            GameObject window = BattleScene.Add(context, "voting", typeof(VotingAfterBattleMainWindowEntityDescriptorHolder), typeof(VotingAfterBattleMainWindowImplementor));
+            _window = window.GetComponent<VotingAfterBattleMainWindowImplementor>();
+            ServerEngine.Serialize(_window, "_pedestal", window.AddComponent<UIGrid>());
+            _map = BattleScene.Add(context, "map", typeof(MapSettingsEntityDescriptorHolder), typeof(MapSettingsImplementor)).GetComponent<MapSettingsImplementor>();
+            BattleScene.Add(context, "music", typeof(MusicManagerView));
+            for (int i = 0; i < 3; i++)
+            {
+                _robots[i] = BattleScene.Add(window, "robot", typeof(VotingAfterBattleRobotWidgetEntityDescriptorHolder), typeof(VotingAfterBattleRobotWidgetImplementor)).GetComponent<VotingAfterBattleRobotWidgetImplementor>();
+                ServerEngine.Serialize(_robots[i], "_pedestalPosition", i);
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                _votes[i] = BattleScene.Add(window, "vote", typeof(VotingAfterBattleRobotVoteEntityDescriptorHolder), typeof(VotingAfterBattleRobotVoteImplementor)).GetComponent<VotingAfterBattleRobotVoteImplementor>();
+                ServerEngine.Serialize(_votes[i], "_robotWidget", _robots[i == 0 ? 0 : 1].gameObject);
+                ServerEngine.Serialize(_votes[i], "_type", i == 2 ? (VoteType)1 : VoteType.BestLooking);
+                ServerEngine.Serialize(_votes[i], "_receiveVoteParticlePrefab", _prefab);
+                _votes[i].ButtonEnabled.value = true;
+            }
+        });
     }
 
     public void Dispose()
     {
-        _root.Dispose();
-        foreach (GameObject gameObject in Object.FindObjectsOfType<GameObject>())
-            if (!_before.Contains(gameObject)) Object.Destroy(gameObject);
+        _scene.Dispose();
+        UnityEngine.Object.Destroy(_prefab);
     }
 
     void Player(string name, int id, bool isMe, bool isMyTeam, params (InGameStatId stat, uint value)[] stats)
     {
-        _container.Build<EventBroadcasterService>().Broadcast(name, id, isMe, isMyTeam);
+        _scene.Build<EventBroadcasterService>().Broadcast(name, id, isMe, isMyTeam);
         if (stats.Length == 0) return;
         var roster = new WeaponRoster(id, stats.Select(s => new RosterEntry(s.stat, s.value)).ToList());
-        _container.Build<WeaponRosterObservable>().Dispatch(ref roster);
+        _scene.Build<WeaponRosterObservable>().Dispatch(ref roster);
     }
 
     void Ballot(string player, int count)
     {
         var vote = new ShortcutHintEvent(player, count, VoteType.BestLooking);
-        _container.Build<HintEventObservable>().Dispatch(ref vote);
+        _scene.Build<HintEventObservable>().Dispatch(ref vote);
+    }
+
+    void Show()
+    {
+        _scene.root.navigationService.ShowScreen(GuiScreens.VotingAfterBattleScreen);
+        BattleScene.Run(2);
     }
 
     [Fact]
-    public void RanksPlayersOntoThePedestalByScoreThenId()
+    public void TheScreenRanksPlayersOntoThePedestalByScoreThenIdAndClearsTheMap()
     {
         Player("ann", 7, false, true, (InGameStatId.Score, 300u));
         Player("bob", 3, true, true, (InGameStatId.Points, 300u));
 
-        _engine.GetBackground();
+        Show();
 
         Assert.Equal(new[] { "bob", "ann", null }, _robots.Select(r => r.PlayerName.value));
         Assert.Equal(new[] { true, true, false }, _robots.Select(r => r.Active.value));
         Assert.Equal(new[] { true, false, false }, _robots.Select(r => r.IsMe.value));
         Assert.Equal(new[] { false, true, false }, _robots.Select(r => r.IsMyTeam.value));
         Assert.Equal(new[] { 2, 2, 0 }, _robots.Select(r => r.NumPlayersOnPedestal.value));
-        Assert.Equal((2, 1, true), (_window.pedestal, _window.refreshes, _window.active.value));
-        Assert.Equal((MapVisibility.Good, 1), (_map.mapVisibility.value, _music.detached));
+        Assert.Equal((2, MapVisibility.Good), (_window.GetComponent<UIGrid>().maxPerLine, _map.mapVisibility.value));
     }
 
     [Fact]
@@ -169,7 +96,7 @@ public class VotingAfterBattleEngineTests : IDisposable
         Player("bob", 3, false, false, (InGameStatId.Score, 80u));
         Player("bob", 3, false, false);
 
-        _engine.GetBackground();
+        Show();
 
         Assert.Equal(new[] { "dan", "ann", "bob" }, _robots.Select(r => r.PlayerName.value));
     }
@@ -179,7 +106,7 @@ public class VotingAfterBattleEngineTests : IDisposable
     {
         Player("ann", 7, false, false, (InGameStatId.Score, 9u));
         Player("bob", 3, false, false, (InGameStatId.Score, 5u));
-        _engine.GetBackground();
+        Show();
         Ballot("bob", 4);
         _robots[0].ShowAnimationEnded.value = true;
         Assert.Equal(0, _votes[1].CountUpdated.value);
@@ -188,7 +115,7 @@ public class VotingAfterBattleEngineTests : IDisposable
         Assert.Equal(new[] { 0, 4, 0 }, _votes.Select(v => v.CountUpdated.value));
         Ballot("ann", 2);
         Assert.Equal(new[] { 2, 4, 0 }, _votes.Select(v => v.CountUpdated.value));
-        Assert.Equal(2, Object.FindObjectsOfType<GameObject>().Count(o => o != _prefab && o.name.StartsWith(_prefab.name) && o.activeSelf));
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameObject>().Count(o => o != _prefab && o.name.StartsWith(_prefab.name) && o.activeSelf));
     }
 
     [Fact]
@@ -196,30 +123,35 @@ public class VotingAfterBattleEngineTests : IDisposable
     {
         Player("ann", 7, false, false, (InGameStatId.Score, 9u));
         Player("bob", 3, false, false, (InGameStatId.Score, 5u));
-        _engine.GetBackground();
+        Show();
 
         _votes[1].ButtonPressed.value = true;
         Assert.Equal(new[] { false, true, true }, _votes.Select(v => v.ButtonEnabled.value));
         _votes[1].ButtonPressed.value = false;
         Assert.Equal(new[] { true, true, true }, _votes.Select(v => v.ButtonEnabled.value));
-        Assert.Equal(new[] { "bob 1", "bob -1" }, SentVotes());
+        List<string> sent = ServerPhoton.Raised(_scene.Build<IConnectionHandler>(), NetworkEvent.UpdateVotingAfterBattle).ConvertAll(content =>
+        {
+            var reader = new System.IO.BinaryReader(new System.IO.MemoryStream((byte[])content));
+            return reader.ReadString() + " " + reader.ReadInt32();
+        });
+        Assert.Equal(new[] { "bob 1", "bob -1" }, sent);
 
         _votes[2].ThresholdReached.value = "3/5";
         Assert.Equal(new[] { null, "3/5", null }, _robots.Select(r => r.ThresholdUpdated.value));
     }
 
     [Fact]
-    public void TheScreenIsInteractiveOnceAndConfirmStartsTheSession()
+    public void TheWindowIsActiveUntilTheScreenIsLeftAndConfirmStartsTheSession()
     {
         Player("ann", 7, false, false);
-        _engine.GetBackground();
+        Show();
+        Assert.True(_window.active.value);
+        _scene.Build<IInputService>().PopCurrentNavigationState(true);
+        Assert.False(_window.active.value);
 
-        Assert.True(_engine.IsInteractive());
-        Assert.False(_engine.IsInteractive());
-        Assert.False(_engine.IsBlocked());
-        Assert.True(_container.Build<BattleInfoService>().IsBattleOver());
+        Assert.True(_scene.Build<BattleInfoService>().IsBattleOver());
         _window.confirmButtonPressed.value = true;
-        FrameLoop.Run(1, 0.02f);
-        Assert.False(_container.Build<BattleInfoService>().IsBattleOver());
+        BattleScene.Run(1);
+        Assert.False(_scene.Build<BattleInfoService>().IsBattleOver());
     }
 }
