@@ -429,6 +429,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.Reset, null);
 		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
 		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.ResetTeams, null);
+		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.PopulateGameModesOnLoad, null);
 		this.GetCurrentSettings();
 		Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.UpdateInvitedList));
 		Svelto.Tasks.TaskRunner.Instance.Run(new Func<IEnumerator>(this.SetChatBoxOption));
