@@ -8,7 +8,10 @@ using Svelto.IoC;
 
 /// <summary>
 /// Once the framework is up, registers with the broadcaster the commands that the game server's
-/// events run, and relays its machine-destroyed and target-detected events to the machine events.
+/// events run, each with the data type that reads its payload from the event's bytes, and relays its
+/// machine-destroyed and target-detected events to the machine events. The commands whose payload
+/// no layout of this part reads (ApplyPresentation, DispatchRequest, RequestDispatch, SpawnBases,
+/// ToggleState) are not registered: an event's content could not carry their data.
 /// </summary>
 internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
@@ -28,14 +31,9 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
     public void OnFrameworkInitialized()
     {
         _eventBroadcaster.RegisterCommand<ShipStatsSnapshot>(NetworkEvent.Ability, CommandFactory.Build<AbilityCommand>());
-        _eventBroadcaster.RegisterCommand(NetworkEvent.ApplyPresentation, CommandFactory.Build<ApplyPresentationCommand>());
         _eventBroadcaster.RegisterCommand<ItemSaveData>(NetworkEvent.Dispatch, CommandFactory.Build<DispatchCommand>());
-        _eventBroadcaster.RegisterCommand(NetworkEvent.DispatchRequest, CommandFactory.Build<DispatchRequestCommand>());
         _eventBroadcaster.RegisterCommand<Photon.Lobby.ChatMessage>(NetworkEvent.ForwardMessage, CommandFactory.Build<ForwardMessageCommand>());
         _eventBroadcaster.RegisterCommand<CubeLayoutData>(NetworkEvent.JoinParty, CommandFactory.Build<ForwardingCommand>());
-        _eventBroadcaster.RegisterCommand(NetworkEvent.RequestDispatch, CommandFactory.Build<RequestDispatchCommand>());
-        _eventBroadcaster.RegisterCommand(NetworkEvent.SpawnBases, CommandFactory.Build<SpawnBasesCommand>());
-        _eventBroadcaster.RegisterCommand(NetworkEvent.ToggleState, CommandFactory.Build<ToggleStateCommand>());
         // The destroyed machine's id; the machine, the target and whether it is detected.
         _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data => _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data })));
         _eventBroadcaster.RegisterCommand(NetworkEvent.TargetDetected, new RelayCommand(data =>
