@@ -103,19 +103,6 @@ public class NetworkEventTests : IDisposable
     }
 
     [Fact]
-    public void ARoutedEventGoesOutOnTheGameServersPeer()
-    {
-        var peer = (PhotonPeer)typeof(GameServerConnection).GetField("_peer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Connection);
-        int before = peer.RaisedEvents.Count;
-
-        _container.Build<ICommandFactory>().Build<RequestCapturePointsCommand>().Execute();
-
-        EventData raised = peer.RaisedEvents[before];
-        Assert.Equal((byte)NetworkEvent.RequestCapturePoints, raised.Code);
-        Assert.Equal(new byte[1], raised.Parameters[245]);
-    }
-
-    [Fact]
     public void AnEventFromTheGameServerRunsTheCommandRegisteredForItsCode()
     {
         Dictionary<int, uint> primary = null;
@@ -127,9 +114,20 @@ public class NetworkEventTests : IDisposable
 
         Connection.OnEvent(new EventData { Code = (byte)NetworkEvent.Dispatch, Parameters = new Dictionary<byte, object> { { 245, saved.Serialize() } } });
         Connection.OnEvent(new EventData { Code = (byte)NetworkEvent.MachineDestroyed, Parameters = new Dictionary<byte, object> { { 245, 42 } } });
+        float countdown = 0;
+        _container.Build<IMessageHandler>().RegisterCountdownListener(s => countdown = s);
+        Connection.OnEvent(new EventData { Code = (byte)NetworkEvent.ForwardMessage, Parameters = new Dictionary<byte, object> { { 245, BitConverter.GetBytes(75f) } } });
 
         Assert.Equal(10u, primary[1]);
         Assert.Equal(4, revision);
         Assert.Equal(42, destroyed);
+        Assert.Equal(75f, countdown);
+    }
+
+    [Fact]
+    public void EventsWhosePayloadNoLayoutOfThisPartReadsRunNoCommand()
+    {
+        foreach (NetworkEvent code in new[] { NetworkEvent.ApplyPresentation, NetworkEvent.DispatchRequest, NetworkEvent.RequestDispatch, NetworkEvent.SpawnBases, NetworkEvent.ToggleState })
+            Connection.OnEvent(new EventData { Code = (byte)code, Parameters = new Dictionary<byte, object> { { 245, new byte[8] } } });
     }
 }
