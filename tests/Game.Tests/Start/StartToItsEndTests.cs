@@ -1,18 +1,27 @@
-using UnityEngine;
+using System.Collections.Generic;
 using Xunit;
 
 public class StartToItsEndTests
 {
     [Fact]
-    public void TheStartBuildsItsPrefabsAndTellsTheFrameworkInitializationListeners()
+    public void TheStartsEndBindsTheErrorDialogueAndTellsTheFrameworkInitializationListeners()
     {
-        using HostStart start = new HostStart();
-        // The error dialogue is built and bound: the start's "no server" failures open it.
+        using GuiScene scene = new GuiScene();
+        scene.Answer(WebServicesOperationCode.Rank, new Dictionary<byte, object> { { (byte)WebServicesParameterCode.TopRank, 1000 }, { (byte)WebServicesParameterCode.Rank, 0 } });
+        scene.Answer(WebServicesOperationCode.Capacity, new Dictionary<byte, object> { { (byte)WebServicesParameterCode.DefaultCapacity, 2000u }, { (byte)WebServicesParameterCode.SecondCapacity, 1500u }, { (byte)WebServicesParameterCode.ThirdCapacity, 1500u } });
+        new RankRequestImpl().Finish();
+        // The garage's upload button: its presenter holds the CPU tracker from the start on.
+        using HostStart start = new HostStart(5, context =>
+        {
+            UIButton upload = scene.Add<UIButton>("upload", context);
+            scene.Wired<TriggerUploadView>(upload.gameObject, "uploadButton", upload, "errorLabel", scene.Add<UILabel>("error", upload.gameObject));
+        });
+        ItemCountTracker tracker = (ItemCountTracker)start.Build<PowerStateSource>();
+
+        // The error dialogue is bound: the start's "no server" failures open it.
         Assert.True(HostStart.Live(StringLookup.iiz(115376744) + "(Clone)").GetComponent<GenericErrorDialogue>().isOpen);
-        Assert.NotNull(HostStart.Live(StringLookup.Get(115372990) + "(Clone)"));
-        Assert.NotNull(HostStart.Live(StringLookup.GetString(115392243) + "(Clone)"));
-        // The lifecycle and BattleStatsPresenter (which builds its view) are told, and the listeners after them.
-        Assert.True(start.Build<IFrameworkLifecycle>().aycp() > 0f);
-        Assert.NotNull(HostStart.Live(StringLookup.Get(115416903) + "(Clone)"));
+        // Told that the framework is up, the tracker loaded the CPU limits.
+        Assert.True(tracker.IsLoaded());
+        Assert.Equal(1000u, tracker.StatsCapacity());
     }
 }
