@@ -1,30 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
 using Mothership.RobotConfiguration;
-using Svelto.ECS;
-using Svelto.Factories;
-using Svelto.IoC;
 using UnityEngine;
 using Xunit;
 
+// The program's garage list builder (as host/ starts the program) on the robot configuration lists' objects.
 public class GarageListBuilderTests
 {
-    sealed class Lists : IRobotConfigListDisplayComponent
-    {
-        public GameObject mothershipBaylistItemTemplateGO { get; set; }
-        public GameObject spawnEffectslistItemTemplateGO { get; set; }
-        public GameObject deathEffectslistItemTemplateGO { get; set; }
-        public Transform listParentTransform { get; set; }
-    }
-
     [Fact]
     public void BuildsAnItemEntityFromEachCategorysTemplateShowingTheIconOnlyForTheIteratedList()
     {
         using GuiScene scene = new GuiScene();
-        IoCContainer container = new IoCContainer();
-        container.Bind<IGameObjectFactory>().AsInstance(scene);
-        container.Bind<IEntityFactory>().AsInstance(scene.Root.GenerateEntityFactory());
-        container.BindSelf<GarageListBuilder>();
+        using BattleScene start = new BattleScene();
         GameObject Template(string name)
         {
             GameObject template = scene.Make(name, null, false);
@@ -33,22 +20,24 @@ public class GarageListBuilderTests
             GuiScene.Set(template.GetComponent<RobotConfigListItemDisplayImplementor>(), "icon", scene.Make("icon", template));
             return template;
         }
-        Lists lists = new Lists { mothershipBaylistItemTemplateGO = Template("bay"), spawnEffectslistItemTemplateGO = Template("spawn"), deathEffectslistItemTemplateGO = Template("death"), listParentTransform = scene.Make("list").transform };
-        lists.listParentTransform.localScale = new Vector3(2f, 2f, 2f);
+        Transform parent = scene.Make("list").transform;
+        parent.localScale = new Vector3(2f, 2f, 2f);
+        RobotConfigListDisplayImplementor lists = scene.Wired<RobotConfigListDisplayImplementor>(null, "_mothershipBaylistItemTemplate", Template("bay"), "_spawnEffectslistItemTemplate", Template("spawn"),
+            "_deathEffectslistItemTemplate", Template("death"), "_listParent", parent);
 
-        container.Build<GarageListBuilder>().CreateListItems(new List<fvh.fvj> { new fvh.fvj("bay_gold", ListGroupSelection.MothershipBaySkin), new fvh.fvj("spawn_fire", ListGroupSelection.SpawnEffects), new fvh.fvj("death_ice", ListGroupSelection.DeathEffects) },
+        start.Build<GarageListBuilder>().CreateListItems(new List<fvh.fvj> { new fvh.fvj("bay_gold", ListGroupSelection.MothershipBaySkin), new fvh.fvj("spawn_fire", ListGroupSelection.SpawnEffects), new fvh.fvj("death_ice", ListGroupSelection.DeathEffects) },
             lists, ListGroupSelection.SpawnEffects, null);
         GuiScene.Frames();
 
-        Transform[] items = Enumerable.Range(0, 3).Select(i => lists.listParentTransform.GetChild(i)).ToArray();
+        Transform[] items = Enumerable.Range(0, 3).Select(i => parent.GetChild(i)).ToArray();
         Assert.Equal(new[] { "bay_gold", "spawn_fire", "death_ice" }, items.Select(t => t.GetComponent<UILabel>().text));
         Assert.Equal(new[] { "bay_gold", "spawn_fire", "death_ice" }, items.Select(t => t.name));
         Assert.Equal(new[] { false, true, false }, items.Select(t => t.Find("icon").gameObject.activeSelf));
         Assert.All(items, t => Assert.True(t.gameObject.activeSelf && t.localScale == Vector3.one));
-        Assert.Same(items[2].GetComponent<RobotConfigListItemDisplayImplementor>(), scene.Root.entityViewsDB.QueryEntityView<RobotConfigListItemEntityView>(items[2].gameObject.GetInstanceID()).listItem);
+        Assert.Same(items[2].GetComponent<RobotConfigListItemDisplayImplementor>(), start.db.QueryEntityView<RobotConfigListItemEntityView>(items[2].gameObject.GetInstanceID()).listItem);
         GameObject display = scene.Make("configuration");
         RobotConfigurationDisplayImplementor implementor = scene.Add<RobotConfigurationDisplayImplementor>("panel", display);
-        container.Build<GarageListBuilder>().InitialiseConfigurationDisplay(display);
+        start.Build<GarageListBuilder>().InitialiseConfigurationDisplay(display);
         Assert.Equal(display.GetInstanceID(), implementor.entityID);
     }
 }
