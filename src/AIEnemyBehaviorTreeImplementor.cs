@@ -14,9 +14,13 @@ internal sealed class AIEnemyBehaviorTreeImplementor : MonoBehaviour, IBehaviorT
 		get { return _behaviorTree; }
 	}
 
+	/// <summary>
+	/// The spawn loads the tree while the machine is still deactivated, so inactive objects are
+	/// searched too.
+	/// </summary>
 	public void LoadData()
 	{
-		_behaviorTree = GetComponentInChildren<BehaviorTree>();
+		_behaviorTree = gameObject.GetComponentInChildren<BehaviorTree>(true);
 	}
 
 	public void SetBehaviorGlobalVariables(WeaponRaycast raycast)
