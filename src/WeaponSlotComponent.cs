@@ -1,12 +1,12 @@
 /// <summary>
 /// The team (or owner) a slot belongs to; -1 for none.
 /// </summary>
-internal sealed class WeaponSlotComponent
+internal sealed class WeaponSlotComponent : IOwnerTeamIdComponent
 {
-	public readonly int team;
-
 	public WeaponSlotComponent(int team)
 	{
-		this.team = team;
+		ownerTeamId = team;
 	}
+
+	public int ownerTeamId { get; set; }
 }
