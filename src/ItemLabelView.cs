@@ -5,7 +5,7 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class ItemLabelView : EntityView
 {
-    public IAnimationComponent animationComponent;
-    public ILabelComponent labelComponent;
+    public IAnimationHolder animationComponent;
+    public InputState labelComponent;
     public IItemCounterComponent counterComponent;
 }

@@ -3,8 +3,8 @@ using Svelto.ECS;
 
 internal sealed class PlayerEntityView : EntityView
 {
-    public ILabelComponent veg;
+    public InputState veg;
     public IOwnerTeamIdComponent veh;
     public IVisibleElement vei;
-    public IBaseIndicatorComponent vej;
+    public IDamageState vej;
 }

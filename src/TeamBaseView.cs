@@ -2,7 +2,7 @@ using Svelto.ECS;
 
 internal sealed class TeamBaseView : EntityView
 {
-    public ILabelComponent zja;
-    public IAnimationComponent zjb;
+    public InputState zja;
+    public IAnimationHolder zjb;
     public IParticleHost zjc;
 }

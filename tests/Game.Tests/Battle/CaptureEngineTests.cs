@@ -1,59 +1,67 @@
-using System.Reflection;
 using Simulation.Hardware;
-using Svelto.IoC;
+using Svelto.ECS;
 using Svelto.Observer;
 using UnityEngine;
 using Xunit;
 
 public class CaptureEngineTests
 {
-    sealed class Zone : IGameObjectHolder, ICaptureRadiusComponent, ICaptureStateComponent, IVisualTeamHolder
+    // A capture point's object as its prefab carries it, built through the program's entity factory under 1312
+    // plus its index, the id its engines look it up by.
+    static CaptureObjectiveImplementor CapturePoint(BattleScene scene, int index, Vector3 position, CaptureState state, TeamColor team = TeamColor.NO_TEAM)
     {
-        public GameObject go = new GameObject();
-        public CaptureState state;
-        public GameObject GetGameObject() { return go; }
-        public void SetGameObject(GameObject gameObject) { go = gameObject; }
-        public float GetRadius() { return 5f; }
-        public CaptureState GetState() { return state; }
-        public void SetState(CaptureState value) { state = value; }
-        public TeamColor visualTeam { get; set; }
+        CaptureObjectiveImplementor point = new GameObject("capture point").AddComponent<CaptureObjectiveImplementor>();
+        point.transform.position = position;
+        point.SetGameObject(point.gameObject);
+        point.SetState(state);
+        point.visualTeam = team;
+        point.SetTopSpeed(3f);
+        point.SetAcceleration(4f);
+        foreach ((string field, object value) in new (string, object)[] {
+            ("_radius", 5f), ("_teamColor", Color.blue), ("_enemyColor", Color.red), ("_sphereRenderer", Part<Renderer>()), ("_plateFxRenderer", Part<Renderer>()),
+            ("_propRenderer", Part<Renderer>()), ("_captureParticleSystems", new[] { Part<ParticleSystem>() }), ("_segmentParticleSystem", Part<ParticleSystem>()),
+            ("_bluMaterials", Materials()), ("_redMaterials", Materials()), ("_animator", Part<Animator>()), ("_captureCompletedTrigger", "done") })
+            GuiScene.Set(point, field, value);
+        scene.Build<IEntityFactory>().BuildEntity<CaptureObjectiveEntityDescriptor>(1312 + index, point);
+        return point;
     }
 
-    sealed class Objective : IVisualTeamHolder, IVehicleTuning, ITeamColors, ISphereRenderers, ICaptureParticleSystems, ICapturePropModel, ICaptureAnimationHost
-    {
-        public TeamColor visualTeam { get; set; } = TeamColor.TEAM;
-        public float fill = 3f, max = 4f;
-        public float GetTopSpeed() { return fill; }
-        public void SetTopSpeed(float value) { fill = value; }
-        public float GetAcceleration() { return max; }
-        public void SetAcceleration(float value) { max = value; }
-        public Color teamColor { get; } = Color.blue;
-        public Color enemyColor { get; } = Color.red;
-        public Renderer sphereRenderer { get; } = new GameObject().AddComponent<Renderer>();
-        public Renderer plateFxRenderer { get; } = new GameObject().AddComponent<Renderer>();
-        public ParticleSystem[] captureParticleSystem { get; } = { new GameObject().AddComponent<ParticleSystem>() };
-        public ParticleSystem segmentParticleSystem { get; } = new GameObject().AddComponent<ParticleSystem>();
-        public Renderer propRenderer { get; } = new GameObject().AddComponent<Renderer>();
-        public Material[] bluMaterials { get; } = Materials();
-        public Material[] redMaterials { get; } = Materials();
-        public Animator animator { get; } = new GameObject().AddComponent<Animator>();
-        public string captureCompletedTrigger { get; } = "done";
-        public string segmentCapturedTrigger { get; } = "segment";
+    static T Part<T>() where T : Component { return new GameObject().AddComponent<T>(); }
 
-        static Material[] Materials()
-        {
-            Material[] materials = new Material[6];
-            for (int i = 0; i < 6; i++) materials[i] = new Material((Shader)null);
-            return materials;
-        }
+    static Material[] Materials()
+    {
+        Material[] materials = new Material[6];
+        for (int i = 0; i < 6; i++) materials[i] = new Material((Shader)null);
+        return materials;
     }
 
-    static ColliderSet Teams()
+    // The local side is team 1, and player 10 is on it.
+    static BattleScene Scene(System.Action<GameObject> objects = null)
     {
-        ColliderSet teams = new ColliderSet();
-        teams.Assign(Simulation.Hardware.Weapons.TargetType.Player, 1, 10);
-        teams.SetLock(1);
-        return teams;
+        BattleScene scene = new BattleScene(objects, 0);
+        scene.Build<ColliderSet>().Assign(Simulation.Hardware.Weapons.TargetType.Player, 1, 10);
+        scene.Build<ColliderSet>().SetLock(1);
+        return scene;
+    }
+
+    [Fact]
+    public void TheHudShowsTheCapturePointTheVisibleLocalMachineOfTheSceneStandsIn()
+    {
+        GameObject machine = null;
+        using BattleScene scene = Scene(context => machine = HudEngineTests.Machine(context, true, new Vector3(0f, 0f, 18f)));
+        HUDBattleArenaWidget widget = Part<HUDBattleArenaWidget>();
+        widget.sliderContainer = new GameObject();
+        GuiScene.Set(widget, "healthBar", widget.gameObject.AddComponent<UIProgressBar>());
+        GuiScene.Set(widget, "extraInfoLabel", widget.gameObject.AddComponent<UILabel>());
+        scene.Build<HealthDisplayController>().SetWidget(widget);
+        CapturePoint(scene, 2, new Vector3(0f, 0f, 20f), CaptureState.Defending);
+        BattleScene.Run(3);
+        Assert.True(widget.gameObject.activeSelf);
+        Assert.Equal("115433754", widget.GetComponent<UILabel>().text);
+
+        machine.GetComponent<MachineImplementor>().visible = false;
+        BattleScene.Run(1);
+        Assert.False(widget.gameObject.activeSelf);
     }
 
     [Theory]
@@ -63,82 +71,38 @@ public class CaptureEngineTests
     [InlineData((int)CaptureEvent.CaptureStoppedByDefenders, 10, 20, (int)CaptureState.Contested, (int)TeamColor.NO_TEAM)]
     [InlineData((int)CaptureEvent.CaptureCompleted, 10, 20, (int)CaptureState.None, (int)TeamColor.Ally)]
     [InlineData((int)CaptureEvent.CaptureCompleted, 20, 10, (int)CaptureState.None, (int)TeamColor.Enemy)]
-    public void CaptureEventsSetTheZonesStateFromTheLocalSidesPointOfView(int type, int attackers, int defenders, int state, int team)
+    public void CaptureEventsSetThePointsStateFromTheLocalSidesPointOfView(int type, int attackers, int defenders, int state, int team)
     {
-        Observable<CaptureEventArgs> events = new Observable<CaptureEventArgs>();
-        IoCContainer container = new IoCContainer();
-        container.Bind<ColliderSet>().AsInstance(Teams());
-        using BattleRoot battle = new BattleRoot(container.Inject(new CaptureProgressEngine(new ObserverHub2(events))));
-        Zone zone = new Zone { state = CaptureState.Capturing };
-        battle.factory.BuildEntity(1314, BattleRoot.Views(typeof(CaptureZoneView)), zone);
-        BattleRoot.Run(1);
+        using BattleScene scene = Scene();
+        CaptureObjectiveImplementor point = CapturePoint(scene, 2, Vector3.zero, CaptureState.Capturing), other = CapturePoint(scene, 3, Vector3.zero, CaptureState.Capturing);
+        BattleScene.Run(1);
         CaptureEventArgs args = new CaptureEventArgs { teamBaseState = (CaptureEvent)type, zoneIndex = 2, attackingTeam = attackers, defendingTeam = defenders };
-        events.Dispatch(ref args);
-        args.zoneIndex = 3;
-        events.Dispatch(ref args);
-        Assert.Equal((CaptureState)state, zone.state);
-        Assert.Equal((TeamColor)team, zone.visualTeam);
+        scene.Build<Observable<CaptureEventArgs>>().Dispatch(ref args);
+        Assert.Equal((CaptureState)state, point.GetState());
+        Assert.Equal((TeamColor)team, point.visualTeam);
+        Assert.Equal(CaptureState.Capturing, other.GetState());
     }
 
     [Fact]
-    public void TheHudShowsTheActiveZoneTheVisibleLocalMachineStandsIn()
+    public void APointTakesItsSidesColoursAndFillAndAnimatesACompletedCapture()
     {
-        IoCContainer container = new IoCContainer();
-        HealthDisplayController display = new HealthDisplayController(new csm(new Observable<vu>()));
-        container.Bind<HealthDisplayController>().AsInstance(display);
-        using BattleRoot battle = new BattleRoot(container.Inject(new CaptureProgressEngine(new ObserverHub2(new Observable<CaptureEventArgs>()))));
-        HUDBattleArenaWidget widget = new GameObject().AddComponent<HUDBattleArenaWidget>();
-        widget.sliderContainer = new GameObject();
-        typeof(HUDBattleArenaWidget).GetField("healthBar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(widget, widget.gameObject.AddComponent<UIProgressBar>());
-        typeof(HUDBattleArenaWidget).GetField("extraInfoLabel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(widget, widget.gameObject.AddComponent<UILabel>());
-        display.SetWidget(widget);
-        Zone idle = new Zone(), active = new Zone { state = CaptureState.Defending };
-        active.go.transform.position = new Vector3(0f, 0f, 20f);
-        HudMachine machine = new HudMachine();
-        machine.rb.position = new Vector3(0f, 0f, 18f);
-        battle.factory.BuildEntity(1312, BattleRoot.Views(typeof(CaptureZoneView)), idle);
-        battle.factory.BuildEntity(1314, BattleRoot.Views(typeof(CaptureZoneView)), active);
-        Visibility visibility = new Visibility();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(CapturePointView), typeof(MachineEntityView2)), machine, visibility);
-        BattleRoot.Run(2);
-        Assert.True(widget.gameObject.activeSelf);
-        Assert.True(widget.sliderContainer.activeSelf);
-
-        visibility.isVisible = false;
-        BattleRoot.Run(1);
-        Assert.False(widget.gameObject.activeSelf);
-    }
-
-    sealed class Visibility : Simulation.IMachineVisibilityComponent
-    {
-        public bool isVisible { get; set; } = true;
-    }
-
-    [Fact]
-    public void ObjectivesTakeTheirSidesColoursAndFillAndAnimateCompletedCaptures()
-    {
-        Observable<CaptureEventArgs> events = new Observable<CaptureEventArgs>();
-        Observable<ObjectiveVisualStateChange> fills = new Observable<ObjectiveVisualStateChange>();
-        IoCContainer container = new IoCContainer();
-        container.Bind<ColliderSet>().AsInstance(Teams());
-        using BattleRoot battle = new BattleRoot(container.Inject(new CaptureViewEngine(new ObserverHub2(events), new ObjectiveVisualStateObserver(fills))));
-        Objective objective = new Objective();
-        battle.factory.BuildEntity(1313, BattleRoot.Views(typeof(CaptureObjectiveEntityView)), objective);
-        BattleRoot.Run(1);
-        Assert.Equal(Color.blue, objective.sphereRenderer.material.GetColor("NeutralColor"));
-        Assert.Same(objective.bluMaterials[5], objective.propRenderer.materials[5]);
-        Assert.Equal(0.25f, objective.bluMaterials[5].GetFloat("_FillAmount"));
+        using BattleScene scene = Scene();
+        CaptureObjectiveImplementor point = CapturePoint(scene, 1, Vector3.zero, CaptureState.None, TeamColor.TEAM);
+        BattleScene.Run(1);
+        Assert.Equal(Color.blue, point.sphereRenderer.material.GetColor("NeutralColor"));
+        Assert.Same(point.bluMaterials[5], point.propRenderer.materials[5]);
+        Assert.Equal(0.25f, point.bluMaterials[5].GetFloat("_FillAmount"));
 
         CaptureEventArgs captured = new CaptureEventArgs { teamBaseState = CaptureEvent.CaptureCompleted, zoneIndex = 1, attackingTeam = 20 };
-        events.Dispatch(ref captured);
-        Assert.Equal(Color.red, objective.plateFxRenderer.material.GetColor("_Fill"));
-        Assert.Equal(Color.red, objective.captureParticleSystem[0].startColor);
-        Assert.Same(objective.redMaterials[0], objective.propRenderer.materials[0]);
-        Assert.True(objective.animator.IsTriggerSet(Animator.StringToHash("done")));
+        scene.Build<Observable<CaptureEventArgs>>().Dispatch(ref captured);
+        Assert.Equal(Color.red, point.plateFxRenderer.material.GetColor("_Fill"));
+        Assert.Equal(Color.red, point.captureParticleSystem[0].startColor);
+        Assert.Same(point.redMaterials[0], point.propRenderer.materials[0]);
+        Assert.True(point.animator.IsTriggerSet(Animator.StringToHash("done")));
 
         ObjectiveVisualStateChange fill = new ObjectiveVisualStateChange { captureObjectiveEntityViewComponent = 1, capturePointFillAmount = 1f, capturePointMaxFillAmount = 4f };
-        fills.Dispatch(ref fill);
-        Assert.Equal(1f, objective.fill);
-        Assert.Equal(0.75f, objective.redMaterials[5].GetFloat("_FillAmount"));
+        scene.Build<Observable<ObjectiveVisualStateChange>>().Dispatch(ref fill);
+        Assert.Equal(1f, point.GetTopSpeed());
+        Assert.Equal(0.75f, point.redMaterials[5].GetFloat("_FillAmount"));
     }
 }

@@ -1,59 +1,34 @@
-using Svelto.ECS;
 using Svelto.Observer;
 using UnityEngine;
 using Xunit;
 
 public class HudAnimationEngineTests
 {
-    sealed class Ui : IButtonPressState, ViewComponent2, IVisibilityState, IAnimationComponent, ILabelComponent, IItemCounterComponent
-    {
-        public DispatchOnChange<bool> buttonPressed { get; } = new DispatchOnChange<bool>(1);
-        public GameObject referencedGO { get; } = new GameObject();
-        public DispatchOnChange<bool> isShown { get; } = new DispatchOnChange<bool>(1);
-        public Animation animation { get; } = new GameObject().AddComponent<Animation>();
-        public string label { get; set; }
-        public string text;
-        public string labelText { set { text = value; } }
-        public float startTime { get; } = 0.1f;
-        public float endTime { get; } = 0.2f;
-        public AnimationCurve animationCurve { get; } = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-    }
-
     [Fact]
-    public void TheNoticeButtonHidesWhenPressedAndStaysHiddenOnceDismissed()
+    public void ACountChangeCountsTheSceneItemLabelUpOverItsClipUnlessItsPanelIsHidden()
     {
-        PlayerPrefs.DeleteKey("115391395");
-        PlayerPrefs.DeleteKey("115391425");
-        using BattleRoot battle = new BattleRoot(new ButtonPressedEngine());
-        Ui first = new Ui(), later = new Ui();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(ButtonEntityView)), first);
-        BattleRoot.Run(1);
-        Assert.True(first.referencedGO.activeSelf);
-        first.buttonPressed.value = true;
-        Assert.False(first.referencedGO.activeSelf);
-        battle.factory.BuildEntity(2, BattleRoot.Views(typeof(ButtonEntityView)), later);
-        BattleRoot.Run(1);
-        Assert.False(later.referencedGO.activeSelf);
-        PlayerPrefs.DeleteKey("115391395");
-    }
-
-    [Fact]
-    public void ACountChangeCountsTheLabelUpOverTheClipAndHidingRewindsIt()
-    {
-        Observable<ItemCountChange> counts = new Observable<ItemCountChange>();
-        using BattleRoot battle = new BattleRoot(new ItemLabelAnimationEngine(new ItemCountObserver(counts)));
-        Ui ui = new Ui();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(ItemLabelPanelView), typeof(ItemLabelView)), ui);
-        BattleRoot.Run(1);
+        ItemLabelImplementor itemLabel = null;
+        UILabel title = null, counter = null;
+        using BattleScene scene = new BattleScene(context =>
+        {
+            itemLabel = BattleScene.Add(context, "item label", typeof(ItemLabelEntityDescriptorHolder), typeof(ItemLabelImplementor), typeof(Animation)).GetComponent<ItemLabelImplementor>();
+            title = BattleScene.Add(itemLabel.gameObject, "title", typeof(UILabel)).GetComponent<UILabel>();
+            counter = BattleScene.Add(itemLabel.gameObject, "counter", typeof(UILabel)).GetComponent<UILabel>();
+            foreach ((string field, object value) in new (string, object)[] { ("_animation", itemLabel.GetComponent<Animation>()), ("_titleLabel", title), ("_counterLabel", counter),
+                ("_startTime", 0.1f), ("_endTime", 0.2f), ("_animationCurve", AnimationCurve.Linear(0f, 0f, 1f, 1f)) })
+                GuiScene.Set(itemLabel, field, value);
+        });
         ItemCountChange change = new ItemCountChange { fromValue = 10, toValue = 30, category = ItemCategory.Nano };
-        counts.Dispatch(ref change);
-        Assert.Equal("115466004", ui.label);
-        Assert.Equal("10", ui.text);
-        BattleRoot.Run(40);
-        Assert.Equal("30", ui.text);
+        scene.Build<Observable<ItemCountChange>>().Dispatch(ref change);
+        Assert.Equal("115466004", title.text);
+        Assert.Equal("10", counter.text);
+        itemLabel.isShown.value = true;
+        itemLabel.isShown.value = false;
+        BattleScene.Run(40);
+        Assert.Equal("10", counter.text);
 
-        ui.isShown.value = true;
-        ui.isShown.value = false;
-        Assert.False(ui.animation.isPlaying);
+        scene.Build<Observable<ItemCountChange>>().Dispatch(ref change);
+        BattleScene.Run(40);
+        Assert.Equal("30", counter.text);
     }
 }

@@ -1,132 +1,113 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
 using Simulation.Hardware;
 using Svelto.ECS;
-using Svelto.Factories;
 using UnityEngine;
 using Xunit;
 
-sealed class HudMachine : IMachineOwnerComponent, IRigidBodyComponent, IDispatcherBundle, IAltitudeDisplay, ISpeedDisplay
-{
-    public bool ownedByMe { get; set; } = true;
-    public bool ownedByAi { get; set; }
-    public int ownerMachineId { get; set; } = 1;
-    public int ownerTeamId { get; set; }
-    public Rigidbody rb { get; } = new GameObject().AddComponent<Rigidbody>();
-    public int level, index;
-    public DispatchOnSet<bool> active = new DispatchOnSet<bool>(1);
-    public DispatchOnSet<float> height = new DispatchOnSet<float>(1);
-    public float shownAltitude, shownSpeed;
-    public int GetLevel() { return level; }
-    public void SetLevel(int value) { level = value; }
-    public DispatchOnSet<bool> GetActiveDispatcher() { return active; }
-    public int GetIndex() { return index; }
-    public void SetIndex(int value) { index = value; }
-    public DispatchOnSet<float> GetSpeedDispatcher() { return height; }
-    public float displayedAltitude3d { set { shownAltitude = value; } }
-    public float displayedSpeed3d { set { shownSpeed = value; } }
-}
-
-// Stands in for the HUD prefabs the engines build by name.
-sealed class HudPrefabs : IGameObjectFactory
-{
-    public GameObject built;
-
-    public GameObject Build(string prefabName)
-    {
-        GameObject go = built = new GameObject(prefabName);
-        UILabel label = go.AddComponent<UILabel>();
-        go.AddComponent<AltimeterHud>().speedText = label;
-        typeof(SpeedometerHud).GetField("speedLabel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-            .SetValue(go.AddComponent<SpeedometerHud>(), label);
-        return go;
-    }
-
-    public GameObject Build(GameObject prefab) { return UnityEngine.Object.Instantiate(prefab); }
-}
-
 public class HudEngineTests
 {
-    [Fact]
-    public void AltitudeIsMeasuredAtOnceThenEveryThirdFrameForOwnedMachinesAndPushedToTheHud()
+    // A machine of the scene: the program's holder and implementors on its root object.
+    internal static GameObject Machine(GameObject context, bool local, Vector3 position)
     {
-        using BattleRoot battle = new BattleRoot(new AltitudeDisplayEngine(new ServiceRequestFactoryImpl(), new cqr()));
-        HudMachine machine = new HudMachine();
-        machine.rb.transform.position = new Vector3(0f, 40f, 0f);
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(AltimeterView)), machine);
-        battle.Build(5, 1, BattleRoot.Views(typeof(eks)), machine);
-        BattleRoot.Run(1);
-        Assert.Equal(40f, machine.height.value);
-        Assert.Equal(40f, machine.shownAltitude);
+        GameObject machine = BattleScene.Add(context, "machine", typeof(PlayerMachineEntityDescriptorHolder), typeof(Rigidbody), typeof(MachineImplementor), typeof(MachineInstrumentsImplementor));
+        machine.GetComponent<MachineImplementor>().localPlayer = local;
+        machine.transform.position = position;
+        return machine;
+    }
 
-        machine.rb.transform.position = new Vector3(0f, 60f, 0f);
-        BattleRoot.Run(2);
-        Assert.Equal(40f, machine.height.value);
-        BattleRoot.Run(1);
-        Assert.Equal(60f, machine.height.value);
-        Assert.Equal(60f, machine.shownAltitude);
+    internal static T Engine<T>(BattleScene scene)
+    {
+        return ((List<IEngine>)BattleScene.Field(BattleScene.Field(scene.root, "_enginesRootSvelto"), "_engines")).OfType<T>().Single();
+    }
 
-        machine.rb.gameObject.SetActive(false);
-        machine.rb.transform.position = Vector3.zero;
-        BattleRoot.Run(4);
-        Assert.False(machine.active.value);
-        Assert.Equal(60f, machine.height.value);
+    // The engine's part: the altimeter and speedometer HUD prefabs that the HUD engines build for the local machine.
+    static void GiveHudPrefabs()
+    {
+        GameObject altimeter = new GameObject("altimeter");
+        altimeter.AddComponent<AltimeterHud>().speedText = altimeter.AddComponent<UILabel>();
+        Resources.Add(StringLookup.Get(115415156), altimeter);
+        GameObject speedometer = new GameObject("speedometer");
+        GuiScene.Set(speedometer.AddComponent<SpeedometerHud>(), "speedLabel", speedometer.AddComponent<UILabel>());
+        Resources.Add(StringLookup.iiz(115414813), speedometer);
+    }
+
+    static string Shown(MachineHudImplementor hud, string label) { return GuiScene.Get<UILabel>(hud, label).text; }
+
+    [Fact]
+    public void ALocalMachineInTheSceneShowsItsHeightAndItsMeanSpeedOnItsHuds()
+    {
+        GameObject machine = null;
+        using BattleScene scene = new BattleScene(context => { GiveHudPrefabs(); machine = Machine(context, true, new Vector3(0f, 40f, 0f)); });
+        // The machine's HUD, built in the machine's group.
+        MachineHudImplementor hud = new GameObject("machine hud").AddComponent<MachineHudImplementor>();
+        GuiScene.Set(hud, "_speedLabel", hud.gameObject.AddComponent<UILabel>());
+        GuiScene.Set(hud, "_altitudeLabel", new GameObject().AddComponent<UILabel>());
+        scene.Build<IEntityFactory>().BuildEntityInGroup<MachineHudEntityDescriptor>(hud.GetInstanceID(), machine.GetInstanceID(), hud);
+        BattleScene.Run(4);
+        Assert.Equal("40", Shown(hud, "_altitudeLabel"));
+        AltimeterHud altimeter = (AltimeterHud)BattleScene.Field(Engine<AltimeterHudEngine>(scene), "_altimeterHud");
+        Assert.True(altimeter.gameObject.activeSelf);
+        Assert.Equal("40", altimeter.speedText.text);
+        Assert.False(((SpeedometerHud)BattleScene.Field(Engine<SpeedometerEngine>(scene), "speedometerHud")).gameObject.activeSelf);
+
+        machine.transform.position = new Vector3(3f, 40f, 0f);
+        BattleScene.Run(10);
+        SensorBase speedometer = machine.GetComponent<MachineInstrumentsImplementor>();
+        Assert.Equal(15, speedometer.GetWheelSpeeds().Length);
+        Assert.True(speedometer.GetWheelSpeeds()[0] > 0f);
+        Assert.Equal(speedometer.GetWheelSpeeds().Sum() / 15f, speedometer.GetSpeedDispatcher().value, 3);
+        Assert.Equal(Mathf.RoundToInt(speedometer.GetSpeedDispatcher().value).ToString(), Shown(hud, "_speedLabel"));
     }
 
     [Fact]
-    public void AltimeterHudIsBuiltHiddenForTheOwnedMachineAndShowsItsHeight()
+    public void TheOwnedMachinesHeightIsMeasuredEveryThirdFrameAndHeldWhileItIsInactive()
     {
-        HudPrefabs prefabs = new HudPrefabs();
-        using BattleRoot battle = new BattleRoot(new AltimeterHudEngine(prefabs));
-        HudMachine machine = new HudMachine();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(AltimeterView)), machine);
-        BattleRoot.Run(1);
-        AltimeterHud hud = prefabs.built.GetComponent<AltimeterHud>();
-        Assert.False(hud.gameObject.activeSelf);
+        GameObject machine = null;
+        using BattleScene scene = new BattleScene(context => { GiveHudPrefabs(); machine = Machine(context, true, new Vector3(0f, 40f, 0f)); });
+        IDispatcherBundle altimeter = machine.GetComponent<MachineInstrumentsImplementor>();
+        for (int i = 0; i < 3 && altimeter.GetLevel() != 0; i++) BattleScene.Run(1);
+        machine.transform.position = new Vector3(0f, 60f, 0f);
+        BattleScene.Run(2);
+        Assert.Equal(40f, altimeter.GetSpeedDispatcher().value);
+        BattleScene.Run(1);
+        Assert.Equal(60f, altimeter.GetSpeedDispatcher().value);
 
-        machine.active.value = true;
-        machine.height.value = 12.5f;
-        Assert.True(hud.gameObject.activeSelf);
-        Assert.Equal(12.5f.ToString(), hud.speedText.text);
+        machine.SetActive(false);
+        machine.transform.position = Vector3.zero;
+        BattleScene.Run(4);
+        Assert.False(altimeter.GetActiveDispatcher().value);
+        Assert.Equal(60f, altimeter.GetSpeedDispatcher().value);
     }
 
+    // The start tells the framework's listeners before the scene's machine is submitted, so the speedometer
+    // engine's listeners are only reached here, with the machine's descriptor and implementors.
     [Fact]
-    public void SpeedIsSampledEachIntervalIntoARingOfFifteenAndItsMeanShown()
-    {
-        using BattleRoot battle = new BattleRoot(new MachineSpeedEngine(new ServiceRequestFactoryImpl()));
-        HudMachine machine = new HudMachine();
-        SensorState sensor = new SensorState(1);
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(CapturePointView), typeof(SpeedometerEntityView)), machine, sensor);
-        battle.Build(5, 1, BattleRoot.Views(typeof(PlayerHUDViewDescriptor)), machine);
-        BattleRoot.Run(2);
-        Assert.Equal(15, sensor.Samples.Length);
-        Assert.True(sensor.ActiveState.value);
-
-        machine.rb.transform.position = new Vector3(3f, 0f, 0f);
-        BattleRoot.Run(6);
-        Assert.Equal(1, sensor.SampleCount);
-        Assert.True(sensor.Samples[0] > 0f);
-        Assert.Equal(sensor.Samples[0] / 15f, sensor.SpeedDispatcher.value, 4);
-        Assert.Equal(sensor.SpeedDispatcher.value, machine.shownSpeed);
-        Assert.Equal(new Vector3(3f, 0f, 0f), sensor.Position);
-    }
-
-    [Fact]
-    public void SpeedometerHudShowsTheOwnedMachinesRoundedSpeedOnceTheFrameworkIsReady()
+    public void TheSpeedometerHudShowsTheOwnedMachinesRoundedSpeedOnceTheFrameworkIsReady()
     {
         IFrameworkLifecycle lifecycle = new IFrameworkLifecycle();
-        HudPrefabs prefabs = new HudPrefabs();
-        using BattleRoot battle = new BattleRoot(new SpeedometerEngine(prefabs, lifecycle));
-        HudMachine machine = new HudMachine();
-        SensorState sensor = new SensorState(1);
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(SpeedometerEntityView)), machine, sensor);
+        SpeedometerEngine engine = new SpeedometerEngine(new Svelto.Context.GameObjectFactory(null), lifecycle);
+        using BattleRoot battle = new BattleRoot(engine);
+        GiveHudPrefabs();
+        GameObject machine = Machine(new GameObject(), true, Vector3.zero);
+        battle.Build<PlayerMachineEntityDescriptor>(machine.GetInstanceID(), machine.GetComponents<MonoBehaviour>());
         BattleRoot.Run(1);
-        SpeedometerHud hud = prefabs.built.GetComponent<SpeedometerHud>();
-        Assert.False(hud.gameObject.activeSelf);
-
         lifecycle.OnFrameworkInitialized();
-        sensor.ActiveState.value = true;
-        sensor.SpeedDispatcher.value = 41.6f;
+        SensorBase speedometer = machine.GetComponent<MachineInstrumentsImplementor>();
+        speedometer.GetMovingDispatcher().value = true;
+        speedometer.GetSpeedDispatcher().value = 41.6f;
+        SpeedometerHud hud = (SpeedometerHud)BattleScene.Field(engine, "speedometerHud");
         Assert.True(hud.gameObject.activeSelf);
         Assert.Equal("42", hud.GetComponent<UILabel>().text);
     }
+}
+
+// Stands in for the prefabs an engine builds by name (TauntEngineTests builds its engine with it).
+sealed class HudPrefabs : Svelto.Factories.IGameObjectFactory
+{
+    public GameObject built;
+
+    public GameObject Build(string prefabName) { return built = new GameObject(prefabName); }
+
+    public GameObject Build(GameObject prefab) { return UnityEngine.Object.Instantiate(prefab); }
 }

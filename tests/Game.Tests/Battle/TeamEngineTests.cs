@@ -1,69 +1,103 @@
+using System;
+using System.Collections;
 using Simulation.Elimination.GUI;
+using Svelto.ECS;
 using UnityEngine;
 using Xunit;
 
 public class TeamEngineTests
 {
-    sealed class Base : ICaptureProgressComponent, IBaseImmortalComponent, IOwnerTeamIdComponent, PhysicsState, ILabelComponent
+    // A team base of the scene: the program's holder and implementor.
+    static CaptureBaseImplementor Base(GameObject context, int team, float captureProgress, bool immortal)
     {
-        public float captureProgress { get; set; }
-        public bool immortal;
-        public bool __n9d5c533c41e83ed9b3e0fe53() { return immortal; }
-        public int ownerTeamId { get; set; }
-        public float progress { get; set; }
-        public string label { get; set; }
+        CaptureBaseImplementor teamBase = BattleScene.Add(context, "base", typeof(CaptureBaseEntityDescriptorHolder), typeof(CaptureBaseImplementor)).GetComponent<CaptureBaseImplementor>();
+        GuiScene.Set(teamBase, "_teamId", team);
+        GuiScene.Set(teamBase, "_captureProgress", captureProgress);
+        GuiScene.Set(teamBase, "_immortal", immortal);
+        return teamBase;
     }
 
-    sealed class Player : ILabelComponent, IOwnerTeamIdComponent, IVisibleElement, IBaseIndicatorComponent
+    static GameObject Child(GameObject parent, params Type[] components)
     {
-        public string label { get; set; }
-        public int ownerTeamId { get; set; }
-        public bool shown { get; set; }
-        public int myTeam { get; set; }
-        public int enemyTeam { get; set; } = 1;
-        public bool isInsideBase { get; set; } = true;
-        public float lastDamagedTime { get; set; } = -100f;
-        public float damagedHintDuration { get; } = 3f;
+        return BattleScene.Add(parent, "child", components);
+    }
+
+    static T Widget<T>(GameObject root, params (string field, Type type)[] parts) where T : Component
+    {
+        GameObject go = Child(root, typeof(T));
+        foreach ((string field, Type type) in parts) GuiScene.Set(go.GetComponent<T>(), field, go.AddComponent(type));
+        return go.GetComponent<T>();
+    }
+
+    // The engine's part: the elimination HUD prefab, which the program's HUD builder builds; the local player is
+    // user 0 (as the friend list's answer, which no server gives here, would say), so its team is 0.
+    static EliminationHud BuildHud(BattleScene scene)
+    {
+        GameObject root = new GameObject(StringLookup.Get(115415266));
+        EliminationHud hud = root.AddComponent<EliminationHud>();
+        hud.allyRobotIconTemplate = Child(Child(root, typeof(UITable)));
+        hud.enemyRobotIconTemplate = Child(Child(root, typeof(UITable)));
+        (string, Type)[] baseParts = { ("_progressBar", typeof(UISprite)), ("_progressLabel", typeof(UILabel)), ("_animationComponent", typeof(Animation)), ("_segmentParticleEffect", typeof(ParticleSystem)) };
+        hud.allyBaseStats = Widget<EliminationTeamBaseProgressWidget>(root, baseParts);
+        hud.enemyBaseStats = Widget<EliminationTeamBaseProgressWidget>(root, baseParts);
+        hud.enemyAttackWarning = Widget<EliminationHudWarning>(root);
+        hud.captureWidget = Widget<EliminationHudCaptureWidget>(root, ("_progressBar", typeof(UISprite)), ("_stateLabel", typeof(UILabel)));
+        Resources.Add(root.name, root);
+        GuiScene.Set(scene.Build<PlayerSession>(), "userId", 0u);
+        scene.Build<EliminationHudBuilder>().BuildHud(scene.Build<IEntityFactory>());
+        return HostStart.Live(root.name + "(Clone)").GetComponent<EliminationHud>();
+    }
+
+    // A base event of the team, as the registry's listeners hear it.
+    static void Raise(BattleScene scene, string handlers, int team)
+    {
+        ((Delegate)((IDictionary)BattleScene.Field(scene.Build<EventRegistry>(), handlers))[team]).DynamicInvoke();
     }
 
     [Fact]
-    public void CaptureProgressGoesToTheTeamsFlagsAndItsBaseLabelsShowWhatIsLeft()
+    public void EachBasesCaptureProgressGoesToItsTeamsWidgetAndTheLocalTeamsBeamShowsItsWarning()
     {
-        using BattleRoot battle = new BattleRoot(new TeamVisualsEngine(new EventRegistry()));
-        Base point = new Base { ownerTeamId = 1, captureProgress = 0.37f };
-        Base flag = new Base { ownerTeamId = 1 }, otherFlag = new Base { ownerTeamId = 0 }, ui = new Base();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(CaptureBaseView)), point);
-        battle.factory.BuildEntity(2, BattleRoot.Views(typeof(CaptureProgressView)), flag);
-        battle.factory.BuildEntity(3, BattleRoot.Views(typeof(CaptureProgressView)), otherFlag);
-        battle.Build(4, 1, BattleRoot.Views(typeof(TeamBaseView)), ui);
-        BattleRoot.Run(2);
-        Assert.Equal(0.37f, flag.progress);
-        Assert.Equal(0f, otherFlag.progress);
-        Assert.Equal("63%", ui.label);
+        using BattleScene scene = new BattleScene(context => { Base(context, 0, 0f, false); Base(context, 1, 0.37f, false); });
+        EliminationHud hud = BuildHud(scene);
+        BattleScene.Run(2);
+        Assert.Equal(0.37f, hud.enemyBaseStats.progress, 4);
+        Assert.Equal("63%", hud.enemyBaseStats.GetComponent<UILabel>().text);
+        Assert.Equal("100%", hud.allyBaseStats.GetComponent<UILabel>().text);
+
+        Raise(scene, "_rewindAnimation", 0);
+        Assert.False(hud.enemyAttackWarning.shown);
+        Raise(scene, "_playAnimation", 1);
+        Assert.False(hud.enemyAttackWarning.shown);
+        Raise(scene, "_playAnimation", 0);
+        Assert.True(hud.enemyAttackWarning.shown);
     }
 
     [Fact]
     public void TheBaseHintShowsInsideEnemyBasesOrImmortalOwnBasesWithTheRightLabel()
     {
-        using BattleRoot battle = new BattleRoot(new TeamViewEngine(new EventRegistry()));
-        Base own = new Base { ownerTeamId = 0 }, enemy = new Base { ownerTeamId = 1 };
-        Player inEnemyBase = new Player { ownerTeamId = 1 }, inOwnBase = new Player { ownerTeamId = 0 }, unowned = new Player { ownerTeamId = -1, shown = true };
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(CaptureBaseView)), own);
-        battle.factory.BuildEntity(2, BattleRoot.Views(typeof(CaptureBaseView)), enemy);
-        battle.factory.BuildEntity(3, BattleRoot.Views(typeof(PlayerEntityView)), inEnemyBase);
-        battle.factory.BuildEntity(4, BattleRoot.Views(typeof(PlayerEntityView)), inOwnBase);
-        battle.factory.BuildEntity(5, BattleRoot.Views(typeof(PlayerEntityView)), unowned);
-        BattleRoot.Run(3);
-        Assert.True(inEnemyBase.shown);
-        Assert.Equal("115433743", inEnemyBase.label);
-        Assert.False(inOwnBase.shown);
-        Assert.True(unowned.shown);
+        CaptureBaseImplementor own = null;
+        using BattleScene scene = new BattleScene(context => { own = Base(context, 0, 0f, false); Base(context, 1, 0f, false); });
+        EliminationHud hud = BuildHud(scene);
+        UILabel label = hud.captureWidget.GetComponent<UILabel>();
+        void Enter(int team) { GuiScene.Raise(scene.Build<EventRegistry>(), "_baseStateChanged", team, true); }
+        hud.captureWidget.lastDamagedTime = -10f;
+        BattleScene.Run(1);
+        Enter(1);
+        BattleScene.Run(1);
+        Assert.True(hud.captureWidget.shown);
+        Assert.Equal("115433743", label.text);
 
-        own.immortal = true;
-        inEnemyBase.lastDamagedTime = Time.timeSinceLevelLoad;
-        BattleRoot.Run(1);
-        Assert.True(inOwnBase.shown);
-        Assert.Equal("115433754", inOwnBase.label);
-        Assert.Equal("115415262", inEnemyBase.label);
+        Enter(0);
+        BattleScene.Run(1);
+        Assert.False(hud.captureWidget.shown);
+        GuiScene.Set(own, "_immortal", true);
+        BattleScene.Run(1);
+        Assert.True(hud.captureWidget.shown);
+        Assert.Equal("115433754", label.text);
+
+        Enter(1);
+        Raise(scene, "_warning", 1);
+        BattleScene.Run(1);
+        Assert.Equal("115415262", label.text);
     }
 }

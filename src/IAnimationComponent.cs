@@ -1,7 +1,0 @@
-/// <summary>
-/// The animation an entity plays.
-/// </summary>
-internal interface IAnimationComponent
-{
-    UnityEngine.Animation animation { get; }
-}

@@ -1,7 +1,0 @@
-/// <summary>
-/// The text a label shows.
-/// </summary>
-internal interface ILabelComponent
-{
-    string label { get; set; }
-}
