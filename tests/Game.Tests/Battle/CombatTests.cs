@@ -18,25 +18,12 @@ public class CombatTests
         ((GameServerConnection)scene.Build<IConnectionHandler>()).OnEvent(new EventData { Code = (byte)code, Parameters = new Dictionary<byte, object> { { 245, data } } });
     }
 
-    sealed class Machine : IHealthRegenComponent, IMachineOwnerComponent
+    // A machine under the context as its prefab carries it: the holder, its body and the root's implementors.
+    internal static MachineCombatImplementor Machine(GameObject context, bool local = false, string name = "machine")
     {
-        float _delay, _recovery, _left, _tick;
-        public int heal;
-        public float GetRegenDelay() { return _delay; }
-        public void SetRegenDelay(float seconds) { _delay = seconds; }
-        public float GetRecoveryTimer() { return _recovery; }
-        public void SetRecoveryTimer(float seconds) { _recovery = seconds; }
-        public int GetHealAmount() { return heal; }
-        public void SetHealAmount(int amount) { heal = amount; }
-        public float GetRegenTimeLeft() { return _left; }
-        public void SetRegenTimeLeft(float seconds) { _left = seconds; }
-        public float GetTickTime() { return _tick; }
-        public void SetTickTime(float seconds) { _tick = seconds; }
-        public DispatchOnSet<bool> GetRegenInterrupted() { return new DispatchOnSet<bool>(); }
-        public bool ownedByMe { get { return true; } }
-        public bool ownedByAi { get { return false; } }
-        public int ownerMachineId { get { return 31; } }
-        public int ownerTeamId { get { return 0; } }
+        GameObject machine = BattleScene.Add(context, name, typeof(PlayerMachineEntityDescriptorHolder), typeof(Rigidbody), typeof(MachineImplementor), typeof(MachineCombatImplementor));
+        machine.GetComponent<MachineImplementor>().localPlayer = local;
+        return machine.GetComponent<MachineCombatImplementor>();
     }
 
     [Fact]
@@ -53,16 +40,16 @@ public class CombatTests
         GameModeService.Configure(GameModeType.TestMode, LobbyType.None, false, false, false);
         try
         {
-            using BattleScene scene = new BattleScene();
-            scene.Build<ConfigData>().Register(TargetType.Player, 31, new ahl());
-            Machine machine = new Machine();
-            scene.Build<IEntityFactory>().BuildEntity(31, BattleRoot.Views(typeof(MachineView3)), machine);
+            MachineCombatImplementor machine = null;
+            using BattleScene scene = new BattleScene(context => machine = Machine(context, true));
+            int id = machine.gameObject.GetInstanceID();
+            scene.Build<ConfigData>().Register(TargetType.Player, id, new ahl());
             BattleScene.Run(10);
-            Assert.Equal(0, machine.heal);
+            Assert.Equal(0, machine.GetHealAmount());
 
-            FromServer(scene, NetworkEvent.MachineDamaged, new object[] { 7, 31, -500, 500f, false });
+            FromServer(scene, NetworkEvent.MachineDamaged, new object[] { 7, id, -500, 500f, false });
             BattleScene.Run(10);
-            Assert.True(machine.heal > 0);
+            Assert.True(machine.GetHealAmount() > 0);
         }
         finally
         {

@@ -1,81 +1,57 @@
 using System.Collections.Generic;
 using ExitGames.Client.Photon;
-using Simulation.Damage;
 using Simulation.Hardware;
 using Simulation.Hardware.Weapons;
-using Svelto.ECS;
-using Svelto.IoC;
 using Xunit;
 
 public class HealthRegenEngineTests
 {
-    sealed class Machine : IHealthRegenComponent, IMachineOwnerComponent
+    // The program started with the server's regen settings and a machine in the scene.
+    static BattleScene Regen(bool enabled, out MachineCombatImplementor machine)
     {
-        public float delay = 0.05f, recovery, timeLeft, tick;
-        public int heal = -1;
-        public readonly DispatchOnSet<bool> interrupted = new DispatchOnSet<bool>();
-        public float GetRegenDelay() { return delay; }
-        public void SetRegenDelay(float seconds) { delay = seconds; }
-        public float GetRecoveryTimer() { return recovery; }
-        public void SetRecoveryTimer(float seconds) { recovery = seconds; }
-        public int GetHealAmount() { return heal; }
-        public void SetHealAmount(int amount) { heal = amount; }
-        public float GetRegenTimeLeft() { return timeLeft; }
-        public void SetRegenTimeLeft(float seconds) { timeLeft = seconds; }
-        public float GetTickTime() { return tick; }
-        public void SetTickTime(float seconds) { tick = seconds; }
-        public DispatchOnSet<bool> GetRegenInterrupted() { return interrupted; }
-        public bool ownedByMe { get; }
-        public bool ownedByAi { get; }
-        public int ownerMachineId { get; } = 3;
-        public int ownerTeamId { get; }
+        byte health = (byte)WebServicesOperationCode.HealthSettings;
+        PhotonRequestChannel.Instance.peer.RegisterAnswer(health, new OperationResponse { Parameters = new Dictionary<byte, object>
+        {
+            { (byte)WebServicesParameterCode.EnableAutoHeal, enabled },
+            { (byte)WebServicesParameterCode.SecondsToWaitForHeal, 0.5f },
+            { (byte)WebServicesParameterCode.SecondsToFullHeal, 2f }
+        } });
+        MachineCombatImplementor built = null;
+        BattleScene scene = new BattleScene(context => built = CombatTests.Machine(context));
+        machine = built;
+        scene.Build<ConfigData>().Register(TargetType.Player, machine.gameObject.GetInstanceID(), new ahl());
+        BattleScene.Run(10);
+        PhotonRequestChannel.Instance.peer.RemoveAnswer(health);
+        return scene;
     }
 
-    static BattleRoot Regen(bool enabled, out Machine machine, out fsr stuns)
+    static void Stun(BattleScene scene, MachineCombatImplementor machine)
     {
-        PhotonRequestChannel.Instance.peer.RegisterAnswer(200, new OperationResponse { OperationCode = 200, Parameters = new Dictionary<byte, object> { [30] = enabled, [31] = 0.5f, [32] = 2f } });
-        stuns = new fsr();
-        IoCContainer container = BattleRoot.Container();
-        container.Bind<Svelto.ServiceLayer.IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<IServiceHub>().AsSingle<dgl>();
-        container.Bind<StunObserver>().AsInstance(new StunObserver(stuns));
-        container.BindSelf<FrameClock>();
-        container.BindSelf<MachineEvents>();
-        container.BindSelf<IDamageReporter>();
-        container.BindSelf<EventQueue>();
-        container.BindSelf<ArmorEvents>();
-        container.Build<ConfigData>().Register(TargetType.Player, 3, new ahl());
-        BattleRoot battle = new BattleRoot(container.Inject(new HealthRegenEngine()));
-        machine = new Machine();
-        battle.factory.BuildEntity(3, BattleRoot.Views(typeof(Simulation.SinglePlayerModes.MachineView3)), machine);
-        BattleRoot.Run(10);
-        PhotonRequestChannel.Instance.peer.RemoveAnswer(200);
-        return battle;
+        MachineStunnedData stun = new MachineStunnedData { machineId = machine.gameObject.GetInstanceID(), isStunned = true };
+        scene.Build<fsr>().Dispatch(ref stun);
     }
 
     [Fact]
-    public void WithAutoHealOnTheDelayRunsOutIntoARegenCycleAndAStunRestartsTheServersDelay()
+    public void WithAutoHealOnAMachineInTheSceneRunsItsDelayOutIntoARegenCycleAndAStunRestartsTheServersDelay()
     {
-        using BattleRoot battle = Regen(true, out Machine machine, out fsr stuns);
-        Assert.True(machine.delay < 0f);
-        Assert.InRange(machine.timeLeft, 1f, 2f);
-        Assert.Equal(0, machine.heal);
+        using BattleScene scene = Regen(true, out MachineCombatImplementor machine);
+        Assert.True(machine.GetRegenDelay() < 0f);
+        Assert.InRange(machine.GetRegenTimeLeft(), 1f, 2f);
+        Assert.Equal(0, machine.GetHealAmount());
 
-        MachineStunnedData stun = new MachineStunnedData { machineId = 3, isStunned = true };
-        stuns.Dispatch(ref stun);
-        Assert.Equal(0.5f, machine.delay);
-        Assert.Equal(0f, machine.timeLeft);
-        Assert.True(machine.interrupted.value);
+        Stun(scene, machine);
+        Assert.Equal(0.5f, machine.GetRegenDelay());
+        Assert.Equal(0f, machine.GetRegenTimeLeft());
+        Assert.True(machine.GetRegenInterrupted().value);
     }
 
     [Fact]
     public void WithAutoHealOffNothingCountsAndStunsAreIgnored()
     {
-        using BattleRoot battle = Regen(false, out Machine machine, out fsr stuns);
-        MachineStunnedData stun = new MachineStunnedData { machineId = 3, isStunned = true };
-        stuns.Dispatch(ref stun);
-        Assert.Equal(0.05f, machine.delay);
-        Assert.Equal(-1, machine.heal);
-        Assert.False(machine.interrupted.value);
+        using BattleScene scene = Regen(false, out MachineCombatImplementor machine);
+        Stun(scene, machine);
+        Assert.Equal(0f, machine.GetRegenDelay());
+        Assert.Equal(0f, machine.GetRegenTimeLeft());
+        Assert.False(machine.GetRegenInterrupted().value);
     }
 }

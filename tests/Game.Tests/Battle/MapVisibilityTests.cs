@@ -1,56 +1,59 @@
 using EventSystem.DataStructures;
-using Simulation.Hardware;
-using Simulation.Hardware.Weapons;
+using Simulation.BattleArena;
+using Simulation.GraphicsSettings.Entities;
+using Simulation.GraphicsSettings.Implementors;
 using Simulation.Sight;
-using Svelto.ECS;
 using UnityEngine;
 using Xunit;
 
 public class MapVisibilityTests
 {
-    sealed class Map : SpotRangeSettings, IMapVisibilityState
+    // A map object as the scene carries it: its holder and settings, with spot distances of 300, 150 and 50.
+    static MapSettingsImplementor Map(GameObject parent)
     {
-        public float goodVisibilitySpotRange { get; } = 300f;
-        public float poorVisibilitySpotRange { get; } = 150f;
-        public float veryPoorVisibilitySpotRange { get; } = 50f;
-        public DispatchOnSet<MapVisibility> mapVisibility { get; } = new DispatchOnSet<MapVisibility>();
-        public bool isDefaultVisibility { get; set; } = true;
-    }
-
-    sealed class Spotter : ISpotterComponent
-    {
-        public Vector3 spotPositionWorld { get; set; }
-        public float spotRange { get; set; }
-        public float innerSpotRange { get; }
+        GameObject map = BattleScene.Add(parent, "map", typeof(MapSettingsEntityDescriptorHolder), typeof(Animator), typeof(MapSettingsImplementor));
+        FogGraphicsSettings fog = new FogGraphicsSettings();
+        foreach ((string band, float distance) in new[] { ("_goodVisibility", 300f), ("_poorVisibility", 150f), ("_veryPoorVisibility", 50f) })
+        {
+            FogVisibilitySettings settings = new FogVisibilitySettings();
+            GuiScene.Set(settings, "_spotDistance", distance);
+            GuiScene.Set(fog, band, settings);
+        }
+        GuiScene.Set(map.GetComponent<MapSettingsImplementor>(), "_fogGraphicsSettings", fog);
+        return map.GetComponent<MapSettingsImplementor>();
     }
 
     [Fact]
-    public void SpotRangeWaitsForTheMapsVisibilityAndTakesItsBand()
+    public void AMachineCamerasSpotRangeWaitsForTheMapsVisibilityAndTakesItsBand()
     {
-        using BattleRoot battle = new BattleRoot(new MapVisibilitySpotRangeEngine());
-        Spotter spotter = new Spotter();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(SpotRangeEntityView)), spotter);
-        BattleRoot.Run(2);
-        Map map = new Map();
+        MapSettingsImplementor map = null;
+        MachineSpotterImplementor camera = null;
+        using BattleScene scene = new BattleScene(context =>
+        {
+            map = Map(context);
+            camera = BattleScene.Add(context, "camera", typeof(MachineSpotterEntityDescriptorHolder), typeof(Camera), typeof(MachineSpotterImplementor)).GetComponent<MachineSpotterImplementor>();
+        });
         map.mapVisibility.value = MapVisibility.VeryPoor;
-        battle.Build<ProjectileEntityDescriptor>(2, map);
-        BattleRoot.Run(2);
-        Assert.Equal(0f, spotter.spotRange);
+        BattleScene.Run(2);
+        Assert.Equal(0f, camera.spotRange);
 
         map.mapVisibility.value = MapVisibility.Poor;
         map.isDefaultVisibility = false;
-        BattleRoot.Run(1);
-        Assert.Equal(150f, spotter.spotRange);
+        BattleScene.Run(1);
+        Assert.Equal(150f, camera.spotRange);
     }
 
+    // The program's engine waits for the map's own visibility; only this one takes the first it reads.
     [Fact]
     public void IgnoringTheDefaultTakesTheFirstVisibilityReadForLaterSpotters()
     {
         using BattleRoot battle = new BattleRoot(new MapVisibilitySpotRangeEngine(ignoreDefaultVisibility: true));
-        Map map = new Map();
-        battle.Build<ProjectileEntityDescriptor>(2, map);
-        Spotter spotter = new Spotter();
-        battle.factory.BuildEntity(1, BattleRoot.Views(typeof(SpotRangeEntityView)), spotter);
+        GameObject scene = new GameObject();
+        MapSettingsImplementor map = Map(scene);
+        BattleRoot.Run(1);
+        battle.Build<ProjectileEntityDescriptor>(map.gameObject.GetInstanceID(), map);
+        SpotterStructureImplementor spotter = scene.AddComponent<SpotterStructureImplementor>();
+        battle.Build<SpotterDescriptor>(scene.GetInstanceID(), spotter);
         BattleRoot.Run(2);
         Assert.Equal(300f, spotter.spotRange);
     }
