@@ -1,6 +1,7 @@
 /// <summary>
-/// Whether a machine is dead.
+/// Whether an AI machine is dead; it spawns alive.
 /// </summary>
-internal sealed class MachineDeathComponent
+internal sealed class MachineDeathComponent : IMachineDeadComponent
 {
+	public bool IsDead { get; }
 }

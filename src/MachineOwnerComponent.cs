@@ -1,9 +1,10 @@
+using Simulation.Hardware;
 using Simulation.SinglePlayer;
 
 /// <summary>
 /// Who owns an AI machine: player, team and machine id; the AI owns it, the local player does not.
 /// </summary>
-internal sealed class MachineOwnerComponent : IAIBotIdDataComponent, Simulation.Hardware.IMachineOwnerComponent
+internal sealed class MachineOwnerComponent : IAIBotIdDataComponent, IMachineOwnerComponent
 {
 	public MachineOwnerComponent(int playerId, int teamId, int machineId)
 	{

@@ -1,14 +1,15 @@
+using Simulation.Hardware;
 using UnityEngine;
 
 /// <summary>
-/// The rigidbody a weapon moves with.
+/// The rigidbody a weapon moves with: its machine's body.
 /// </summary>
-internal sealed class WeaponPhysicsComponent
+internal sealed class WeaponPhysicsComponent : IRigidBodyComponent
 {
-	public readonly Rigidbody rigidbody;
-
 	public WeaponPhysicsComponent(Rigidbody rigidbody)
 	{
-		this.rigidbody = rigidbody;
+		rb = rigidbody;
 	}
+
+	public Rigidbody rb { get; }
 }
