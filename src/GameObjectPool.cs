@@ -16,21 +16,29 @@ internal sealed class GameObjectPool : ObjectPool<GameObject>
         return go;
     }
 
-    public GameObject AddRecycleOnDisableForParticlesGO(GameObject prefab, bool resetOnRecycle, bool startInactive)
-    {
-        return AddRecycleOnDisableForGameObject(prefab, resetOnRecycle, startInactive);
-    }
-
     /// <summary>
     /// A copy of the prefab that goes back into the prefab's pool when disabled; with
     /// resetOnRecycle it is also moved back to the origin then.
     /// </summary>
-    public GameObject AddRecycleOnDisableForGameObject(GameObject prefab, bool resetOnRecycle, bool startInactive)
+    public GameObject AddRecycleOnDisableForParticlesGO(GameObject prefab, bool resetOnRecycle, bool startInactive)
     {
-        GameObject go = Object.Instantiate(prefab);
-        go.AddComponent<Recycler>().Set(this, prefab.name, resetOnRecycle);
+        return AddRecycler(Object.Instantiate(prefab), prefab.name, resetOnRecycle, startInactive);
+    }
+
+    /// <summary>
+    /// The object itself goes back into the pool of its name when disabled.
+    /// </summary>
+    public GameObject AddRecycleOnDisableForGameObject(GameObject go, bool resetOnRecycle, bool startInactive)
+    {
+        return AddRecycler(go, go.name, resetOnRecycle, startInactive);
+    }
+
+    GameObject AddRecycler(GameObject go, string poolName, bool resetOnRecycle, bool startInactive)
+    {
+        // Disabled before its recycler is added, so that only whoever holds it pools it.
         if (startInactive)
             go.SetActive(false);
+        go.AddComponent<Recycler>().Set(this, poolName, resetOnRecycle);
         return go;
     }
 

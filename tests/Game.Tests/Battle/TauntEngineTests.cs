@@ -1,49 +1,45 @@
 using System.Collections.Generic;
 using ExitGames.Client.Photon;
 using Simulation.Hardware;
-using Svelto.ECS;
 using UnityEngine;
 using Xunit;
 
 public class TauntEngineTests
 {
-    sealed class Machine : IMachineOwnerComponent, IRigidBodyComponent, ITauntTriggerComponent
-    {
-        public bool ownedByMe { get; }
-        public bool ownedByAi { get; }
-        public int ownerMachineId { get; } = 9;
-        public int ownerTeamId { get; }
-        public Rigidbody rb { get; } = new GameObject().AddComponent<Rigidbody>();
-        public DispatchOnSet<bool> __naab4e5897ce3c475cd408fcd() { return new DispatchOnSet<bool>(); }
-    }
-
+    // No first-commit line hears the game server's taunt event, so the taunts are given to the
+    // observable that the root hands the taunt engine.
     [Fact]
-    public void ARemoteTauntShowsTheGroupsPooledMaskOnTheSendersMachineWithItsSound()
+    public void RemoteTauntsShowTheGroupsPooledMasksOnTheSendersMachineEachMaskOnce()
     {
-        PhotonRequestChannel.Instance.peer.RegisterAnswer(189, new OperationResponse { OperationCode = 189, Parameters = new Dictionary<byte, object> {
-            [16] = new Dictionary<string, string> { ["grin"] = "maskPrefab" }, [17] = new Dictionary<string, string> { ["grin"] = "maskSound" } } });
-        dna taunts = new dna();
-        HudPrefabs prefabs = new HudPrefabs();
-        TauntEngine engine = new TauntEngine(prefabs, new RepositoryServiceImpl(), new ServiceRequestFactoryImpl(), new Taunts.TauntMaskHelper(), new GameObjectPool(), new EventQueue(), new TauntObserver(taunts));
-        using BattleRoot battle = new BattleRoot(engine);
-        Machine machine = new Machine();
-        battle.factory.BuildEntity(9, BattleRoot.Views(typeof(FuelView)), machine);
-        engine.OnFrameworkInitialized();
-        BattleRoot.Run(4);
-        PhotonRequestChannel.Instance.peer.RemoveAnswer(189);
-        Assert.Equal("maskPrefab", prefabs.built.name);
-
-        TauntEventData unknown = new TauntEventData { zkl = 5, zkm = "grin" };
-        taunts.Dispatch(ref unknown);
-        TauntEventData taunt = new TauntEventData { zkl = 9, zkm = "grin", zkn = new Vector3(0f, 2f, 0f), zko = Quaternion.identity };
-        taunts.Dispatch(ref taunt);
-        Assert.Equal(1, machine.rb.transform.childCount);
-        Transform mask = machine.rb.transform.GetChild(0);
-        Assert.True(mask.gameObject.activeSelf);
-        Assert.Equal(new Vector3(0f, 2f, 0f), mask.localPosition);
-        Fabric.PostedEvent sound = Fabric.EventManager.Instance.PostedEvents[Fabric.EventManager.Instance.PostedEvents.Count - 1];
-        Assert.Equal("maskSound", sound.EventName);
-        Assert.Same(mask.gameObject, sound.ParentGameObject);
-        engine.OnFrameworkDestroyed();
+        byte taunts = (byte)WebServicesOperationCode.TauntsData;
+        PhotonRequestChannel.Instance.peer.RegisterAnswer(taunts, new OperationResponse { Parameters = new Dictionary<byte, object> {
+            [(byte)WebServicesParameterCode.TauntPrefabs] = new Dictionary<string, string> { ["grin"] = "maskPrefab" },
+            [(byte)WebServicesParameterCode.TauntSounds] = new Dictionary<string, string> { ["grin"] = "maskSound" } } });
+        Resources.Add("maskPrefab", new GameObject("maskPrefab"));
+        MachineCombatImplementor machine = null;
+        try
+        {
+            using BattleScene scene = new BattleScene(context => machine = CombatTests.Machine(context), 6);
+            Assert.Null(GameObject.Find("maskPrefab"));
+            TauntEventData unknown = new TauntEventData { zkl = 5, zkm = "grin" };
+            scene.Build<dna>().Dispatch(ref unknown);
+            for (int i = 0; i < 2; i++)
+            {
+                TauntEventData taunt = new TauntEventData { zkl = machine.gameObject.GetInstanceID(), zkm = "grin", zkn = new Vector3(0f, 2f, i), zko = Quaternion.identity };
+                scene.Build<dna>().Dispatch(ref taunt);
+                Transform mask = machine.transform.GetChild(i);
+                Assert.Equal("maskPrefab", mask.name);
+                Assert.True(mask.gameObject.activeSelf);
+                Assert.Equal(new Vector3(0f, 2f, i), mask.localPosition);
+                Fabric.PostedEvent sound = Fabric.EventManager.Instance.PostedEvents[Fabric.EventManager.Instance.PostedEvents.Count - 1];
+                Assert.Equal("maskSound", sound.EventName);
+                Assert.Same(mask.gameObject, sound.ParentGameObject);
+            }
+            Assert.Equal(2, machine.transform.childCount);
+        }
+        finally
+        {
+            PhotonRequestChannel.Instance.peer.RemoveAnswer(taunts);
+        }
     }
 }
