@@ -20,6 +20,7 @@ internal sealed class PlayerMachineEntityDescriptor : EntityDescriptor
         new EntityViewBuilder<TargetEntityView3>(),
         new EntityViewBuilder<TeamOwnershipView>(),
         new EntityViewBuilder<TeamView2>(),
+        new EntityViewBuilder<ItemView>(),
         new EntityViewBuilder<MachineEntityView2>(),
         new EntityViewBuilder<PositionEntityView>(),
         new EntityViewBuilder<CapturePointView>(),

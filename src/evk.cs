@@ -8,7 +8,8 @@ using Svelto.IoC;
 
 /// <summary>
 /// Once the framework is up, registers with the broadcaster the commands that the game server's
-/// events run, and relays its machine-destroyed and target-detected events to the machine events.
+/// events run, and relays its machine-destroyed and target-detected events to the machine events
+/// (a destroyed machine also to the observable of the machine destroy engine).
 /// </summary>
 internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
@@ -17,6 +18,7 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
     readonly gqs _syncRelay;
 
     [Inject] internal ICommandFactory CommandFactory { private get; set; }
+    [Inject] internal sr MachineDestroyed { private get; set; }
 
     public evk(EventBroadcaster eventBroadcaster, MachineEvents machineEvents, gqs syncRelay)
     {
@@ -37,7 +39,12 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
         _eventBroadcaster.RegisterCommand(NetworkEvent.SpawnBases, CommandFactory.Build<SpawnBasesCommand>());
         _eventBroadcaster.RegisterCommand(NetworkEvent.ToggleState, CommandFactory.Build<ToggleStateCommand>());
         // The destroyed machine's id; the machine, the target and whether it is detected.
-        _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data => _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data })));
+        _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data =>
+        {
+            _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data });
+            MachineDestroyedData destroyed = new MachineDestroyedData { machineId = (int)data };
+            MachineDestroyed.Dispatch(ref destroyed);
+        }));
         _eventBroadcaster.RegisterCommand(NetworkEvent.TargetDetected, new RelayCommand(data =>
         {
             object[] detection = (object[])data;
