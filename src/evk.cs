@@ -9,9 +9,10 @@ using Svelto.IoC;
 /// <summary>
 /// Once the framework is up, registers with the broadcaster the commands that the game server's
 /// events run, each with the data type that reads its payload from the event's bytes, and relays its
-/// machine-destroyed and target-detected events to the machine events. The commands whose payload
-/// no layout of this part reads (ApplyPresentation, DispatchRequest, RequestDispatch, SpawnBases,
-/// ToggleState) are not registered: an event's content could not carry their data.
+/// machine-destroyed and target-detected events to the machine events (a destroyed machine also to
+/// the observable of the machine destroy engine). The commands whose payload no layout of this part
+/// reads (ApplyPresentation, DispatchRequest, RequestDispatch, SpawnBases, ToggleState) are not
+/// registered: an event's content could not carry their data.
 /// </summary>
 internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
@@ -20,6 +21,7 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
     readonly gqs _syncRelay;
 
     [Inject] internal ICommandFactory CommandFactory { private get; set; }
+    [Inject] internal sr MachineDestroyed { private get; set; }
 
     public evk(EventBroadcaster eventBroadcaster, MachineEvents machineEvents, gqs syncRelay)
     {
@@ -35,7 +37,12 @@ internal sealed class evk : IEngine, IWaitForFrameworkInitialization, IWaitForFr
         _eventBroadcaster.RegisterCommand<Photon.Lobby.ChatMessage>(NetworkEvent.ForwardMessage, CommandFactory.Build<ForwardMessageCommand>());
         _eventBroadcaster.RegisterCommand<CubeLayoutData>(NetworkEvent.JoinParty, CommandFactory.Build<ForwardingCommand>());
         // The destroyed machine's id; the machine, the target and whether it is detected.
-        _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data => _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data })));
+        _eventBroadcaster.RegisterCommand(NetworkEvent.MachineDestroyed, new RelayCommand(data =>
+        {
+            _machineEvents.NotifyMachineDestroyed(new MachineDestroyedEvent { targetMachineId = (int)data });
+            MachineDestroyedData destroyed = new MachineDestroyedData { machineId = (int)data };
+            MachineDestroyed.Dispatch(ref destroyed);
+        }));
         _eventBroadcaster.RegisterCommand(NetworkEvent.TargetDetected, new RelayCommand(data =>
         {
             object[] detection = (object[])data;
