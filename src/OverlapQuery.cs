@@ -59,7 +59,7 @@ internal static class OverlapQuery
             if (toCollider.sqrMagnitude > 0f && Vector3.Angle(query.direction, toCollider) > query.angle)
                 continue;
             int id = context.targets.GetId(targetType, collider.transform.root.gameObject);
-            if (context.colliders.FindGroupKey(TargetType.Player, context.environment.GetTeam(targetType, id)) == context.team)
+            if (context.colliders.FindGroupKey(targetType, context.environment.GetTeam(targetType, id)) == context.team)
                 continue;
             BlockData block = FindBlock(context.config.azyc(targetType, id), Ballistics.nbl(collider.transform.localPosition, targetType));
             if (block == null)

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's API (UnityEngine): Collider, the base of the collision shapes. Plain stand-in: keeps whether it is enabled; its bounds come from its shape and transform. Written from the calls in src/.
+// Stand-in for the game engine's API (UnityEngine): Collider, the base of the collision shapes. Keeps whether it is enabled; its world bounds (what the physics queries test) come from its shape and transform. Written from the calls in src/.
 namespace UnityEngine
 {
     public class Collider : Component

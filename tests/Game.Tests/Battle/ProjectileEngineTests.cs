@@ -1,95 +1,72 @@
+using System.Linq;
+using RCNetwork.Events;
 using Simulation.Hardware.Weapons;
-using Svelto.ECS.Legacy;
-using Svelto.IoC;
 using UnityEngine;
 using Xunit;
 
 public class ProjectileEngineTests
 {
-    sealed class Shot : ProjectileParams
+    // A lobbed shell in the scene, as its prefab carries it: the local player's (owner 3, team 0),
+    // flying at 10 m/s along its forward axis, with a 2 m splash and 100 damage.
+    internal static GameObject Shell(GameObject context)
     {
-        public int GetHealth() { return 0; }
-        public void SetHealth(int value) { }
-        public int GetStamina() { return 0; }
-        public void SetStamina(int value) { }
-        public int GetArmor() { return 0; }
-        public void SetArmor(int value) { }
-        public Byte3 GetCoordinates() { return default(Byte3); }
-        public void SetCoordinates(Byte3 value) { }
-        public bool GetIsAlive() { return true; }
-        public void SetIsAlive(bool value) { }
-        public bool GetIsDirtyState() { return false; }
-        public void SetIsDirtyState(bool value) { }
-        public bool GetIsActive() { return true; }
-        public void SetIsActive(bool value) { }
-        public bool UsesAltLayers() { return false; }
-        public int GetCollisionMask() { return -1; }
-        public bool GetIgnoreFriendly() { return true; }
-        public bool IsLocal() { return true; }
-        public int GetOwnerId() { return 3; }
-        public int GetTeamId() { return 0; }
+        GameObject shell = BattleScene.Add(context, "shell", typeof(LobbedProjectileEntityDescriptorHolder), typeof(ProjectileImplementor), typeof(ShotImplementor),
+            typeof(WeaponImplementor), typeof(HitEventsImplementor), typeof(ImpactEffectsImplementor));
+        shell.transform.rotation = Quaternion.LookRotation(Vector3.right, Vector3.up);
+        Set(shell.GetComponent<ProjectileImplementor>(), "_startVelocity", new Vector3(10f, 0f, 0f), "_maxDuration", 5f, "_rearDamping", 2f, "_coneAngle", 45f);
+        Set(shell.GetComponent<ShotImplementor>(), "_isLocal", true, "_ownerId", 3);
+        Set(shell.GetComponent<WeaponImplementor>(), "_itemCategory", ItemCategory.Mortar, "_itemSize", ItemSize.T2, "_maxRange", 100f, "_damage", 100);
+        Set(shell.GetComponent<ImpactEffectsImplementor>(), "_isOwner", true, "_prefab", Prefab("plain"), "_prefabMine", Prefab("mine"), "_prefab_E", Prefab("enemy"),
+            "_audioEvent", "hit", "_audioEventHitMe", "hitMe", "_audioEventEnemyHitOther", "hitOther");
+        return shell;
     }
 
-    sealed class Flight : OwnerComponent, ProjectileLifecycle, Trajectory, Lifetime, WeaponRange, IGravitySource
+    internal static void Set(object target, params object[] fieldsAndValues)
     {
-        public Transform T { get; } = new GameObject().transform;
-        public bool active = true, resync;
-        public Vector3 start = new Vector3(0f, 10f, 0f), velocity = new Vector3(10f, 0f, 0f);
-        public float startTime, maxDuration = 5f;
-        public float maxRange { get; set; } = 100f;
-        public Vector3 gravity { get; } = new Vector3(0f, -10f, 0f);
-        public readonly Dispatcher<ProjectileLifecycle, int> destroyed;
-        public Flight() { destroyed = new Dispatcher<ProjectileLifecycle, int>(this); }
-        public bool GetIsActive() { return active; }
-        public void SetIsActive(bool isActive) { active = isActive; }
-        public bool GetIsLocked() { return false; }
-        public void SetIsLocked(bool isLocked) { }
-        public Dispatcher<ProjectileLifecycle, int> GetActivationDispatcher() { return null; }
-        public bool NeedsResync() { return resync; }
-        public void SetNeedsResync(bool needsResync) { resync = needsResync; }
-        public Dispatcher<ProjectileLifecycle, int> GetDestroyedDispatcher() { return destroyed; }
-        public Vector3 GetStartPosition() { return start; }
-        public void SetStartPosition(Vector3 position) { start = position; }
-        public Vector3 GetStartVelocity() { return velocity; }
-        public Vector3 GetShooterPosition() { return Vector3.zero; }
-        public float GetStartTime() { return startTime; }
-        public void SetStartTime(float time) { startTime = time; }
-        public float GetMaxDuration() { return maxDuration; }
+        for (int i = 0; i < fieldsAndValues.Length; i += 2) ServerEngine.Serialize(target, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
     }
 
-    static Flight Launch(BattleRoot battle, int id, Flight flight)
+    static GameObject Prefab(string name)
     {
-        battle.factory.BuildEntity(id, BattleRoot.Views(typeof(ProjectileEntityView)), new Shot(), flight);
-        BattleRoot.Run(1);
-        Assert.False(flight.T.gameObject.activeSelf);
-        flight.T.gameObject.SetActive(true);
-        flight.T.position = flight.start;
-        flight.startTime = Time.timeSinceLevelLoad;
+        GameObject prefab = new GameObject(name);
+        prefab.SetActive(false);
+        return prefab;
+    }
+
+    // What firing does: the engine hid the new shell; it is shown and set off from start now.
+    static ProjectileImplementor Launch(GameObject shell, Vector3 start)
+    {
+        Assert.False(shell.activeSelf);
+        ProjectileImplementor flight = shell.GetComponent<ProjectileImplementor>();
+        shell.SetActive(true);
+        shell.transform.position = start;
+        flight.SetStartPosition(start);
+        flight.SetStartTime(Time.timeSinceLevelLoad);
+        flight.SetIsActive(true);
         return flight;
     }
 
     [Fact]
     public void FliesOnTheBallisticArcAndOnResyncShiftsTheStartByTheShootersMove()
     {
-        IoCContainer container = BattleRoot.Container();
-        ProjectileEngine engine = container.Inject(new ProjectileEngine());
-        using BattleRoot battle = new BattleRoot(engine);
-        battle.Tick(engine);
-        Flight flight = Launch(battle, 1, new Flight());
-        BattleRoot.Run(5);
-        float t = Time.timeSinceLevelLoad - flight.startTime;
-        Assert.Equal(0.1f, t, 3);
-        Assert.Equal(new Vector3(10f * t, 10f - 5f * t * t, 0f), flight.T.position);
+        GameObject shell = null;
+        using BattleScene scene = new BattleScene(context => shell = Shell(context));
+        ProjectileImplementor flight = Launch(shell, new Vector3(0f, 10f, 0f));
+        BattleScene.Run(5);
+        // At the last physics step, t seconds after the start: 10 t forward and g t² / 2 down.
+        float t = shell.transform.position.x / 10f;
+        Assert.InRange(t, 0.06f, 0.1f);
+        Assert.Equal(10f + 0.5f * Physics.gravity.y * t * t, shell.transform.position.y, 4);
 
         Rigidbody shooter = new GameObject().AddComponent<Rigidbody>();
         shooter.position = new Vector3(0f, 0f, 2f);
-        container.Build<TargetAnchors>().Register(TargetType.Player, 3, shooter);
-        flight.resync = true;
-        BattleRoot.Run(1);
-        Assert.False(flight.resync);
-        Assert.Equal(new Vector3(0f, 10f, 2f), flight.start);
-        Assert.Equal(Time.timeSinceLevelLoad, flight.startTime);
-        Assert.Equal(flight.start, flight.T.position);
+        scene.Build<TargetAnchors>().Register(TargetType.Player, 3, shooter);
+        flight.SetNeedsResync(true);
+        BattleScene.Run(1);
+        Assert.False(flight.NeedsResync());
+        Assert.Equal(new Vector3(0f, 10f, 2f), flight.GetStartPosition());
+        Assert.Equal(Time.timeSinceLevelLoad, flight.GetStartTime(), 4);
+        Assert.Equal(flight.GetStartPosition(), shell.transform.position);
     }
 
     [Theory]
@@ -97,16 +74,63 @@ public class ProjectileEngineTests
     [InlineData(0.5f, 5f)]
     public void ExpiresByRangeOrDurationTellingItsDestructionFirst(float maxRange, float maxDuration)
     {
-        ProjectileEngine engine = BattleRoot.Container().Inject(new ProjectileEngine());
-        using BattleRoot battle = new BattleRoot(engine);
-        battle.Tick(engine);
-        Flight flight = Launch(battle, 7, new Flight { maxRange = maxRange, maxDuration = maxDuration });
+        GameObject shell = null;
+        using BattleScene scene = new BattleScene(context =>
+        {
+            shell = Shell(context);
+            Set(shell.GetComponent<WeaponImplementor>(), "_maxRange", maxRange);
+            Set(shell.GetComponent<ProjectileImplementor>(), "_maxDuration", maxDuration);
+        });
+        ProjectileImplementor flight = Launch(shell, new Vector3(0f, 10f, 0f));
         int destroyedId = 0;
-        flight.destroyed.subscribers += (sender, id) => destroyedId = sender.GetIsActive() ? id : -1;
-        BattleRoot.Run(2);
-        Assert.True(flight.active);
-        BattleRoot.Run(4);
-        Assert.False(flight.active);
-        Assert.Equal(7, destroyedId);
+        flight.GetDestroyedDispatcher().subscribers += (sender, id) => destroyedId = sender.GetIsActive() ? id : -1;
+        BattleScene.Run(2);
+        Assert.True(flight.GetIsActive());
+        BattleScene.Run(4);
+        Assert.False(flight.GetIsActive());
+        Assert.Equal(shell.GetInstanceID(), destroyedId);
+    }
+
+    // A team base as the arena registers it (its team is its id), with one block at its root.
+    static Collider Base(BattleScene scene, int team, Vector3 position)
+    {
+        GameObject root = new GameObject("base" + team);
+        Collider block = new GameObject().AddComponent<SphereCollider>();
+        block.transform.SetParent(root.transform);
+        block.gameObject.layer = LegControllerMode.TeamBase;
+        root.transform.position = position;
+        ahl map = new ahl();
+        map.AddBlock(new BlockData(), block.gameObject);
+        scene.Build<EnvironmentSet>().Register(TargetType.TeamBase, team, team);
+        scene.Build<TargetGameObjectRegistry>().Register(TargetType.TeamBase, team, root);
+        scene.Build<TargetAnchors>().Register(TargetType.TeamBase, team, root.AddComponent<Rigidbody>());
+        scene.Build<ConfigData>().Register(TargetType.TeamBase, team, map);
+        scene.Build<ColliderSet>().Assign(TargetType.TeamBase, team, team);
+        return block;
+    }
+
+    [Fact]
+    public void AShellHittingItsOwnBaseSplashesOnlyTheEnemyBaseAndShowsItsHitThere()
+    {
+        GameObject shell = null;
+        using BattleScene scene = new BattleScene(context => shell = Shell(context));
+        Base(scene, 0, new Vector3(3f, 1f, 0f));
+        Base(scene, 1, new Vector3(4.5f, 1f, 0f));
+        IConnectionHandler server = scene.Build<IConnectionHandler>();
+        int effects = ServerPhoton.Raised(server, NetworkEvent.FireWeaponEffect).Count, misses = ServerPhoton.Raised(server, NetworkEvent.FireMiss).Count;
+        ProjectileImplementor flight = Launch(shell, new Vector3(0f, 1f, 0f));
+        BattleScene.Run(20);
+
+        // The sweep stopped the shell on its own base's face; only the enemy base took the hit and
+        // the damage, so no miss was reported.
+        Assert.False(flight.GetIsActive());
+        Assert.Equal(2.5f, shell.transform.position.x, 4);
+        Assert.Equal(effects + 2, ServerPhoton.Raised(server, NetworkEvent.FireWeaponEffect).Count);
+        Assert.Equal(misses, ServerPhoton.Raised(server, NetworkEvent.FireMiss).Count);
+        // The local player's hit on a live base: the enemy impact, the secondary and the protonium
+        // effects at the hit, and the enemy-hit sound.
+        Assert.Equal(new[] { "enemy", "mine", "mine" }, Object.FindObjectsOfType<Transform>().Where(t => t.name.EndsWith("(Clone)") && t.position == shell.transform.position)
+            .Select(t => t.name.Replace("(Clone)", "")).OrderBy(n => n));
+        Assert.Equal("hitOther", Fabric.EventManager.Instance.PostedEvents.Last().EventName);
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Simulation.Hardware.Weapons;
 using Svelto.ECS;
 using Svelto.IoC;
 using Svelto.Tasks;
@@ -11,32 +12,6 @@ public class StartTests
     sealed class Probe : MonoBehaviour
     {
         [Inject] internal InputProvider Input { get; set; }
-    }
-
-    // The implementor of a weapon entity built from the scene by the root.
-    sealed class Weapon : MonoBehaviour, HealthComponent, IDamageModifiers, IItemOwnerComponent
-    {
-        public int damage { get; set; }
-        public float protoniumDamageScale { get; set; }
-        public float teamDamageBuff { get; set; }
-        public float customGameDamageMultiplier { get; set; }
-        public float cpuDamageBoost { get; set; }
-        public float campaignDifficultyFactor { get; set; }
-        public float powerUpgradeDamageMultiplier { get; set; }
-        public int GetMinCount() => 0;
-        public int GetMaxCount() => 1;
-        public int GetCurrentCount() => 1;
-        public bool GetIsDirty() => false;
-        public bool GetIsPending() => false;
-        public bool GetIsComplete() => true;
-        public bool __n3714fe61b9de42585e19c93e() => false;
-        public bool IsAffectedByDifficulty() => false;
-        public bool HasOwner() => true;
-        public bool IsDetached() => false;
-        public int GetTargetId() => 0;
-        public int GetPlayerId() => 0;
-        public bool IsOwnedByAi() => false;
-        public int GetOwnerMachineId() => 0;
     }
 
     [Fact]
@@ -52,8 +27,9 @@ public class StartTests
         probe.transform.SetParent(context.transform);
         GameObject weaponObject = new GameObject("Weapon");
         weaponObject.transform.SetParent(context.transform);
-        weaponObject.AddComponent<GenericEntityDescriptorHolder<GameEntityDescriptor>>();
-        Weapon weapon = weaponObject.AddComponent<Weapon>();
+        weaponObject.AddComponent<GameEntityDescriptorHolder>();
+        WeaponImplementor weapon = weaponObject.AddComponent<WeaponImplementor>();
+        weapon.powerUpgradeDamageMultiplier = 0f;
         try
         {
             context.AddComponent<GameContext>();

@@ -9,7 +9,7 @@ namespace Simulation.GraphicsSettings.Implementors
     /// Guarantees the Animator that Start fetches into FSM is present on this GameObject.
     /// </summary>
     [RequireComponent(typeof(Animator))]
-    class MapSettingsImplementor : MonoBehaviour, IMapSettings, ISkyFogHost, ISkyDomeSettings, SpotRangeSettings, IMapVisibilityState
+    class MapSettingsImplementor : MonoBehaviour, IMapSettings, ISkyFogHost, ISkyDomeSettings, SpotRangeSettings, IMapVisibilityState, IBattleStatsComponent, IBattleStatsPlayerComponent
     {
         public Animator FSM { get; private set; }
 
