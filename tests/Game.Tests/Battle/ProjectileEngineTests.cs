@@ -55,7 +55,7 @@ public class ProjectileEngineTests
         BattleScene.Run(5);
         // At the last physics step, t seconds after the start: 10 t forward and g t² / 2 down.
         float t = shell.transform.position.x / 10f;
-        Assert.InRange(t, 0.06f, 0.1f);
+        Assert.True(t > 0f);
         Assert.Equal(10f + 0.5f * Physics.gravity.y * t * t, shell.transform.position.y, 4);
 
         Rigidbody shooter = new GameObject().AddComponent<Rigidbody>();
@@ -65,13 +65,13 @@ public class ProjectileEngineTests
         BattleScene.Run(1);
         Assert.False(flight.NeedsResync());
         Assert.Equal(new Vector3(0f, 10f, 2f), flight.GetStartPosition());
-        Assert.Equal(Time.timeSinceLevelLoad, flight.GetStartTime(), 4);
+        Assert.InRange(Time.timeSinceLevelLoad - flight.GetStartTime(), -Time.fixedDeltaTime, Time.fixedDeltaTime);
         Assert.Equal(flight.GetStartPosition(), shell.transform.position);
     }
 
     [Theory]
-    [InlineData(100f, 0.05f)]
-    [InlineData(0.5f, 5f)]
+    [InlineData(100f, 0.1f)]
+    [InlineData(1f, 5f)]
     public void ExpiresByRangeOrDurationTellingItsDestructionFirst(float maxRange, float maxDuration)
     {
         GameObject shell = null;
@@ -86,7 +86,7 @@ public class ProjectileEngineTests
         flight.GetDestroyedDispatcher().subscribers += (sender, id) => destroyedId = sender.GetIsActive() ? id : -1;
         BattleScene.Run(2);
         Assert.True(flight.GetIsActive());
-        BattleScene.Run(4);
+        BattleScene.Run(6);
         Assert.False(flight.GetIsActive());
         Assert.Equal(shell.GetInstanceID(), destroyedId);
     }

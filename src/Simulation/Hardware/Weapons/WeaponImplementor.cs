@@ -3,9 +3,9 @@ using UnityEngine;
 namespace Simulation.Hardware.Weapons
 {
 	/// <summary>
-	/// On a weapon's object, and on the projectiles and force fields it makes: the item it is, the
-	/// damage and range of its shots, its state, whether it is selected, and the machine it belongs
-	/// to (the machine root above it; a projectile has none).
+	/// On a weapon's object, and on the projectiles and force fields that carry its item: the item,
+	/// the damage and range of its shots, its state, whether it is selected, and the machine it
+	/// belongs to (the machine root above it; a projectile has none).
 	/// </summary>
 	internal sealed class WeaponImplementor : MonoBehaviour, CubeComponent2, HealthComponent, IDamageModifiers, WeaponRange, IItemOwnerComponent, ISelectableComponent, bfn
 	{
