@@ -39,7 +39,8 @@ public class WeaponDataEngineTests
         }
     }
 
-    // A part of the machine, built in the machine's group as the machine's builder does.
+    // A part of the machine, built in the machine's group (no builder of weapon parts is in this part
+    // of the program).
     static GameObject Part<D>(BattleScene scene, GameObject machine, params System.Type[] implementors) where D : IEntityDescriptor, new()
     {
         GameObject part = BattleScene.Add(machine, "part", implementors);
@@ -71,5 +72,18 @@ public class WeaponDataEngineTests
         {
             PhotonRequestChannel.Instance.peer.RemoveAnswer((byte)WebServicesOperationCode.WeaponStats);
         }
+    }
+
+    [Fact]
+    public void TheWeaponsOfARemovedAiMachineAreNoLongerSelected()
+    {
+        using BattleScene scene = new BattleScene();
+        GameObject machine = new GameObject("machine");
+        machine.AddComponent<MachineImplementor>().aiControlled = true;
+        WeaponImplementor weapon = Part<GameEntityDescriptor>(scene, machine, typeof(WeaponImplementor)).GetComponent<WeaponImplementor>();
+        weapon.selected = true;
+        BattleScene.Run(1);
+        scene.Build<IEntityFunctions>().RemoveGroupedEntities(machine.GetInstanceID());
+        Assert.False(weapon.selected);
     }
 }
