@@ -21,9 +21,7 @@ public class CombatTests
     // A machine under the context as its prefab carries it: the holder, its body and the root's implementors.
     internal static MachineCombatImplementor Machine(GameObject context, bool local = false, string name = "machine")
     {
-        GameObject machine = BattleScene.Add(context, name, typeof(PlayerMachineEntityDescriptorHolder), typeof(Rigidbody), typeof(MachineImplementor), typeof(MachineCombatImplementor));
-        machine.GetComponent<MachineImplementor>().localPlayer = local;
-        return machine.GetComponent<MachineCombatImplementor>();
+        return MachineScene.Machine(context, local, name).GetComponent<MachineCombatImplementor>();
     }
 
     [Fact]

@@ -10,8 +10,7 @@ public class HudEngineTests
     // A machine of the scene: the program's holder and implementors on its root object.
     internal static GameObject Machine(GameObject context, bool local, Vector3 position)
     {
-        GameObject machine = BattleScene.Add(context, "machine", typeof(PlayerMachineEntityDescriptorHolder), typeof(Rigidbody), typeof(MachineImplementor), typeof(MachineInstrumentsImplementor));
-        machine.GetComponent<MachineImplementor>().localPlayer = local;
+        GameObject machine = MachineScene.Machine(context, local);
         machine.transform.position = position;
         return machine;
     }
@@ -49,7 +48,8 @@ public class HudEngineTests
         AltimeterHud altimeter = (AltimeterHud)BattleScene.Field(Engine<AltimeterHudEngine>(scene), "_altimeterHud");
         Assert.True(altimeter.gameObject.activeSelf);
         Assert.Equal("40", altimeter.speedText.text);
-        Assert.False(((SpeedometerHud)BattleScene.Field(Engine<SpeedometerEngine>(scene), "speedometerHud")).gameObject.activeSelf);
+        SpeedometerHud speedometerHud = (SpeedometerHud)BattleScene.Field(Engine<SpeedometerEngine>(scene), "speedometerHud");
+        Assert.True(speedometerHud.gameObject.activeSelf);
 
         machine.transform.position = new Vector3(3f, 40f, 0f);
         BattleScene.Run(10);
@@ -58,6 +58,7 @@ public class HudEngineTests
         Assert.True(speedometer.GetWheelSpeeds()[0] > 0f);
         Assert.Equal(speedometer.GetWheelSpeeds().Sum() / 15f, speedometer.GetSpeedDispatcher().value, 3);
         Assert.Equal(Mathf.RoundToInt(speedometer.GetSpeedDispatcher().value).ToString(), Shown(hud, "_speedLabel"));
+        Assert.Equal(Shown(hud, "_speedLabel"), speedometerHud.GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -79,35 +80,4 @@ public class HudEngineTests
         Assert.False(altimeter.GetActiveDispatcher().value);
         Assert.Equal(60f, altimeter.GetSpeedDispatcher().value);
     }
-
-    // The start tells the framework's listeners before the scene's machine is submitted, so the speedometer
-    // engine's listeners are only reached here, with the machine's descriptor and implementors.
-    [Fact]
-    public void TheSpeedometerHudShowsTheOwnedMachinesRoundedSpeedOnceTheFrameworkIsReady()
-    {
-        IFrameworkLifecycle lifecycle = new IFrameworkLifecycle();
-        SpeedometerEngine engine = new SpeedometerEngine(new Svelto.Context.GameObjectFactory(null), lifecycle);
-        using BattleRoot battle = new BattleRoot(engine);
-        GiveHudPrefabs();
-        GameObject machine = Machine(new GameObject(), true, Vector3.zero);
-        battle.Build<PlayerMachineEntityDescriptor>(machine.GetInstanceID(), machine.GetComponents<MonoBehaviour>());
-        BattleRoot.Run(1);
-        lifecycle.OnFrameworkInitialized();
-        SensorBase speedometer = machine.GetComponent<MachineInstrumentsImplementor>();
-        speedometer.GetMovingDispatcher().value = true;
-        speedometer.GetSpeedDispatcher().value = 41.6f;
-        SpeedometerHud hud = (SpeedometerHud)BattleScene.Field(engine, "speedometerHud");
-        Assert.True(hud.gameObject.activeSelf);
-        Assert.Equal("42", hud.GetComponent<UILabel>().text);
-    }
-}
-
-// Stands in for the prefabs an engine builds by name (TauntEngineTests builds its engine with it).
-sealed class HudPrefabs : Svelto.Factories.IGameObjectFactory
-{
-    public GameObject built;
-
-    public GameObject Build(string prefabName) { return built = new GameObject(prefabName); }
-
-    public GameObject Build(GameObject prefab) { return UnityEngine.Object.Instantiate(prefab); }
 }
