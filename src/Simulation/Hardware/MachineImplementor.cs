@@ -3,10 +3,11 @@ using UnityEngine;
 namespace Simulation.Hardware
 {
 	/// <summary>
-	/// On a machine's root object: who owns the machine, its team, its body and whether it can be
-	/// seen. The machine's id is the id the root builds its entity under, the object's instance id.
+	/// On a machine's root object: who owns the machine, its team, its body, its transform and
+	/// whether it can be seen. The machine's id is the id the root builds its entity under, the
+	/// object's instance id.
 	/// </summary>
-	internal sealed class MachineImplementor : MonoBehaviour, IMachineOwnerComponent, IOwnerTeamIdComponent, IRigidBodyComponent, IMachineVisibilityComponent
+	internal sealed class MachineImplementor : MonoBehaviour, IMachineOwnerComponent, IOwnerTeamIdComponent, IRigidBodyComponent, IMachineVisibilityComponent, OwnerComponent
 	{
 		/// <summary>Set in the inspector: the local player's machine.</summary>
 		public bool localPlayer;
@@ -45,6 +46,11 @@ namespace Simulation.Hardware
 		public bool isVisible
 		{
 			get { return visible; }
+		}
+
+		public Transform T
+		{
+			get { return transform; }
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Simulation.Hardware
 	/// its speedometer's readings and its altimeter's state and height. The dispatchers tell their
 	/// listeners the machine object's instance id, the id its entity is built under.
 	/// </summary>
-	internal sealed class MachineInstrumentsImplementor : MonoBehaviour, PositionSource, OwnerComponent, IPositionObserverComponent,
+	internal sealed class MachineInstrumentsImplementor : MonoBehaviour, PositionSource, IPositionObserverComponent,
 		ILocalPlayerComponent, IAltitudeComponent, ICameraTargetComponent, IHudTargetComponent, SensorBase, IDispatcherBundle
 	{
 		/// <summary>Set in the inspector: the transform whose position the machine is moved to.</summary>
@@ -59,11 +59,6 @@ namespace Simulation.Hardware
 		public Dispatcher<PositionSource, PositionChangedArgs> GetPositionChanged()
 		{
 			return _positionChanged;
-		}
-
-		public Transform T
-		{
-			get { return transform; }
 		}
 
 		public Observable<int> GetPositionObserver()

@@ -11,7 +11,7 @@ namespace Simulation.Hardware.Movement
 	/// take, and the aerofoil totals the aerofoil engine works out for it.
 	/// </summary>
 	internal sealed class MachineMovementImplementor : MonoBehaviour, IMachineFunctionalsComponent, IMachineStunComponent, IMachineUpdateComponent,
-		IMachineAerofoilComponent, IToggleState, OwnerComponent, ICameraDirectionComponent, ICameraAngleComponent, IWorldSpaceInputComponent, IAerofoilSettingsComponent
+		IMachineAerofoilComponent, IToggleState, ICameraDirectionComponent, ICameraAngleComponent, IWorldSpaceInputComponent, IAerofoilSettingsComponent
 	{
 		[SerializeField] bool _functionalsEnabled = true;
 		[SerializeField] bool _stunned;
@@ -76,11 +76,6 @@ namespace Simulation.Hardware.Movement
 		public void SetEnabled(bool enabled)
 		{
 			_aerofoilsRecalculated = enabled;
-		}
-
-		public Transform T
-		{
-			get { return transform; }
 		}
 
 		public Vector3 forwardDirection
