@@ -13,11 +13,6 @@ using Object = UnityEngine.Object;
 // stops the shared schedulers' tasks and destroys the GameObjects made meanwhile.
 sealed class BattleRoot : IDisposable
 {
-    sealed class Descriptor : EntityDescriptor
-    {
-        public Descriptor(IEntityViewBuilder[] builders) : base(builders) { }
-    }
-
     readonly HashSet<GameObject> _before;
     public readonly EnginesRoot root;
     public readonly IEntityFactory factory;
@@ -64,22 +59,9 @@ sealed class BattleRoot : IDisposable
 
     public IEntityViewsDB db { get { return root.entityViewsDB; } }
 
-    public static IEntityDescriptorInfo Views(params Type[] viewTypes)
-    {
-        IEntityViewBuilder[] builders = new IEntityViewBuilder[viewTypes.Length];
-        for (int i = 0; i < viewTypes.Length; i++)
-            builders[i] = (IEntityViewBuilder)Activator.CreateInstance(typeof(EntityViewBuilder<>).MakeGenericType(viewTypes[i]));
-        return new Descriptor(builders);
-    }
-
     public void Build<D>(int id, params object[] implementors) where D : IEntityDescriptor, new()
     {
         factory.BuildEntity<D>(id, implementors);
-    }
-
-    public void Build(int id, int group, IEntityDescriptorInfo descriptor, params object[] implementors)
-    {
-        factory.BuildEntityInGroup(id, group, descriptor, implementors);
     }
 
     public static void Run(int frames = 1, float deltaTime = 0.02f)

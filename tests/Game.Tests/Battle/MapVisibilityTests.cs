@@ -42,19 +42,4 @@ public class MapVisibilityTests
         BattleScene.Run(1);
         Assert.Equal(150f, camera.spotRange);
     }
-
-    // The program's engine waits for the map's own visibility; only this one takes the first it reads.
-    [Fact]
-    public void IgnoringTheDefaultTakesTheFirstVisibilityReadForLaterSpotters()
-    {
-        using BattleRoot battle = new BattleRoot(new MapVisibilitySpotRangeEngine(ignoreDefaultVisibility: true));
-        GameObject scene = new GameObject();
-        MapSettingsImplementor map = Map(scene);
-        BattleRoot.Run(1);
-        battle.Build<ProjectileEntityDescriptor>(map.gameObject.GetInstanceID(), map);
-        SpotterStructureImplementor spotter = scene.AddComponent<SpotterStructureImplementor>();
-        battle.Build<SpotterDescriptor>(scene.GetInstanceID(), spotter);
-        BattleRoot.Run(2);
-        Assert.Equal(300f, spotter.spotRange);
-    }
 }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Simulation.Hardware.Weapons;
 using Simulation.SinglePlayer;
 using Svelto.Command;
-using Svelto.ECS;
-using Svelto.IoC;
 using UnityEngine;
 using Xunit;
 
@@ -12,36 +10,28 @@ public class SpawnEnemyCommandTests
     [Fact]
     public void SpawnsTheSlotAsAnAiMachineRegisteredAsATargetAndAnnouncesIt()
     {
-        IoCContainer container = BattleRoot.Container();
-        using BattleRoot battle = new BattleRoot();
-        container.Bind<IEntityFactory>().AsInstance(battle.factory);
-        container.BindSelf<IWeaponRegistry>();
-        container.BindSelf<WeaponViewInitializer>();
-        container.BindSelf<EventQueue>();
-        container.BindSelf<BaseActivationService>();
-        container.BindSelf<EventBroadcasterService>();
+        using BattleScene scene = new BattleScene();
         GameObject root = new GameObject();
-        Rigidbody body = new GameObject().AddComponent<Rigidbody>();
-        body.transform.parent = root.transform;
+        Rigidbody body = BattleScene.Add(root, "body", typeof(Rigidbody)).GetComponent<Rigidbody>();
         BaseSlot slot = new BaseSlot { id = 42, root = root, rigidbody = body, machineMap = new ahl(), pivot = root.transform, input = new AIInputWrapper(),
             atcs = new fxl { aysb = new WeaponSlot(null, null, new hfv()), aysc = new ProjectileSlot() },
             motion = new MotionState { position = new Vector3(4f, 2f, 6f), muzzleTransform = root.transform, targetTransform = root.transform } };
         List<LobbyJoinedArgs> joined = new List<LobbyJoinedArgs>();
-        container.Build<EventQueue>().kqu(joined.Add);
+        scene.Build<EventQueue>().kqu(joined.Add);
 
-        SpawnEnemyCommand spawn = container.Build<ICommandFactory>().Build<SpawnEnemyCommand>();
+        SpawnEnemyCommand spawn = scene.Build<ICommandFactory>().Build<SpawnEnemyCommand>();
         spawn.Configure(7, 1, "bot", slot, 25f, 90f, false, -1, false, false);
         spawn.Execute();
-        BattleRoot.Run(1);
+        BattleScene.Run(1);
 
         Assert.True(root.activeSelf);
-        Assert.Equal(slot.machineId, container.Build<TargetGameObjectRegistry>().GetId(TargetType.Player, root));
-        Assert.Same(body, container.Build<TargetAnchors>().GetRigidbody(TargetType.Player, slot.machineId));
-        Assert.Same(slot.atcs.aysb, container.Build<TargetRegistry>().GetWeapon(TargetType.Player, slot.machineId));
-        Assert.Equal(7, container.Build<EnvironmentSet>().GetOwnerId(TargetType.Player, slot.machineId));
-        Assert.Contains(7, container.Build<IWeaponRegistry>().GetActiveIds());
+        Assert.Equal(slot.machineId, scene.Build<TargetGameObjectRegistry>().GetId(TargetType.Player, root));
+        Assert.Same(body, scene.Build<TargetAnchors>().GetRigidbody(TargetType.Player, slot.machineId));
+        Assert.Same(slot.atcs.aysb, scene.Build<TargetRegistry>().GetWeapon(TargetType.Player, slot.machineId));
+        Assert.Equal(7, scene.Build<EnvironmentSet>().GetOwnerId(TargetType.Player, slot.machineId));
+        Assert.Contains(7, scene.Build<IWeaponRegistry>().GetActiveIds());
         Assert.Same(slot, Assert.Single(joined).jrv);
-        AIAgentDataComponentsNode node = battle.db.QueryEntityView<AIAgentDataComponentsNode>(slot.machineId);
+        AIAgentDataComponentsNode node = scene.db.QueryEntityView<AIAgentDataComponentsNode>(slot.machineId);
         Assert.Equal(1, node.aiBotIdData.teamId);
         Assert.Same(slot.input, node.aiInputWrapper);
         Assert.Equal(Mathf.Sqrt(13f), node.aiMovementData.horizontalRadius, 4);
