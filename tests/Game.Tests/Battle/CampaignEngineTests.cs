@@ -1,33 +1,18 @@
 using Simulation.SinglePlayerCampaign.DataTypes;
+using Simulation.Hardware.Weapons;
 using Svelto.ECS;
+using UnityEngine;
 using Xunit;
 
 // The campaign entity as the program would build it (CampaignEntityDescriptor, id 207), through the program's start.
 public class CampaignEngineTests
 {
-    // An enemy weapon: no part of the program builds a weapon's state view yet, so the test gives its two components.
-    sealed class Weapon : HealthComponent, IDamageModifiers
+    // An enemy weapon as its prefab carries it, affected by the campaign's difficulty or not.
+    static WeaponImplementor Weapon(bool affected = true)
     {
-        public bool affected = true;
-        public int GetMinCount() { return 0; }
-        public int GetMaxCount() { return 0; }
-        public int GetCurrentCount() { return 0; }
-        public bool GetIsDirty() { return false; }
-        public bool GetIsPending() { return false; }
-        public bool GetIsComplete() { return false; }
-        public bool __n3714fe61b9de42585e19c93e() { return false; }
-        public bool IsAffectedByDifficulty() { return affected; }
-        public bool HasOwner() { return false; }
-        public bool IsDetached() { return false; }
-        public int GetTargetId() { return 0; }
-        public int GetPlayerId() { return 0; }
-        public int damage { get; set; }
-        public float protoniumDamageScale { get; set; }
-        public float teamDamageBuff { get; set; }
-        public float customGameDamageMultiplier { get; set; }
-        public float cpuDamageBoost { get; set; }
-        public float campaignDifficultyFactor { get; set; } = -1f;
-        public float powerUpgradeDamageMultiplier { get; set; }
+        WeaponImplementor weapon = new GameObject("weapon").AddComponent<WeaponImplementor>();
+        GuiScene.Set(weapon, "_affectedByDifficulty", affected);
+        return weapon;
     }
 
     static CampaignImplementor Campaign()
@@ -40,18 +25,18 @@ public class CampaignEngineTests
     {
         using BattleScene scene = new BattleScene();
         IEntityFactory factory = scene.Build<IEntityFactory>();
-        Weapon early = new Weapon(), unaffected = new Weapon { affected = false }, late = new Weapon();
+        WeaponImplementor early = Weapon(), unaffected = Weapon(false), late = Weapon();
         factory.BuildEntity<GameEntityDescriptor>(9001, early);
         factory.BuildEntity<GameEntityDescriptor>(9002, unaffected);
         BattleScene.Run(1);
-        Assert.Equal(-1f, early.campaignDifficultyFactor);
+        Assert.Equal(1f, early.campaignDifficultyFactor);
 
         CampaignImplementor campaign = Campaign();
         campaign.counterValue.value = 4;
         factory.BuildEntity<CampaignEntityDescriptor>(207, campaign);
         BattleScene.Run(1);
         Assert.Equal(1.4f, early.campaignDifficultyFactor, 5);
-        Assert.Equal(-1f, unaffected.campaignDifficultyFactor);
+        Assert.Equal(1f, unaffected.campaignDifficultyFactor);
 
         campaign.counterValue.value = 10;
         factory.BuildEntity<GameEntityDescriptor>(9003, late);
