@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using RCNetwork.Events;
 using Simulation.Elimination.GUI;
 using Svelto.ECS;
 using UnityEngine;
@@ -8,11 +9,10 @@ using Xunit;
 public class TeamEngineTests
 {
     // A team base of the scene: the program's holder and implementor.
-    static CaptureBaseImplementor Base(GameObject context, int team, float captureProgress, bool immortal)
+    static CaptureBaseImplementor Base(GameObject context, int team, bool immortal)
     {
         CaptureBaseImplementor teamBase = BattleScene.Add(context, "base", typeof(CaptureBaseEntityDescriptorHolder), typeof(CaptureBaseImplementor)).GetComponent<CaptureBaseImplementor>();
         GuiScene.Set(teamBase, "_teamId", team);
-        GuiScene.Set(teamBase, "_captureProgress", captureProgress);
         GuiScene.Set(teamBase, "_immortal", immortal);
         return teamBase;
     }
@@ -55,13 +55,15 @@ public class TeamEngineTests
     }
 
     [Fact]
-    public void EachBasesCaptureProgressGoesToItsTeamsWidgetAndTheLocalTeamsBeamShowsItsWarning()
+    public void TheServersCaptureProgressGoesToItsTeamsBaseWidgetAndTheLocalTeamsBeamShowsItsWarning()
     {
-        using BattleScene scene = new BattleScene(context => { Base(context, 0, 0f, false); Base(context, 1, 0.37f, false); });
+        using BattleScene scene = new BattleScene(context => { Base(context, 0, false); Base(context, 1, false); });
         EliminationHud hud = BuildHud(scene);
+        CombatTests.FromServer(scene, NetworkEvent.CaptureProgress, new object[] { 1, 0.5f, 0.37f });
         BattleScene.Run(2);
         Assert.Equal(0.37f, hud.enemyBaseStats.progress, 4);
         Assert.Equal("63%", hud.enemyBaseStats.GetComponent<UILabel>().text);
+        Assert.Equal(0f, hud.allyBaseStats.progress);
         Assert.Equal("100%", hud.allyBaseStats.GetComponent<UILabel>().text);
 
         Raise(scene, "_rewindAnimation", 0);
@@ -76,7 +78,7 @@ public class TeamEngineTests
     public void TheBaseHintShowsInsideEnemyBasesOrImmortalOwnBasesWithTheRightLabel()
     {
         CaptureBaseImplementor own = null;
-        using BattleScene scene = new BattleScene(context => { own = Base(context, 0, 0f, false); Base(context, 1, 0f, false); });
+        using BattleScene scene = new BattleScene(context => { own = Base(context, 0, false); Base(context, 1, false); });
         EliminationHud hud = BuildHud(scene);
         UILabel label = hud.captureWidget.GetComponent<UILabel>();
         void Enter(int team) { GuiScene.Raise(scene.Build<EventRegistry>(), "_baseStateChanged", team, true); }
