@@ -36,12 +36,6 @@ internal sealed class CaptureBaseImplementor : MonoBehaviour, ICaptureProgressCo
         TeamBaseTracker.RegisterCaptureProgressListener(OnCaptureProgress);
     }
 
-    void OnDestroy()
-    {
-        if (TeamBaseTracker != null)
-            TeamBaseTracker.UnregisterCaptureProgressListener(OnCaptureProgress);
-    }
-
     void OnCaptureProgress(TargetType target, int teamIndex, float capturedAmount, float normalisedCaptureProgress)
     {
         if (target == TargetType.TeamBase && teamIndex == _teamId)
