@@ -413,7 +413,7 @@ internal sealed class AerofoilEngine : MultiEntityViewsEngine<AerofoilView, Aero
         machineAerofoilComponent.aDragParams[0] = .05f;//Base Drag
         machineAerofoilComponent.aDragParams[1] = machineAerofoilComponent.lateralCapacityRatio *5;
         machineAerofoilComponent.aDragParams[2] = machineAerofoilComponent.rudderCapacityRatio *5;
-        machineAerofoilComponent.aDragParams[3] = machineAerofoilComponent.lateralCapacityRatio *5;
+        machineAerofoilComponent.aDragParams[3] = machineAerofoilComponent.stopperCapacityRatio *5;
     }
     
     /// <summary>

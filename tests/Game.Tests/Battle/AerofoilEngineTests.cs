@@ -47,7 +47,7 @@ public class AerofoilEngineTests
         Assert.Equal(2f, plane.avgThrust, 4);
         Assert.Equal(2f, plane.barrelOffset, 4);
         Assert.Equal(new Vector3(0f, 0f, 1f), plane.lateralForceOffset);
-        Assert.Equal(new[] { 0.05f, ratio * 5f, 0f, ratio * 5f }, plane.aDragParams);
+        Assert.Equal(new[] { 0.05f, ratio * 5f, 0f, foilMass / 400f * 5f }, plane.aDragParams);
         Assert.False(plane.updateRequired);
     }
 
