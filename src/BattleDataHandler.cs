@@ -184,8 +184,8 @@ internal sealed class BattleDataHandler : GenericEventHandler<JoinRequest>, Matc
             }
 
             // A player counts as a member when a leader name is set and differs from its own,
-            // ignoring case. The leader itself is never added to a list, so it gets no platoonId
-            // below.
+            // ignoring case. The leader itself is added to its party's list below, when it has
+            // members in this battle.
             bool isPartyMember = !string.IsNullOrEmpty(partyLeaderName) && string.Compare(username, partyLeaderName, StringComparison.OrdinalIgnoreCase) != 0;
             if (isPartyMember)
             {
@@ -207,6 +207,10 @@ internal sealed class BattleDataHandler : GenericEventHandler<JoinRequest>, Matc
         foreach (var party in partyMembersByLeader)
         {
             List<string> members = party.Value;
+            if (players.ContainsKey(party.Key) && !members.Contains(party.Key))
+            {
+                members.Add(party.Key);
+            }
             members.Sort();
             // members[0] always exists, since a list is only created just before a name is added.
             partiesByFirstMember.Add(members[0], members);

@@ -54,7 +54,7 @@ public class ServerLobbyEventTests
 
             Assert.Equal("al", join.players["al"].DisplayName);
             Assert.Equal(uint.MaxValue, join.players["al"].xpRank);
-            Assert.Equal(new[] { -1, 1, 1, 0 }, new[] { join.players["al"].platoonId, join.players["ben"].platoonId, join.players["cara"].platoonId, join.players["abe"].platoonId });
+            Assert.Equal(new[] { 1, 1, 1, 0 }, new[] { join.players["al"].platoonId, join.players["ben"].platoonId, join.players["cara"].platoonId, join.players["abe"].platoonId });
             Assert.False(join.avatarDefinitions.ContainsKey("al"));
             Assert.Equal(3, join.avatarDefinitions["cara"].GetPresetIndex());
             Assert.Equal("Clan", join.clanInfos["ben"].ClanName);
