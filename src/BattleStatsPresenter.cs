@@ -463,15 +463,16 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
                                                      keyValuePair.Value.Flags, acceptedFriends.Contains(keyValuePair.Value.Name),
                                                      sentInvites.Contains(keyValuePair.Value.Name));
                                        }
-                                       // The stats answer disables OK after adding the rows, even
-                                       // if Show enabled it earlier.
-                                       playerLayout.SetOKButtonEnabled(false);
+                                       // The stats answer sets OK after adding the rows, using the
+                                       // same battle-over rule as Show.
+                                       playerLayout.SetOKButtonEnabled(BattleInfo.IsBattleOver());
                                    }));
         statsRequest.Execute();
     }
 
     private void OnClansLoaded(ReadOnlyDictionary<string, ClanInfo> clanInfos) {
         clans = clanInfos;
+        RefreshAllPlayers();
     }
 
     /// <summary>
@@ -598,8 +599,8 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
         var displayName = playerRows[index].DisplayName;
         var clanTag = string.Empty;
         // The clans field is set asynchronously by OnClansLoaded, which is not ordered with the
-        // stats answer. This line needs clans to have arrived before any row is refreshed.
-        if (clans.TryGetValue(playerName, out var clanInfo)) {
+        // stats answer. Rows refreshed before clans arrive show no clan tag until then.
+        if (clans != null && clans.TryGetValue(playerName, out var clanInfo)) {
             clanTag = string.Format(StringLookup.Get(115459837), StringLookup.Get(115401198), clanInfo.ClanName,
                                     StringLookup.Get(115400990));
         }

@@ -26,7 +26,7 @@ public class BattleStatsPresenterTests
         TRequest IServiceRequestFactory.Create<TRequest, TDependency>(TDependency dependency) { return Create<TRequest, TDependency>(dependency); }
     }
 
-    static (BattleStatsPresenter, BattleStatsPlayerLayout, IoCContainer) Scoreboard(GuiScene scene, bool deathmatch)
+    static (BattleStatsPresenter, BattleStatsPlayerLayout, IoCContainer) Scoreboard(GuiScene scene, bool deathmatch, bool clansFromServer = false)
     {
         IoCContainer container = new IoCContainer();
         container.Bind<NavigationService>().AsSingle<geq>();
@@ -37,7 +37,7 @@ public class BattleStatsPresenterTests
         container.Bind<IGameObjectFactory>().AsInstance(scene);
         container.BindSelf<EventBroadcasterService>();
         container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new ddd())));
-        container.Bind<IServiceHub>().AsSingle<ClanCache>();
+        if (clansFromServer) container.Bind<IServiceHub>().AsSingle<dgl>(); else container.Bind<IServiceHub>().AsSingle<ClanCache>();
         container.Bind<AnswerServices>().AsSingle<ClanCache>();
         container.BindSelf<BattleStatsPresenter>();
         BattleStatsPresenter presenter = container.Build<BattleStatsPresenter>();
@@ -132,5 +132,18 @@ public class BattleStatsPresenterTests
 
         Assert.False(GuiScene.Get<UIGrid>(layout, "grid").transform.GetChild(0).Find("Friend").GetComponent<UIButton>().isEnabled);
         Assert.True(GuiScene.Get<GameObject>(layout, "tdmHeader").activeSelf);
+    }
+
+    [Fact]
+    public void ClansTheServerSendsAfterThePlayersStillTagTheirRows()
+    {
+        using GuiScene scene = new GuiScene();
+        GuiScene.Battle(GuiScene.Player("ally", 2, 0));
+        GuiScene.Set(typeof(BattleStateStore), "_clanInfos", null);
+        BattleStatsPlayerLayout layout = null;
+        var clans = new Dictionary<byte, object> { { (byte)WebServicesParameterCode.Result, new Dictionary<string, string> { { "ally", "Wolves" } } } };
+        ServerPhoton.Answer((byte)WebServicesOperationCode.GetClans, clans, () => layout = Scoreboard(scene, true, true).Item2);
+
+        Assert.Equal(string.Format(StringLookup.Get(115459837), StringLookup.Get(115401198), "Wolves", StringLookup.Get(115400990)), Column(layout, "Clan")[0]);
     }
 }
