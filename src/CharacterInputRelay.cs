@@ -28,7 +28,8 @@ internal sealed class CharacterInputRelay : IDbvEventSource, ICharacterInputList
         while ((object) current != (object) previous);
     }
     public void HandleCharacterInput(CharacterInput input) {
-        // Throws if no handler is registered, since the invocation list is then null.
-        inputHandlers.Invoke(input);
+        // Does nothing if no handler is registered, since the invocation list is then null.
+        System.Action<CharacterInput> handlers = inputHandlers;
+        if (handlers != null) handlers.Invoke(input);
     }
 }
