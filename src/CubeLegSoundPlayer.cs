@@ -98,22 +98,23 @@ internal sealed class CubeLegSoundPlayer
 		bool enterAltState = false;
 		bool anyActive = false;
 		float tierSum = 0f;
+		int tierCount = 0;
 		for (int i = 0; i < legs.Count; i++) {
 			CubeLeg cubeLeg = legs[i];
 			CubeLegData legData = cubeLeg.legData;
 			CubeLegGraphics legGraphics = cubeLeg.legGraphics;
-			// Legs whose T is null add nothing to the flags or the tier sum, but still count in
-			// the divisor below.
+			// Legs whose T is null add nothing to the flags, the tier sum or the divisor below.
 			if (!(cubeLeg.T == null)) {
 				shouldLoop |= (!legData.luh || (legGraphics.amqy && !legGraphics.amqz));
 				enterAltState |= legData.lug;
 				anyActive |= legData.luu ();
 				tierSum += cubeLeg.tier;
+				tierCount++;
 			}
 		}
-		// Averages over all legs, e.g. tiers 8 and 9 give 8.5, which rounds to 8 (to even). An
-		// empty list divides 0 by 0 and gives NaN, which rounds to an undefined integer.
-		averageTier = Mathf.RoundToInt (tierSum / legs.Count);
+		// Averages over legs whose T is not null, e.g. tiers 8 and 9 give 8.5, which rounds to 8
+		// (to even). No such legs divides 0 by 0 and gives NaN, which rounds to an undefined integer.
+		averageTier = Mathf.RoundToInt (tierSum / tierCount);
 		// Entering the alternate state takes priority; exit needs at least one active leg; loop
 		// changes happen only when something is active and the wanted state differs.
 		if (enterAltState) {
