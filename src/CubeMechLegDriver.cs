@@ -526,7 +526,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         }
         var forcePoint = leg.forcePoint + offset;
         var fromCenter = forcePoint - atvy.worldCenterOfMass;
-        forcePoint += leg.up * Vector3.Dot(fromCenter, leg.up);
+        forcePoint -= leg.up * Vector3.Dot(fromCenter, leg.up);
         leg.updatedForcePoint = forcePoint;
         return forcePoint;
     }
