@@ -67,5 +67,9 @@ internal sealed class DataListProvider : CubeData
 		{
 			items.Add(enumerator.Current);
 		}
+		if (a != null)
+		{
+			a();
+		}
 	}
 }
