@@ -200,15 +200,16 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
         {
             StringTable S = StringTableBase<StringTable>.Instance;
             ErrorDialogueService.ShowDialogue(new ErrorDialogData(S.GetString(StringLookup.iiz(115376649)),  S.GetString(StringLookup.iiz(115376663)), S.GetString(StringLookup.iiz(115381781)),                        (Action) UnityEngine.Application.Quit), null);
+            LoadingIndicator.nxv(StringLookup.iiz(115376865));
+            yield break;
         }
 
         var results        = firstResult.result;
-        // Reads the first mode id even after a failure, so an empty or missing result would throw
+        // Reads the first mode id only after every request succeeded; an empty result would throw
         // here.
         var firstValue = results[0];
 
-        // The slot key pairs the page-level mode index (0 if never loaded) with the first fetched
-        // id.
+        // The slot key pairs the page-level mode index with the first fetched id.
         slotKey = new SlotKey(modeIndex, firstValue);
 
         LoadingIndicator.nxv(StringLookup.iiz(115376865));
