@@ -62,7 +62,11 @@ internal sealed class ItemLabelAnimationEngine : SingleEntityViewEngine<ItemLabe
 
 	private void OnItemCountChanged(ref ItemCountChange change)
 	{
-		// A new change replaces the stored routine without stopping the previous one.
+		// A new change stops the previous routine before replacing it.
+		if (_taskRoutine != null)
+		{
+			_taskRoutine.Stop();
+		}
 		_taskRoutine = TaskRunner.Instance.AllocateNewTaskRoutine().SetEnumerator(AnimateLabel(change.fromValue, change.toValue, change.category));
 		_taskRoutine.Start();
 	}
