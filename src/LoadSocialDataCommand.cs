@@ -38,6 +38,8 @@ sealed class LoadSocialDataCommand : IInjectableCommand<SocialDataParameter>
 
     IEnumerator PublishHeaders()
     {
+        if (headers == null)
+            yield break;
         SocialMessenger.PostMessage(new SocialMessage(SocialMessageType.DataNeedsRefreshing, StringLookup.Get(115351337), null));
         SocialMessenger.PostData(new HeaderList(headers));
         // An empty header list also sends the back-click and all-invitations-dealt-with messages.
