@@ -566,6 +566,11 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 			var gameModeRequest = ServiceHub.Create<IBkvServiceRequest>();
 			var gameModeTask = gameModeRequest.AsTask();
 			yield return gameModeTask;
+			if (!gameModeTask.succeeded)
+			{
+				OnServiceFailed(gameModeTask.behaviour);
+				yield break;
+			}
 			var gameModeResult = gameModeTask.result;
 			var sessionInfo = gameModeResult.wse;
 			// The mode key is the two fields joined; for custom games it stays empty.
@@ -852,9 +857,9 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		var isCustomGame = queueKey.IsCustomGame;
 		string mapFileName;
 		GameModeType gameModeType;
-		// Only a normal queued match uses the fetched match info; custom games and direct joins
-		// take map and mode from the request.
-		if (!isCustomGame && !fromDirectJoin)
+		// Only a normal queued match uses the fetched match info, when it was fetched; custom games,
+		// direct joins and failed fetches take map and mode from the request.
+		if (!isCustomGame && !fromDirectJoin && getMatchInfoServiceTask.succeeded)
 		{
 			var matchInfo = getMatchInfoServiceTask.result;
 			var matchInfoGameModeSelection = matchInfo.wse;
