@@ -112,9 +112,10 @@ sealed class MachinePreviewEngine : SingleEntityViewEngine<UI_ChooseRobot>, IQue
         UI_ChooseRobot entity = GetEntityViewsDB().QueryEntityView<UI_ChooseRobot>(entityID);
 
         string playerName = entity.descriptionMb.PlayerName.value;
-        // The indexer throws if this player has never been selected, since only selectPlayer adds
-        // the entry.
-        Vector2 selectedMachinePreviewPosition = _selectedMachinePreviewPositions[playerName];
+        // A player that has never been selected has no entry yet, since only selectPlayer adds it.
+        Vector2 selectedMachinePreviewPosition;
+        if (!_selectedMachinePreviewPositions.TryGetValue(playerName, out selectedMachinePreviewPosition))
+            return;
         // x is the yaw spin rate: 1 while hovered, 3 otherwise.
         selectedMachinePreviewPosition.x = hover ? 1f : 3f;
         _selectedMachinePreviewPositions[playerName] = selectedMachinePreviewPosition;
@@ -122,6 +123,11 @@ sealed class MachinePreviewEngine : SingleEntityViewEngine<UI_ChooseRobot>, IQue
 
     IEnumerator selectPlayer(int entityID, string playerName)
     {
+        int cameraVersion;
+        _cameraCoroutineVersions.TryGetValue(playerName, out cameraVersion);
+        cameraVersion++;
+        _cameraCoroutineVersions[playerName] = cameraVersion;
+
         BaseSlot mpd = MachineRegistry.GetPreviewMachine(playerName);
         Svelto.Tasks.TaskRunner.Instance.Run(previewOrientation(mpd));
         // Offset is 1000 on each axis with x multiplied by the selection id, e.g. the third
@@ -156,7 +162,7 @@ sealed class MachinePreviewEngine : SingleEntityViewEngine<UI_ChooseRobot>, IQue
 
         setupMachineSize(mpd, playerName);
 
-        TaskRunner.Instance.Run(cameraUtilityCoroutine(playerName));
+        TaskRunner.Instance.Run(cameraUtilityWhileCurrent(playerName, cameraVersion));
     }
 
     static void moveMachine(BaseSlot machinePreview, Vector3 offPos)
@@ -250,6 +256,15 @@ sealed class MachinePreviewEngine : SingleEntityViewEngine<UI_ChooseRobot>, IQue
     {
         // Each player gets its own camera drawing into a 512x512 texture with a clear background,
         // seen through the robot texture.
+        Camera previousCamera;
+        if (_cameraPreviewUtilityCamera.TryGetValue(playerName, out previousCamera))
+        {
+            RenderTexture previousTexture = previousCamera.targetTexture;
+            previousCamera.targetTexture = null;
+            previousTexture.Release();
+            Object.Destroy(previousTexture);
+            Object.Destroy(previousCamera.gameObject);
+        }
         _cameraPreviewUtilityCamera[playerName] = new GameObject().AddComponent<Camera>();
         _cameraPreviewUtilityCamera[playerName].clearFlags = CameraClearFlags.SolidColor;
         _cameraPreviewUtilityCamera[playerName].backgroundColor = Color.clear;
@@ -305,6 +320,15 @@ sealed class MachinePreviewEngine : SingleEntityViewEngine<UI_ChooseRobot>, IQue
         }
     }
 
+    IEnumerator cameraUtilityWhileCurrent(string playerName, int version)
+    {
+        IEnumerator camera = cameraUtilityCoroutine(playerName);
+        while (_cameraCoroutineVersions[playerName] == version && camera.MoveNext())
+        {
+            yield return camera.Current;
+        }
+    }
+
     void updateCameraState(string playerName)
     {
         Vector3 resultPos;
@@ -325,4 +349,5 @@ sealed class MachinePreviewEngine : SingleEntityViewEngine<UI_ChooseRobot>, IQue
     readonly Dictionary<string, Camera> _cameraPreviewUtilityCamera = new Dictionary<string, Camera>();
 
     readonly Dictionary<string, Vector2> _selectedMachinePreviewPositions = new Dictionary<string, Vector2>();
+    readonly Dictionary<string, int> _cameraCoroutineVersions = new Dictionary<string, int>();
 }
