@@ -688,6 +688,11 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			mapName = emi.apov(lobbyTypeValue, profileData);
 			autoHealEnabled = gameModeResultData.ahth;
 		}
+		if (_matchRecord == null)
+		{
+			LoadingIndicator.nxv(StringLookup.iiz(115391090));
+			yield break;
+		}
 		// The last argument is seconds since the mode's recorded time, truncated to an int.
 		MatchStatsReport matchReport = new MatchStatsReport(targetCount, (int)Math.Round(matchDuration.TotalSeconds), matchResultName, gameStateResult.ToString(), _matchRecord.qzb, _matchRecord.qzm, Convert.ToInt32(Time.time - GameModeService.psn()));
 		matchReport.yii = _damageTaken;
@@ -716,14 +721,17 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 				{
 					if (ColliderSet.IsLockTarget(entry.Key))
 					{
-						// Dictionary.Add throws on a repeated key. Both branches use a fixed key,
-						// so a second entry landing in the same branch throws and ends the routine
-						// before the report is sent.
-						statsByKey.Add(StringLookup.iiz(115414760), (uint)entry.Value);
+						// Both branches use a fixed key, so entries landing in the same branch
+						// are added together under that key.
+						uint currentValue;
+						statsByKey.TryGetValue(StringLookup.iiz(115414760), out currentValue);
+						statsByKey[StringLookup.iiz(115414760)] = currentValue + (uint)entry.Value;
 					}
 					else
 					{
-						statsByKey.Add(StringLookup.iiz(115414773), (uint)entry.Value);
+						uint currentValue;
+						statsByKey.TryGetValue(StringLookup.iiz(115414773), out currentValue);
+						statsByKey[StringLookup.iiz(115414773)] = currentValue + (uint)entry.Value;
 					}
 				}
 			}
@@ -736,12 +744,12 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 					Dictionary<InGameStatId, uint> stats = playerRow.Stats;
 					// In the default game mode the count comes from capture points and is
 					// overwritten for every row found. Other modes add up kills over all rows, and
-					// the indexer throws if a row has no Kill entry.
+					// a row with no Kill entry adds nothing.
 					if (GameModeService.GetGameModeType() == default(GameModeType))
 					{
 						matchReport.yih = Convert.ToUInt32(ColliderSet.CountInGroup(TargetType.CapturePoint, targetCount));
 					}
-					else
+					else if (stats.ContainsKey(InGameStatId.Kill))
 					{
 						matchReport.yih += stats[InGameStatId.Kill];
 					}
