@@ -83,14 +83,14 @@ sealed class MusicController :
         if (target == TargetType.TeamBase)
         {
             // teamIndex must be 0 or 1; any other index throws on this two-entry array.
-            _whenALobbyIsCloseToEnd[teamIndex] = capturedAmount;
+            _whenALobbyIsCloseToEnd[teamIndex] = normalisedCaptureProgress;
             evaluateEndGame();
         }
     }
 
     void evaluateEndGame()
     {
-        // Either team's captured amount reaching 0.95 switches to the end game loop once; the flag
+        // Either team's normalised capture progress reaching 0.95 switches to the end game loop once; the flag
         // stops repeated switches while it stays high.
         if ((_whenALobbyIsCloseToEnd[0] >= 0.95f || _whenALobbyIsCloseToEnd[1] >= 0.95) && !_whenGameSoCloseItsTimeForItToEnd)
         {
