@@ -306,6 +306,7 @@ internal sealed class HudSpeedEngine : Svelto.IoC.IInitialize, Svelto.Context.IW
                 }
             }
         }
+        RefreshSpeed();
     }
 
     void IInventoryListener.ClearRobots()
