@@ -105,6 +105,12 @@ namespace Simulation.AI
 		{
 			float averageHeight = 0;
 
+			// Without any sample there is no height to judge, so the type stays unconfirmed.
+			if (_raycastResultList.Count == 0)
+			{
+				return;
+			}
+
 			for (int i = 0; i < _raycastResultList.Count; i++)
 			{
 				averageHeight += _raycastResultList[i];

@@ -111,7 +111,7 @@ public class AiTaskTests : System.IDisposable
     }
 
     [Fact]
-    public void WithNoGroundFoundWithinTheBudgetTheBotIsConfirmedAGroundUnit()
+    public void WithNoGroundFoundWithinTheBudgetTheBotsTypeStaysUnconfirmed()
     {
         AIAgentDataComponentsNode bot = Bot(scene);
         bot.navMeshTypeDataComponent.agentType = NavMeshAgentType.AerialUnit;
@@ -122,9 +122,8 @@ public class AiTaskTests : System.IDisposable
         for (int i = 0; i < 3; i++) Assert.Equal(TaskStatus.Running, action.OnUpdate());
         Assert.Equal(TaskStatus.Inactive, action.OnUpdate());
         Assert.False(running.Value);
-        Assert.True(bot.navMeshTypeDataComponent.isTypeConfirmed);
-        Assert.Equal(NavMeshAgentType.GroundUnit, type.Value);
-        Assert.Equal(NavMeshAreaType.Ground, bot.navMeshTypeDataComponent.areaType);
+        Assert.False(bot.navMeshTypeDataComponent.isTypeConfirmed);
+        Assert.Equal(NavMeshAgentType.AerialUnit, bot.navMeshTypeDataComponent.agentType);
     }
 
     [Fact]
