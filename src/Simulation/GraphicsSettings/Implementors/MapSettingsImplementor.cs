@@ -30,7 +30,7 @@ namespace Simulation.GraphicsSettings.Implementors
 
         public DispatchOnSet<MapVisibility> mapVisibility { get; private set; }
 
-        public bool isDefaultVisibility { get { return _isDefaultVisibility; } set { _isDefaultVisibility = false; } }
+        public bool isDefaultVisibility { get { return _isDefaultVisibility; } set { _isDefaultVisibility = value; } }
 
         /// <summary>
         /// FSM and mapVisibility stay null until Unity calls Start, so other components must not
