@@ -137,8 +137,8 @@ sealed class TargetSelectionEngine : SingleEntityViewEngine<ScreenEntityView>, I
         }
         var target = field.socialState;
         // With no target, or the same target again, the collider is added and all fields set; the
-        // next block switches to a different target without clearing the collider list, so it can
-        // hold colliders from the old target.
+        // next block switches to a different target and clears the collider list first, so it only
+        // holds colliders of the new target.
         if (!target.HasTarget() || target.GetTargetId() == targetID)
         {
             target.Colliders().Add(collider);
@@ -151,6 +151,7 @@ sealed class TargetSelectionEngine : SingleEntityViewEngine<ScreenEntityView>, I
         }
         if (target.HasTarget() && target.GetTargetId() != targetID)
         {
+            target.Colliders().FastClear();
             target.Colliders().Add(collider);
             target.SetTargetTeam(this.TeamLookup.GetTeam(targetType, targetID));
             target.SetTargetId(targetID);

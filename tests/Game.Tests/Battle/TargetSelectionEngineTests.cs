@@ -61,6 +61,14 @@ public class TargetSelectionEngineTests
         field.GetOnExit().value = wheel;
         Assert.False(field.HasTarget());
         Assert.Equal(new[] { field.gameObject.GetInstanceID(), field.gameObject.GetInstanceID() }, exits);
+
+        // A second machine entering takes over the target, and its leaving drops it.
+        Collider other = Part(scene, 7, 2, LegControllerMode.yda);
+        field.GetOnEnter().value = hull;
+        field.GetOnEnter().value = other;
+        Assert.Equal(7, field.GetTargetId());
+        field.GetOnExit().value = other;
+        Assert.False(field.HasTarget());
     }
 
     [Fact]
