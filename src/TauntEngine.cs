@@ -85,8 +85,11 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 		var task    = request.AsTask();
 		yield return task;
 		if (!task.succeeded)
+		{
 			Utility.Console.LogError("Problem getting Taunts Data!");
-		// The result is stored even when the request failed, so the later lookups depend on
+			yield break;
+		}
+		// The result is stored only when the request succeeded, and the later lookups depend on
 		// task.result.
 		_deserialisedConfigData = task.result;
 		_buildMachineLogic.Initialise(_deserialisedConfigData);
@@ -98,6 +101,8 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 	{
 		// Waits one frame before preallocating the masks.
 		yield return null;
+		if (_deserialisedConfigData == null)
+			yield break;
 
 		foreach (string activePrefabName in _deserialisedConfigData.ActivePrefabNamesForGroupNames.Values)
 		{
@@ -210,7 +215,7 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 	{
 		FuelView maskBuilderEntityView;
 		// An event for a machine this client has no view for is ignored.
-		if (entityViewsDB.TryQueryEntityView(taunt.zkl, out maskBuilderEntityView))
+		if (_deserialisedConfigData != null && entityViewsDB.TryQueryEntityView(taunt.zkl, out maskBuilderEntityView))
 			CreateBuildMaskPrefab(maskBuilderEntityView, taunt.zkm, taunt.zkn, taunt.zko);
 	}
 
