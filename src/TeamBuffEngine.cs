@@ -92,8 +92,8 @@ sealed class TeamBuffEngine : IInitialize, IWaitForFrameworkDestruction
                 var counterStructs = buffedCubeCounters.ToArrayFast();
                 for (int j = buffedCubeCounters.Count - 1; j >= 0; j--)
                 {
-                    // BlockData is a copy here; changes go into the local variable, not back into
-                    // the array.
+                    // BlockData is a class, so changes made through the local variable stay in the
+                    // array.
                     BlockData counters = counterStructs[j];
                     // Undoes the old multiplier before applying the new one; with denominator 10,
                     // old 2 and new 3: floor(10/2)=5, then ceil(5*3)=15.
