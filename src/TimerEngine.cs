@@ -117,9 +117,9 @@ sealed class TimerEngine : SingleEntityViewEngine<TimerEntityView>, IQueryingEnt
             timerComponent.TimerLabel = str;
             var animation = timerComponent.AlertAnimation;
 
-            // The alert threshold compares only the Minutes part of _cooldown, not the total. For
-            // example, 1 h 2 min has Minutes 2 and can start the alert.
-            if (animation.isPlaying == false && _cooldown.Minutes <= timerComponent.MinutesAfterWhichShowAlert)
+            // The alert threshold compares the total minutes of _cooldown. For example, 1 h 2 min
+            // counts as 62 minutes.
+            if (animation.isPlaying == false && _cooldown.TotalMinutes <= timerComponent.MinutesAfterWhichShowAlert)
             {
                 var clipName = timerComponent.AlertAnimationClipName;
 
@@ -127,7 +127,7 @@ sealed class TimerEngine : SingleEntityViewEngine<TimerEntityView>, IQueryingEnt
                 StartAndStopAnimationCurrentFrame(animation);
                 animation.Play(clipName);
             }
-            else if (animation.isPlaying && _cooldown.Minutes > timerComponent.MinutesAfterWhichShowAlert)
+            else if (animation.isPlaying && _cooldown.TotalMinutes > timerComponent.MinutesAfterWhichShowAlert)
             {
                 animation.Stop();
                 // Stopping the clip leaves its last sampled color, so the background is reset
