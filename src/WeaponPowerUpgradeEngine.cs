@@ -56,10 +56,10 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
     {
         if (entityView.Input.__n3714fe61b9de42585e19c93e())
         {
-            if (_metaDataWeaponUpgrades == null)
+            if (_metaDataWeaponUpgrades == null || weaponPowerData == null)
             {
                 Utility.Console.LogError("hasMetaDataWeaponUpgrades == null in WeaponPowerUpgradeEngine");
-                // The multiplier is deferred until the upgrade data arrives, polling once per
+                // The multiplier is deferred until the upgrade and power data arrive, polling once per
                 // frame, and skipped if the weapon entity has gone by then.
                 TaskRunner.Instance.Run(findWeaponsThatCanBePowerUpgradesAfterWeaponUpgradesHaveBeenLoaded(entityView.ID));
             }
@@ -77,7 +77,7 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
 
     IEnumerator findWeaponsThatCanBePowerUpgradesAfterWeaponUpgradesHaveBeenLoaded(int entityId)
     {
-        while (_metaDataWeaponUpgrades == null)
+        while (_metaDataWeaponUpgrades == null || weaponPowerData == null)
         {
             yield return null;
         }
@@ -93,8 +93,8 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
         var itemSize = weapon.Owner.itemDescriptor.itemSize;
 
         var upgradeDataItemID = CubeTypeUtility.nlp(weapon.Owner.itemDescriptor);
-        // Throws KeyNotFoundException when the item has no upgrade entry; weaponPowerData is not
-        // waited for and is assumed loaded.
+        // Throws KeyNotFoundException when the item has no upgrade entry; both tables are
+        // expected to be loaded by the caller.
         var weaponPower = _metaDataWeaponUpgrades[upgradeDataItemID].weaponPowerIndex;
 
         // The multiplier comes from the table indexed first by item size, then by weapon power
