@@ -61,7 +61,7 @@ internal sealed class BattleExperienceBinder
         LabelView label = (LabelView)(object)component.guiView;
         // Runs before the kind is set, so the label is prepared first and then told which value to
         // show.
-        label.__n1d2a83c17cc9882eecf62525();
+        label.FindLabel();
         label.zyk((int)kind);
     }
 }

@@ -22,7 +22,7 @@ internal sealed class BlockGrid : ahl
         return entry;
     }
 
-    public CubeEntry __neb0abacba64efa7e32b7056b(Int3 gridPosition)
+    public CubeEntry GetCubeEntryAt(Int3 gridPosition)
     {
         return GetCubeAt(gridPosition);
     }
@@ -37,12 +37,12 @@ internal sealed class BlockGrid : ahl
         _listeners.Remove(listener);
     }
 
-    public void __n674384219835d60f82c1191e(IInventoryListener listener)
+    public void RegisterInventoryListener(IInventoryListener listener)
     {
         AddInventoryListener(listener);
     }
 
-    public void __n9f6a29b73f7170b98a8c63ba(IInventoryListener listener)
+    public void UnregisterInventoryListener(IInventoryListener listener)
     {
         RemoveInventoryListener(listener);
     }

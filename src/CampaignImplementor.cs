@@ -32,17 +32,17 @@ internal sealed class CampaignImplementor : ICampaignDifficultyComponent, ICount
 
     public int maxValue { get; set; }
 
-    public float __n12f30e7ce60e0a16c1aa3de6()
+    public float GetElapsedTime()
     {
         return _time;
     }
 
-    public void __nf7349f2aa218f440f13fbe8b(float time)
+    public void SetTime(float time)
     {
         _time = time;
     }
 
-    public DispatchOnSet<bool> __n850bb1a077952b2ef2b47236()
+    public DispatchOnSet<bool> GetTimerRunning()
     {
         return _running;
     }

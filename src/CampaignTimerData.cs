@@ -5,7 +5,7 @@ using Svelto.ECS;
 /// </summary>
 internal interface CampaignTimerData
 {
-    float __n12f30e7ce60e0a16c1aa3de6();
-    void __nf7349f2aa218f440f13fbe8b(float time);
-    DispatchOnSet<bool> __n850bb1a077952b2ef2b47236();
+    float GetElapsedTime();
+    void SetTime(float time);
+    DispatchOnSet<bool> GetTimerRunning();
 }

@@ -46,8 +46,8 @@ internal sealed class CampaignTimerEngine : SingleEntityViewEngine<CampaignTimer
 		{
 			CampaignTimerData timerData = campaignView.ajyq;
 			// Adds frame time each frame, e.g. 12.5 plus 0.016 gives 12.516.
-			float value = timerData.__n12f30e7ce60e0a16c1aa3de6() + Time.deltaTime;
-			timerData.__nf7349f2aa218f440f13fbe8b(value);
+			float value = timerData.GetElapsedTime() + Time.deltaTime;
+			timerData.SetTime(value);
 			yield return null;
 		}
 	}
@@ -56,12 +56,12 @@ internal sealed class CampaignTimerEngine : SingleEntityViewEngine<CampaignTimer
 	{
 		// Listeners added here must be removed in Remove, or callbacks keep firing for removed
 		// views.
-		view.ajyq.__n850bb1a077952b2ef2b47236().NotifyOnValueSet(OnTimerStateChanged);
+		view.ajyq.GetTimerRunning().NotifyOnValueSet(OnTimerStateChanged);
 	}
 	
 	protected override void Remove(CampaignTimerView view)
 	{
-        view.ajyq.__n850bb1a077952b2ef2b47236().StopNotify(OnTimerStateChanged);
+        view.ajyq.GetTimerRunning().StopNotify(OnTimerStateChanged);
 	}
 
     private void OnTimerStateChanged(int id, bool running)

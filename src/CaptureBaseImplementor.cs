@@ -20,7 +20,7 @@ internal sealed class CaptureBaseImplementor : MonoBehaviour, ICaptureProgressCo
         get { return _captureProgress; }
     }
 
-    public bool __n9d5c533c41e83ed9b3e0fe53()
+    public bool IsImmortal()
     {
         return _immortal;
     }

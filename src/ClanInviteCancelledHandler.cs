@@ -20,7 +20,7 @@ sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, b
     /// Drops the cancelled invite named by parameter 31 from the cache, then publishes the
     /// remaining entries twice: once as an array copy and once through dol.ajyr.
     /// </summary>
-    protected override void __nc02ffadad490f370fdd652e1(ExitGames.Client.Photon.EventData eventData)
+    protected override void ParseData(ExitGames.Client.Photon.EventData eventData)
     {
         var name = (string) eventData.Parameters[31];
 
@@ -35,7 +35,7 @@ sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, b
         aimz(dol.ajyr<string, HeaderDto>(ClientCache.ItemsByKey.Values));
     }
 
-    public override SocialEventCode __n11050d2a8caee65359b1001a()
+    public override SocialEventCode GetEventCode()
     {
         return SocialServiceLayer.Photon.SocialEventCode.ClanInviteCancelled;
     }

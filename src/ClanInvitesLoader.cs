@@ -23,7 +23,7 @@ internal sealed class ClanInvitesLoader : DataSourceBase
 
 	public override T GetValue<T>(int index, int column)
 	{
-		__n6459cac1d47ee7b22057a6ad(index, column);
+		ValidateIndex(index, column);
 		if (typeof(T) == typeof(HeaderDto))
 		{
 			return (T)(object)_invites[index];

@@ -64,7 +64,7 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 
 	internal void SetCubeColor(BlockData cube)
 	{
-		GameObject cubeObject = GameObjectProvider.__n26fbce22169761884facb38a(cube.nue);
+		GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.nue);
 		cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.nuo);
 	}
 
@@ -81,7 +81,7 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 	internal void UpdateCubeState(GameObject cubeObject, bool isValid)
 	{
 		Int3 gridPosition = Ballistics.nbl(cubeObject.transform.localPosition, TargetType.Player);
-		CubeEntry entry = GameObjectProvider.__neb0abacba64efa7e32b7056b(gridPosition);
+		CubeEntry entry = GameObjectProvider.GetCubeEntryAt(gridPosition);
 		if (entry == null)
 			return;
 
@@ -117,7 +117,7 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 			{
 				if (!CubeSlots.bexe(cube))
 				{
-					GameObject cubeObject = GameObjectProvider.__n26fbce22169761884facb38a(cubes[i].nue);
+					GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cubes[i].nue);
 					cubeObject.GetComponent<Mothership.CubeColorUpdater>().isValid = isValid;
 				}
 				else
@@ -146,7 +146,7 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 		_onCubeRefreshed();
 		if (!CubeSlots.bexe(cube))
 		{
-			GameObject cubeObject = GameObjectProvider.__n26fbce22169761884facb38a(cube.nue);
+			GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.nue);
 			cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.nuo);
 		}
 		else
@@ -162,7 +162,7 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 			BlockData cube = cubes[i];
 			if (!CubeSlots.bexe(cube))
 			{
-				GameObject cubeObject = GameObjectProvider.__n26fbce22169761884facb38a(cube.nue);
+				GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.nue);
 				cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.nuo);
 			}
 			else

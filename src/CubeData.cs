@@ -20,7 +20,7 @@ internal class CubeData
     /// <summary>
     /// Loads the items; a plain cube has nothing to load.
     /// </summary>
-    public virtual IEnumerator __nc56820ec99f886dd0797f21c()
+    public virtual IEnumerator LoadData()
     {
         yield break;
     }
@@ -28,7 +28,7 @@ internal class CubeData
     /// <summary>
     /// How many items the given list holds.
     /// </summary>
-    public virtual int __n853f5b6ff5e21469c4b5b9bd(int list)
+    public virtual int GetListItemCount(int list)
     {
         return 0;
     }
@@ -36,7 +36,7 @@ internal class CubeData
     /// <summary>
     /// The item at index in the given list.
     /// </summary>
-    public virtual T __n4608c1ab23232dee17bf5906<T>(int index, int list)
+    public virtual T GetListItem<T>(int index, int list)
     {
         throw new ArgumentOutOfRangeException("index", index, GetType().Name + " holds no items in list " + list);
     }

@@ -49,9 +49,9 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         useLocalControls = true;
     }
 
-    public override void __ndeb19da4e21a2369e80cb256(CubeMechLeg leg)
+    public override void OnLegAdded(CubeMechLeg leg)
     {
-        base.__ndeb19da4e21a2369e80cb256(leg);
+        base.OnLegAdded(leg);
         atxi();
         // A newly added leg starts with collider 2 off, and is disabled straight away if the
         // driver is currently passive.

@@ -3,7 +3,7 @@
 /// </summary>
 internal interface CubeValueTable
 {
-    uint __n1aa2c68ba7119a050bc65e46(CubeTypeID cubeType);
+    uint GetCubeValue(CubeTypeID cubeType);
 
     /// <summary>
     /// Holds the cube type's CPU rating as its value.

@@ -318,7 +318,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		if (this.mGui3DActivation.GetActiveScreen() == GuiScreens.CustomGameScreen)
 		{
 			this.mGui3DActivation.PopCurrentNavigationState(true);
-			this.mGui3DActivation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
+			this.mGui3DActivation.NavigateToScreen(GuiScreens.PlayScreen);
 		}
 	}
 
@@ -338,7 +338,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	private void InitCallsFromCore()
 	{
-		this.mEventBus = this.mEventBusProvider.__na7fe85e85df89227544d51af();
+		this.mEventBus = this.mEventBusProvider.BuildEventBus();
 		this.mEventBus.Subscribe<InventoryService, InventoryResponse>(new Action<InventoryResponse>(this.OnInventoryResponse), null);
 		// The payload is ignored; any ShopService event only triggers a host re-check.
 		this.mEventBus.Subscribe<ShopService, string>(delegate(string number)

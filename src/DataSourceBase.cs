@@ -19,17 +19,17 @@ internal abstract class DataSourceBase : CubeData
 
     public abstract IEnumerator LoadItemsRoutine();
 
-    public override IEnumerator __nc56820ec99f886dd0797f21c()
+    public override IEnumerator LoadData()
     {
         return LoadItemsRoutine();
     }
 
-    public override int __n853f5b6ff5e21469c4b5b9bd(int list)
+    public override int GetListItemCount(int list)
     {
         return GetCount(list);
     }
 
-    public override T __n4608c1ab23232dee17bf5906<T>(int index, int list)
+    public override T GetListItem<T>(int index, int list)
     {
         return GetValue<T>(index, list);
     }
@@ -52,7 +52,7 @@ internal abstract class DataSourceBase : CubeData
         }
     }
 
-    protected void __n6459cac1d47ee7b22057a6ad(int index, int column)
+    protected void ValidateIndex(int index, int column)
     {
         if (index < 0)
         {

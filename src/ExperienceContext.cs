@@ -15,16 +15,16 @@ internal sealed class ExperienceContext : CubeData
 		return value;
 	}
 
-	public override int __n853f5b6ff5e21469c4b5b9bd(int list)
+	public override int GetListItemCount(int list)
 	{
 		return list == 0 ? System.Enum.GetValues(typeof(ExperienceKind)).Length : 0;
 	}
 
-	public override T __n4608c1ab23232dee17bf5906<T>(int index, int list)
+	public override T GetListItem<T>(int index, int list)
 	{
-		if (list != 0 || index < 0 || index >= __n853f5b6ff5e21469c4b5b9bd(list))
+		if (list != 0 || index < 0 || index >= GetListItemCount(list))
 		{
-			return base.__n4608c1ab23232dee17bf5906<T>(index, list);
+			return base.GetListItem<T>(index, list);
 		}
 		return (T)System.Convert.ChangeType(GetValue((ExperienceKind)index), typeof(T));
 	}

@@ -17,12 +17,12 @@ internal sealed class FriendInviteReceivedHandler : PhotonEventHandlerBase<Frien
     const byte ClanNameKey   = 31;
     const byte UserIdKey     = 75;
 
-    public override SocialEventCode __n11050d2a8caee65359b1001a()
+    public override SocialEventCode GetEventCode()
     {
         return SocialEventCode.FriendInviteReceived;
     }
 
-    protected override void __nc02ffadad490f370fdd652e1(EventData eventData)
+    protected override void ParseData(EventData eventData)
     {
         string senderName = (string)eventData.Parameters[SenderNameKey]; // friend name    
         string userId     = (string)eventData.Parameters[UserIdKey]; // friend userID

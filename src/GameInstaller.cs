@@ -221,17 +221,17 @@ internal sealed class GameInstaller : BaseInstaller
 		VotingAfterBattleEngine votingEngine = container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new rm(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory));
 		_AddEngine(votingEngine);
 		// The battle's screens, shown when the stats or the voting after the battle are navigated to.
-		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<BattleStatsPresenter>(), votingEngine });
+		navigationService.RegisterScreenStates(new IScreenState[] { container.Build<BattleStatsPresenter>(), votingEngine });
 		// The custom game, pause and tutorial screens; the play screen is registered by its dialogue
 		// (EnterPlanetDialogue), which comes with the garage's scene.
-		navigationService.__n223e0aad824214415459101d(new IScreenState[] { container.Build<CustomGameScreenPresenter>(), container.Build<PauseMenuComponent>(), container.Build<MothershipTutorialMediator>() });
+		navigationService.RegisterScreenStates(new IScreenState[] { container.Build<CustomGameScreenPresenter>(), container.Build<PauseMenuComponent>(), container.Build<MothershipTutorialMediator>() });
 	}
 
 	protected override void AddEnginesAndComponents()
 	{
 		// Builds that do not implement IScreenState become null through "as"; the array then holds
 		// nulls.
-		navigationService.__n223e0aad824214415459101d(new IScreenState[]
+		navigationService.RegisterScreenStates(new IScreenState[]
 		{
 			container.Build<InputHandler>() as IScreenState,
 			container.Build<ITutorialController>() as IScreenState,

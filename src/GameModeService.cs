@@ -83,7 +83,7 @@ internal sealed class GameModeService : gfs, Svelto.Context.IWaitForFrameworkIni
 	/// <summary>
 	/// The routines run when the session starts.
 	/// </summary>
-	public static Svelto.Tasks.TaskCollection __n4da04be195565999ad0c95de()
+	public static Svelto.Tasks.TaskCollection GetStartRoutines()
 	{
 		return _startRoutines;
 	}
@@ -91,7 +91,7 @@ internal sealed class GameModeService : gfs, Svelto.Context.IWaitForFrameworkIni
 	/// <summary>
 	/// Adds a listener told the mode of each world switch.
 	/// </summary>
-	public void __nef528274ea52a4cb425d969b(System.Action<WorldSwitchMode> callback)
+	public void AddWorldSwitchListener(System.Action<WorldSwitchMode> callback)
 	{
 		_onWorldSwitched += callback;
 	}
@@ -99,7 +99,7 @@ internal sealed class GameModeService : gfs, Svelto.Context.IWaitForFrameworkIni
 	/// <summary>
 	/// Removes a listener added with the same delegate.
 	/// </summary>
-	public void __nfc676a6531bd9bef153cff54(System.Action<WorldSwitchMode> callback)
+	public void RemoveWorldSwitchListener(System.Action<WorldSwitchMode> callback)
 	{
 		_onWorldSwitched -= callback;
 	}

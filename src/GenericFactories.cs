@@ -188,7 +188,7 @@ internal sealed class VehicleAssembler: IInitialize
     static void LimitCosmeticRenderers(BaseSlot machineData, uint trailLimit, uint lightLimit, uint particleLimit)
     {
         var map = machineData.atcr;
-        FasterList<BlockData> blocks = map.__n771415f64ebcd13a6eb668fa();
+        FasterList<BlockData> blocks = map.GetAllBlocks();
 
         uint lightCount = 0;
         uint trailCount = 0;
@@ -204,7 +204,7 @@ internal sealed class VehicleAssembler: IInitialize
             if (block.nuz().binr != ItemType.Cosmetic)
                 continue;
 
-            var cube = map.__n26fbce22169761884facb38a(block.nue);
+            var cube = map.GetCubeObjectAt(block.nue);
 
             // A cube is counted in only one group: weapon trail first, then light, then vapour
             // trail. Vapour trails share trailCount with weapon trails, so with trailLimit 2 and

@@ -39,7 +39,7 @@ internal sealed class HeaderListDataSource : DataSourceBase
             return default(T);
         }
         // Runs before any lookup, so an out-of-range index or column is handled there first.
-        this.__n6459cac1d47ee7b22057a6ad(index, column);
+        this.ValidateIndex(index, column);
         T value = default(T);
         // Only ExpandeableListHeaderData is served; any other requested type yields default(T).
         if (typeof(T) == typeof(Robocraft.GUI.ExpandeableListHeaderData)) {

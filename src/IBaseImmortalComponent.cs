@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IBaseImmortalComponent
 {
-    bool __n9d5c533c41e83ed9b3e0fe53();
+    bool IsImmortal();
 }

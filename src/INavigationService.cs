@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 internal interface INavigationService
 {
-    WorldSwitchMode __nab3ef378152de3b2643cecd4();
+    WorldSwitchMode GetCurrentWorldMode();
     void ptl(Vector3 position, Vector3 lookAt);
 }

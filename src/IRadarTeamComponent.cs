@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IRadarTeamComponent
 {
-    int __ncfaf13ff66bef063e91ca126();
+    int GetTeamId();
 }

@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 internal interface ISpottableComponent
 {
-    DispatchOnSet<bool> __n27eaa3f601a9ffb14855d550();
+    DispatchOnSet<bool> GetSpottable();
 }

@@ -6,11 +6,11 @@ using Svelto.ECS;
 internal interface ISpottedStateComponent
 {
     /// <summary>The spotted flag.</summary>
-    DispatchOnSet<bool> __n4fa798b79626853353637e4e();
+    DispatchOnSet<bool> GetSpotted();
 
     /// <summary>The time of the last check.</summary>
-    float __nf00a8605d3348ee2940c98c5();
+    float GetLastSpotCheckTime();
 
     /// <summary>Stamps the time of the check.</summary>
-    void __n6fdf7210ccd4c14a4dfc2b3d(float time);
+    void SetLastSpotCheckTime(float time);
 }

@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 internal interface ITauntTriggerComponent
 {
-    DispatchOnSet<bool> __naab4e5897ce3c475cd408fcd();
+    DispatchOnSet<bool> GetTauntTrigger();
 }

@@ -51,7 +51,7 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     public void OnFrameworkInitialized() {
         this.Ticker.amph(new Action<TimeSpan>(this.OnTimeElapsed));
         this.Ticker.ampj(new Action(this.OnStateChanged));
-        this.Registry.__n674384219835d60f82c1191e(this);
+        this.Registry.RegisterInventoryListener(this);
         this.WorldEvents.vus(new Action<BayChangedEvent>(this.OnBayChanged));
         Svelto.Tasks.TaskRunner.Instance.Run(this.RunInitialization());
     }
@@ -63,7 +63,7 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     void Svelto.Context.IWaitForFrameworkDestruction.OnFrameworkDestroyed() {
         this.Ticker.ampi(new Action<TimeSpan>(this.OnTimeElapsed));
         this.Ticker.ampk(new Action(this.OnStateChanged));
-        this.Registry.__n9f6a29b73f7170b98a8c63ba(this);
+        this.Registry.UnregisterInventoryListener(this);
         this.WorldEvents.vut(new Action<BayChangedEvent>(this.OnBayChanged));
     }
 
@@ -123,7 +123,7 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
             return;
         }
         CubeTypeID cubeType = entry.yet().nuz().cubeType;
-        uint value = this.CubeValues.__n1aa2c68ba7119a050bc65e46(cubeType);
+        uint value = this.CubeValues.GetCubeValue(cubeType);
         if (entry.yet().nuz().binr == ItemType.Cosmetic) {
             this.SetCosmeticCount(this.CosmeticCount() + value);
         }
@@ -139,7 +139,7 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
             return;
         }
         CubeTypeID cubeType = entry.yet().nuz().cubeType;
-        uint value = this.CubeValues.__n1aa2c68ba7119a050bc65e46(cubeType);
+        uint value = this.CubeValues.GetCubeValue(cubeType);
         if (entry.yet().nuz().binr == ItemType.Cosmetic) {
             this.SetCosmeticCount(this.CosmeticCount() - value);
         }

@@ -4,7 +4,7 @@
 /// </summary>
 internal interface ItemSlot2
 {
-	void __n223e0aad824214415459101d(IScreenState[] screenStates);
+	void RegisterScreenStates(IScreenState[] screenStates);
 	void SetShortCutAvailabilityMode(ShortCutMode mode);
 	ShortCutMode GetShortCutAvailabilityMode();
 	void NotifyButtonClicked();

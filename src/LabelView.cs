@@ -11,7 +11,7 @@ internal sealed class LabelView : ComponentView
 	/// <summary>
 	/// Finds the label this view writes to.
 	/// </summary>
-	public void __n1d2a83c17cc9882eecf62525()
+	public void FindLabel()
 	{
 		_label = GetComponent<UILabel>();
 	}

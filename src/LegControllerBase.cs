@@ -37,7 +37,7 @@ internal abstract class LegControllerBase
         atvy = body;
     }
 
-    public virtual void __ndeb19da4e21a2369e80cb256(CubeMechLeg leg)
+    public virtual void OnLegAdded(CubeMechLeg leg)
     {
         atvx.Add(leg);
         for (int i = 0; i < leg.colliders.Length; i++)

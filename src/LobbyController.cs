@@ -397,7 +397,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		SetPenaltyFlag(false);
 		// The status bus lives for the whole controller lifetime and is disposed only in
 		// OnFrameworkDestroyed, unlike lobbyEvents, which is recreated per queue.
-		statusEvents = BrokerFactory.__na7fe85e85df89227544d51af();
+		statusEvents = BrokerFactory.BuildEventBus();
 		statusEvents.Subscribe<StatusEvent, ClientStore>(OnClientStoreChanged, null);
 	}
 
@@ -544,7 +544,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		// it, so the next queue subscribes again.
 		if (lobbyEvents == null)
 		{
-			lobbyEvents = LobbyEvents.__na7fe85e85df89227544d51af();
+			lobbyEvents = LobbyEvents.BuildEventBus();
 			lobbyEvents.Subscribe<JoinedEvent, LobbyError>(OnJoinError, null);
 			lobbyEvents.Subscribe<AbandonEvent, LobbyError>(OnAbandoned, null);
 			lobbyEvents.Subscribe<KickEvent, LobbyError>(OnKicked, null);
@@ -840,7 +840,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		yield return StateRoutine(MatchmakingStatus.InBattle);
 
 		InputHandler.PopCurrentNavigationState(true);
-		InputHandler.__nac94f510a57b24f4f20d7a7a(ShortCutMode.NoKeyboardInputAllowed);
+		InputHandler.SetShortCutMode(ShortCutMode.NoKeyboardInputAllowed);
 		Relay.RaisePrimary(request);
 		inBattle = true;
 

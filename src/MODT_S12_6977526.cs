@@ -710,7 +710,7 @@ internal interface HealthComponent
     bool GetIsDirty();
     bool GetIsPending();
     bool GetIsComplete();
-    bool __n3714fe61b9de42585e19c93e();
+    bool IsPowerUpgradable();
     bool IsAffectedByDifficulty();
     bool HasOwner();
     bool IsDetached();

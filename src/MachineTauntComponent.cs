@@ -7,7 +7,7 @@ internal sealed class MachineTauntComponent : ITauntTriggerComponent
 {
 	readonly DispatchOnSet<bool> _trigger = new DispatchOnSet<bool>();
 
-	public DispatchOnSet<bool> __naab4e5897ce3c475cd408fcd()
+	public DispatchOnSet<bool> GetTauntTrigger()
 	{
 		return _trigger;
 	}

@@ -72,7 +72,7 @@ internal sealed class MapVisibilityPresenter
 	{
 		_config = new va();
 
-		TaskRunner.Instance.Run(_config.__nc56820ec99f886dd0797f21c());
+		TaskRunner.Instance.Run(_config.LoadData());
 	}
 
 	void DisableDropdownAvailabiltyForUser(string username)
@@ -87,16 +87,16 @@ internal sealed class MapVisibilityPresenter
 	{
 		// Waits for the config load before reading item counts; the list stays empty until that
 		// finishes.
-		yield return _config.__nc56820ec99f886dd0797f21c();
+		yield return _config.LoadData();
 
 		// Clearing first keeps repeated rebuilds from stacking duplicate entries.
 		_mapChoiceUI.popupList.Clear();
 
-		var itemCount = _config.__n853f5b6ff5e21469c4b5b9bd(0);
+		var itemCount = _config.GetListItemCount(0);
 
 		for(int i = 0; i < itemCount; i++)
 		{
-			var mode = _config.__n4608c1ab23232dee17bf5906<EventSystem.DataStructures.MapVisibility>(i, 0);
+			var mode = _config.GetListItem<EventSystem.DataStructures.MapVisibility>(i, 0);
 			var labelText = CalculatePopupLabelText(mode, _specifiedUser);
 
 			_mapChoiceUI.popupList.AddItem(labelText, mode);
@@ -113,9 +113,9 @@ internal sealed class MapVisibilityPresenter
 
 		// Picks the first entry whose enum name equals the given name by ordinal comparison. If
 		// nothing matches, the label is left unchanged.
-		for (int modeCount = _config.__n853f5b6ff5e21469c4b5b9bd(0), i = 0; i < modeCount; i++)
+		for (int modeCount = _config.GetListItemCount(0), i = 0; i < modeCount; i++)
 		{
-			var mode = _config.__n4608c1ab23232dee17bf5906<EventSystem.DataStructures.MapVisibility>(i, 0);
+			var mode = _config.GetListItem<EventSystem.DataStructures.MapVisibility>(i, 0);
 			var modeName = mode.ToString();
 
 			if (string.Compare(modeName, gameModeName, StringComparison.Ordinal) == 0)

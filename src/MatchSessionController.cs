@@ -397,7 +397,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		// routine added to the game mode service, which is not removed there.
 		FrameworkLifecycle.aycq(OnFrameworkReady);
 		FrameworkEventBus.baug(OnGameDoneChanged);
-		GameModeService.__n4da04be195565999ad0c95de().Add(ReportGameStateRoutine());
+		GameModeService.GetStartRoutines().Add(ReportGameStateRoutine());
 		EventQueue.kqu(OnLobbyJoined);
 		DamageReporter.awxp(OnDamageReported);
 		PauseGate.awve(OnQuitRequested);
@@ -580,7 +580,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			PlayerStatsResult playerStatsResult = playerStatsTask.result;
 			string username = User.Username;
 			BaseSlot playerDirectoryEntry = PlayerDirectory.aong(username);
-			FasterList<BlockData> cubeEntries = playerDirectoryEntry.atcr.__n771415f64ebcd13a6eb668fa();
+			FasterList<BlockData> cubeEntries = playerDirectoryEntry.atcr.GetAllBlocks();
 			reportData.aytc = _controlSettingsSummary;
 			reportData.aytd = _clientConfigSummary;
 			reportData.ayte = playerStatsResult.aetm;

@@ -16,7 +16,7 @@ internal abstract class MessageBrokerFactory
         return NewEventBus();
     }
 
-    public IEventBus __na7fe85e85df89227544d51af()
+    public IEventBus BuildEventBus()
     {
         return NewEventBus();
     }

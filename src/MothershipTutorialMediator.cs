@@ -163,7 +163,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     IEnumerator runSavingOfTutorialBay()
     {
-        yield return SaveGameService.__n30d0f9abf23f46ac860237ef();
+        yield return SaveGameService.SaveRobotBay();
 
         EndTutorialBayLoading();
         // The request is executed only after the save coroutine resumes, so the tutorial graph
@@ -234,14 +234,14 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     void checkHasFilledAllCubeLocations(IPlayMakerDataRequest request)
     {
-        var value = CubeLocationServiceProperty.__n8e10935a5dda1beeebc2f1a5();
+        var value = CubeLocationServiceProperty.HasFilledAllCubeLocations();
         request.AssignResults(new CheckHasFilledAllCubeLocationsRequestReturn(value));
         request.Execute();
     }
 
     void checkIfInBuildModePlaymakerRequest(IPlayMakerDataRequest request)
     {
-        var value = WorldModeServiceProperty.__nab3ef378152de3b2643cecd4() == WorldSwitchMode.BuildMode;
+        var value = WorldModeServiceProperty.GetCurrentWorldMode() == WorldSwitchMode.BuildMode;
         request.AssignResults(new CheckInBuildModeRequestReturn(value));
         request.Execute();
     }
@@ -306,7 +306,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
         if (flushAllPreviousLocations)
         {
-            CubeLocationServiceProperty.__n093dc5faa6ba357f5aaba220();
+            CubeLocationServiceProperty.ClearLocations();
         }
         
         var cubeTypeUint = Convert.ToUInt32(validCubeLocationCubeType, 16);
@@ -347,7 +347,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
             localRotation = Quaternion.AngleAxis(angleInRadians,
                 Vector3.up);
             
-            CubeLocationServiceProperty.__nc3909c5ab960791d8e6f4b48(localPositions[i], localRotation , cubeTypeID,
+            CubeLocationServiceProperty.AddCubeLocation(localPositions[i], localRotation , cubeTypeID,
                 canBeAnyOrientation);
         }
     }
@@ -435,7 +435,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     public override void OpenTutorialScreen()
     {
-        GuiScreenManager.__n46c26797cb1a8bf6a1d46024(GuiScreens.MothershipTutorialScreen);
+        GuiScreenManager.NavigateToScreen(GuiScreens.MothershipTutorialScreen);
         ProgressTrackerProperty.ClearCenterOfMass();
     }
 
@@ -449,7 +449,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
     {
         // The toolbar lock is applied before the screen is popped and hidden.
         ToolbarLockerProperty.ltn(true);
-        GuiScreenManager.__nedaa93798a13591110231f81(GuiScreens.MothershipTutorialScreen);
+        GuiScreenManager.CloseScreen(GuiScreens.MothershipTutorialScreen);
         _mothershipTutorialScreen.HideScreen();
     }
 

@@ -17,7 +17,7 @@ internal sealed class NameSanitizer
         return builder.ToString().Trim();
     }
 
-    public string __n6e8d505c90f04c70867fa3e5(string text)
+    public string SanitizeText(string text)
     {
         return Sanitize(text);
     }

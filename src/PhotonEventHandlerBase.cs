@@ -14,14 +14,14 @@ internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler, IServe
     {
     }
 
-    public abstract SocialEventCode __n11050d2a8caee65359b1001a();
+    public abstract SocialEventCode GetEventCode();
 
     public byte HandledEventCode()
     {
-        return (byte)__n11050d2a8caee65359b1001a();
+        return (byte)GetEventCode();
     }
 
-    protected abstract void __nc02ffadad490f370fdd652e1(EventData eventData);
+    protected abstract void ParseData(EventData eventData);
 
     public void AddListener(Action<T> listener)
     {
@@ -30,7 +30,7 @@ internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler, IServe
 
     public void ReceiveEvent(EventData eventData)
     {
-        __nc02ffadad490f370fdd652e1(eventData);
+        ParseData(eventData);
     }
 
     protected void aimz(T data)

@@ -256,7 +256,7 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   public void NotifyScoping(bool isScoping)
   {
     for (int index = 0; index < this._listeners.Count; ++index)
-      this._listeners[index].__n7e2db370219b7a86cb3273f7(isScoping);
+      this._listeners[index].OnScopingChanged(isScoping);
   }
 
   public void NotifySpread(float spread)

@@ -14,7 +14,7 @@ internal sealed class RadarImplementor : MonoBehaviour, IRadarTeamComponent, IRa
 		isRadarActive = new DispatchOnChange<bool>(gameObject.GetInstanceID());
 	}
 
-	public int __ncfaf13ff66bef063e91ca126()
+	public int GetTeamId()
 	{
 		return _teamId;
 	}

@@ -26,7 +26,7 @@ internal sealed class RoboPassViewFactory
 		component.gameObject.SetActive(false);
 		// The screen takes no keyboard input and keeps the top bar off screen while shown.
 		ScreenRequest screenRequest = new ScreenRequest(GuiScreens.BuyRoboPassAfterBattle, BattleEndState.NoKeyboardInputAllowed, false, false, false, ShortCutMode.NoKeyboardInputAllowed, TopBarStyle.OffScreen, true, component.isShown);
-		screenSlot.__n223e0aad824214415459101d(new IScreenState[] { screenRequest });
+		screenSlot.RegisterScreenStates(new IScreenState[] { screenRequest });
 		// The panel is added to the registry before the screen state, and the state before the
 		// panel's second registration.
 		registry.aksn(component);

@@ -39,13 +39,13 @@ internal sealed class RobotInfoPresenter : IInitialize, IWaitForFrameworkDestruc
 	{
 	    // Subscriptions made here are undone in OnFrameworkDestroyed, so the two lists must stay
 	    // in sync.
-	    Navigator.__n9f0d4efec93f6f5af0d86d04(RefreshRobotInfo);
+	    Navigator.AddScreenChangedListener(RefreshRobotInfo);
 	    HudObserver.AddAction(OnRobotInfoEvent);
 	}
 
     void IWaitForFrameworkDestruction.OnFrameworkDestroyed()
     {
-        Navigator.__naccc6ca503cf2aab6fa7db33(RefreshRobotInfo);
+        Navigator.RemoveScreenChangedListener(RefreshRobotInfo);
         HudObserver.RemoveAction(OnRobotInfoEvent);
     }
 

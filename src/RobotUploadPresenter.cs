@@ -269,8 +269,8 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 	{
 		// Rejects the input if sanitising would change either text, rather than quietly sending an
 		// altered version.
-		if (TextSanitizer.__n6e8d505c90f04c70867fa3e5(robotName) != robotName ||
-		    TextSanitizer.__n6e8d505c90f04c70867fa3e5(robotDescription) != robotDescription)
+		if (TextSanitizer.SanitizeText(robotName) != robotName ||
+		    TextSanitizer.SanitizeText(robotDescription) != robotDescription)
 		{
 			var message = new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115471755)),
 				StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115471786)),

@@ -56,7 +56,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
             return;
 
         // New vehicles start dirty so their first loop pass computes stats.
-        vehicle.bbet.__n74ad228b091239a7720792fa(true);
+        vehicle.bbet.SetStatsDirty(true);
 
         // The loop starts on the first counted vehicle and pauses when the count returns to zero,
         // so Add and Remove must stay paired through the same ownership check.
@@ -78,7 +78,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
     protected override void Add(HoverInfoEntityView hoverInfo)
     {
         // Adding or removing a part changes the sums, so the owning vehicle is marked dirty.
-        MarkDirty(hoverInfo.bdfs.__n7ab8f05a04b703f99f2fa84d());
+        MarkDirty(hoverInfo.bdfs.GetOwnerMachineId());
         
         ((DispatchOnSet<bool>) hoverInfo.bdfo.isPartEnabled).NotifyOnValueSet(OnPartEnabledChanged);
         hoverInfo.bdfr.statsUpdated.NotifyOnValueSet(OnStatsUpdated);
@@ -86,7 +86,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
     protected override void Remove(HoverInfoEntityView hoverInfo)
     {
-        MarkDirty(hoverInfo.bdfs.__n7ab8f05a04b703f99f2fa84d());
+        MarkDirty(hoverInfo.bdfs.GetOwnerMachineId());
         
         ((DispatchOnSet<bool>) hoverInfo.bdfo.isPartEnabled).StopNotify(OnPartEnabledChanged);
         hoverInfo.bdfr.statsUpdated.StopNotify(OnStatsUpdated);
@@ -102,8 +102,8 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
             // Only enabled parts that pass the bdfs check mark their vehicle dirty on a planet
             // change. Gravity feeds the coefficient, so the stats must be redone.
-            if (entityInGroup.bdfo.enabled && entityInGroup.bdfs.__n3714fe61b9de42585e19c93e())
-                MarkDirty(entityInGroup.bdfs.__n7ab8f05a04b703f99f2fa84d());
+            if (entityInGroup.bdfo.enabled && entityInGroup.bdfs.ShouldDrawGravityGizmo())
+                MarkDirty(entityInGroup.bdfs.GetOwnerMachineId());
         }
     }
 
@@ -115,7 +115,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
         HoverInfoEntityView weight;
         if (GetEntityViews().TryQueryEntityView(egid, out weight)) {
-            MarkDirty(weight.bdfs.__n7ab8f05a04b703f99f2fa84d());
+            MarkDirty(weight.bdfs.GetOwnerMachineId());
         }
     }
 
@@ -123,7 +123,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
     {
         HoverEntityView2 vehicle;
         if (GetEntityViews().TryQueryEntityView(egid, out vehicle)) {
-            vehicle.bbet.__n74ad228b091239a7720792fa(true);
+            vehicle.bbet.SetStatsDirty(true);
         }
     }
 
@@ -132,7 +132,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         // QueryEntityView is used here rather than TryQuery, so the part view is expected to still
         // exist when its enabled flag changes.
         HoverInfoEntityView weight = GetEntityViews().QueryEntityView<HoverInfoEntityView>(egid);
-        MarkDirty(weight.bdfs.__n7ab8f05a04b703f99f2fa84d());
+        MarkDirty(weight.bdfs.GetOwnerMachineId());
     }
 
     IEnumerator HoverLoop()
@@ -153,9 +153,9 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
                     // Work is done only when one of the two flags is set, and the dirty flag is
                     // cleared after recalculating.
-                    if (index.bbeu.__nd0bb88e2ee581c7d74443b4f() || index.bbet.__n20f213d1a2e8c4ef7d1865a2()) {
+                    if (index.bbeu.ShouldRecalculateStatsEachPass() || index.bbet.IsStatsDirty()) {
                         RecalculateHoverStats(index, modulesCount, weights);
-                        index.bbet.__n74ad228b091239a7720792fa(false);
+                        index.bbet.SetStatsDirty(false);
                     }
                 }
             }
@@ -174,8 +174,8 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
         // The part count and carry value are reset first because the loop below increments the
         // count from its current value.
-        engineStats.__n3df87b8ad648e125940499d0(0);
-        engineStats.__nb1a057a77277f287295824de(0f);
+        engineStats.SetPartCount(0);
+        engineStats.SetCarryMass(0f);
 
         VehicleMovementParameters parameters;
 
@@ -223,7 +223,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
                 continue;
 
             //count total enabled parts
-            engineStats.__n3df87b8ad648e125940499d0(engineStats.__n6fa52993a238e78f2c63306a() + 1);
+            engineStats.SetPartCount(engineStats.GetPartCount() + 1);
 
             //try to get machine characteristics
             MachineItemView machineCharacteristic = GetEntityViews().QueryEntityView<MachineItemView>(weight.ID);
@@ -268,8 +268,8 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
         // With no enabled parts every average below would divide by zero, so the method stops
         // after zeroing one stat.
-        if (engineStats.__n6fa52993a238e78f2c63306a() == 0) {
-            engineStats.__nbd11d9ef06064886bc3c03c9(0f);
+        if (engineStats.GetPartCount() == 0) {
+            engineStats.SetMassPerPart(0f);
             return;
         }
 
@@ -277,19 +277,19 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         mass = rigidBodyComponent.rb.mass;
 
         // Mass per enabled part, e.g. 1200 mass over 4 parts gives 300.
-        engineStats.__nbd11d9ef06064886bc3c03c9(mass / engineStats.__n6fa52993a238e78f2c63306a());
+        engineStats.SetMassPerPart(mass / engineStats.GetPartCount());
 
         // The coefficient is 1 when gravity magnitude is 14.81; at 9.81 it is about 1.51, scaling
         // carry and hover force up on weaker gravity.
         float coefficient = 14.81f / Physics.gravity.magnitude;
 
-        engineStats.__nb1a057a77277f287295824de(carryingMass * coefficient);
+        engineStats.SetCarryMass(carryingMass * coefficient);
 
         // Power per mass is clamped to 0..1, so any power at or above the mass gives 1.
-        float availablePowerPerMass = engineStats.__n2b8e8bca5330bede7c646a86() / mass;
+        float availablePowerPerMass = engineStats.GetPower() / mass;
         float clamp01 = Mathf.Clamp01(availablePowerPerMass);
 
-        engineStats.__n4d4c6ffee089573589dec17e(clamp01);
+        engineStats.SetPowerRatio(clamp01);
 
         // InverseLerp clamps, so mass at or below the light bound uses only the light sums and
         // mass at or above the heavy bound uses only the heavy sums. E.g. bounds 100..300 with
@@ -299,36 +299,36 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         float sum = Mathf.Lerp(heightChangeSpeedLightSum, heightChangeSpeedHeavySum, interpolant);
 
         // Each lerped sum is divided by the part count to give a per-part average.
-        engineStats.__ncdfb49e2f0a7b5c9e68f48ca(sum / engineStats.__n6fa52993a238e78f2c63306a());
+        engineStats.SetHeightChangeSpeed(sum / engineStats.GetPartCount());
 
         float sum1 = Mathf.Lerp(accelerationLightSum, accelerationHeavySum, interpolant);
 
-        engineStats.__nb203a658e71929fd70b1b76e(sum1 / engineStats.__n6fa52993a238e78f2c63306a());
+        engineStats.SetAcceleration(sum1 / engineStats.GetPartCount());
 
         float sum2 = Mathf.Lerp(torqueLightSum, torqueHeavySum, interpolant);
 
-        engineStats.__n9d5dbe1c8f77795feb10e117(sum2 / engineStats.__n6fa52993a238e78f2c63306a());
+        engineStats.SetTurnTorque(sum2 / engineStats.GetPartCount());
 
         float sum3 = Mathf.Lerp(angularVelocityLightSum, angularVelocityHeavySum, interpolant);
 
-        engineStats.__n6d5d4ae3b869d62617f06172(sum3 / engineStats.__n6fa52993a238e78f2c63306a());
+        engineStats.SetMaxAngularVelocity(sum3 / engineStats.GetPartCount());
 
         float sum4 = Mathf.Lerp(hoverHeightLightSum, hoverHeightHeavySum, interpolant);
 
-        sum4 /= engineStats.__n6fa52993a238e78f2c63306a();
+        sum4 /= engineStats.GetPartCount();
 
-        engineStats.__n6c30d021b0227ecc3d366a44(sum4);
+        engineStats.SetMaxHoverHeight(sum4);
 
         // Lift scales with the carry to mass ratio capped at 1. E.g. carry 600 and mass 1200 give
         // 0.5 of the averaged hover height.
         float liftingableWeightOverMass = carryingMass / mass;
         float normalizedLiftingableWeight = Mathf.Clamp01(liftingableWeightOverMass);
 
-        engineStats.__nc0902af22910ea21530a68bd(sum4 * normalizedLiftingableWeight * coefficient);
+        engineStats.SetHoverHeight(sum4 * normalizedLiftingableWeight * coefficient);
 
         float lerp = Mathf.Lerp(lateralDragLightSum, lateralDragHeavySum, interpolant);
 
-        engineStats.__ndffda3c0ae46a8f2a53805ab(lerp / engineStats.__n6fa52993a238e78f2c63306a());
+        engineStats.SetLateralDamping(lerp / engineStats.GetPartCount());
     }
 
     IEntityViewsDB entityViewsDb;

@@ -24,8 +24,8 @@ internal sealed class SoundEventQueue : Svelto.Ticker.Legacy.ITickable, Svelto.I
     public SoundEventQueue() {
     }
 
-    public void OnDependenciesInjected() => WorldSwitchSource.__nef528274ea52a4cb425d969b(new System.Action<WorldSwitchMode>(this.OnWorldSwitch));
-    public void OnFrameworkDestroyed() => WorldSwitchSource.__nfc676a6531bd9bef153cff54(new System.Action<WorldSwitchMode>(this.OnWorldSwitch));
+    public void OnDependenciesInjected() => WorldSwitchSource.AddWorldSwitchListener(new System.Action<WorldSwitchMode>(this.OnWorldSwitch));
+    public void OnFrameworkDestroyed() => WorldSwitchSource.RemoveWorldSwitchListener(new System.Action<WorldSwitchMode>(this.OnWorldSwitch));
     void OnWorldSwitch(WorldSwitchMode _) => worldSwitched = true;
 
     /// <summary>

@@ -45,12 +45,12 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     
     protected override void Add(CoolantView et)
     {
-        et.anzd.__n27eaa3f601a9ffb14855d550().NotifyOnValueSet(OnSpottableChanged);
+        et.anzd.GetSpottable().NotifyOnValueSet(OnSpottableChanged);
     }
 
     protected override void Remove(CoolantView et)
     {
-        et.anzd.__n27eaa3f601a9ffb14855d550().StopNotify(OnSpottableChanged);
+        et.anzd.GetSpottable().StopNotify(OnSpottableChanged);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             return;
         
         CoolantView et = GetEntityViewsDB().QueryEntityView<CoolantView>(tid);
-        if (et.anyy.__n4fa798b79626853353637e4e().value)
+        if (et.anyy.GetSpotted().value)
             ClearSpotted(et);
     }
 
@@ -88,19 +88,19 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             
             // Returns rather than continues: if any entity was checked under one second ago, the
             // rest of the list is skipped this frame too.
-            if (CurrentTime() - et.anyy.__nf00a8605d3348ee2940c98c5() < 1)
+            if (CurrentTime() - et.anyy.GetLastSpotCheckTime() < 1)
                 return;
             
             // The check time is stamped before the spottable test, so non-spottable entities also
             // wait a full second.
-            et.anyy.__n6fdf7210ccd4c14a4dfc2b3d(CurrentTime());
+            et.anyy.SetLastSpotCheckTime(CurrentTime());
             
-            if (!et.anzd.__n27eaa3f601a9ffb14855d550().value)
+            if (!et.anzd.GetSpottable().value)
             {
                 continue;
             }
 
-            var isSpotted = et.anyy.__n4fa798b79626853353637e4e().value;
+            var isSpotted = et.anyy.GetSpotted().value;
             // Short-circuits: the first source that spots the entity also marks it, and later
             // sources are not tried.
             var becomesSpotted = IsSpottedByRadar(et, localTeamID) || IsSpottedByEnemy(et) || IsSpottedByTeamSpotter(et);
@@ -126,7 +126,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             {
                 if (et.anzb.isVisible)
                 {
-                    if(et.anzd.__n27eaa3f601a9ffb14855d550().value)
+                    if(et.anzd.GetSpottable().value)
                         SetSpotted(et);
                 }
             }
@@ -244,7 +244,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     bool IsInCameraView(gqb spotter, Vector3 position)
     {
         var cameraEntity = GetEntityViewsDB().QueryEntityView<UnitView>(spotter.ID);
-        return cameraEntity.unitComponent.__nb3301bb166240cb886c93a01().__n400dfb0d3ef56cd1adb14749(position);
+        return cameraEntity.unitComponent.GetViewFrustum().IsInView(position);
     }
     
     static bool IsOccluded(Vector3 spotterPosition, float innerRange, CoolantView et)
@@ -281,9 +281,9 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     {
         // Dispatches only on a false-to-true change, so repeated spotting sends no duplicate
         // graphics events.
-        if (false == enemy.anyy.__n4fa798b79626853353637e4e().value)
+        if (false == enemy.anyy.GetSpotted().value)
         {
-            enemy.anyy.__n4fa798b79626853353637e4e().value = true;
+            enemy.anyy.GetSpotted().value = true;
             DispatchSpottedState(enemy);
         }
     }
@@ -305,7 +305,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             {
                 // Stamps the check time so the per-frame check leaves this entity alone for at
                 // least a second.
-                entityView.anyy.__n6fdf7210ccd4c14a4dfc2b3d(CurrentTime());
+                entityView.anyy.SetLastSpotCheckTime(CurrentTime());
                 SetSpotted(entityView);
                 break;
             }
@@ -314,14 +314,14 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
 
     void ClearSpotted(CoolantView view)
     {
-        view.anyy.__n4fa798b79626853353637e4e().value = false;
+        view.anyy.GetSpotted().value = false;
         
         DispatchSpottedState(view);
     }
 
     void DispatchSpottedState(CoolantView view)
     {
-        os spottedState = new os(view.anyz.ownerId, view.anyy.__n4fa798b79626853353637e4e().value);
+        os spottedState = new os(view.anyz.ownerId, view.anyy.GetSpotted().value);
         graphicsStateObserver.Dispatch(ref spottedState);
     }
 
@@ -331,7 +331,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         {
             exg view = GetEntityViewsDB().QueryEntityViews<exg>()[j];
             
-            if (view.ashj.__ncfaf13ff66bef063e91ca126() != teamId)
+            if (view.ashj.GetTeamId() != teamId)
                 continue;
             
             if(view.ashk.isRadarActive.value)

@@ -137,12 +137,12 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 
 	protected override void Add(FuelView entityView)
 	{
-		entityView.bccj.__naab4e5897ce3c475cd408fcd().NotifyOnValueSet(OnTeamNumberSet);
+		entityView.bccj.GetTauntTrigger().NotifyOnValueSet(OnTeamNumberSet);
 	}
 
 	protected override void Remove(FuelView entityView)
 	{
-		entityView.bccj.__naab4e5897ce3c475cd408fcd().StopNotify(OnTeamNumberSet);
+		entityView.bccj.GetTauntTrigger().StopNotify(OnTeamNumberSet);
 	}
 
 	private void RegisterFirstMachineValidityObserver(LobbyJoinedArgs updatedToolParmsEntity)
@@ -151,7 +151,7 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 			return;
 
 		BaseSlot gameStateData = updatedToolParmsEntity.jrv;
-		FasterList<BlockData> breakableStructureDatas = gameStateData.atcr.__n771415f64ebcd13a6eb668fa();
+		FasterList<BlockData> breakableStructureDatas = gameStateData.atcr.GetAllBlocks();
 		// Every placed cube is replayed into the taunt service so it knows the machine's layout
 		// before a random activation is picked.
 		for (int i = breakableStructureDatas.Count - 1; i >= 0; --i)

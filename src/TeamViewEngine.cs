@@ -65,13 +65,13 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
         CaptureBaseView teamDataEntityView = FindTeamView(ownerTeamId);
         // Hint shows inside an enemy base, or inside an own base only when the check on its view
         // returns true.
-        view.vei.shown = view.vej.isInsideBase && (ownerTeamId != myTeam || ownerTeamId == myTeam && teamDataEntityView.apmr.__n9d5c533c41e83ed9b3e0fe53());
+        view.vei.shown = view.vej.isInsideBase && (ownerTeamId != myTeam || ownerTeamId == myTeam && teamDataEntityView.apmr.IsImmortal());
         if (view.vei.shown)
         {
           float now = GetTime();
           // Example: damaged at 10.0 s with a 3 s duration, the damage label shows until 13.0 s.
           bool recentlyDamaged = now - view.vej.lastDamagedTime < view.vej.damagedHintDuration;
-          UpdateLabel(view, recentlyDamaged, teamDataEntityView.apmr.__n9d5c533c41e83ed9b3e0fe53());
+          UpdateLabel(view, recentlyDamaged, teamDataEntityView.apmr.IsImmortal());
         }
       }
     }

@@ -3,5 +3,5 @@
 /// </summary>
 internal interface UnitComponent
 {
-	ViewFrustum __nb3301bb166240cb886c93a01();
+	ViewFrustum GetViewFrustum();
 }

@@ -13,7 +13,7 @@ internal sealed class ViewFrustum
 		_camera = camera;
 	}
 
-	public bool __n400dfb0d3ef56cd1adb14749(Vector3 position)
+	public bool IsInView(Vector3 position)
 	{
 		Vector3 viewportPoint = _camera.WorldToViewportPoint(position);
 		return viewportPoint.z > 0f && viewportPoint.x >= 0f && viewportPoint.x <= 1f && viewportPoint.y >= 0f && viewportPoint.y <= 1f;

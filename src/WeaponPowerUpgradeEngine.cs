@@ -54,7 +54,7 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
 
     protected override void Add(StateView entityView)
     {
-        if (entityView.Input.__n3714fe61b9de42585e19c93e())
+        if (entityView.Input.IsPowerUpgradable())
         {
             if (_metaDataWeaponUpgrades == null || weaponPowerData == null)
             {

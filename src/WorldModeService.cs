@@ -15,12 +15,12 @@ internal sealed class WorldModeService : INavigationService, IInitialize, IWaitF
 
 	public void OnDependenciesInjected()
 	{
-		WorldSwitchSource.__nef528274ea52a4cb425d969b(OnWorldSwitch);
+		WorldSwitchSource.AddWorldSwitchListener(OnWorldSwitch);
 	}
 
 	public void OnFrameworkDestroyed()
 	{
-		WorldSwitchSource.__nfc676a6531bd9bef153cff54(OnWorldSwitch);
+		WorldSwitchSource.RemoveWorldSwitchListener(OnWorldSwitch);
 	}
 
 	void OnWorldSwitch(WorldSwitchMode mode)
@@ -28,7 +28,7 @@ internal sealed class WorldModeService : INavigationService, IInitialize, IWaitF
 		_currentMode = mode;
 	}
 
-	public WorldSwitchMode __nab3ef378152de3b2643cecd4()
+	public WorldSwitchMode GetCurrentWorldMode()
 	{
 		return _currentMode;
 	}

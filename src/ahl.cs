@@ -14,7 +14,7 @@ internal class ahl
     /// <summary>
     /// The blocks of the machine.
     /// </summary>
-    public FasterList<BlockData> __n771415f64ebcd13a6eb668fa()
+    public FasterList<BlockData> GetAllBlocks()
     {
         return _blocks;
     }
@@ -69,7 +69,7 @@ internal class ahl
     /// <summary>
     /// The cube object at the grid position.
     /// </summary>
-    public GameObject __n26fbce22169761884facb38a(Int3 gridPosition)
+    public GameObject GetCubeObjectAt(Int3 gridPosition)
     {
         GameObject cubeObject;
         _cubeObjects.TryGetValue(gridPosition, out cubeObject);

@@ -7,7 +7,7 @@ internal sealed class aiu : sc
         _bindingsSource = bindingsSource;
     }
 
-    public IEventBus __na7fe85e85df89227544d51af()
+    public IEventBus BuildEventBus()
     {
         return new ServiceEventBus(_bindingsSource);
     }

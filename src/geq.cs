@@ -39,7 +39,7 @@ internal sealed class geq : NavigationService, IInputService
         _screenChanged();
     }
 
-    public void __n46c26797cb1a8bf6a1d46024(GuiScreens screen)
+    public void NavigateToScreen(GuiScreens screen)
     {
         ShowScreen(screen);
     }
@@ -58,7 +58,7 @@ internal sealed class geq : NavigationService, IInputService
     /// <summary>
     /// Closes the given screen wherever it stands in the stack.
     /// </summary>
-    public void __nedaa93798a13591110231f81(GuiScreens screen)
+    public void CloseScreen(GuiScreens screen)
     {
         int index = _screens.LastIndexOf(screen);
         if (index >= 0)
@@ -75,7 +75,7 @@ internal sealed class geq : NavigationService, IInputService
         _shortCutMode = mode;
     }
 
-    public void __nac94f510a57b24f4f20d7a7a(ShortCutMode mode)
+    public void SetShortCutMode(ShortCutMode mode)
     {
         SetShortCutAvailabilityMode(mode);
     }
@@ -85,12 +85,12 @@ internal sealed class geq : NavigationService, IInputService
         return _shortCutMode;
     }
 
-    public void __n9f0d4efec93f6f5af0d86d04(Action onScreenChanged)
+    public void AddScreenChangedListener(Action onScreenChanged)
     {
         _screenChanged += onScreenChanged;
     }
 
-    public void __naccc6ca503cf2aab6fa7db33(Action onScreenChanged)
+    public void RemoveScreenChangedListener(Action onScreenChanged)
     {
         _screenChanged -= onScreenChanged;
     }
@@ -102,7 +102,7 @@ internal sealed class geq : NavigationService, IInputService
     /// <summary>
     /// Null entries (builds that are not screen states) are skipped.
     /// </summary>
-    public void __n223e0aad824214415459101d(IScreenState[] screenStates)
+    public void RegisterScreenStates(IScreenState[] screenStates)
     {
         for (int i = 0; i < screenStates.Length; i++)
             if (screenStates[i] != null)

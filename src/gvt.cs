@@ -7,7 +7,7 @@ internal sealed class gvt : CubeValueTable
 {
     readonly Dictionary<CubeTypeID, uint> _values = new Dictionary<CubeTypeID, uint>();
 
-    public uint __n1aa2c68ba7119a050bc65e46(CubeTypeID cubeType)
+    public uint GetCubeValue(CubeTypeID cubeType)
     {
         uint value;
         _values.TryGetValue(cubeType, out value);

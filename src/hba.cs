@@ -12,6 +12,6 @@ internal sealed class hba : ICommand
 	public void Execute()
 	{
 		navigation.PopCurrentNavigationState(true);
-		navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
+		navigation.NavigateToScreen(GuiScreens.PlayScreen);
 	}
 }

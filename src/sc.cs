@@ -3,5 +3,5 @@
 /// </summary>
 internal interface sc
 {
-    IEventBus __na7fe85e85df89227544d51af();
+    IEventBus BuildEventBus();
 }

@@ -20,7 +20,7 @@ namespace Mothership
 
 		readonly List<CubeLocation> _locations = new List<CubeLocation>();
 
-		internal bool __n8e10935a5dda1beeebc2f1a5()
+		internal bool HasFilledAllCubeLocations()
 		{
 			for (int i = 0; i < _locations.Count; i++)
 			{
@@ -32,12 +32,12 @@ namespace Mothership
 			return true;
 		}
 
-		internal void __n093dc5faa6ba357f5aaba220()
+		internal void ClearLocations()
 		{
 			_locations.Clear();
 		}
 
-		internal void __nc3909c5ab960791d8e6f4b48(Vector3 localPosition, Quaternion localRotation, CubeTypeID cubeType, bool canBeAnyOrientation)
+		internal void AddCubeLocation(Vector3 localPosition, Quaternion localRotation, CubeTypeID cubeType, bool canBeAnyOrientation)
 		{
 			CubeLocation location = new CubeLocation();
 			location.position = localPosition;

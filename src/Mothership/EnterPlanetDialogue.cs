@@ -24,7 +24,7 @@ namespace Mothership
 		public void OnDependenciesInjected()
 		{
 			presenter.SetDialogue(this);
-			navigation.__n223e0aad824214415459101d(new IScreenState[] { presenter });
+			navigation.RegisterScreenStates(new IScreenState[] { presenter });
 			TaskRunner.Instance.Run(presenter.LoadGameModes());
 		}
 

@@ -7,6 +7,6 @@ namespace Mothership
 	/// </summary>
 	internal interface ISaveGameService
 	{
-		IEnumerator __n30d0f9abf23f46ac860237ef();
+		IEnumerator SaveRobotBay();
 	}
 }

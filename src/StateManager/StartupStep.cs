@@ -17,8 +17,8 @@ namespace StateManager
 
 		public void OnDependenciesInjected()
 		{
-			GameModeService.__n4da04be195565999ad0c95de().Add(Arena.BuildArena());
-			GameModeService.__n4da04be195565999ad0c95de().Add(BuildHud());
+			GameModeService.GetStartRoutines().Add(Arena.BuildArena());
+			GameModeService.GetStartRoutines().Add(BuildHud());
 		}
 
 		IEnumerator BuildHud()

@@ -65,9 +65,9 @@ namespace Simulation.Hardware
 			get { return _dead; }
 		}
 
-		public DispatchOnSet<bool> __n4fa798b79626853353637e4e() { return _spotted; }
-		public float __nf00a8605d3348ee2940c98c5() { return _lastSpotCheck; }
-		public void __n6fdf7210ccd4c14a4dfc2b3d(float time) { _lastSpotCheck = time; }
+		public DispatchOnSet<bool> GetSpotted() { return _spotted; }
+		public float GetLastSpotCheckTime() { return _lastSpotCheck; }
+		public void SetLastSpotCheckTime(float time) { _lastSpotCheck = time; }
 
 		public int ownerId
 		{
@@ -85,7 +85,7 @@ namespace Simulation.Hardware
 			get { return ownedByMe; }
 		}
 
-		public DispatchOnSet<bool> __n27eaa3f601a9ffb14855d550() { return _spottableState; }
+		public DispatchOnSet<bool> GetSpottable() { return _spottableState; }
 
 		/// <summary>The machine's spotted flag, the one the spotting engine keeps.</summary>
 		bool IMachineSpotComponent.IsSpotted
@@ -104,7 +104,7 @@ namespace Simulation.Hardware
 
 		public bool IsIgnored() { return _ignoredByTargeting; }
 
-		public DispatchOnSet<bool> __naab4e5897ce3c475cd408fcd() { return _tauntTrigger; }
+		public DispatchOnSet<bool> GetTauntTrigger() { return _tauntTrigger; }
 
 		/// <summary>The colliders under the machine's root, gathered when first asked for.</summary>
 		public FasterList<Collider> colliders

@@ -33,7 +33,7 @@ namespace Simulation.Hardware
                 ? new CubeMechLegDriver(body, config, data, inputProvider)
                 : new CubeMechLegDriver(body, config, data);
             for (int i = 0; i < legs.Length; i++)
-                driver.__ndeb19da4e21a2369e80cb256(legs[i]);
+                driver.OnLegAdded(legs[i]);
             driver.EnterActiveMode();
 
             CubeLegSoundPlayer sounds = null;

@@ -51,6 +51,6 @@ namespace Simulation.Sight
 			set { _teamId = value; }
 		}
 
-		public ViewFrustum __nb3301bb166240cb886c93a01() { return _view; }
+		public ViewFrustum GetViewFrustum() { return _view; }
 	}
 }

@@ -50,15 +50,15 @@ public class CampaignEngineTests
     {
         using BattleScene scene = new BattleScene();
         CampaignImplementor campaign = Campaign();
-        campaign.__nf7349f2aa218f440f13fbe8b(12.5f);
+        campaign.SetTime(12.5f);
         scene.Build<IEntityFactory>().BuildEntity<CampaignEntityDescriptor>(207, campaign);
         BattleScene.Run(2);
-        Assert.Equal(12.5f, campaign.__n12f30e7ce60e0a16c1aa3de6());
-        campaign.__n850bb1a077952b2ef2b47236().value = true;
+        Assert.Equal(12.5f, campaign.GetElapsedTime());
+        campaign.GetTimerRunning().value = true;
         BattleScene.Run(3);
-        Assert.Equal(12.5f + 4 * 0.02f, campaign.__n12f30e7ce60e0a16c1aa3de6(), 4);
-        campaign.__n850bb1a077952b2ef2b47236().value = false;
+        Assert.Equal(12.5f + 4 * 0.02f, campaign.GetElapsedTime(), 4);
+        campaign.GetTimerRunning().value = false;
         BattleScene.Run(2);
-        Assert.Equal(12.5f + 4 * 0.02f, campaign.__n12f30e7ce60e0a16c1aa3de6(), 4);
+        Assert.Equal(12.5f + 4 * 0.02f, campaign.GetElapsedTime(), 4);
     }
 }

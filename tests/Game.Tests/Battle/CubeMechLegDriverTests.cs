@@ -23,8 +23,8 @@ public class CubeMechLegDriverTests
             body.centerOfMass = new Vector3(0f, 0.5f, 0f);
             CubeMechLegDriver driver = new CubeMechLegDriver(body, new ConfigData(), new DataDefinition());
             CubeMechLeg needy = Leg(body, 3), plain = Leg(body, 2);
-            driver.__ndeb19da4e21a2369e80cb256(needy);
-            driver.__ndeb19da4e21a2369e80cb256(plain);
+            driver.OnLegAdded(needy);
+            driver.OnLegAdded(plain);
             Assert.False(needy.colliders[2].enabled);
 
             driver.EnterPassiveMode();

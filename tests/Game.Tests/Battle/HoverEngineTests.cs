@@ -39,7 +39,7 @@ public class ShipHoverEngineTests
             Assert.Equal(3f, settings.GetBrakeStrength());
             Assert.Equal(3f * 0.5f * coefficient, settings.GetHoverHeight(), 3);
             Assert.Equal(new[] { 600f * coefficient, 600f, 0.5f, 3f }, new[] { "_carryMass", "_massPerPart", "_powerRatio", "_maxHoverHeight" }.Select(f => (float)BattleScene.Field(settings, f)));
-            Assert.False(settings.__n20f213d1a2e8c4ef7d1865a2());
+            Assert.False(settings.IsStatsDirty());
         }
         finally
         {
@@ -60,7 +60,7 @@ public class ShipHoverEngineTests
         Assert.Equal(1, settings.GetHoverCount());
         Assert.Equal(0, remote.GetComponent<HoverSettings>().GetHoverCount());
 
-        settings.__n3df87b8ad648e125940499d0(7);
+        settings.SetPartCount(7);
         BattleScene.Run(1);
         Assert.Equal(7, settings.GetHoverCount());
 

@@ -34,20 +34,20 @@ public class SpottingEngineTests
         camera.spotRange = 50f;
         enemy.transform.position = new Vector3(0f, 0f, 10f);
         FrameLoop.Run(1, 1.1f);
-        Assert.True(enemy.__n4fa798b79626853353637e4e().value);
-        Assert.False(mine.__n4fa798b79626853353637e4e().value);
+        Assert.True(enemy.GetSpotted().value);
+        Assert.False(mine.GetSpotted().value);
         byte[] spot = (byte[])Assert.Single(ServerPhoton.Raised(scene.Build<IConnectionHandler>(), NetworkEvent.EnemySpotted));
         Assert.Equal((0, 2), (System.BitConverter.ToInt32(spot, 0), System.BitConverter.ToInt32(spot, 4)));
 
         enemy.transform.position = new Vector3(0f, 0f, 60f);
         BattleScene.Run(1);
-        Assert.True(enemy.__n4fa798b79626853353637e4e().value);
+        Assert.True(enemy.GetSpotted().value);
         FrameLoop.Run(1, 1.1f);
-        Assert.False(enemy.__n4fa798b79626853353637e4e().value);
+        Assert.False(enemy.GetSpotted().value);
 
         enemy.transform.position = new Vector3(0f, 0f, 10f);
         FrameLoop.Run(1, 1.1f);
-        enemy.__n27eaa3f601a9ffb14855d550().value = false;
+        enemy.GetSpottable().value = false;
         Assert.Equal(new[] { "2:True", "2:False", "2:True", "2:False" }, shown);
     }
 
@@ -64,11 +64,11 @@ public class SpottingEngineTests
             radar = BattleScene.Add(context, "radar", typeof(RadarEntityDescriptorHolder), typeof(RadarImplementor)).GetComponent<RadarImplementor>();
         });
         FrameLoop.Run(1, 1.1f);
-        Assert.False(enemy.__n4fa798b79626853353637e4e().value);
+        Assert.False(enemy.GetSpotted().value);
         radar.isRadarActive.value = true;
         FrameLoop.Run(1, 1.1f);
-        Assert.True(enemy.__n4fa798b79626853353637e4e().value);
-        Assert.False(hidden.__n4fa798b79626853353637e4e().value);
+        Assert.True(enemy.GetSpotted().value);
+        Assert.False(hidden.GetSpotted().value);
     }
 
     // No first-commit line dispatches a team's spot (its observable stays in the installer), so the
@@ -85,7 +85,7 @@ public class SpottingEngineTests
         BattleRoot.Run(1);
         aie spot = new aie { pmu = 0, pmv = true };
         teamStates.Dispatch(ref spot);
-        Assert.True(enemy.__n4fa798b79626853353637e4e().value);
-        Assert.False(hidden.__n4fa798b79626853353637e4e().value || mine.__n4fa798b79626853353637e4e().value);
+        Assert.True(enemy.GetSpotted().value);
+        Assert.False(hidden.GetSpotted().value || mine.GetSpotted().value);
     }
 }

@@ -44,9 +44,9 @@ public class GarageTests
         grid.PlaceCube(Cube(7, ItemType.Cosmetic, 30, 1), light);
         grid.PlaceCube(Cube(8, ItemType.Weapon, 500, 2), scene.Make("gun"));
         Assert.Equal(0.5f, gauge.value);
-        Assert.Same(light, grid.__n26fbce22169761884facb38a(new Int3(1, 0, 0)));
+        Assert.Same(light, grid.GetCubeObjectAt(new Int3(1, 0, 0)));
         Assert.Equal(ItemType.Weapon, grid.GetCubeAt(new Int3(2, 0, 0)).yet().GetCubeType().binr);
-        Assert.Equal(500u, start.Build<CubeValueTable>().__n1aa2c68ba7119a050bc65e46(new CubeTypeID(8)));
+        Assert.Equal(500u, start.Build<CubeValueTable>().GetCubeValue(new CubeTypeID(8)));
         Assert.Equal((530u, 30u, 500u), (tracker.BaseCount(), tracker.CosmeticCount(), tracker.TotalCount()));
         grid.RemoveCube(new Int3(2, 0, 0));
         Assert.Equal((null, 0u), (grid.GetCubeAt(new Int3(2, 0, 0)), tracker.TotalCount()));
@@ -68,7 +68,7 @@ public class GarageTests
             info.gameObject.SetActive(false);
         });
 
-        start.Build<IInputService>().__n46c26797cb1a8bf6a1d46024(GuiScreens.Garage);
+        start.Build<IInputService>().NavigateToScreen(GuiScreens.Garage);
         GuiScene.Frames(3);
         Assert.True(info.gameObject.activeSelf && garageNoRobot.activeSelf);
     }

@@ -8,7 +8,7 @@ public class DialogueTests
     sealed class Navigation : ItemSlot2
     {
         public List<string> log;
-        public void __n223e0aad824214415459101d(IScreenState[] screenStates) { }
+        public void RegisterScreenStates(IScreenState[] screenStates) { }
         public void SetShortCutAvailabilityMode(ShortCutMode mode) { }
         public ShortCutMode GetShortCutAvailabilityMode() { return default(ShortCutMode); }
         public void NotifyButtonClicked() { log.Add("input"); }

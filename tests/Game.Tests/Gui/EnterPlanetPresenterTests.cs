@@ -44,7 +44,7 @@ public class EnterPlanetPresenterTests
         presenter.SetDialogue(dialogue);
         presenter.SetCampaignDialogue(campaign);
         IInputService navigation = container.Build<IInputService>();
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
+        navigation.NavigateToScreen(GuiScreens.PlayScreen);
 
         TaskRunner.Instance.Run(presenter.LoadGameModes());
         GuiScene.Frames(10);

@@ -45,7 +45,7 @@ public class MothershipTutorialMediatorTests
         locations.OnCubePlaced(a, Quaternion.AngleAxis(90f, Vector3.up), new CubeTypeID(26));
         AskFilled();
         Assert.True(filled);
-        container.Build<IInputService>().__n46c26797cb1a8bf6a1d46024(GuiScreens.InventoryScreen);
+        container.Build<IInputService>().NavigateToScreen(GuiScreens.InventoryScreen);
         bool inventory = false;
         requests[typeof(CheckActiveScreensRequest)](new CheckActiveScreensRequest(r => inventory = r.isInventoryScreenActive));
         Assert.True(inventory);

@@ -23,7 +23,7 @@ public class PauseMenuTests
         pause.AddShowListener(() => shows++);
         GameModeService.Configure(GameModeType.BattleArena, LobbyType.None, true, false, false);
         IInputService navigation = container.Build<IInputService>();
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PauseMenu);
+        navigation.NavigateToScreen(GuiScreens.PauseMenu);
 
         Assert.Equal(BackgroundData.Branch, pause.GetBackground());
         Assert.True(pause.IsBlocked());

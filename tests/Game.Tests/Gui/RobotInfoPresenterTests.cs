@@ -24,17 +24,17 @@ public class RobotInfoPresenterTests
         container.Build<RobotInfoPresenter>().SetRobotInfoView(view);
         IInputService navigation = container.Build<IInputService>();
 
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.Garage);
+        navigation.NavigateToScreen(GuiScreens.Garage);
         GuiScene.Frames(3);
         Assert.Equal((true, false), (garageNoRobot.activeSelf, garageRobot.activeSelf));
         scene.Answer(WebServicesOperationCode.GameModeSelection, new Dictionary<byte, object> { { (byte)WebServicesParameterCode.Room, GuiScene.Room() }, { (byte)WebServicesParameterCode.Result, 0 } });
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.BuildMode);
+        navigation.NavigateToScreen(GuiScreens.BuildMode);
         GuiScene.Frames(3);
         Assert.Equal((true, false), (buildRobot.activeSelf, buildNoRobot.activeSelf));
         RobotInfoEvent none = new RobotInfoEvent(null);
         container.Build<EventObservable2>().Dispatch(ref none);
         Assert.Equal((false, true), (buildRobot.activeSelf, buildNoRobot.activeSelf));
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PauseMenu);
+        navigation.NavigateToScreen(GuiScreens.PauseMenu);
         GuiScene.Frames(3);
         Assert.False(view.gameObject.activeSelf);
     }

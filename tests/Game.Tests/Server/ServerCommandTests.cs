@@ -51,8 +51,8 @@ public class ServerCommandTests
         var battle = container.Build<BattleInfoService>();
         bool? overWhenStarted = null;
         // The start leaves its own start routines queued in the session.
-        GameModeService.__n4da04be195565999ad0c95de().Clear();
-        GameModeService.__n4da04be195565999ad0c95de().Add(Record(() => overWhenStarted = battle.IsBattleOver()));
+        GameModeService.GetStartRoutines().Clear();
+        GameModeService.GetStartRoutines().Add(Record(() => overWhenStarted = battle.IsBattleOver()));
         UnityEngine.FrameLoop.Run(1, 0.5f);
 
         commands.Build<StartSessionCommand>().Execute();

@@ -25,14 +25,14 @@ public class ScreenTests
         geq navigation = (geq)start.Build<NavigationService>();
 
         // The play screen's dialogue registered it and loaded its game modes as the scene came in.
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PlayScreen);
+        navigation.NavigateToScreen(GuiScreens.PlayScreen);
         Assert.Equal((true, ShortCutMode.AllShortCuts), (play.IsActive(), navigation.GetShortCutAvailabilityMode()));
         Assert.True(start.Build<EnterPlanetPresenter>().IsModeAvailable(GameModeType.BattleArena));
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.PauseMenu);
+        navigation.NavigateToScreen(GuiScreens.PauseMenu);
         Assert.Equal((false, true, ShortCutMode.OnlyEsc), (play.IsActive(), pause.IsActive(), navigation.GetShortCutAvailabilityMode()));
         navigation.PopCurrentNavigationState(true);
         Assert.Equal((true, false, ShortCutMode.AllShortCuts), (play.IsActive(), pause.IsActive(), navigation.GetShortCutAvailabilityMode()));
-        navigation.__n46c26797cb1a8bf6a1d46024(GuiScreens.MothershipTutorialScreen);
+        navigation.NavigateToScreen(GuiScreens.MothershipTutorialScreen);
         Assert.Equal((true, ShortCutMode.NoKeyboardInputAllowed), (tutorial.IsActive(), navigation.GetShortCutAvailabilityMode()));
         // Navigation disabled, no screen is shown.
         navigation.SetNavigationEnabled(false);

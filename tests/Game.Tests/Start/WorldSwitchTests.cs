@@ -12,7 +12,7 @@ public class WorldSwitchTests
         {
             using HostStart start = new HostStart();
             start.Build<SoundEventQueue>().Post("world_entered");
-            Assert.Equal(WorldSwitchMode.SimulationSP, start.Build<INavigationService>().__nab3ef378152de3b2643cecd4());
+            Assert.Equal(WorldSwitchMode.SimulationSP, start.Build<INavigationService>().GetCurrentWorldMode());
             Assert.Equal("world_entered", EventManager.Instance.PostedEvents.Last().EventName);
         }
         finally

@@ -37,7 +37,7 @@ namespace Simulation.Hardware.Movement
 			get { return _stunned; }
 		}
 
-		public bool __nd0bb88e2ee581c7d74443b4f()
+		public bool ShouldRecalculateStatsEachPass()
 		{
 			return _recalculateStatsEachPass;
 		}

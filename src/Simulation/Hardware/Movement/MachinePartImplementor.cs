@@ -41,12 +41,12 @@ namespace Simulation.Hardware.Movement
 			isPartDisabled.NotifyOnValueSet((sender, partDisabled) => isPartEnabled.value = !partDisabled);
 		}
 
-		public int __n7ab8f05a04b703f99f2fa84d()
+		public int GetOwnerMachineId()
 		{
 			return GetMachineId();
 		}
 
-		public bool __n3714fe61b9de42585e19c93e()
+		public bool ShouldDrawGravityGizmo()
 		{
 			return _drawGravityGizmo;
 		}

@@ -42,8 +42,8 @@ namespace Simulation.Hardware.Movement
 	/// </summary>
 	internal interface IPartMachineComponent
 	{
-		int __n7ab8f05a04b703f99f2fa84d();
-		bool __n3714fe61b9de42585e19c93e();
+		int GetOwnerMachineId();
+		bool ShouldDrawGravityGizmo();
 	}
 
 	/// <summary>
@@ -51,6 +51,6 @@ namespace Simulation.Hardware.Movement
 	/// </summary>
 	internal interface IMachineUpdateComponent
 	{
-		bool __nd0bb88e2ee581c7d74443b4f();
+		bool ShouldRecalculateStatsEachPass();
 	}
 }

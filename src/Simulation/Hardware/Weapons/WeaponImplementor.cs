@@ -81,7 +81,7 @@ namespace Simulation.Hardware.Weapons
 		/// <summary>
 		/// Whether the weapon's power can be upgraded.
 		/// </summary>
-		public bool __n3714fe61b9de42585e19c93e()
+		public bool IsPowerUpgradable()
 		{
 			return _upgradable;
 		}

@@ -98,21 +98,21 @@ namespace Simulation.Hardware.Movement.Hovers
 		internal void SetIsChangingHeight(bool value) { _isChangingHeight = value; }
 		internal void SetCurrentSpeedSqr(float value) { _currentSpeedSqr = value; }
 
-		public bool __n20f213d1a2e8c4ef7d1865a2() { return _statsDirty; }
-		public void __n74ad228b091239a7720792fa(bool dirty) { _statsDirty = dirty; }
-		public int __n6fa52993a238e78f2c63306a() { return hoverCount; }
-		public void __n3df87b8ad648e125940499d0(int partCount) { hoverCount = partCount; }
-		public void __nb1a057a77277f287295824de(float carryMass) { _carryMass = carryMass; }
-		public void __nbd11d9ef06064886bc3c03c9(float massPerPart) { _massPerPart = massPerPart; }
-		public float __n2b8e8bca5330bede7c646a86() { return power; }
-		public void __n4d4c6ffee089573589dec17e(float powerRatio) { _powerRatio = powerRatio; }
-		public void __ncdfb49e2f0a7b5c9e68f48ca(float heightChangeSpeed) { climbSpeed = heightChangeSpeed; }
-		public void __nb203a658e71929fd70b1b76e(float acceleration) { this.acceleration = acceleration; }
-		public void __n9d5dbe1c8f77795feb10e117(float turnTorque) { turnSpeed = turnTorque; }
-		public void __n6d5d4ae3b869d62617f06172(float maxAngularVelocity) { maxTurnSpeed = maxAngularVelocity; }
-		public void __n6c30d021b0227ecc3d366a44(float maxHoverHeight) { _maxHoverHeight = maxHoverHeight; }
-		public void __nc0902af22910ea21530a68bd(float hoverHeight) { this.hoverHeight = hoverHeight; }
+		public bool IsStatsDirty() { return _statsDirty; }
+		public void SetStatsDirty(bool dirty) { _statsDirty = dirty; }
+		public int GetPartCount() { return hoverCount; }
+		public void SetPartCount(int partCount) { hoverCount = partCount; }
+		public void SetCarryMass(float carryMass) { _carryMass = carryMass; }
+		public void SetMassPerPart(float massPerPart) { _massPerPart = massPerPart; }
+		public float GetPower() { return power; }
+		public void SetPowerRatio(float powerRatio) { _powerRatio = powerRatio; }
+		public void SetHeightChangeSpeed(float heightChangeSpeed) { climbSpeed = heightChangeSpeed; }
+		public void SetAcceleration(float acceleration) { this.acceleration = acceleration; }
+		public void SetTurnTorque(float turnTorque) { turnSpeed = turnTorque; }
+		public void SetMaxAngularVelocity(float maxAngularVelocity) { maxTurnSpeed = maxAngularVelocity; }
+		public void SetMaxHoverHeight(float maxHoverHeight) { _maxHoverHeight = maxHoverHeight; }
+		public void SetHoverHeight(float hoverHeight) { this.hoverHeight = hoverHeight; }
 		// Lateral damping is the brake against sideways and forwards drift.
-		public void __ndffda3c0ae46a8f2a53805ab(float lateralDamping) { brakeStrength = lateralDamping; }
+		public void SetLateralDamping(float lateralDamping) { brakeStrength = lateralDamping; }
 	}
 }
