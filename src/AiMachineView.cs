@@ -4,5 +4,5 @@ using Svelto.ECS;
 internal sealed class AiMachineView : EntityView
 {
     public IMachineOwnerComponent ownerComponent;
-    public bnf weaponOrderSimulationHolder;
+    public IWeaponOrderSimulationHolder weaponOrderSimulationHolder;
 }

@@ -30,7 +30,7 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
   /// Starts the unit lookup at construction. Until it finishes, altitudes are computed with a scale
   /// of 1.
   /// </summary>
-  public AltitudeDisplayEngine(IServiceRequestFactory factory, cqr terrainService)
+  public AltitudeDisplayEngine(IServiceRequestFactory factory, TerrainReferenceHeightService terrainService)
   {
     _serviceRequestFactory = factory;
     _terrainService = terrainService;
@@ -118,9 +118,9 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
     vehicle.altimeterComponent.GetSpeedDispatcher().value = measuredAltitude;
 
     int count;
-    // Pushes the same value to every eks view grouped under the vehicle owner's machine id. If
+    // Pushes the same value to every AltitudeDisplayView grouped under the vehicle owner's machine id. If
     // count is 0, nothing is written.
-    eks[] index = GetEntityViewsDB().QueryGroupedEntityViewsAsArray<eks>(vehicle.ownershipComponent.ownerMachineId, out count);
+    AltitudeDisplayView[] index = GetEntityViewsDB().QueryGroupedEntityViewsAsArray<AltitudeDisplayView>(vehicle.ownershipComponent.ownerMachineId, out count);
     for (int i = 0; i < count; i++)
     {
       index[i].apfv.displayedAltitude3d = measuredAltitude;
@@ -151,7 +151,7 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
   
   IServiceRequestFactory _serviceRequestFactory;
   
-  cqr _terrainService;
+  TerrainReferenceHeightService _terrainService;
   
   float _measureScale = 1.0f;
 

@@ -1,9 +1,9 @@
 using ExitGames.Client.Photon;
 
 /// <summary>
-/// Start-up request of apc: the answer's parameters as the server sent them.
+/// Start-up request of AllCustomisationsRequest: the answer's parameters as the server sent them.
 /// </summary>
-internal sealed class ApcRequest : RequestBase<AllCustomisationsResponse>, apc
+internal sealed class ApcRequest : RequestBase<AllCustomisationsResponse>, AllCustomisationsRequest
 {
 	public ApcRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{

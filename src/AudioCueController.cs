@@ -48,16 +48,16 @@ internal sealed class AudioCueController : IInitialize, IWaitForFrameworkDestruc
         this.Callbacks.bgoe(teamId, new EventRegistry.PlayAnimationHandler(this.OnOwnAnimationPlayed));
         this.Callbacks.bgoi(teamId, new EventRegistry.RewindAnimationHandler(this.OnOwnAnimationRewound));
         this.Callbacks.bgok(teamId, new EventRegistry.ParticleHandler(this.OnOwnParticle));
-        this.Callbacks.bgom(teamId, new EventRegistry.hel(this.OnOwnNotice));
-        this.Callbacks.bgog(teamId, new EventRegistry.hen(this.OnOwnWarning));
+        this.Callbacks.bgom(teamId, new EventRegistry.BaseNoticeHandler(this.OnOwnNotice));
+        this.Callbacks.bgog(teamId, new EventRegistry.BaseWarningHandler(this.OnOwnWarning));
       }
       else
       {
         this.Callbacks.bgoe(teamId, new EventRegistry.PlayAnimationHandler(this.OnEnemyAnimationPlayed));
         this.Callbacks.bgoi(teamId, new EventRegistry.RewindAnimationHandler(this.OnEnemyAnimationRewound));
         this.Callbacks.bgok(teamId, new EventRegistry.ParticleHandler(this.OnEnemyParticle));
-        this.Callbacks.bgom(teamId, new EventRegistry.hel(this.OnEnemyNotice));
-        this.Callbacks.bgog(teamId, new EventRegistry.hen(this.OnEnemyAlert));
+        this.Callbacks.bgom(teamId, new EventRegistry.BaseNoticeHandler(this.OnEnemyNotice));
+        this.Callbacks.bgog(teamId, new EventRegistry.BaseWarningHandler(this.OnEnemyAlert));
       }
     }
   }
@@ -76,16 +76,16 @@ internal sealed class AudioCueController : IInitialize, IWaitForFrameworkDestruc
         this.Callbacks.bgof(teamId, new EventRegistry.PlayAnimationHandler(this.OnOwnAnimationPlayed));
         this.Callbacks.bgoj(teamId, new EventRegistry.RewindAnimationHandler(this.OnOwnAnimationRewound));
         this.Callbacks.bgol(teamId, new EventRegistry.ParticleHandler(this.OnOwnParticle));
-        this.Callbacks.bgon(teamId, new EventRegistry.hel(this.OnOwnNotice));
-        this.Callbacks.bgoh(teamId, new EventRegistry.hen(this.OnOwnWarning));
+        this.Callbacks.bgon(teamId, new EventRegistry.BaseNoticeHandler(this.OnOwnNotice));
+        this.Callbacks.bgoh(teamId, new EventRegistry.BaseWarningHandler(this.OnOwnWarning));
       }
       else
       {
         this.Callbacks.bgof(teamId, new EventRegistry.PlayAnimationHandler(this.OnEnemyAnimationPlayed));
         this.Callbacks.bgoj(teamId, new EventRegistry.RewindAnimationHandler(this.OnEnemyAnimationRewound));
         this.Callbacks.bgol(teamId, new EventRegistry.ParticleHandler(this.OnEnemyParticle));
-        this.Callbacks.bgon(teamId, new EventRegistry.hel(this.OnEnemyNotice));
-        this.Callbacks.bgoh(teamId, new EventRegistry.hen(this.OnEnemyAlert));
+        this.Callbacks.bgon(teamId, new EventRegistry.BaseNoticeHandler(this.OnEnemyNotice));
+        this.Callbacks.bgoh(teamId, new EventRegistry.BaseWarningHandler(this.OnEnemyAlert));
       }
     }
   }

@@ -1,9 +1,9 @@
 using ExitGames.Client.Photon;
 
 /// <summary>
-/// Start-up request of axh: one count.
+/// Start-up request of StartupCountRequest: one count.
 /// </summary>
-internal sealed class AxhRequest : RequestBase<int>, axh
+internal sealed class AxhRequest : RequestBase<int>, StartupCountRequest
 {
 	public AxhRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{

@@ -43,7 +43,7 @@ abstract class BaseInstaller:
 
     protected IGameObjectFactory gameObjectFactory;
     internal NavigationService navigationService;
-    protected grd _engineData;
+    protected EngineContextData _engineData;
     /// <summary>
     /// Svelto.ES engines root. It is created in _registerFactories, and _AddEngine and
     /// OnContextCreated depend on it.
@@ -54,17 +54,17 @@ abstract class BaseInstaller:
 
     GameCommand _loggingTask;
     aww _feedSource;
-    fsr _stunSource;
-    caa _lifecycleListener;
+    MachineStunObservable _stunSource;
+    InstallerFrameworkLifecycleListener _lifecycleListener;
     ItemCategoryObservable _itemCategorySource;
     ProjectileDispatch _projectileDispatch;
     aaf _statSource;
-    dao _hitSource;
-    caj _inputSource;
+    HitEventSource _hitSource;
+    InputSource _inputSource;
     bzn _backSource;
-    btl _spotSource;
+    SpottedStateObservable _spotSource;
     EventObservable _eventObservable;
-    dna _tauntSource;
+    TauntObservable _tauntSource;
     daz _statusMonitor;
     HealthObservable _healthObservable;
     ConsoleCommandRegistrar _consoleCommandRegistrar;
@@ -208,7 +208,7 @@ abstract class BaseInstaller:
     }
 
     /// <summary>
-    /// Runs after composition. It wires the error dialogue, hands the Svelto root to gmj, and lets
+    /// Runs after composition. It wires the error dialogue, hands the Svelto root to EnginesRootHolder, and lets
     /// the item visitor walk the navigation service. Only then does it set up the HUD and fire the
     /// initialization notification, through _OnInitialized.
     /// </summary>
@@ -216,7 +216,7 @@ abstract class BaseInstaller:
     {
         ErrorDialogueService.BindErrorDialogue(gameObjectFactory);
 
-        gmj rootConsumer = container.Build<gmj>();
+        EnginesRootHolder rootConsumer = container.Build<EnginesRootHolder>();
         rootConsumer.bcjl(_enginesRootSvelto);
         IItemVisitor itemVisitor = container.Build<IItemVisitor>();
         itemVisitor.Visit(navigationService);
@@ -293,7 +293,7 @@ abstract class BaseInstaller:
 
 		    // A concrete ticker is created here and bound as ITicker in _registerFactories, so
 		    // every tickable shares this one instance.
-		    _ticker = new cyb();
+		    _ticker = new ContextTicker();
 
         // The notifier is bound before anything else is resolved, so types built later can receive
         // it by injection.
@@ -330,71 +330,71 @@ abstract class BaseInstaller:
 		    container.Bind<Svelto.ES.Legacy.IEntitySystemContext>().AsInstance(this);
 #pragma warning restore 618
 		    container.Bind<ITicker>().AsInstance(_ticker);
-        container.Bind<CubeValueTable>().AsSingle<gvt>();
-        container.Bind<ICubeProvider>().AsSingle<ezl>();
+        container.Bind<CubeValueTable>().AsSingle<CubeCpuRatingTable>();
+        container.Bind<ICubeProvider>().AsSingle<CubeProvider>();
         container.Bind<fem>().AsSingle<ajp>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
-        container.Bind<gfs>().AsSingle<GameModeService>();
+        container.Bind<IGameModeService>().AsSingle<GameModeService>();
         container.Bind<InputHandler>().AsSingle<KeyboardInputHandler>();
 
         ScreenContext screenContext = new ScreenContext();
         container.Bind<ScreenContext>().AsInstance(screenContext);
-        container.Bind<ITutorialController>().AsInstance(new gbi(screenContext));
+        container.Bind<ITutorialController>().AsInstance(new TutorialScreenController(screenContext));
         // The first argument to nz is null.
         container.Bind<nz>().AsInstance(new nz(null, new ko(screenContext)));
         container.Bind<agw>().AsSingle<dou>();
         container.Bind<beh>().AsSingle<ejr>();
-        container.Bind<ISettingsService>().AsSingle<etk>();
-        container.Bind<IServiceHub>().AsSingle<dgl>();
+        container.Bind<ISettingsService>().AsSingle<InMemorySettingsService>();
+        container.Bind<IServiceHub>().AsSingle<GameServiceHub>();
 
-        ddd contextData = new ddd();
+        LobbyAndSocialEventBindingContext contextData = new LobbyAndSocialEventBindingContext();
         ContextSource contextSource = new ContextSource(contextData);
         PhotonRequestChannel.Instance.eventHandlers = contextSource;
         container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(contextSource));
-        container.Bind<AnswerServices>().AsSingle<glb>();
+        container.Bind<AnswerServices>().AsSingle<AnswerServicesImpl>();
         container.BindSelf<TeamBuffObservable>();
         // Build is called while binding is still going on, so TeamBuffObservable must be resolvable with only the
         // bindings made above this line.
         container.Bind<TeamBuffObserver>().AsInstance(new TeamBuffObserver(container.Build<TeamBuffObservable>()));
 
         dkm lobbyData = new dkm();
-        gaf lobbySource = new gaf(lobbyData);
+        LobbyDataSource lobbySource = new LobbyDataSource(lobbyData);
         container.Bind<jp>().AsInstance(new bcg(lobbySource));
-        container.Bind<LobbyApi>().AsSingle<ahb>();
+        container.Bind<LobbyApi>().AsSingle<LobbyServiceRequestFactory>();
         container.Bind<IConnectionHandler>().AsSingle<GameServerConnection>();
         container.Bind<CubeComponent>().AsSingle<byy>();
-        container.Bind<IDtuListener>().AsSingle<dsm>();
+        container.Bind<IDtuListener>().AsSingle<DtuListener>();
         container.Bind<ComponentBase>().AsSingle<AerofoilTuningComponent>();
         container.Bind<bqu>().AsSingle<dmy>();
         container.Bind<euu>().AsSingle<btg>();
 
         ContextBindings contextBindings = new ContextBindings();
-        fun bindingsSource = new fun(contextBindings);
-        container.Bind<sc>().AsInstance(new aiu(bindingsSource));
+        ContextBindingsSource bindingsSource = new ContextBindingsSource(contextBindings);
+        container.Bind<IEventBusFactory>().AsInstance(new ServiceEventBusFactory(bindingsSource));
         container.Bind<dyu>().AsSingle<aad>();
-        container.Bind<IAnalyticsSender>().AsSingle<aye>();
+        container.Bind<IAnalyticsSender>().AsSingle<AnalyticsRequestFactory>();
 
         _eventObservable = new EventObservable();
         container.Bind<EventObservable>().AsInstance(_eventObservable);
-        _inputSource = new caj();
-        container.Bind<caj>().AsInstance(_inputSource);
-        _spotSource = new btl();
-        container.Bind<der>().AsInstance(new der(_spotSource));
+        _inputSource = new InputSource();
+        container.Bind<InputSource>().AsInstance(_inputSource);
+        _spotSource = new SpottedStateObservable();
+        container.Bind<SpottedStateObserver>().AsInstance(new SpottedStateObserver(_spotSource));
         _projectileDispatch = new ProjectileDispatch();
         container.Bind<ProjectileDispatch>().AsInstance(_projectileDispatch);
-        _engineData = new grd();
-        container.Bind<grd>().AsInstance(_engineData);
-        _stunSource = new fsr();
-        container.Bind<fsr>().AsInstance(_stunSource);
+        _engineData = new EngineContextData();
+        container.Bind<EngineContextData>().AsInstance(_engineData);
+        _stunSource = new MachineStunObservable();
+        container.Bind<MachineStunObservable>().AsInstance(_stunSource);
         container.Bind<StunObserver>().AsInstance(new StunObserver(_stunSource));
-        _tauntSource = new dna();
-        container.Bind<dna>().AsInstance(_tauntSource);
+        _tauntSource = new TauntObservable();
+        container.Bind<TauntObservable>().AsInstance(_tauntSource);
         _syncSource = new fx();
         container.Bind<fx>().AsInstance(_syncSource);
         _backSource = new bzn();
         container.Bind<bzn>().AsInstance(_backSource);
-        _hitSource = new dao();
-        container.Bind<dao>().AsInstance(_hitSource);
+        _hitSource = new HitEventSource();
+        container.Bind<HitEventSource>().AsInstance(_hitSource);
         _statSource = new aaf();
         container.Bind<aaf>().AsInstance(_statSource);
 
@@ -406,7 +406,7 @@ abstract class BaseInstaller:
         container.Bind<fye>().AsInstance(new fye(signalSource));
         _healthObservable = new HealthObservable();
         container.Bind<HealthObservable>().AsInstance(_healthObservable);
-        container.Bind<bvv>().AsInstance(new bvv(_healthObservable));
+        container.Bind<HealthObserver>().AsInstance(new HealthObserver(_healthObservable));
 
         // The Svelto root is created here rather than in Compose because the factory and functions
         // bound just below come from it.
@@ -414,11 +414,11 @@ abstract class BaseInstaller:
 				container.Bind<IEntityFactory>().AsInstance(_enginesRootSvelto.GenerateEntityFactory());
 				container.Bind<IEntityFunctions>().AsInstance(_enginesRootSvelto.GenerateEntityFunctions());
 
-        container.BindSelf<hfv>();
+        container.BindSelf<ConnectionGraphConfiguration>();
         container.BindSelf<bok>();
         container.BindSelf<ete>();
         container.BindSelf<gag>();
-        container.BindSelf<gvt>();
+        container.BindSelf<CubeCpuRatingTable>();
         container.BindSelf<VehicleAssembler>();
         container.BindSelf<ejq>();
         container.BindSelf<jr>();
@@ -436,8 +436,8 @@ abstract class BaseInstaller:
         container.BindSelf<StructureSpawner>();
         container.BindSelf<GameModeService>();
         container.BindSelf<cvp>();
-        // ItemSlot2 is bound to the same geq instance as NavigationService.
-        container.Bind<NavigationService>().AsSingle<geq>();
+        // ItemSlot2 is bound to the same GuiScreenNavigationService instance as NavigationService.
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
         container.Bind<ItemSlot2>().AsInstance(container.Build<NavigationService>());
 
         _crosshairState = new CrosshairState();
@@ -450,7 +450,7 @@ abstract class BaseInstaller:
         container.BindSelf<ffp>();
         container.BindSelf<avm>();
         container.BindSelf<GameObjectPool>();
-        container.BindSelf<cse>();
+        container.BindSelf<VisibilityOptimizationSettingsProvider>();
         container.BindSelf<BlurEffectToggle>();
         container.BindSelf<ahf>();
         container.BindSelf<gen>();
@@ -472,9 +472,9 @@ abstract class BaseInstaller:
         container.BindSelf<bvs>();
         container.BindSelf<anj>();
         container.BindSelf<IFrameworkLifecycle>();
-        container.BindSelf<cqr>();
+        container.BindSelf<TerrainReferenceHeightService>();
         container.BindSelf<esl>();
-        container.BindSelf<ajv>();
+        container.BindSelf<MachinePartFactory>();
         container.BindSelf<fer>();
         container.BindSelf<WorldModel>();
         container.BindSelf<eeh>();
@@ -487,7 +487,7 @@ abstract class BaseInstaller:
         container.BindSelf<GameObjectSignal>();
         container.BindSelf<ein>();
         container.BindSelf<BattleInfoService>();
-        container.BindSelf<ckr>();
+        container.BindSelf<StartupSequenceRunner>();
         container.BindSelf<EntityBuilder>();
         container.BindSelf<bfu>();
         container.BindSelf<InputProvider>();
@@ -499,18 +499,18 @@ abstract class BaseInstaller:
         _itemCategorySource = new ItemCategoryObservable();
         container.Bind<ItemCategoryObservable>().AsInstance(_itemCategorySource);
 
-        container.BindSelf<cuy>();
+        container.BindSelf<HitStateListenerEngine>();
         container.BindSelf<cus>();
         container.BindSelf<xg>();
         container.BindSelf<yz>();
 
         bsb moduleData = new bsb();
         container.Bind<bsb>().AsInstance(moduleData);
-        container.Bind<gak>().AsInstance(new gak(moduleData));
-        dtx upgradeData = new dtx();
-        container.Bind<dtx>().AsInstance(upgradeData);
-        container.Bind<hav>().AsInstance(new hav(upgradeData));
-        // This EngineContext wraps the same grd instance that is bound above, so engines that
+        container.Bind<ModuleTracker>().AsInstance(new ModuleTracker(moduleData));
+        UpgradeData upgradeData = new UpgradeData();
+        container.Bind<UpgradeData>().AsInstance(upgradeData);
+        container.Bind<UpgradeTracker>().AsInstance(new UpgradeTracker(upgradeData));
+        // This EngineContext wraps the same EngineContextData instance that is bound above, so engines that
         // resolve either one see the same data.
         container.Bind<EngineContext>().AsInstance(new EngineContext(_engineData));
 
@@ -547,7 +547,7 @@ abstract class BaseInstaller:
         container.BindSelf<bog>();
         container.BindSelf<atn>();
         container.BindSelf<wd>();
-        container.BindSelf<gh>();
+        container.BindSelf<ViewHelper>();
         container.BindSelf<PlayerSession>();
         container.BindSelf<LayerProvider>();
         container.BindSelf<eel>();
@@ -564,18 +564,18 @@ abstract class BaseInstaller:
         container.BindSelf<LocalPlayerIconController>();
         container.BindSelf<btd>();
         container.Bind<djf>().AsSingle<bsz>();
-        container.Bind<ProgressTrackerBase>().AsSingle<eea>();
-        container.BindSelf<gmj>();
+        container.Bind<ProgressTrackerBase>().AsSingle<NullProgressTracker>();
+        container.BindSelf<EnginesRootHolder>();
         container.BindSelf<RobotSanctionController>();
         container.BindSelf<IPlayerDirectory>();
         container.BindSelf<MachineMapService>();
 
         _boolObservable = new BoolObservable();
         container.Bind<BoolObservable>().AsInstance(_boolObservable);
-        container.Bind<gqa>().AsInstance(new gqa(_boolObservable));
+        container.Bind<BoolObserver>().AsInstance(new BoolObserver(_boolObservable));
         _machineObservable = new Observable<ftw>();
         container.Bind<bqk>().AsInstance(new bqk(_machineObservable));
-        container.BindSelf<sr>();
+        container.BindSelf<MachineDestroyedObservable>();
 
         // The dispatcher and its relay are created together, and both are bound, so the two sides
         // stay paired.
@@ -587,7 +587,7 @@ abstract class BaseInstaller:
         // Resolves the factory bound from the Svelto root above. This line must therefore stay
         // below that binding.
         IEntityFactory entityFactory = container.Build<IEntityFactory>();
-        gps itemVisitor = new gps(entityFactory, container.Build<IGameObjectFactory>());
+        ScreenSlotItemVisitor itemVisitor = new ScreenSlotItemVisitor(entityFactory, container.Build<IGameObjectFactory>());
         container.Bind<IItemVisitor>().AsInstance(itemVisitor);
         ajr entityBuilderA = new ajr(entityFactory);
         container.Bind<ajr>().AsInstance(entityBuilderA);
@@ -600,7 +600,7 @@ abstract class BaseInstaller:
         /// </summary>
         void _servicesHookup()
     {
-        container.Bind<ClanDataStore>().AsSingle<ahp>();
+        container.Bind<ClanDataStore>().AsSingle<InMemoryClanDataStore>();
         container.Bind<Achievements.IAchievementManager>().AsSingle<Achievements.SteamAchievementManager>();
         container.BindSelf<NameSanitizer>();
 		}
@@ -660,38 +660,38 @@ abstract class BaseInstaller:
     /// <summary>
     /// Creates the shared state objects first. One instance of each is handed to several engines,
     /// so those engines read and write the same state. For example, hitTracker is shared by bgh,
-    /// cys, cef and ajf. Engines that get both _AddEngine and _ticker.Add take part in entity
+    /// HitReportEngine, VisibilityEngine and ajf. Engines that get both _AddEngine and _ticker.Add take part in entity
     /// events and also run every frame.
     /// </summary>
     void _UseReactiveAndOtherSystems()
     {
-        gh viewHelper = container.Build<gh>();
-        gfv chargeState = new gfv();
-        dcs cooldownState = new dcs();
-        duz inputRouter = new duz(_inputSource);
-        cue hitTracker = new cue(_hitSource);
+        ViewHelper viewHelper = container.Build<ViewHelper>();
+        ChargeState chargeState = new ChargeState();
+        CooldownState cooldownState = new CooldownState();
+        InputSourceRouter inputRouter = new InputSourceRouter(_inputSource);
+        HitTracker hitTracker = new HitTracker(_hitSource);
         fib statFeed = new fib(_statSource);
         bcj aimState = new bcj();
-        yr lockState = new yr();
+        SharedLockState lockState = new SharedLockState();
         amj targetState = new amj();
-        kv weaponState = new kv();
+        SharedWeaponState weaponState = new SharedWeaponState();
         axn fireState = new axn();
         bpm reloadState = new bpm();
-        cju chargeTracker = new cju(chargeState);
+        ChargeTracker chargeTracker = new ChargeTracker(chargeState);
         abp cooldownTracker = new abp(cooldownState);
         bsb moduleData = container.Build<bsb>();
-        gak moduleTracker = new gak(moduleData);
-        dtx upgradeData = container.Build<dtx>();
-        hav upgradeTracker = new hav(upgradeData);
+        ModuleTracker moduleTracker = new ModuleTracker(moduleData);
+        UpgradeData upgradeData = container.Build<UpgradeData>();
+        UpgradeTracker upgradeTracker = new UpgradeTracker(upgradeData);
         FloatObservable floatObservable = new FloatObservable();
-        abz floatTracker = new abz(floatObservable);
+        FloatObserver floatTracker = new FloatObserver(floatObservable);
         HitObserver hitObserver = new HitObserver(_projectileDispatch);
         // Generated from the same root that all these engines are added to.
         IEntityFunctions entityFunctions = _enginesRootSvelto.GenerateEntityFunctions();
         EventBroadcaster eventBroadcaster = container.Build<EventBroadcaster>();
         IServiceRequestFactory serviceRequestFactory = container.Build<IServiceRequestFactory>();
         dxm visibilityState = new dxm();
-        ayw spotState = new ayw();
+        TeamSpottingStateObservable spotState = new TeamSpottingStateObservable();
         EventQueue eventQueue = container.Build<EventQueue>();
 
         _AddEngine(container.Inject(new fnn()));
@@ -699,14 +699,14 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new bzv()));
         _AddEngine(container.Inject(new gdy()));
 
-        dpt weaponDataEngine = container.Inject(new dpt(chargeTracker, cooldownTracker, _itemCategorySource));
+        WeaponDataEngine weaponDataEngine = container.Inject(new WeaponDataEngine(chargeTracker, cooldownTracker, _itemCategorySource));
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(weaponDataEngine);
         _AddEngine(weaponDataEngine);
         // This engine is registered in both roots. The legacy root therefore needs to exist before
         // this method runs.
         enginesRoot.AddComponent(weaponDataEngine);
 
-        grc gunEngine = container.Inject(new grc());
+        GunEngine gunEngine = container.Inject(new GunEngine());
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(gunEngine);
         _AddEngine(gunEngine);
 
@@ -717,11 +717,11 @@ abstract class BaseInstaller:
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(aiOrderEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(aiOrderEngine);
 
-        _AddEngine(container.Inject(new dhd(chargeState, cooldownState)));
+        _AddEngine(container.Inject(new ChargeAndCooldownStateEngine(chargeState, cooldownState)));
         _AddEngine(container.Inject(new gcl(inputRouter)));
         _AddEngine(container.Inject(new cde()));
         // Only a component of the legacy root, not a Svelto engine.
-        enginesRoot.AddComponent(new anu(new StunObserver(_stunSource)));
+        enginesRoot.AddComponent(new StunObserverComponent(new StunObserver(_stunSource)));
 
         fso backupEngine = container.Inject(new fso(new gjd(_backSource)));
         _AddEngine(backupEngine);
@@ -734,13 +734,13 @@ abstract class BaseInstaller:
 
         _AddEngine(container.Inject(new cbi()));
 
-        bwe cursorEngine = container.Inject(new bwe());
+        CursorEngine cursorEngine = container.Inject(new CursorEngine());
         _AddEngine(cursorEngine);
         _ticker.Add(cursorEngine);
 
         _AddEngine(container.Inject(new aat()));
 
-        // A new EngineContext around the same grd that the container binds, so it shares data with
+        // A new EngineContext around the same EngineContextData that the container binds, so it shares data with
         // the bound instance.
         hal contextEngine = container.Inject(new hal(new EngineContext(_engineData)));
         _AddEngine(contextEngine);
@@ -751,11 +751,11 @@ abstract class BaseInstaller:
         _AddEngine(floatEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(floatEngine);
 
-        gef aimEngine = container.Inject(new gef(aimState, lockState, new rh(_feedSource)));
+        AimEngine aimEngine = container.Inject(new AimEngine(aimState, lockState, new FeedSourceObserver(_feedSource)));
         _AddEngine(aimEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(aimEngine);
 
-        _AddEngine(container.Inject(new can(eventBroadcaster, new fvc(container.Build<iv>()), spotState)));
+        _AddEngine(container.Inject(new TeamSpottingStateEngine(eventBroadcaster, new fvc(container.Build<iv>()), spotState)));
         _AddEngine(container.Inject(new bfx()));
 
         TauntObserver tauntObserver = new TauntObserver(_tauntSource);
@@ -766,9 +766,9 @@ abstract class BaseInstaller:
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(tauntEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(tauntEngine);
 
-        cyd spotRelay = new cyd(spotState);
+        TeamSpottingStateObserver spotRelay = new TeamSpottingStateObserver(spotState);
         _AddEngine(container.Inject(new bag(spotRelay)));
-        _AddEngine(container.Inject(new SpottingEngine(eventBroadcaster, new tf(container.Build<CommandDispatcher>()), _spotSource, spotRelay)));
+        _AddEngine(container.Inject(new SpottingEngine(eventBroadcaster, new SpotRequestObserver(container.Build<CommandDispatcher>()), _spotSource, spotRelay)));
         _AddEngine(container.Inject(new ebl()));
         _AddEngine(container.Inject(new dkf()));
         _AddEngine(container.Inject(new hfr()));
@@ -777,7 +777,7 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new ass()));
         _AddEngine(container.Inject(new WeaponStatsEngine2()));
 
-        bgh hitTrackingEngine = container.Inject(new bgh(new xq(weaponState), hitTracker));
+        bgh hitTrackingEngine = container.Inject(new bgh(new WeaponStateObserver(weaponState), hitTracker));
         _AddEngine(hitTrackingEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(hitTrackingEngine);
 
@@ -795,12 +795,12 @@ abstract class BaseInstaller:
         _AddEngine(motionEngine);
         _ticker.Add(motionEngine);
 
-        ccl weaponEngine = container.Inject(new ccl(weaponState, visibilityState, new fot(aimState), new hbs(lockState), new ezn(targetState), reloadState));
+        WeaponStateEngine weaponEngine = container.Inject(new WeaponStateEngine(weaponState, visibilityState, new fot(aimState), new LockStateObserver(lockState), new ezn(targetState), reloadState));
         _AddEngine(weaponEngine);
         _ticker.Add(weaponEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(weaponEngine);
 
-        cys hitReportEngine = container.Inject(new cys(hitTracker));
+        HitReportEngine hitReportEngine = container.Inject(new HitReportEngine(hitTracker));
         _AddEngine(hitReportEngine);
 
         crf pulseEngine = container.Inject(new crf());
@@ -817,7 +817,7 @@ abstract class BaseInstaller:
         _AddEngine(cycleEngine);
         _ticker.Add(cycleEngine);
 
-        cef visibilityEngine = container.Inject(new cef(new auv(visibilityState), hitTracker));
+        VisibilityEngine visibilityEngine = container.Inject(new VisibilityEngine(new auv(visibilityState), hitTracker));
         _AddEngine(visibilityEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(visibilityEngine);
 
@@ -825,7 +825,7 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new TransformSyncEngine(floatObservable)));
         _AddEngine(container.Inject(new gpt(floatObservable)));
 
-        ecu cameraEngine = container.Inject(new ecu(floatObservable, new xu(viewHelper)));
+        ecu cameraEngine = container.Inject(new ecu(floatObservable, new ViewHelperObserver(viewHelper)));
         _AddEngine(cameraEngine);
         _ticker.Add(cameraEngine);
 
@@ -834,16 +834,16 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new fkv(serviceRequestFactory)));
         _AddEngine(container.Inject(new bpk()));
 
-        deh colliderEngine = container.Inject(new deh());
+        ColliderEngine colliderEngine = container.Inject(new ColliderEngine());
         _AddEngine(colliderEngine);
         _ticker.Add(colliderEngine);
-        dmq physicsEngine = container.Inject(new dmq());
+        PhysicsEngine physicsEngine = container.Inject(new PhysicsEngine());
         _AddEngine(physicsEngine);
         _ticker.Add(physicsEngine);
-        bzm driveEngine = container.Inject(new bzm());
+        DriveEngine driveEngine = container.Inject(new DriveEngine());
         _AddEngine(driveEngine);
         _ticker.Add(driveEngine);
-        fz flightEngine = container.Inject(new fz());
+        FlightEngine flightEngine = container.Inject(new FlightEngine());
         _AddEngine(flightEngine);
         _ticker.Add(flightEngine);
         ProjectileEngine projectileEngine = container.Inject(new ProjectileEngine());
@@ -856,7 +856,7 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new csy()));
         _AddEngine(container.Inject(new etg()));
 
-        dog fogEngine = container.Inject(new dog());
+        FogEngine fogEngine = container.Inject(new FogEngine());
         _AddEngine(fogEngine);
         _ticker.Add(fogEngine);
 
@@ -868,7 +868,7 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new HitEffectEngine(hitObserver)));
         _AddEngine(container.Inject(new fmh(hitObserver)));
         _AddEngine(container.Inject(new ql(hitObserver)));
-        _AddEngine(container.Build<cuy>());
+        _AddEngine(container.Build<HitStateListenerEngine>());
         _AddEngine(container.Inject(new cov()));
         _AddEngine(container.Inject(new xj()));
         _AddEngine(container.Inject(new glt(hitObserver)));
@@ -902,7 +902,7 @@ abstract class BaseInstaller:
 
         _AddEngine(container.Inject(new dbq()));
 
-        apq itemCategoryEngine = container.Inject(new apq(new ItemCategoryObserver(_itemCategorySource)));
+        ItemCategoryObserverEngine itemCategoryEngine = container.Inject(new ItemCategoryObserverEngine(new ItemCategoryObserver(_itemCategorySource)));
         _AddEngine(itemCategoryEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(itemCategoryEngine);
 
@@ -935,7 +935,7 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new aya()));
         _AddEngine(container.Inject(new WeaponStatsEngine()));
 
-        yo materialEngine = container.Inject(new yo());
+        MaterialEngine materialEngine = container.Inject(new MaterialEngine());
         _AddEngine(materialEngine);
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(materialEngine);
 
@@ -952,7 +952,7 @@ abstract class BaseInstaller:
 
         _AddEngine(container.Inject(new gkq()));
 
-        eug crosshairEngine = container.Inject(new eug(_crosshairState, new xq(weaponState), chargeTracker, cooldownTracker, new ggh(reloadState), _aiOrderCallbacks));
+        WeaponCrosshairEngine crosshairEngine = container.Inject(new WeaponCrosshairEngine(_crosshairState, new WeaponStateObserver(weaponState), chargeTracker, cooldownTracker, new ReloadStateObserver(reloadState), _aiOrderCallbacks));
         _AddEngine(crosshairEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(crosshairEngine);
 
@@ -977,7 +977,7 @@ abstract class BaseInstaller:
 
         _AddEngine(container.Inject(new cfj()));
 
-        gvg spawnEngine = container.Inject(new gvg());
+        SpawnEngine spawnEngine = container.Inject(new SpawnEngine());
         _AddEngine(spawnEngine);
         _ticker.Add(spawnEngine);
 
@@ -1028,21 +1028,21 @@ abstract class BaseInstaller:
         _AddEngine(new WeaponPowerUpgradeEngine(container.Build<IServiceRequestFactory>()));
         _AddEngine(container.Inject(new ArtilleryEngine()));
         _AddEngine(container.Inject(new ags()));
-        _AddEngine(container.Inject(new om(new xo(_eventObservable))));
+        _AddEngine(container.Inject(new om(new EventObservableObserver(_eventObservable))));
         _AddEngine(container.Inject(new cdl()));
         _AddEngine(container.Inject(new zn()));
         _AddEngine(container.Inject(new bql()));
 
-        eyt toggleEngine = container.Inject(new eyt(new gqa(_boolObservable)));
+        eyt toggleEngine = container.Inject(new eyt(new BoolObserver(_boolObservable)));
         _AddEngine(toggleEngine);
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(toggleEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(toggleEngine);
 
-        cug damageEventEngine = new cug(container.Build<MachineEvents>(), eventBroadcaster, container.Build<IDamageReporter>());
+        MachineDamageEventEngine damageEventEngine = new MachineDamageEventEngine(container.Build<MachineEvents>(), eventBroadcaster, container.Build<IDamageReporter>());
         _AddEngine(damageEventEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(damageEventEngine);
 
-        fsu damageReportEngine = new fsu(container.Build<IDamageReporter>(), eventBroadcaster);
+        TeamBaseCaptureProgressEngine damageReportEngine = new TeamBaseCaptureProgressEngine(container.Build<IDamageReporter>(), eventBroadcaster);
         _AddEngine(damageReportEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(damageReportEngine);
 
@@ -1058,7 +1058,7 @@ abstract class BaseInstaller:
 
         _AddEngine(new asi(container.Build<IPlayerDirectory>()));
 
-        fua analyticsEngine = new fua(container.Build<IAnalyticsSender>(), container.Build<ITutorialController>());
+        TutorialAnalyticsEngine analyticsEngine = new TutorialAnalyticsEngine(container.Build<IAnalyticsSender>(), container.Build<ITutorialController>());
         _AddEngine(analyticsEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(analyticsEngine);
 
@@ -1067,7 +1067,7 @@ abstract class BaseInstaller:
         Simulation.Hardware.MachineMotorDetectionEngine machineMotorDetectionEngine = container.Inject(new Simulation.Hardware.MachineMotorDetectionEngine());
         _AddEngine(machineMotorDetectionEngine);
 
-        hm queueEngine = new hm(eventQueue);
+        EventQueueEngine queueEngine = new EventQueueEngine(eventQueue);
         _AddEngine(queueEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(queueEngine);
 
@@ -1075,11 +1075,11 @@ abstract class BaseInstaller:
         _AddEngine(machineEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(machineEngine);
 
-        bps pauseEngine = new bps(serviceRequestFactory, container.Build<IPauseGate>());
+        ApplicationQuitPauseEngine pauseEngine = new ApplicationQuitPauseEngine(serviceRequestFactory, container.Build<IPauseGate>());
         _AddEngine(pauseEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(pauseEngine);
 
-        dbp signalHub = new dbp();
+        SignalEngineHub signalHub = new SignalEngineHub();
         fdg signalEngine = new fdg(signalHub);
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(signalEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(signalEngine);
@@ -1098,9 +1098,9 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new TargetingEngine()));
         _AddEngine(new MachineSpeedEngine(serviceRequestFactory));
         _AddEngine(new SpeedometerEngine(gameObjectFactory, container.Build<IFrameworkLifecycle>()));
-        _AddEngine(new AltitudeDisplayEngine(serviceRequestFactory, container.Build<cqr>()));
+        _AddEngine(new AltitudeDisplayEngine(serviceRequestFactory, container.Build<TerrainReferenceHeightService>()));
         _AddEngine(new AltimeterHudEngine(gameObjectFactory));
-        _AddEngine(container.Inject(new MachineDestroyEngine(new MachineDestroyedObserver(container.Build<sr>()), entityFunctions, container.Build<MachineMapService>(), container.Build<ICommandFactory>(), container.Build<IPlayerIdentityMap>(), container.Build<IPlayerDirectory>(), container.Build<WeaponTickerService>(), container.Build<MachineTickerRegistry>(), container.Build<VehicleAssembler>())));
+        _AddEngine(container.Inject(new MachineDestroyEngine(new MachineDestroyedObserver(container.Build<MachineDestroyedObservable>()), entityFunctions, container.Build<MachineMapService>(), container.Build<ICommandFactory>(), container.Build<IPlayerIdentityMap>(), container.Build<IPlayerDirectory>(), container.Build<WeaponTickerService>(), container.Build<MachineTickerRegistry>(), container.Build<VehicleAssembler>())));
         _AddEngine(new hcv());
         _AddEngine(new fcs(container.Build<djf>()));
 
@@ -1125,9 +1125,9 @@ abstract class BaseInstaller:
         enginesRoot.AddComponent(dtuListener);
         _AddEngine(new bee(navigationService, dtuListener, container.Build<fem>()));
         _AddEngine(new ezq(container.Build<IServiceRequestFactory>()));
-        gqs syncRelay = new gqs(_syncSource);
+        SyncRelay syncRelay = new SyncRelay(_syncSource);
         MachineEvents machineEvents = container.Build<MachineEvents>();
-        evk machineEventEngine = container.Inject(new evk(eventBroadcaster, machineEvents, syncRelay));
+        ServerEventCommandRegistrationEngine machineEventEngine = container.Inject(new ServerEventCommandRegistrationEngine(eventBroadcaster, machineEvents, syncRelay));
         _AddEngine(machineEventEngine);
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(machineEventEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(machineEventEngine);
@@ -1138,7 +1138,7 @@ abstract class BaseInstaller:
         _AddEngine(container.Inject(new foz()));
         _AddEngine(container.Inject(new cld()));
         _AddEngine(container.Inject(new ShipHoverEngine()));
-        _AddEngine(container.Inject(new ye(container.Build<InputProvider>())));
+        _AddEngine(container.Inject(new HoverInputEngine(container.Build<InputProvider>())));
         _AddEngine(container.Inject(new but()));
     }
 
@@ -1169,13 +1169,13 @@ abstract class BaseInstaller:
         bqt secondComponent = container.Inject(new bqt());
         abw thirdComponent = container.Inject(new abw(registry));
         // The components are passed in the order third, second, first.
-        fge registrationEngine = new fge(container.Build<cvp>(), new IRegistrableComponent[] { thirdComponent, secondComponent, firstComponent });
+        ComponentRegistrationEngine registrationEngine = new ComponentRegistrationEngine(container.Build<cvp>(), new IRegistrableComponent[] { thirdComponent, secondComponent, firstComponent });
         enginesRoot.AddEngine(registrationEngine);
         _ticker.Add(registrationEngine);
         ann tickingEngine = container.Inject(new ann());
         enginesRoot.AddEngine(tickingEngine);
         _ticker.Add(tickingEngine);
-        enginesRoot.AddEngine(new eqp(container.Build<gfs>()));
+        enginesRoot.AddEngine(new eqp(container.Build<IGameModeService>()));
         ff feedEngine = container.Build<ff>();
         enginesRoot.AddEngine(feedEngine);
         enginesRoot.AddComponent(feedEngine);
@@ -1193,7 +1193,7 @@ abstract class BaseInstaller:
 
     void _UseAiSystems()
     {
-        cwp boolEngine = container.Inject(new cwp(new gqa(_boolObservable)));
+        cwp boolEngine = container.Inject(new cwp(new BoolObserver(_boolObservable)));
         _AddEngine(boolEngine);
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(boolEngine);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(boolEngine);
@@ -1226,7 +1226,7 @@ abstract class BaseInstaller:
         container.Build<eeh>();
         container.Build<dgv>();
         container.Build<ciq>();
-        ckr startupRunner = container.Build<ckr>();
+        StartupSequenceRunner startupRunner = container.Build<StartupSequenceRunner>();
         startupRunner.acxu();
         container.Inject(new WeaponViewInitializer());
         _consoleCommandRegistrar = container.Inject(new ConsoleCommandRegistrar());
@@ -1234,17 +1234,17 @@ abstract class BaseInstaller:
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(container.Inject(new CommandRegistrationInitializer()));
         _loggingTask = container.Build<LoggingTask>();
         _frameworkDestructionNotifier.AddFrameworkDestructionListener((IWaitForFrameworkDestruction) _loggingTask);
-        _lifecycleListener = container.Inject(new caa());
+        _lifecycleListener = container.Inject(new InstallerFrameworkLifecycleListener());
         _frameworkDestructionNotifier.AddFrameworkInitializationListener(_lifecycleListener);
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(_lifecycleListener);
         container.Inject(new dth());
         container.Inject(new wd());
         _statusMonitor = container.Inject(new daz());
         container.Build<IStatEvents>();
-        dla damageListener = new dla(container.Build<IDamageReporter>());
-        container.Bind<dla>().AsInstance(damageListener);
-        cex colliderMap = new cex(container.Build<ColliderSet>(), container.Build<IPlayerIdentityMap>());
-        container.Bind<cex>().AsInstance(colliderMap);
+        DamageReportListener damageListener = new DamageReportListener(container.Build<IDamageReporter>());
+        container.Bind<DamageReportListener>().AsInstance(damageListener);
+        ColliderPlayerMap colliderMap = new ColliderPlayerMap(container.Build<ColliderSet>(), container.Build<IPlayerIdentityMap>());
+        container.Bind<ColliderPlayerMap>().AsInstance(colliderMap);
         // The result of Bind<IMessageHandler>() is not used here.
         container.Bind<IMessageHandler>();
         abe destructionListener = container.Inject(new abe());
@@ -1267,7 +1267,7 @@ abstract class BaseInstaller:
         gsn.bduk();
         gbu.azny();
         djn.aiss();
-        sb.lyq();
+        ConnectionInfoHolder.lyq();
         MessageBroker.ResetInstance();
     }
 

@@ -12,8 +12,8 @@ internal sealed class BaseSlot
     public int id;
     public GameObject root;
     public Rigidbody rigidbody;
-    public ahl machineMap;
-    public fxl atcs;
+    public MachineMap machineMap;
+    public MachineCollisionSlots atcs;
 
     /// <summary>
     /// The machine's input, or the weapon settings that stand in for it.
@@ -75,43 +75,43 @@ internal sealed class BaseSlot
         set { rigidbody = value; }
     }
 
-    public ahl atcr
+    public MachineMap atcr
     {
         get { return machineMap; }
         set { machineMap = value; }
     }
 
-    public ahl machineConfig
+    public MachineMap machineConfig
     {
         get { return machineMap; }
         set { machineMap = value; }
     }
 
-    public ahl atcv
+    public MachineMap atcv
     {
         get { return machineMap; }
         set { machineMap = value; }
     }
 
-    public fxl machineComponents
+    public MachineCollisionSlots machineComponents
     {
         get { return atcs; }
         set { atcs = value; }
     }
 
-    public fxl targets
+    public MachineCollisionSlots targets
     {
         get { return atcs; }
         set { atcs = value; }
     }
 
-    public fxl targetData
+    public MachineCollisionSlots targetData
     {
         get { return atcs; }
         set { atcs = value; }
     }
 
-    public fxl weaponHolder
+    public MachineCollisionSlots weaponHolder
     {
         get { return atcs; }
         set { atcs = value; }

@@ -8,7 +8,7 @@ using UnityEngine;
 /// (null where there is none) and the listeners told of its cubes as they are placed, removed and
 /// loaded.
 /// </summary>
-internal sealed class BlockGrid : ahl
+internal sealed class BlockGrid : MachineMap
 {
     readonly Dictionary<Int3, CubeEntry> _entries = new Dictionary<Int3, CubeEntry>();
     readonly FasterList<IInventoryListener> _listeners = new FasterList<IInventoryListener>();

@@ -10,7 +10,7 @@ using Svelto.ServiceLayer;
 using UnityEngine;
 using UnityEngine.Assertions;
 
-sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, bnx, IEventListenerWithData<HeaderDto[]>, IFriendInviteHandler
+sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, ClanInviteCancelledEvent, IEventListenerWithData<HeaderDto[]>, IFriendInviteHandler
 {
     public ClanInviteCancelledHandler() : base()
     {
@@ -18,7 +18,7 @@ sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, b
 
     /// <summary>
     /// Drops the cancelled invite named by parameter 31 from the cache, then publishes the
-    /// remaining entries twice: once as an array copy and once through dol.ajyr.
+    /// remaining entries twice: once as an array copy and once through SocialCollectionHelpers.ajyr.
     /// </summary>
     protected override void ParseData(ExitGames.Client.Photon.EventData eventData)
     {
@@ -32,7 +32,7 @@ sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, b
         ClientCache.ItemsByKey.Values.CopyTo(enumerable, 0);
 
         aimz(enumerable);
-        aimz(dol.ajyr<string, HeaderDto>(ClientCache.ItemsByKey.Values));
+        aimz(SocialCollectionHelpers.ajyr<string, HeaderDto>(ClientCache.ItemsByKey.Values));
     }
 
     public override SocialEventCode GetEventCode()

@@ -22,7 +22,7 @@ internal sealed class ClanNotificationsController : IWaitForFrameworkDestruction
     {
         _view = view;
         _eventBus = EventBuses.CreateEventBus();
-        _eventBus.Subscribe<bnx, HeaderDto[]>(ShowInvites, null);
+        _eventBus.Subscribe<ClanInviteCancelledEvent, HeaderDto[]>(ShowInvites, null);
         RequestFactory.Create<ServiceRequest>().SetAnswer(new ServiceAnswer<HeaderDto[]>(ShowInvites)).Execute();
     }
 

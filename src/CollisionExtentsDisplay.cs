@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 internal sealed class CollisionExtentsDisplay : MonoBehaviour
 {
-    public ahl map;
+    public MachineMap map;
 }

@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Fetches the team colour palette: the packed colour groups and the id of each group.
 /// </summary>
-internal sealed class ColorPaletteRequest : RequestBase<ColorPalette>, fmo
+internal sealed class ColorPaletteRequest : RequestBase<ColorPalette>, IColorPaletteRequest
 {
 	public ColorPaletteRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{

@@ -7,14 +7,14 @@ using Simulation.Hardware.Weapons;
 /// </summary>
 internal sealed class ConfigData
 {
-    readonly Dictionary<TargetType, Dictionary<int, ahl>> _maps = new Dictionary<TargetType, Dictionary<int, ahl>>();
+    readonly Dictionary<TargetType, Dictionary<int, MachineMap>> _maps = new Dictionary<TargetType, Dictionary<int, MachineMap>>();
 
-    public void Register(TargetType targetType, int id, ahl machineMap)
+    public void Register(TargetType targetType, int id, MachineMap machineMap)
     {
-        Dictionary<int, ahl> maps;
+        Dictionary<int, MachineMap> maps;
         if (!_maps.TryGetValue(targetType, out maps))
         {
-            maps = new Dictionary<int, ahl>();
+            maps = new Dictionary<int, MachineMap>();
             _maps[targetType] = maps;
         }
 
@@ -24,9 +24,9 @@ internal sealed class ConfigData
     /// <summary>
     /// The machine map of the target.
     /// </summary>
-    public ahl azyc(TargetType targetType, int id)
+    public MachineMap azyc(TargetType targetType, int id)
     {
-        Dictionary<int, ahl> maps;
+        Dictionary<int, MachineMap> maps;
         if (!_maps.TryGetValue(targetType, out maps) || !maps.ContainsKey(id))
             throw new KeyNotFoundException("no " + targetType + " target " + id + " has a machine map");
 
@@ -36,7 +36,7 @@ internal sealed class ConfigData
     /// <summary>
     /// The map whose blocks carry the target's buff counters.
     /// </summary>
-    public ahl GetBuffedCubes(TargetType targetType, int id)
+    public MachineMap GetBuffedCubes(TargetType targetType, int id)
     {
         return azyc(targetType, id);
     }

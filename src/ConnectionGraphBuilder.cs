@@ -9,11 +9,11 @@ using RC.Server;
 /// </summary>
 sealed class ConnectionGraphBuilder
 {
-    public ConnectionGraphBuilder(hfv formConfiguration)
+    public ConnectionGraphBuilder(ConnectionGraphConfiguration formConfiguration)
     {
         configuration = formConfiguration;
         edgeQueue = new LeftLeaningKeyedRedBlackTree<ContactPair>();
-        nodes = new Dictionary<int, czq>();
+        nodes = new Dictionary<int, PartGraphLeafNode>();
         edges = new Dictionary<long, ContactPair>();
         shape = new PathShape();
     }
@@ -36,30 +36,30 @@ sealed class ConnectionGraphBuilder
         return (long) idMax << 32 | (long) ((ulong) idMin);
     }
 
-    public void AddEdge(int firstId, cvn[] firstCubes, int secondId, cvn[] secondCubes)
+    public void AddEdge(int firstId, PartGraphCube[] firstCubes, int secondId, PartGraphCube[] secondCubes)
     {
         var edgeId = EdgeKey(firstId, secondId);
 
         // Duplicate pairs are ignored, so each node gets the edge only once.
         if (edges.ContainsKey(edgeId)) return;
 
-        czq firstNode;
+        PartGraphLeafNode firstNode;
 
         if (!nodes.TryGetValue(firstId, out firstNode))
         {
             // Cubes are read only the first time an id is seen; later calls' cube arrays for that
             // id are unused.
-            firstNode = new czq(firstCubes);
+            firstNode = new PartGraphLeafNode(firstCubes);
             // Update dimensions
             shape.onp.Encapsulate(firstNode.GetBounds());
             nodes[firstId] = firstNode;
         }
 
-        czq secondNode;
+        PartGraphLeafNode secondNode;
 
         if (!nodes.TryGetValue(secondId, out secondNode))
         {
-            secondNode = new czq(secondCubes);
+            secondNode = new PartGraphLeafNode(secondCubes);
 
             shape.onp.Encapsulate(secondNode.GetBounds());
             nodes[secondId] = secondNode;
@@ -94,7 +94,7 @@ sealed class ConnectionGraphBuilder
         }
     }
 
-    public IEnumerator BuildGraph(fxl target)
+    public IEnumerator BuildGraph(MachineCollisionSlots target)
     {
         var forms = new List<IRobotNode>();
         CollapseEdges(forms);
@@ -119,10 +119,10 @@ sealed class ConnectionGraphBuilder
     }
 
     PathShape shape;
-    Dictionary<int, czq> nodes;
+    Dictionary<int, PartGraphLeafNode> nodes;
 
     Dictionary<long, ContactPair> edges;
 
     LeftLeaningKeyedRedBlackTree<ContactPair> edgeQueue;
-    hfv configuration;
+    ConnectionGraphConfiguration configuration;
 }

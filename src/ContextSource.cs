@@ -6,9 +6,9 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class ContextSource : IBindingSource
 {
-    readonly ddd _contextData;
+    readonly LobbyAndSocialEventBindingContext _contextData;
 
-    public ContextSource(ddd contextData)
+    public ContextSource(LobbyAndSocialEventBindingContext contextData)
     {
         _contextData = contextData;
     }

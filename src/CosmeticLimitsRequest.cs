@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Fetches the cosmetic render limits: trails, lights and particle systems per machine.
 /// </summary>
-internal sealed class CosmeticLimitsRequest : RequestBase<gkv>, cgx
+internal sealed class CosmeticLimitsRequest : RequestBase<CosmeticRenderLimits>, ICosmeticLimitsRequest
 {
 	public CosmeticLimitsRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{
@@ -19,9 +19,9 @@ internal sealed class CosmeticLimitsRequest : RequestBase<gkv>, cgx
 		return new OperationRequest();
 	}
 
-	protected override gkv ProcessResponse(OperationResponse response)
+	protected override CosmeticRenderLimits ProcessResponse(OperationResponse response)
 	{
-		gkv limits;
+		CosmeticRenderLimits limits;
 		limits.bbqj = (uint)response.Parameters[(byte)WebServicesParameterCode.TrailLimit];
 		limits.bbqk = (uint)response.Parameters[(byte)WebServicesParameterCode.LightLimit];
 		limits.bbql = (uint)response.Parameters[(byte)WebServicesParameterCode.ParticleSystemLimit];

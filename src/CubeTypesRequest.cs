@@ -4,7 +4,7 @@ using ExitGames.Client.Photon;
 using Svelto.DataStructures;
 using Svelto.ServiceLayer;
 
-internal sealed class CubeTypesRequest : ServiceRequestBase3<ReadOnlyDictionary<CubeTypeID, CubeType>>, IParameterOverrideRequest, IServiceRequest, IShareableRequest, enw
+internal sealed class CubeTypesRequest : ServiceRequestBase3<ReadOnlyDictionary<CubeTypeID, CubeType>>, IParameterOverrideRequest, IServiceRequest, IShareableRequest, ICubeTypesRequest
 {
     public CubeTypesRequest() : base(StringLookup.Get(115383550), StringLookup.Get(115429584), 3)
     {

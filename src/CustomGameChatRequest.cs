@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Asks whether the custom game screen shows its chat.
 /// </summary>
-internal sealed class CustomGameChatRequest : RequestBase<buj>, fhz
+internal sealed class CustomGameChatRequest : RequestBase<CustomGameChatSettings>, ICustomGameChatRequest
 {
 	public CustomGameChatRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{
@@ -19,8 +19,8 @@ internal sealed class CustomGameChatRequest : RequestBase<buj>, fhz
 		return new OperationRequest();
 	}
 
-	protected override buj ProcessResponse(OperationResponse response)
+	protected override CustomGameChatSettings ProcessResponse(OperationResponse response)
 	{
-		return new buj((bool)response.Parameters[(byte)WebServicesParameterCode.Result]);
+		return new CustomGameChatSettings((bool)response.Parameters[(byte)WebServicesParameterCode.Result]);
 	}
 }

@@ -5,7 +5,7 @@ using ExitGames.Client.Photon;
 /// Changes one setting of the player's custom game session; the answer tells whether the server
 /// took it.
 /// </summary>
-internal sealed class CustomGameConfigRequest : RequestBase<bte>, ayx
+internal sealed class CustomGameConfigRequest : RequestBase<CustomGameConfigChangeResult>, IAdjustCustomGameConfigRequest
 {
 	AdjustCustomGameConfigRequestDependancy _setting;
 
@@ -31,8 +31,8 @@ internal sealed class CustomGameConfigRequest : RequestBase<bte>, ayx
 		return new OperationRequest { Parameters = parameters };
 	}
 
-	protected override bte ProcessResponse(OperationResponse response)
+	protected override CustomGameConfigChangeResult ProcessResponse(OperationResponse response)
 	{
-		return (bte)(int)response.Parameters[(byte)WebServicesParameterCode.Result];
+		return (CustomGameConfigChangeResult)(int)response.Parameters[(byte)WebServicesParameterCode.Result];
 	}
 }

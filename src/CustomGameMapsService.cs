@@ -11,7 +11,7 @@ using Svelto.Tasks;
 sealed class CustomGameMapsService : DataSourceBase
 {
   readonly IServiceRequestFactory _serviceRequestFactory;
-  readonly List<bmz> _mapStrings = new List<bmz>();
+  readonly List<CustomGameMapOption> _mapStrings = new List<CustomGameMapOption>();
 
   internal CustomGameMapsService(IServiceRequestFactory serviceRequestFactory)
   {
@@ -29,13 +29,13 @@ sealed class CustomGameMapsService : DataSourceBase
   }
 
   /// <summary>
-  /// Any type other than bmz yields default(T).
+  /// Any type other than CustomGameMapOption yields default(T).
   /// </summary>
   public override T GetValue<T>(int index, int dataName)
   {
     System.Type inputType = typeof(T);
 
-    return inputType == typeof(bmz) ? RetrieveMapsString<T>(index) : default(T);
+    return inputType == typeof(CustomGameMapOption) ? RetrieveMapsString<T>(index) : default(T);
   }
 
   T RetrieveMapsString<T>(int index)
@@ -145,7 +145,7 @@ sealed class CustomGameMapsService : DataSourceBase
           if (allowedMaps.MapNameStrings.ContainsKey(availableMap))
           {
             var locKey = allowedMaps.MapNameStrings[availableMap];
-            var withNameAndLocKey = new bmz(availableMap, StringTableBase<StringTable>.Instance.GetString(locKey));
+            var withNameAndLocKey = new CustomGameMapOption(availableMap, StringTableBase<StringTable>.Instance.GetString(locKey));
             _mapStrings.Add(withNameAndLocKey);
           }
         }

@@ -5,7 +5,7 @@ using ExitGames.Client.Photon;
 /// Selects the injected game mode for the player's custom game session; the answer is the
 /// server's result code.
 /// </summary>
-internal sealed class CustomGameModeRequest : RequestBase<int>, gzo
+internal sealed class CustomGameModeRequest : RequestBase<int>, ICustomGameModeRequest
 {
 	GameModeType _gameMode;
 

@@ -30,7 +30,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	private IServiceRequestFactory mServiceRequestFactory { get; set; }
 
 	[Inject]
-	private sc mEventBusProvider { get; set; }
+	private IEventBusFactory mEventBusProvider { get; set; }
 
 	[Inject]
 	private EventObservable2 mRobotInfoDispatcher { get; set; }
@@ -39,15 +39,15 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	private GameModeCommandDispatcher mGameModeDispatcher { get; set; }
 
 	[Inject]
-	private fia mModeChangedObserver { get; set; }
+	private GameModeChangedObserver mModeChangedObserver { get; set; }
 
 	[Inject]
 	private RobotInfoObserver mRobotInfoObserver { get; set; }
 
 	[Inject]
-	private drh mGUIManager { get; set; }
+	private CustomGameOptionComponentsBuilder mGUIManager { get; set; }
 
-	private gqe mSettingsGUI;
+	private CustomGameSettingsDataSource mSettingsGUI;
 
 	private CustomGameScreen mGUI;
 
@@ -60,7 +60,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	public void OnDependenciesInjected()
 	{
 		this.InitCallsFromCore();
-		this.mSettingsGUI = new gqe(this.mServiceRequestFactory);
+		this.mSettingsGUI = new CustomGameSettingsDataSource(this.mServiceRequestFactory);
 		this.mRobotInfoObserver.AddAction(new ObserverAction<RobotInfoEvent>(this.OnRobotInfoUpdated));
 		this.mModeChangedObserver.AddAction(new ObserverAction<GameModeType>(this.OnGameModeChanged));
 	}
@@ -148,7 +148,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	}
 
 	/// <summary>
-	/// Originator must be the exact name of a gqe.OptionEnum member; Enum.Parse throws on any other
+	/// Originator must be the exact name of a CustomGameSettingsDataSource.OptionEnum member; Enum.Parse throws on any other
 	/// string, including null or empty.
 	/// </summary>
 	internal void HandleGenericMessage(GenericComponentMessage message)
@@ -156,23 +156,23 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		Robocraft.GUI.MessageType messageType = message.Message;
 		if (messageType == Robocraft.GUI.MessageType.TickBoxSet)
 		{
-			gqe.OptionEnum optionEnum = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			CustomGameSettingsDataSource.OptionEnum optionEnum = (CustomGameSettingsDataSource.OptionEnum)Enum.Parse(typeof(CustomGameSettingsDataSource.OptionEnum), message.Originator);
 			this.FlowOptionChanged(optionEnum, true);
 		}
 		if (messageType == Robocraft.GUI.MessageType.TickBoxCleared)
 		{
-			gqe.OptionEnum optionEnum2 = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			CustomGameSettingsDataSource.OptionEnum optionEnum2 = (CustomGameSettingsDataSource.OptionEnum)Enum.Parse(typeof(CustomGameSettingsDataSource.OptionEnum), message.Originator);
 			this.FlowOptionChanged(optionEnum2, false);
 		}
 		// While dragging, only the value label is updated locally; nothing is sent to the server
 		// until the slider is confirmed.
 		if (messageType == Robocraft.GUI.MessageType.SliderValueAdjusting)
 		{
-			gqe.OptionEnum optionEnum3 = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			CustomGameSettingsDataSource.OptionEnum optionEnum3 = (CustomGameSettingsDataSource.OptionEnum)Enum.Parse(typeof(CustomGameSettingsDataSource.OptionEnum), message.Originator);
 			SliderValueData sliderData = (SliderValueData)message.Data;
 			float num = sliderData.UnpackData<float>();
 			int num2 = this.mSettingsGUI.bdff(optionEnum3, num);
-			string text = buq.yvg<string>(optionEnum3, num2);
+			string text = CustomGameOptionTable.yvg<string>(optionEnum3, num2);
 			ValidationDataContainer message2 = new ValidationDataContainer(text);
 			// The label widget is addressed by the option name plus a fixed suffix, so renaming an
 			// option also renames its label target.
@@ -180,7 +180,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		}
 		if (messageType == Robocraft.GUI.MessageType.SliderValueConfirmed)
 		{
-			gqe.OptionEnum optionEnum4 = (gqe.OptionEnum)Enum.Parse(typeof(gqe.OptionEnum), message.Originator);
+			CustomGameSettingsDataSource.OptionEnum optionEnum4 = (CustomGameSettingsDataSource.OptionEnum)Enum.Parse(typeof(CustomGameSettingsDataSource.OptionEnum), message.Originator);
 			SliderValueData confirmedData = (SliderValueData)message.Data;
 			float param = confirmedData.UnpackData<float>();
 			int sValue = this.mSettingsGUI.bdff(optionEnum4, param);
@@ -216,7 +216,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	internal IEnumerator CreateJoinRoutine()
 	{
 		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
-		gzo gameModeRequest = this.mServiceRequestFactory.Create<gzo>();
+		ICustomGameModeRequest gameModeRequest = this.mServiceRequestFactory.Create<ICustomGameModeRequest>();
 		gameModeRequest.Inject(GameModeType.BattleArena);
 		TaskService<int> gameModeTask = new TaskService<int>(gameModeRequest);
 		yield return new TaskEnumerable(gameModeTask, delegate()
@@ -298,12 +298,12 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	internal void RunPrimaryCommand()
 	{
-		this.mCommandFactory.Build<hba>().Execute();
+		this.mCommandFactory.Build<CustomGameReturnToPlayScreenCommand>().Execute();
 	}
 
 	internal void RunSecondaryCommand()
 	{
-		this.mCommandFactory.Build<asu>().Execute();
+		this.mCommandFactory.Build<CloseCustomGameScreenCommand>().Execute();
 	}
 
 	internal void SetGuiVisible()
@@ -329,7 +329,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	private void GetCurrentSettings()
 	{
-		gqe settings = this.mSettingsGUI;
+		CustomGameSettingsDataSource settings = this.mSettingsGUI;
 		Action refreshView = new Action(this.StopUnresponsiveGUI);
 		// On success the widgets refresh their data; on failure only a log line is written and the
 		// view keeps its old values.
@@ -398,27 +398,27 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		// remains.
 		if (value == default(GameModeType))
 		{
-			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, gqe.OptionEnum.CaptureSegmentMemoryYesNo.ToString(), null);
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, CustomGameSettingsDataSource.OptionEnum.CaptureSegmentMemoryYesNo.ToString(), null);
 		}
 		else
 		{
-			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, gqe.OptionEnum.CaptureSegmentMemoryYesNo.ToString(), null);
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, CustomGameSettingsDataSource.OptionEnum.CaptureSegmentMemoryYesNo.ToString(), null);
 		}
 		if (value == GameModeType.SuddenDeath)
 		{
-			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, gqe.OptionEnum.CaptureEliminationTimeValue.ToString(), null);
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, CustomGameSettingsDataSource.OptionEnum.CaptureEliminationTimeValue.ToString(), null);
 		}
 		else
 		{
-			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, gqe.OptionEnum.CaptureEliminationTimeValue.ToString(), null);
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, CustomGameSettingsDataSource.OptionEnum.CaptureEliminationTimeValue.ToString(), null);
 		}
 		if (value == GameModeType.Pit)
 		{
-			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, gqe.OptionEnum.GameTimeValue.ToString(), null);
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Hide, CustomGameSettingsDataSource.OptionEnum.GameTimeValue.ToString(), null);
 		}
 		else
 		{
-			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, gqe.OptionEnum.GameTimeValue.ToString(), null);
+			this.mGUI.DeepBroadcastGenericMessage(Robocraft.GUI.MessageType.Show, CustomGameSettingsDataSource.OptionEnum.GameTimeValue.ToString(), null);
 		}
 		// Called after all visibility changes so layout is recomputed once.
 		this.mGUI.MenuOptionsVisibilityChanged();
@@ -437,8 +437,8 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	private IEnumerator SetChatBoxOption()
 	{
-		fhz chatRequest = this.mServiceRequestFactory.Create<fhz>();
-		TaskService<buj> chatTask = chatRequest.AsTask<buj>();
+		ICustomGameChatRequest chatRequest = this.mServiceRequestFactory.Create<ICustomGameChatRequest>();
+		TaskService<CustomGameChatSettings> chatTask = chatRequest.AsTask<CustomGameChatSettings>();
 		yield return chatTask;
 		if (chatTask.succeeded)
 		{
@@ -476,47 +476,47 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		}
 	}
 
-	private void GameSettingChanged(gqe.OptionEnum pOptionEnum, int sValue)
+	private void GameSettingChanged(CustomGameSettingsDataSource.OptionEnum pOptionEnum, int sValue)
 	{
 		switch (pOptionEnum)
 		{
 		// Toggle options are sent as booleans by FlowOptionChanged; sending them here too would
 		// post a second, numeric update.
-		case gqe.OptionEnum.HealthRegenYesNo:
-		case gqe.OptionEnum.CaptureSegmentMemoryYesNo:
-		case gqe.OptionEnum.BaseShieldsGoDownYesNo:
-		case gqe.OptionEnum.PointsMultipliedByKillStreakOnOff:
+		case CustomGameSettingsDataSource.OptionEnum.HealthRegenYesNo:
+		case CustomGameSettingsDataSource.OptionEnum.CaptureSegmentMemoryYesNo:
+		case CustomGameSettingsDataSource.OptionEnum.BaseShieldsGoDownYesNo:
+		case CustomGameSettingsDataSource.OptionEnum.PointsMultipliedByKillStreakOnOff:
 			break;
 		default:
 		{
-			// Indexes buq.yvf by the enum's integer value, so that table's order must match the
-			// gqe.OptionEnum declaration order.
-			string memberName = buq.yvf[(int)pOptionEnum].yvk;
+			// Indexes CustomGameOptionTable.yvf by the enum's integer value, so that table's order must match the
+			// CustomGameSettingsDataSource.OptionEnum declaration order.
+			string memberName = CustomGameOptionTable.yvf[(int)pOptionEnum].yvk;
 			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(sValue.ToString(), memberName));
 			break;
 		}
 		}
 	}
 
-	private void FlowOptionChanged(gqe.OptionEnum pOptionEnum, bool flowOption)
+	private void FlowOptionChanged(CustomGameSettingsDataSource.OptionEnum pOptionEnum, bool flowOption)
 	{
 		string value = flowOption.ToString();
-		if (pOptionEnum == gqe.OptionEnum.HealthRegenYesNo)
+		if (pOptionEnum == CustomGameSettingsDataSource.OptionEnum.HealthRegenYesNo)
 		{
 			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115347990)));
 			return;
 		}
-		if (pOptionEnum == gqe.OptionEnum.BaseShieldsGoDownYesNo)
+		if (pOptionEnum == CustomGameSettingsDataSource.OptionEnum.BaseShieldsGoDownYesNo)
 		{
 			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115348043)));
 			return;
 		}
-		if (pOptionEnum == gqe.OptionEnum.CaptureSegmentMemoryYesNo)
+		if (pOptionEnum == CustomGameSettingsDataSource.OptionEnum.CaptureSegmentMemoryYesNo)
 		{
 			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115348000)));
 			return;
 		}
-		if (pOptionEnum == gqe.OptionEnum.PointsMultipliedByKillStreakOnOff)
+		if (pOptionEnum == CustomGameSettingsDataSource.OptionEnum.PointsMultipliedByKillStreakOnOff)
 		{
 			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(value, StringLookup.iiz(115347932)));
 			return;
@@ -560,9 +560,9 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	{
 		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
 		Utility.Console.Log(string.Concat(StringLookup.iiz(115347514), value, StringLookup.iiz(115347520), key));
-		ayx configRequest = this.mServiceRequestFactory.Create<ayx>();
+		IAdjustCustomGameConfigRequest configRequest = this.mServiceRequestFactory.Create<IAdjustCustomGameConfigRequest>();
 		configRequest.Inject(new AdjustCustomGameConfigRequestDependancy(value, key));
-		TaskService<bte> configTask = new TaskService<bte>(configRequest);
+		TaskService<CustomGameConfigChangeResult> configTask = new TaskService<CustomGameConfigChangeResult>(configRequest);
 		yield return new TaskEnumerable(configTask, delegate()
 		{
 			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
@@ -572,18 +572,18 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		}).GetEnumerator();
 
 		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
-		bte configResult = configTask.result;
+		CustomGameConfigChangeResult configResult = configTask.result;
 		// Any result not listed (success included) shows no dialog. Settings are always re-fetched
 		// afterwards so the UI reflects the server even after a rejected change.
 		switch (configResult)
 		{
-		case bte.NotSessionLeader:
+		case CustomGameConfigChangeResult.NotSessionLeader:
 			ErrorDialogueService.ShowDialogue(new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347540)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347336)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115381781))), null);
 			break;
-		case bte.InvalidKey:
-		case bte.InvalidValue:
-		case bte.SessionNotFound:
-		case bte.UnknownError:
+		case CustomGameConfigChangeResult.InvalidKey:
+		case CustomGameConfigChangeResult.InvalidValue:
+		case CustomGameConfigChangeResult.SessionNotFound:
+		case CustomGameConfigChangeResult.UnknownError:
 			ErrorDialogueService.ShowDialogue(new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347540)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347386)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115381781))), null);
 			break;
 		}

@@ -1,8 +1,8 @@
 internal sealed class EngineContext
 {
-    readonly grd _engineData;
+    readonly EngineContextData _engineData;
 
-    public EngineContext(grd engineData)
+    public EngineContext(EngineContextData engineData)
     {
         _engineData = engineData;
     }

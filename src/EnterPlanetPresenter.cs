@@ -20,7 +20,7 @@ using UnityEngine;
 internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitForFrameworkInitialization, Svelto.ES.Legacy.IComponent
 {
     [Inject]
-    private cof BattleArenaRules { get; set; }
+    private BattleArenaRules BattleArenaRules { get; set; }
 
     [Inject]
     private TeamModeRules TeamModeRules { get; set; }
@@ -94,7 +94,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
     {
         // Needs the campaign dialogue to be set before framework initialization, otherwise this
         // dereferences null.
-        gxp.bezp(EntityFactory, campaignDialogue.singlePlayerCampaignListScreen.gameObject, ServiceRequestFactory);
+        ScreenEntityBuilder.bezp(EntityFactory, campaignDialogue.singlePlayerCampaignListScreen.gameObject, ServiceRequestFactory);
     }
 
     public void SetInteractive(bool interactive)

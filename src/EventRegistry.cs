@@ -10,14 +10,14 @@ internal sealed class EventRegistry
     public delegate void PlayAnimationHandler();
     public delegate void RewindAnimationHandler();
     public delegate void ParticleHandler();
-    public delegate void hel();
-    public delegate void hen();
+    public delegate void BaseNoticeHandler();
+    public delegate void BaseWarningHandler();
 
     readonly Dictionary<int, PlayAnimationHandler> _playAnimation = new Dictionary<int, PlayAnimationHandler>();
     readonly Dictionary<int, RewindAnimationHandler> _rewindAnimation = new Dictionary<int, RewindAnimationHandler>();
     readonly Dictionary<int, ParticleHandler> _particle = new Dictionary<int, ParticleHandler>();
-    readonly Dictionary<int, hel> _notice = new Dictionary<int, hel>();
-    readonly Dictionary<int, hen> _warning = new Dictionary<int, hen>();
+    readonly Dictionary<int, BaseNoticeHandler> _notice = new Dictionary<int, BaseNoticeHandler>();
+    readonly Dictionary<int, BaseWarningHandler> _warning = new Dictionary<int, BaseWarningHandler>();
 
     Action<int, bool> _baseStateChanged;
 
@@ -71,30 +71,30 @@ internal sealed class EventRegistry
             _particle[teamId] = handlers - handler;
     }
 
-    public void bgom(int teamId, hel handler)
+    public void bgom(int teamId, BaseNoticeHandler handler)
     {
-        hel handlers;
+        BaseNoticeHandler handlers;
         _notice.TryGetValue(teamId, out handlers);
         _notice[teamId] = handlers + handler;
     }
 
-    public void bgon(int teamId, hel handler)
+    public void bgon(int teamId, BaseNoticeHandler handler)
     {
-        hel handlers;
+        BaseNoticeHandler handlers;
         if (_notice.TryGetValue(teamId, out handlers))
             _notice[teamId] = handlers - handler;
     }
 
-    public void bgog(int teamId, hen handler)
+    public void bgog(int teamId, BaseWarningHandler handler)
     {
-        hen handlers;
+        BaseWarningHandler handlers;
         _warning.TryGetValue(teamId, out handlers);
         _warning[teamId] = handlers + handler;
     }
 
-    public void bgoh(int teamId, hen handler)
+    public void bgoh(int teamId, BaseWarningHandler handler)
     {
-        hen handlers;
+        BaseWarningHandler handlers;
         if (_warning.TryGetValue(teamId, out handlers))
             _warning[teamId] = handlers - handler;
     }

@@ -67,14 +67,14 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<CameraPresenter>();
 		container.Bind<BaseVisualsService>().AsSingle<NetworkServiceImpl>();
 		container.BindSelf<LoadingPresenter>();
-		container.Bind<IInputService>().AsInstance((geq) container.Build<NavigationService>());
+		container.Bind<IInputService>().AsInstance((GuiScreenNavigationService) container.Build<NavigationService>());
 		container.BindSelf<EventRegistry>();
 		container.BindSelf<Svelto.Observer.Observable<CaptureEventArgs>>();
 		container.BindSelf<ObserverHub2>();
 		container.BindSelf<Svelto.Observer.Observable<ObjectiveVisualStateChange>>();
 		container.BindSelf<ObjectiveVisualStateObserver>();
 		container.BindSelf<GameModeCommandDispatcher>();
-		container.BindSelf<fia>();
+		container.BindSelf<GameModeChangedObserver>();
 		container.BindSelf<EventObservable2>();
 		container.BindSelf<RobotInfoObserver>();
 		container.BindSelf<WeaponRosterObservable>();
@@ -122,15 +122,15 @@ internal sealed class GameInstaller : BaseInstaller
 		container.Bind<ILobbyServiceLayer>().AsSingle<MatchClock>();
 		// The voting screen reaches the music through IMusicPresenter: the same MusicController.
 		container.Bind<IMusicPresenter>().AsInstance(container.Build<MusicController>());
-		container.BindSelf<cof>();
+		container.BindSelf<BattleArenaRules>();
 		container.BindSelf<TeamModeRules>();
 		container.BindSelf<GameModeEventSource>();
 		container.BindSelf<NetworkEvents>();
-		container.BindSelf<ejy>();
-		container.BindSelf<aau>();
-		container.Bind<ahl>().AsInstance(container.Build<BlockGrid>());
-		container.BindSelf<we>();
-		container.BindSelf<dvc>();
+		container.BindSelf<BayChangedObserver>();
+		container.BindSelf<RobotUploadEligibility>();
+		container.Bind<MachineMap>().AsInstance(container.Build<BlockGrid>());
+		container.BindSelf<SelectedBayRobotProvider>();
+		container.BindSelf<GarageRobotStore>();
 		container.BindSelf<Mothership.GhostCubeSource>();
 		container.BindSelf<Mothership.CubeLocationService>();
 		container.BindSelf<Mothership.CubeCategoryController>();
@@ -140,8 +140,8 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<Services.Gui.LoadingScreenController>();
 		container.BindSelf<Services.Gui.RobotRebuildService>();
 		container.BindSelf<CpuGaugePresenter>();
-		container.BindSelf<Svelto.Observer.Observable<vu>>();
-		container.BindSelf<csm>();
+		container.BindSelf<Svelto.Observer.Observable<IndexedHealthChange>>();
+		container.BindSelf<BattleArenaHealthObserver>();
 		container.BindSelf<HealthDisplayController>();
 		container.BindSelf<Svelto.Observer.Observable<Simulation.TeamBuff.BuffAppliedSnapshot>>();
 		container.BindSelf<Simulation.TeamBuff.BuffAppliedObserver>();
@@ -151,7 +151,7 @@ internal sealed class GameInstaller : BaseInstaller
 		container.BindSelf<CubeSlotRegistry>();
 		container.BindSelf<GroundHeightRegistry>();
 		container.BindSelf<EventSystem.DataStructures.EventSystemEntitiesFactory>();
-		container.BindSelf<drh>();
+		container.BindSelf<CustomGameOptionComponentsBuilder>();
 		container.BindSelf<PlatformIdentityService>();
 		container.BindSelf<CrossPromotionLinkPresenter>();
 		container.BindSelf<AbilityDispatchService>();
@@ -218,7 +218,7 @@ internal sealed class GameInstaller : BaseInstaller
 		_AddEngine(container.Inject(new ButtonPressedEngine()));
 		_AddEngine(container.Inject(new ItemLabelAnimationEngine(container.Build<ItemCountObserver>())));
 		_AddEngine(container.Inject(new MachinePreviewEngine(container.Build<FrameworkEventBus>())));
-		VotingAfterBattleEngine votingEngine = container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new rm(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory));
+		VotingAfterBattleEngine votingEngine = container.Inject(new VotingAfterBattleEngine(container.Build<InventoryObserver>(), container.Build<EventBroadcasterService>(), new AfterBattleVoteObserver(container.Build<HintEventObservable>()), container.Build<FrameworkEventBus>(), gameObjectFactory));
 		_AddEngine(votingEngine);
 		// The battle's screens, shown when the stats or the voting after the battle are navigated to.
 		navigationService.RegisterScreenStates(new IScreenState[] { container.Build<BattleStatsPresenter>(), votingEngine });

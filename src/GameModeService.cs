@@ -6,7 +6,7 @@ using UnityEngine;
 /// runs the routines queued for the start; ResetSession returns to the defaults. Listeners of
 /// world switches are added and removed here, and told when the program enters the match's world.
 /// </summary>
-internal sealed class GameModeService : gfs, Svelto.Context.IWaitForFrameworkInitialization
+internal sealed class GameModeService : IGameModeService, Svelto.Context.IWaitForFrameworkInitialization
 {
 	static GameModeType _gameModeType;
 	static LobbyType _lobbyType = LobbyType.None;

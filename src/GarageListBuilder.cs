@@ -18,7 +18,7 @@ internal sealed class GarageListBuilder
 	[Inject]
 	private IEntityFactory entityFactory { get; set; }
 
-	public void CreateListItem(fvh.fvj robotConfigCategory, IRobotConfigListDisplayComponent robotConfigurationComponentGroup, bool isIconVisible, Action<int, string> clickAction)
+	public void CreateListItem(RobotConfigCosmeticCategories.RobotConfigCategory robotConfigCategory, IRobotConfigListDisplayComponent robotConfigurationComponentGroup, bool isIconVisible, Action<int, string> clickAction)
 	{
 		// get the corresponding template and instantiate it
 		GameObject robotConfigListItemTemplateGO = null;
@@ -48,7 +48,7 @@ internal sealed class GarageListBuilder
 		var robotConfigListFakeEntity = robotConfigListItemTemplateGO.GetComponent<RobotConfigListItemDisplayImplementor>();
 		// The entity id is the GameObject's instance id, which is unique per live object while the
 		// scene runs.
-		entityFactory.BuildEntity<adr>(robotConfigListItemTemplateGO.GetInstanceID(), new object[]{robotConfigListFakeEntity});
+		entityFactory.BuildEntity<RobotConfigListItemEntityDescriptor>(robotConfigListItemTemplateGO.GetInstanceID(), new object[]{robotConfigListFakeEntity});
 		
 		// Ititialise the fake entity: Set Texts etc
 		robotConfigListFakeEntity.Initialise(robotConfigCategory, isIconVisible);
@@ -58,7 +58,7 @@ internal sealed class GarageListBuilder
 	/// <summary>
 	/// Creates the RobotConfigList ComponentsVisualListItems
 	/// </summary>
-	public void CreateListItems(List<fvh.fvj> availableCategoriesList, IRobotConfigListDisplayComponent robotConfigurationComponentGroup, ListGroupSelection itterateCategory, Action<int, string> clickAction)
+	public void CreateListItems(List<RobotConfigCosmeticCategories.RobotConfigCategory> availableCategoriesList, IRobotConfigListDisplayComponent robotConfigurationComponentGroup, ListGroupSelection itterateCategory, Action<int, string> clickAction)
 	{
 		for (var availableCategoryIndex = 0; availableCategoryIndex < availableCategoriesList.Count; availableCategoryIndex++)
 		{

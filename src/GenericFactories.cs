@@ -18,15 +18,15 @@ using Xft;
 
 internal sealed class VehicleAssembler: IInitialize
 {
-    [Inject] private ajv entityFactory { get; set; }
+    [Inject] private MachinePartFactory entityFactory { get; set; }
     [Inject] private IGameObjectFactory gameObjectFactory { get; set; }
     [Inject] private IMonoBehaviourFactory monoBehaviourFactory { get; set; }
     [Inject] private IServiceRequestFactory serviceRequestFactory { get; set; }
     [Inject] private ITicker ticker { get; set; }
     [Inject] private StunObserver stunObserver { get; set; }
-    [Inject] private cse visibilitySettings { get; set; }
+    [Inject] private VisibilityOptimizationSettingsProvider visibilitySettings { get; set; }
 
-    gkv _settingsCache;
+    CosmeticRenderLimits _settingsCache;
     readonly ScriptsOnVisibilitySettings _scriptsOnVisibilitySettings = new ScriptsOnVisibilitySettings();
     readonly ColliderBuffer2 _colliderBuffer = new ColliderBuffer2();
 
@@ -37,11 +37,11 @@ internal sealed class VehicleAssembler: IInitialize
 
     void GetBehaviourSettings()
     {
-        var request = serviceRequestFactory.Create<cgx>();
-        request.SetAnswer(new ServiceAnswer<gkv>(OnSuccess, ErrorDialogueService.ShowError)).Execute();
+        var request = serviceRequestFactory.Create<ICosmeticLimitsRequest>();
+        request.SetAnswer(new ServiceAnswer<CosmeticRenderLimits>(OnSuccess, ErrorDialogueService.ShowError)).Execute();
     }
 
-    void OnSuccess(gkv settings)
+    void OnSuccess(CosmeticRenderLimits settings)
     {
         _settingsCache = settings;
     }
@@ -299,7 +299,7 @@ internal sealed class VehicleAssembler: IInitialize
     }
 }
 
-internal sealed class EventObservable: Observable<fng> { }
+internal sealed class EventObservable: Observable<EventObservableValue> { }
 
 struct ModeSettings
 {

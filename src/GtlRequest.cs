@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Start-up request of gtl: the answer's parameters as the server sent them.
 /// </summary>
-internal sealed class GtlRequest : RequestBase<efs>, gtl
+internal sealed class GtlRequest : RequestBase<GtlResponse>, gtl
 {
 	public GtlRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{
@@ -19,8 +19,8 @@ internal sealed class GtlRequest : RequestBase<efs>, gtl
 		return new OperationRequest();
 	}
 
-	protected override efs ProcessResponse(OperationResponse response)
+	protected override GtlResponse ProcessResponse(OperationResponse response)
 	{
-		return new efs(response.Parameters);
+		return new GtlResponse(response.Parameters);
 	}
 }

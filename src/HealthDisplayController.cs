@@ -11,7 +11,7 @@ using Utility;
 /// </summary>
 sealed class HealthDisplayController : IWaitForFrameworkDestruction
 {
-    readonly csm healthObserver;
+    readonly BattleArenaHealthObserver healthObserver;
 
     CaptureState currentType;
 
@@ -21,7 +21,7 @@ sealed class HealthDisplayController : IWaitForFrameworkDestruction
 
     int currentIndex = -1;
     
-    internal HealthDisplayController(csm clientHealthObserver)
+    internal HealthDisplayController(BattleArenaHealthObserver clientHealthObserver)
     {
         healthObserver = clientHealthObserver;
 
@@ -78,7 +78,7 @@ sealed class HealthDisplayController : IWaitForFrameworkDestruction
         return StringTableBase<StringTable>.Instance.GetString(key);
     }
 
-    void OnHealthChanged(ref vu data)
+    void OnHealthChanged(ref IndexedHealthChange data)
     {
         // The index must be in 0..2; a zero max gives infinity or NaN.
         healthPercents[data.mvd] = data.mve / data.mvf;

@@ -12,9 +12,9 @@ interface IInventoryModel
 
     int GetCount();
 
-    bku GetItemByIndex(int index);
+    InventoryItem GetItemByIndex(int index);
 
-    bku GetItemByDescriptor(ItemDescriptor descriptor);
+    InventoryItem GetItemByDescriptor(ItemDescriptor descriptor);
 
     bool IsItemAvailable(int index);
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Handles CubeData item messages; Finish is a separate call that takes no arguments.
 /// </summary>
-interface IItemMessageHandler : blc
+interface IItemMessageHandler : IItemMessageHandlerBase
 {
     void HandleItemMessage(CubeData data);
     void Finish();

@@ -6,17 +6,17 @@ using UnityEngine;
 interface IShieldColliders
 {
 
-	gee enterRangeShieldCollider
+	ShieldCollider enterRangeShieldCollider
     {
 		get;
 	}
 
-	gee shieldCapsuleCollider
+	ShieldCollider shieldCapsuleCollider
     {
 		get;
 	}
 
-	gee[] shieldSphereColliders
+	ShieldCollider[] shieldSphereColliders
     {
 		get;
 	}

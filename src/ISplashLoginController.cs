@@ -6,7 +6,7 @@ using System.Collections;
 /// </summary>
 interface ISplashLoginController
 {
-    void ApplyLoginState(gnq state);
+    void ApplyLoginState(SplashLoginState state);
     IEnumerator RunLoginRoutine();
     bool IsLoginComplete();
     bool CanHandleMessage(SplashLoginGUIMessageType messageType);

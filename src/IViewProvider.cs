@@ -3,5 +3,5 @@
 /// </summary>
 interface IViewProvider
 {
-    fny GetView();
+    ProvidedView GetView();
 }

@@ -4,7 +4,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Sends a loading analytics event named by the injected string.
 /// </summary>
-internal sealed class LoadingEventRequest : PhotonRequestBase, dce
+internal sealed class LoadingEventRequest : PhotonRequestBase, ILoadingEventRequest
 {
 	string _eventName;
 

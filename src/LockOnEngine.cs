@@ -2,13 +2,13 @@ using Svelto.ECS;
 
 internal sealed class LockOnEngine : IEngine
 {
-    readonly gh _viewHelper;
-    readonly cju _chargeTracker;
+    readonly ViewHelper _viewHelper;
+    readonly ChargeTracker _chargeTracker;
     readonly abp _cooldownTracker;
-    readonly gak _moduleTracker;
-    readonly abz _floatTracker;
+    readonly ModuleTracker _moduleTracker;
+    readonly FloatObserver _floatTracker;
 
-    public LockOnEngine(gh viewHelper, cju chargeTracker, abp cooldownTracker, gak moduleTracker, abz floatTracker)
+    public LockOnEngine(ViewHelper viewHelper, ChargeTracker chargeTracker, abp cooldownTracker, ModuleTracker moduleTracker, FloatObserver floatTracker)
     {
         _viewHelper = viewHelper;
         _chargeTracker = chargeTracker;

@@ -94,7 +94,7 @@ internal interface IPrefabFactory
 }
 internal interface IAssetBundleHolder
 {
-    gfw bundle { get; set; }
+    HeldAssetBundle bundle { get; set; }
 }
 internal interface IScreenFader
 {
@@ -140,7 +140,7 @@ internal struct StatLine
 internal interface IWheelState
 {
     Simulation.WheelColliderData wheelColliderData { get; }
-    bxd wheelColliderDataThreadSafe { get; set; }
+    ThreadSafeWheelColliderData wheelColliderDataThreadSafe { get; set; }
     float travel { get; set; }
 }
 internal interface IDialogButtons
@@ -201,7 +201,7 @@ internal interface IWeighted
 }
 internal interface IEventHandler
 {
-    void HandleEvent(ln eventId, object data);
+    void HandleEvent(HandledEventId eventId, object data);
 }
 internal interface IPlayerInfo
 {
@@ -306,7 +306,7 @@ internal interface ITrailView
 }
 internal interface INameTagView
 {
-    void SetWarning(hax warning);
+    void SetWarning(NameTagWarning warning);
     void Show();
     void Hide();
     UnityEngine.GameObject GetPlayerNameGameObject();
@@ -397,7 +397,7 @@ internal interface ISlopeAware
 }
 internal interface ICubeCatalog
 {
-    eko GetCubeType(CubeTypeID cubeTypeId);
+    CubeCatalogEntry GetCubeType(CubeTypeID cubeTypeId);
     bool HasCubeType(CubeTypeID cubeTypeId);
     bool IsEmpty();
     bool CanUseCubeType(CubeTypeID cubeTypeId);
@@ -595,7 +595,7 @@ internal interface IMaterialFader
 internal struct RuleEntry
 {
     public string Key;
-    public dbd Value;
+    public RuleEntryValue Value;
     public int Priority;
     public bool IsEnabled;
 }
@@ -654,7 +654,7 @@ internal interface ICharacterInputListener : IComponentBase, Svelto.ES.Legacy.IC
 {
     void HandleCharacterInput(CharacterInput input);
 }
-internal interface IScoreSetter : IItemMessageHandler, blc
+internal interface IScoreSetter : IItemMessageHandler, IItemMessageHandlerBase
 {
     void SetScore(int value);
     void SetLives(int value);

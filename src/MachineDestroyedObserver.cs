@@ -5,7 +5,7 @@ using Svelto.Observer.IntraNamespace;
 /// </summary>
 internal sealed class MachineDestroyedObserver : Observer<MachineDestroyedData>
 {
-    public MachineDestroyedObserver(sr observable) : base(observable)
+    public MachineDestroyedObserver(MachineDestroyedObservable observable) : base(observable)
     {
     }
 }

@@ -3,6 +3,6 @@ using Svelto.ECS;
 /// <summary>
 /// The HUD showing a machine's speed and altitude, built in the group of the machine's id.
 /// </summary>
-internal sealed class MachineHudEntityDescriptor : GenericEntityDescriptor<PlayerHUDViewDescriptor, eks>
+internal sealed class MachineHudEntityDescriptor : GenericEntityDescriptor<PlayerHUDViewDescriptor, AltitudeDisplayView>
 {
 }

@@ -3,5 +3,5 @@
 /// </summary>
 internal sealed class MachineMapComponent
 {
-	public ahl machineMap;
+	public MachineMap machineMap;
 }

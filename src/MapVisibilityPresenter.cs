@@ -70,7 +70,7 @@ internal sealed class MapVisibilityPresenter
 
 	void SubscribeAndRequestData()
 	{
-		_config = new va();
+		_config = new MapVisibilityChoicesData();
 
 		TaskRunner.Instance.Run(_config.LoadData());
 	}

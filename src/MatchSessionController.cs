@@ -533,12 +533,12 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			HealthSettingsRequest healthSettingsRequest = ServiceRequestFactory.Create<HealthSettingsRequest>();
 			TaskService<AutoRegenHealthSettingsData> healthSettingsTask = healthSettingsRequest.AsTask();
 			yield return healthSettingsTask;
-			mapVisibilityName = ((MapVisibility)edt.anwm).ToString();
+			mapVisibilityName = ((MapVisibility)CustomGameMapVisibility.anwm).ToString();
 			isRanked = healthSettingsTask.result.enableAutoHeal;
 		}
 		else
 		{
-			mapVisibilityName = emi.apov(lobbyType, profileResult);
+			mapVisibilityName = MatchReportSummaries.apov(lobbyType, profileResult);
 			isRanked = gameModeResult.ahth;
 		}
 		MatchReportData reportData = new MatchReportData(cubeCount, _matchRecord, FrameworkLifecycle.aycp());
@@ -632,15 +632,15 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		}
 		if (_isMultiplayer)
 		{
-			reportData.ayto = dyy.amla;
-			reportData.aytm = (int)(dyy.amkz - dyy.amky);
+			reportData.ayto = MatchLoadingTimes.amla;
+			reportData.aytm = (int)(MatchLoadingTimes.amkz - MatchLoadingTimes.amky);
 		}
 		else
 		{
 			// Single-player reports always record zero for this field.
 			reportData.aytm = 0;
 		}
-		reportData.aytn = (int)(Time.realtimeSinceStartup - dyy.amkz);
+		reportData.aytn = (int)(Time.realtimeSinceStartup - MatchLoadingTimes.amkz);
 		MatchReportSender reportSender = AnalyticsSender.Create<MatchReportSender, MatchReportData>(reportData);
 		TaskService reportTask = new TaskService(reportSender);
 		yield return reportTask;
@@ -680,12 +680,12 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			HealthSettingsRequest healthRequestData = ServiceRequestFactory.Create<HealthSettingsRequest>();
 			TaskService<AutoRegenHealthSettingsData> healthTask = healthRequestData.AsTask();
 			yield return healthTask;
-			mapName = ((MapVisibility)edt.anwm).ToString();
+			mapName = ((MapVisibility)CustomGameMapVisibility.anwm).ToString();
 			autoHealEnabled = healthTask.result.enableAutoHeal;
 		}
 		else
 		{
-			mapName = emi.apov(lobbyTypeValue, profileData);
+			mapName = MatchReportSummaries.apov(lobbyTypeValue, profileData);
 			autoHealEnabled = gameModeResultData.ahth;
 		}
 		if (_matchRecord == null)
@@ -855,9 +855,9 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 
 	private void StoreClientSettings()
 	{
-		_controlSettingsSummary = emi.apos();
-		string text = emi.apou(GameModeService.psr());
-		_clientConfigSummary = text + emi.apox(TutorialController);
+		_controlSettingsSummary = MatchReportSummaries.apos();
+		string text = MatchReportSummaries.apou(GameModeService.psr());
+		_clientConfigSummary = text + MatchReportSummaries.apox(TutorialController);
 		// Both summaries are stored per user, so several accounts on one machine keep separate
 		// values.
 		PlayerPrefs.SetString(StringLookup.iiz(115369170) + User.Username, _clientConfigSummary);

@@ -50,18 +50,18 @@ internal sealed class LoadingSequenceFactory {
         Svelto.Tasks.ParallelTaskCollection firstStage, secondStage;
         serviceFactory = new ServiceRequestFactoryImpl();
         Svelto.Tasks.SerialTaskCollection serviceRequests;
-        AnswerServices answerServices = new glb();
-        IAnalyticsSender analyticsSender = new aye();
+        AnswerServices answerServices = new AnswerServicesImpl();
+        IAnalyticsSender analyticsSender = new AnalyticsRequestFactory();
         serviceRequests = new Svelto.Tasks.SerialTaskCollection();
         if (loadingScreen != null) {
             loadingScreen.text = StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115364592));
         }
         firstStage = new Svelto.Tasks.ParallelTaskCollection();
         // Each request reports failure through onError, which throws.
-        firstStage.Add(RunServiceRequest<enw, Svelto.DataStructures.ReadOnlyDictionary<CubeTypeID, CubeType>>(serviceFactory, onError));
-        firstStage.Add(RunServiceRequest<cnz, Svelto.DataStructures.ReadOnlyDictionary<uint, so>>(serviceFactory, onError));
+        firstStage.Add(RunServiceRequest<ICubeTypesRequest, Svelto.DataStructures.ReadOnlyDictionary<CubeTypeID, CubeType>>(serviceFactory, onError));
+        firstStage.Add(RunServiceRequest<cnz, Svelto.DataStructures.ReadOnlyDictionary<uint, StartupEntryParameters>>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<fy, haz>(serviceFactory, onError));
-        firstStage.Add(RunServiceRequest<fmo, ColorPalette>(serviceFactory, onError));
+        firstStage.Add(RunServiceRequest<IColorPaletteRequest, ColorPalette>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<sd, crs>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<foa, hfm>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<IWeaponStatsRequest, System.Collections.Generic.IDictionary<int, WeaponStatsData>>(serviceFactory, onError));
@@ -71,10 +71,10 @@ internal sealed class LoadingSequenceFactory {
         firstStage.Add(RunServiceRequest<LoadoutRequest, AltimeterSource>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<ArenaConfigTask, ArenaConfig>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<CapacityRequest, CapacitySettings>(serviceFactory, onError));
-        firstStage.Add(RunServiceRequest<cgx, gkv>(serviceFactory, onError));
+        firstStage.Add(RunServiceRequest<ICosmeticLimitsRequest, CosmeticRenderLimits>(serviceFactory, onError));
         firstStage.Add(RunServiceRequest<TauntsDataRequest, TauntsDeserialisedData>(serviceFactory, onError));
-        firstStage.Add(RunServiceRequest<apc, AllCustomisationsResponse>(serviceFactory, onError));
-        axh countRequest;
+        firstStage.Add(RunServiceRequest<AllCustomisationsRequest, AllCustomisationsResponse>(serviceFactory, onError));
+        StartupCountRequest countRequest;
         // These two tasks bypass RunServiceRequest, so a failure in them does not reach onError.
         TaskService<ItemSetResult> itemSetTask = new TaskService<ItemSetResult>(serviceFactory.Create<ItemSetRequest>());
         firstStage.Add((Svelto.Tasks.ITask)itemSetTask);
@@ -84,7 +84,7 @@ internal sealed class LoadingSequenceFactory {
         // the next stage.
         firstStage.onComplete += delegate {
             SetProgress(loadingScreen, 0.33f);
-            dce loadingEvent = ((Svelto.ServiceLayer.IServiceRequestFactory)analyticsSender).Create<dce, string>(StringLookup.iiz(115364665));
+            ILoadingEventRequest loadingEvent = ((Svelto.ServiceLayer.IServiceRequestFactory)analyticsSender).Create<ILoadingEventRequest, string>(StringLookup.iiz(115364665));
             loadingEvent.Execute();
             if (loadingScreen != null) {
                 loadingScreen.text = StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115364701));
@@ -94,17 +94,17 @@ internal sealed class LoadingSequenceFactory {
         secondStage.Add(RunServiceRequest<ffk, System.Collections.Generic.Dictionary<uint, uint>>(serviceFactory, onError));
         secondStage.Add(RunServiceRequest<LevelMapRequest, System.Collections.Generic.IDictionary<uint, uint>>(serviceFactory, onError));
         secondStage.Add(RunServiceRequest<bwn, SessionInfo2>(serviceFactory, onError));
-        secondStage.Add(RunServiceRequest<gtl, efs>(serviceFactory, onError));
+        secondStage.Add(RunServiceRequest<gtl, GtlResponse>(serviceFactory, onError));
         // This request is created directly so that onError can be attached as its failure handler
         // before it is wrapped as a task.
-        countRequest = serviceFactory.Create<axh>();
+        countRequest = serviceFactory.Create<StartupCountRequest>();
         countRequest.SetAnswer(new Svelto.ServiceLayer.ServiceAnswer<int>(null, onError));
         TaskService<int> countTask = new TaskService<int>(countRequest);
         secondStage.Add((Svelto.Tasks.ITask)countTask);
         serviceRequests.Add(secondStage);
         secondStage.onComplete += delegate {
             SetProgress(loadingScreen, 0.66f);
-            dce loadingEvent = ((Svelto.ServiceLayer.IServiceRequestFactory)analyticsSender).Create<dce, string>(StringLookup.iiz(115364704));
+            ILoadingEventRequest loadingEvent = ((Svelto.ServiceLayer.IServiceRequestFactory)analyticsSender).Create<ILoadingEventRequest, string>(StringLookup.iiz(115364704));
             loadingEvent.Execute();
             if (loadingScreen != null) {
                 loadingScreen.text = StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115364484));
@@ -135,8 +135,8 @@ internal sealed class LoadingSequenceFactory {
         yield return task;
     }
     private static System.Collections.IEnumerator SendLoadingStartedEvent() {
-        IAnalyticsSender serviceFactory = new aye();
-        yield return Svelto.ServiceLayer.IAnswerOnCompleteExt.AsTask(((Svelto.ServiceLayer.IServiceRequestFactory)serviceFactory).Create<dce, string>(StringLookup.iiz(115364499)));
+        IAnalyticsSender serviceFactory = new AnalyticsRequestFactory();
+        yield return Svelto.ServiceLayer.IAnswerOnCompleteExt.AsTask(((Svelto.ServiceLayer.IServiceRequestFactory)serviceFactory).Create<ILoadingEventRequest, string>(StringLookup.iiz(115364499)));
     }
     /// <summary>
     /// A screen without a slider is skipped. ForceUpdate pushes the value to the bar immediately.
@@ -178,10 +178,10 @@ internal sealed class RoomTimingData {
     }
 }
 
-internal sealed class ExecuteRequestCommand : clq, Svelto.ServiceLayer.IServiceRequest<fqx>, Svelto.ServiceLayer.IAnswerOnComplete, Svelto.ServiceLayer.IServiceRequest {
+internal sealed class ExecuteRequestCommand : ILogLevelResultRequest, Svelto.ServiceLayer.IServiceRequest<LevelResultAnalyticsData>, Svelto.ServiceLayer.IAnswerOnComplete, Svelto.ServiceLayer.IServiceRequest {
     private Svelto.ServiceLayer.IServiceAnswer answer;
-    private fqx data;
-    public void Inject(fqx value) {
+    private LevelResultAnalyticsData data;
+    public void Inject(LevelResultAnalyticsData value) {
         data = value;
     }
     /// <summary>
@@ -200,7 +200,7 @@ internal sealed class ExecuteRequestCommand : clq, Svelto.ServiceLayer.IServiceR
     }
 }
 
-internal sealed class VisualTeamComponent : dnm {
+internal sealed class VisualTeamComponent : IVisualTeamComponent {
     public TeamColor visualTeam { get; set; }
 }
 
@@ -341,16 +341,16 @@ internal sealed class ScreenEntityView : Svelto.ECS.EntityView {
     public HealthComponent identity;
     public OwnerComponent layout;
     public CubeComponent2 inventory;
-    public bfn loadout;
+    public IIsSelectedComponent loadout;
     public TargetNotifierSource progression;
-    public akf statistics;
-    public eyh socialState;
+    public IExitDispatcherComponent statistics;
+    public IForceFieldTargetComponent socialState;
     public HitDispatchers matchState;
     public IDirectionProvider presentation;
-    public fis settings;
+    public IIsLocalComponent settings;
 }
 
-internal sealed class WeaponOrderSimulationHolder : bnf {
+internal sealed class WeaponOrderSimulationHolder : IWeaponOrderSimulationHolder {
     private Services.Simulation.WeaponOrderSimulation weaponOrderSimulation;
     public WeaponOrderSimulationHolder(Services.Simulation.WeaponOrderSimulation simulation) {
         SetWeaponOrderSimulation(simulation);

@@ -2,12 +2,12 @@
 /// Components of the player and screen entity views: team, weapon order, selection, exit
 /// dispatcher and the target a force field holds.
 /// </summary>
-internal interface dnm
+internal interface IVisualTeamComponent
 {
 	TeamColor visualTeam { get; set; }
 }
 
-internal interface bnf
+internal interface IWeaponOrderSimulationHolder
 {
 	Services.Simulation.WeaponOrderSimulation GetWeaponOrderSimulation();
 }
@@ -24,12 +24,12 @@ internal interface brj
 {
 }
 
-internal interface akf
+internal interface IExitDispatcherComponent
 {
-	Svelto.ECS.Legacy.Dispatcher<akf, int> ExitDispatcher();
+	Svelto.ECS.Legacy.Dispatcher<IExitDispatcherComponent, int> ExitDispatcher();
 }
 
-internal interface eyh
+internal interface IForceFieldTargetComponent
 {
 	bool HasTarget();
 	void SetHasTarget(bool hasTarget);
@@ -42,7 +42,7 @@ internal interface eyh
 	Svelto.DataStructures.FasterList<UnityEngine.Collider> Colliders();
 }
 
-internal interface bfn
+internal interface IIsSelectedComponent
 {
 	bool selected { get; }
 }

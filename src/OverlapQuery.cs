@@ -92,7 +92,7 @@ internal static class OverlapQuery
         return null;
     }
 
-    static BlockData FindBlock(ahl machineMap, Int3 gridPosition)
+    static BlockData FindBlock(MachineMap machineMap, Int3 gridPosition)
     {
         FasterList<BlockData> blocks = machineMap.GetBlocks();
         for (int i = 0; i < blocks.Count; i++)

@@ -1,7 +1,7 @@
 /// <summary>
 /// Subclasses share this length, title, mode and default unless they override them again.
 /// </summary>
-internal abstract class ParameterBase : gd {
+internal abstract class ParameterBase : ParameterDefinition {
     public ParameterBase(string name, string description, int order) : base(name, description, order) {
     }
 
@@ -10,7 +10,7 @@ internal abstract class ParameterBase : gd {
     }
 
     protected override string GetTitle() {
-        return hbj.bfwo;
+        return ParameterDefinitionTitles.bfwo;
     }
 
     protected override byte GetMode() {
@@ -18,6 +18,6 @@ internal abstract class ParameterBase : gd {
     }
 
     protected override ConnectionInfo CreateDefaultValue() {
-        return sb.lyp().afhg();
+        return ConnectionInfoHolder.lyp().afhg();
     }
 }

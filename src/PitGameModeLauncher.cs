@@ -1,7 +1,7 @@
 /// <summary>
 /// Launches the Pit game mode.
 /// </summary>
-sealed class PitGameModeLauncher : doo
+sealed class PitGameModeLauncher : GameModeLauncherBase
 {
   public override void StartPitGameMode()
   {
@@ -11,7 +11,7 @@ sealed class PitGameModeLauncher : doo
   protected override void ExecutePitGameMode()
   {
     // The stats command is told the mode before it runs.
-    var clientCampaignStatsCommandItem = bmll.Build<bfo>();
+    var clientCampaignStatsCommandItem = bmll.Build<ConfigureSinglePlayerGameModeCommand>();
     clientCampaignStatsCommandItem.veu(GameModeType.Pit);
 
     clientCampaignStatsCommandItem.Execute();

@@ -5,7 +5,7 @@ using Svelto.ServiceLayer;
 using System;
 using System.Collections.Generic;
 
-internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, gzd, IServiceRequest<string>, IAnswerOnComplete<ClanUpdateResult>, IServiceRequest, ClanFinalizeRequest
+internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, IClanInfoByNameRequest, IServiceRequest<string>, IAnswerOnComplete<ClanUpdateResult>, IServiceRequest, ClanFinalizeRequest
 {
   private string _clanName;
   private bool _isShared;
@@ -269,7 +269,7 @@ internal sealed class ThresholdSelector
   /// the cheapest tier that fits. With bounds 100, 500 and 1000, a cost of 500 picks the second
   /// tier, since the check is inclusive.
   /// </summary>
-  public static fqp SelectByThreshold(List<fqp> tiers, uint cost)
+  public static CostTier SelectByThreshold(List<CostTier> tiers, uint cost)
   {
     for (int index = 0; index < tiers.Count; ++index)
     {

@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg, het>, IScreenState, IQueryingEntityViewEngine, Svelto.ES.Legacy.IComponent, IEngine
+internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAfterBattleRobotVoteEntityView, VotingAfterBattleMainWindowEntityView, VotingAfterBattleRobotWidgetEntityView>, IScreenState, IQueryingEntityViewEngine, Svelto.ES.Legacy.IComponent, IEngine
 {
   private EventBroadcaster _eventBroadcaster;
   private ICommandFactory _commandFactory;
@@ -25,13 +25,13 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
   private readonly FasterList<ShortcutHintEvent> _pendingVotes ;
   private readonly IGameObjectFactory _gameObjectFactory ;
   private readonly ShortcutHintEvent _voteEvent;
-  private gfg _screenView;
-  private het[] _pedestalWidgets;
+  private VotingAfterBattleMainWindowEntityView _screenView;
+  private VotingAfterBattleRobotWidgetEntityView[] _pedestalWidgets;
   private bool _widgetsReady;
   private string[] _displayNames;
   private string[] _playerNames;
 
-  public VotingAfterBattleEngine(InventoryObserver inventoryObserver, EventBroadcasterService broadcasterService, rm voteObserver, FrameworkEventBus frameworkEventBus, IGameObjectFactory gameObjectFactory)
+  public VotingAfterBattleEngine(InventoryObserver inventoryObserver, EventBroadcasterService broadcasterService, AfterBattleVoteObserver voteObserver, FrameworkEventBus frameworkEventBus, IGameObjectFactory gameObjectFactory)
   {
      _teamAssignments = new Dictionary<int, TeamAssignmentEvent>();
         _scores = new Dictionary<int, uint>();
@@ -147,9 +147,9 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
 
   private void OnThresholdReached(int widgetId, string threshold)
   {
-    fhw votingWidget = this.GetEntityViewsDB().QueryEntityView<fhw>(widgetId);
+    VotingAfterBattleRobotVoteEntityView votingWidget = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotVoteEntityView>(widgetId);
     int robotWidgetId = votingWidget.avad.RobotWidgetID;
-    het robotWidget = this.GetEntityViewsDB().QueryEntityView<het>(robotWidgetId);
+    VotingAfterBattleRobotWidgetEntityView robotWidget = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotWidgetEntityView>(robotWidgetId);
      robotWidget.bgox.ThresholdUpdated.value = threshold;
   }
 
@@ -160,14 +160,14 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
   /// </summary>
   private void ApplyVote(ref ShortcutHintEvent vote)
   {
-    FasterReadOnlyList<fhw> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<fhw>();
+    FasterReadOnlyList<VotingAfterBattleRobotVoteEntityView> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<VotingAfterBattleRobotVoteEntityView>();
     for (int index = 0; index < votingWidgetEntityViews.Count; ++index)
     {
       if (votingWidgetEntityViews[index].avad.Type == vote.oql)
       {
         int robotWidgetId = votingWidgetEntityViews[index].avad.RobotWidgetID;
-        het playerRobotWidget = this.GetEntityViewsDB()
-          .QueryEntityView<het>(robotWidgetId);
+        VotingAfterBattleRobotWidgetEntityView playerRobotWidget = this.GetEntityViewsDB()
+          .QueryEntityView<VotingAfterBattleRobotWidgetEntityView>(robotWidgetId);
         if (playerRobotWidget.bgox.PlayerName.value == vote.oqj)
         {
           this.PlayVoteEffect(votingWidgetEntityViews[index].avad.ReceiveVoteParticlePrefab);
@@ -198,36 +198,36 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
     }
   }
 
-  protected override void Add(gfg
+  protected override void Add(VotingAfterBattleMainWindowEntityView
       obj)
   {
        _screenView = obj;
         _screenView.bail.confirmButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnConfirmPressed));
     }
 
-    protected override void Add(het obj)
+    protected override void Add(VotingAfterBattleRobotWidgetEntityView obj)
   {
     obj.bgox.ShowAnimationEnded.NotifyOnValueSet(new Action<int, bool>(this.OnShowAnimationEnded));
   }
 
-  protected override void Add(fhw obj)
+  protected override void Add(VotingAfterBattleRobotVoteEntityView obj)
   {
     obj.avad.ButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnVoteButtonPressed));
     obj.avad.ThresholdReached.NotifyOnValueSet(new Action<int, string>(this.OnThresholdReached));
   }
 
-  protected override void Remove(gfg obj)
+  protected override void Remove(VotingAfterBattleMainWindowEntityView obj)
   {
     obj.bail.confirmButtonPressed.StopNotify(new Action<int, bool>(this.OnConfirmPressed));
   }
 
-  protected override void Remove(fhw obj)
+  protected override void Remove(VotingAfterBattleRobotVoteEntityView obj)
   {
     obj.avad.ButtonPressed.StopNotify(new Action<int, bool>(this.OnVoteButtonPressed));
     obj.avad.ThresholdReached.StopNotify(new Action<int, string>(this.OnThresholdReached));
   }
 
-  protected override void Remove(het obj)
+  protected override void Remove(VotingAfterBattleRobotWidgetEntityView obj)
   {
     obj.bgox.ShowAnimationEnded.StopNotify(new Action<int, bool>(this.OnShowAnimationEnded));
   }
@@ -259,13 +259,13 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
     this.MusicPresenter.Detach();
     _screenView.bail.active.value = true;
     int index1 = 0;
-    FasterReadOnlyList<het> robotWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<het>();
+    FasterReadOnlyList<VotingAfterBattleRobotWidgetEntityView> robotWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<VotingAfterBattleRobotWidgetEntityView>();
     // The pedestal holds whichever is smaller, the ranked players or the robot widgets. For
     // example, 5 scores and 3 widgets give 3 places.
     int num = this._scores.Count <= robotWidgetEntityViews.Count ? this._scores.Count : robotWidgetEntityViews.Count;
     this._playerNames = new string[num];
     this._displayNames = new string[num];
-    this._pedestalWidgets = new het[num];
+    this._pedestalWidgets = new VotingAfterBattleRobotWidgetEntityView[num];
     _screenView.bail.numPlayersOnPedestal = num;
     for (int index2 = 0; index2 < robotWidgetEntityViews.Count; ++index2)
     {
@@ -318,11 +318,11 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
 
   private void OnVoteButtonPressed(int widgetId, bool pressed)
   {
-    FasterReadOnlyList<fhw> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<fhw>();
-    fhw entityView1 = this.GetEntityViewsDB().QueryEntityView<fhw>(widgetId);
+    FasterReadOnlyList<VotingAfterBattleRobotVoteEntityView> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<VotingAfterBattleRobotVoteEntityView>();
+    VotingAfterBattleRobotVoteEntityView entityView1 = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotVoteEntityView>(widgetId);
     VoteType type = entityView1.avad.Type;
     int robotWidgetId = entityView1.avad.RobotWidgetID;
-    het entityView2 = this.GetEntityViewsDB().QueryEntityView<het>(robotWidgetId);
+    VotingAfterBattleRobotWidgetEntityView entityView2 = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotWidgetEntityView>(robotWidgetId);
     string str = entityView2.bgox.PlayerName.value;
     // Pressing sends +1 and releasing sends -1 for the shown player. The single _voteEvent
     // instance is overwritten before every broadcast.
@@ -373,5 +373,5 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<fhw, gfg,
 internal sealed class WeaponView : EntityView
 {
   public WeaponViewComponent weaponViewComponent;
-  public buf widget;
+  public WeaponViewWidget widget;
 }

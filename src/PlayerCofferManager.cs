@@ -82,7 +82,7 @@ internal sealed class UpdateProfileRequest : RequestBase<MatchResult>, QueueJoin
 internal sealed class ApplyPresentationCommand : IDispatchableCommandWithDependency, IDispatchableCommand, ICommand
 {
   private WorldModel _renderer;
-  private cwj _data;
+  private ApplyPresentationData _data;
 
   [Inject]
   internal WorldModel Renderer
@@ -95,7 +95,7 @@ internal sealed class ApplyPresentationCommand : IDispatchableCommandWithDepende
   {
     // The 'as' cast yields null for a dependency of any other type. Execute then throws
     // NullReferenceException.
-    this._data = dependency as cwj;
+    this._data = dependency as ApplyPresentationData;
     // Returns itself so the dispatcher can inject and execute in one chain.
     return (IDispatchableCommand) this;
   }
@@ -106,7 +106,7 @@ internal sealed class ApplyPresentationCommand : IDispatchableCommandWithDepende
   }
 }
 
-internal sealed class SetNicknameRequest : PhotonRequestBase, fww, IServiceRequest<string>, IAnswerOnComplete, IServiceRequest
+internal sealed class SetNicknameRequest : PhotonRequestBase, ISetNicknameRequest, IServiceRequest<string>, IAnswerOnComplete, IServiceRequest
 {
   /// <summary>
   /// Starts empty so that BuildRequest never sends null when Inject was skipped.
@@ -149,14 +149,14 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   private TargetGameObjectRegistry _aimingService;
   private ColliderSet _weaponService;
   private EnvironmentSet _inputService;
-  private cuy _hitService;
+  private HitStateListenerEngine _hitService;
   private AiOrderCallbacks _crosshairService;
   private Vector3 _aimOffset;
   private int _shotCount;
   private bool _isScoping;
   public float Spread;
   public float Bloom;
-  private FasterList<exo> _listeners = new FasterList<exo>();
+  private FasterList<ICrosshairStateListener> _listeners = new FasterList<ICrosshairStateListener>();
   private FasterList<CrosshairType> _availableCrosshairs = new FasterList<CrosshairType>();
   private bool _isHitting;
   private CrosshairType _currentCrosshair;
@@ -187,7 +187,7 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   }
 
   [Inject]
-  public cuy HitService
+  public HitStateListenerEngine HitService
   {
     private get => this._hitService;
     set => this._hitService = value;
@@ -227,19 +227,19 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   /// </summary>
   void IWaitForFrameworkDestruction.OnFrameworkDestroyed()
   {
-    this.HitService.afap(new Action<aqh, float>(this.OnHitStateChanged));
+    this.HitService.afap(new Action<AimHitState, float>(this.OnHitStateChanged));
     this.CrosshairService.kuu(new Action<CrosshairType>(this.OnCrosshairChanged));
   }
 
   void IWaitForFrameworkInitialization.OnFrameworkInitialized()
   {
-    this.HitService.afao(new Action<aqh, float>(this.OnHitStateChanged));
+    this.HitService.afao(new Action<AimHitState, float>(this.OnHitStateChanged));
     this.CrosshairService.kut(new Action<CrosshairType>(this.OnCrosshairChanged));
   }
 
-  public void AddListener(exo listener) => this._listeners.Add(listener);
+  public void AddListener(ICrosshairStateListener listener) => this._listeners.Add(listener);
 
-  public void RemoveListener(exo listener) => this._listeners.Remove(listener);
+  public void RemoveListener(ICrosshairStateListener listener) => this._listeners.Remove(listener);
 
   public void NotifyShotCount(int shotCount)
   {
@@ -263,7 +263,7 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   {
     for (int index = 0; index < this._listeners.Count; ++index)
     {
-      exo listener = this._listeners[index];
+      ICrosshairStateListener listener = this._listeners[index];
       listener.askc(spread);
     }
   }
@@ -274,10 +274,10 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
 
   public bool GetIsHitting() => this._isHitting;
 
-  private void OnHitStateChanged(aqh hitState, float value)
+  private void OnHitStateChanged(AimHitState hitState, float value)
   {
     // Only SteadyHardware counts as hitting; the float argument is ignored.
-    this._isHitting = hitState == aqh.SteadyHardware;
+    this._isHitting = hitState == AimHitState.SteadyHardware;
   }
 
   private void OnCrosshairChanged(CrosshairType crosshairType)

@@ -4,6 +4,6 @@ using Svelto.ECS;
 /// A team's radar: while it is active, the spotting engine spots the visible machines of the other
 /// teams.
 /// </summary>
-internal sealed class RadarEntityDescriptor : GenericEntityDescriptor<exg>
+internal sealed class RadarEntityDescriptor : GenericEntityDescriptor<TeamRadarEntityView>
 {
 }

@@ -51,12 +51,12 @@ internal sealed class RobotInfoPresenter : IInitialize, IWaitForFrameworkDestruc
 
 	private Mothership.GUI.HUDRobotInfoView robotInfoView;
 
-	private HUDRobotInfoView.hka garageDisplayMode;
+	private HUDRobotInfoView.RobotInfoDisplayMode garageDisplayMode;
 
 	/// <summary>
 	/// Build mode starts in the no-robot display until the first update.
 	/// </summary>
-	private HUDRobotInfoView.hka buildDisplayMode = HUDRobotInfoView.hka.hkd;
+	private HUDRobotInfoView.RobotInfoDisplayMode buildDisplayMode = HUDRobotInfoView.RobotInfoDisplayMode.hkd;
 
 	internal void SetRobotInfoView(HUDRobotInfoView view)
 	{
@@ -87,11 +87,11 @@ internal sealed class RobotInfoPresenter : IInitialize, IWaitForFrameworkDestruc
 	private void UpdateView(bool hasRobot)
 	{
 		if (hasRobot) {
-			garageDisplayMode = HUDRobotInfoView.hka.hkg;
-			buildDisplayMode = HUDRobotInfoView.hka.hkh;
+			garageDisplayMode = HUDRobotInfoView.RobotInfoDisplayMode.hkg;
+			buildDisplayMode = HUDRobotInfoView.RobotInfoDisplayMode.hkh;
 		} else {
-			garageDisplayMode = HUDRobotInfoView.hka.hke;
-			buildDisplayMode = HUDRobotInfoView.hka.hkd;
+			garageDisplayMode = HUDRobotInfoView.RobotInfoDisplayMode.hke;
+			buildDisplayMode = HUDRobotInfoView.RobotInfoDisplayMode.hkd;
 		}
 		// Only Garage and BuildMode show the view; every other screen hides it.
 		switch (Navigator.GetActiveScreen()) {

@@ -15,10 +15,10 @@ internal sealed class RobotSanctionController
     /// Runs until the server answers: onChecked gets the sanction, or null when there is none;
     /// a failed check goes to onFailed (when given).
     /// </summary>
-    public IEnumerator bizt(string robotId, Action<aih> onChecked, Action<Exception> onFailed)
+    public IEnumerator bizt(string robotId, Action<RobotSanction> onChecked, Action<Exception> onFailed)
     {
         bool answered = false;
-        aih sanction = null;
+        RobotSanction sanction = null;
         Exception failure = null;
 
         OperationRequest request = new OperationRequest();
@@ -30,7 +30,7 @@ internal sealed class RobotSanctionController
             if (response.ReturnCode != 0)
                 failure = new Exception(response.DebugMessage);
             else if (response.Parameters != null && response.Parameters.ContainsKey((byte)ChatParameterCode.Sanctions))
-                sanction = new aih((string)response.Parameters[(byte)ChatParameterCode.Sanctions]);
+                sanction = new RobotSanction((string)response.Parameters[(byte)ChatParameterCode.Sanctions]);
             answered = true;
         };
         Action<bool, Exception> onConnectionFailed = (connecting, exception) =>

@@ -13,7 +13,7 @@ using UnityEngine;
 /// Checks whether the current bay's robot can be uploaded, gathers a name, description and
 /// thumbnail, submits it, and tracks remaining uploads against the limit.
 /// </summary>
-internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFrameworkDestruction
+internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter, IWaitForFrameworkDestruction
 {
 	[Inject]
 	internal IServiceRequestFactory ServiceRequests { private get; set; }
@@ -25,16 +25,16 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 	internal NetworkEvents UpdateEvents { private get; set; }
 
 	[Inject]
-	internal dvc GarageStore { private get; set; }
+	internal GarageRobotStore GarageStore { private get; set; }
 
 	[Inject]
-	internal aau UploadEligibility { private get; set; }
+	internal RobotUploadEligibility UploadEligibility { private get; set; }
 
 	[Inject]
 	internal BlockGrid ProfileStore { private get; set; }
 
 	[Inject]
-	internal we CategoryCatalog { private get; set; }
+	internal SelectedBayRobotProvider CategoryCatalog { private get; set; }
 
 	[Inject]
 	internal CubeValueTable SessionData { private get; set; }
@@ -49,7 +49,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 	internal RobotSanctionController SanctionController { private get; set; }
 
 	[Inject]
-	private ejy BayChangedObserver { get; set; }
+	private BayChangedObserver BayChangedObserver { get; set; }
 
 	[Inject]
 	internal IAnalyticsSender ServiceFactory { private get; set; }
@@ -96,8 +96,8 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 
 	public IEnumerator LoadUploadData()
 	{
-		var loadUploadRequest = ServiceRequests.Create<exx>();
-		TaskService<dbw> loadUploadTask = loadUploadRequest.AsTask();
+		var loadUploadRequest = ServiceRequests.Create<IRobotUploadsRequest>();
+		TaskService<RobotUploadQuota> loadUploadTask = loadUploadRequest.AsTask();
 		var loadUploadWait = new TaskEnumerable(loadUploadTask, OnLoadStarted, OnLoadFailed);
 
 		// Runs one request after another, and each result is applied only if its task succeeded.
@@ -110,8 +110,8 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 			_uploadLimit = uploadData.agzw();
 		}
 
-		var limitsRequest = ServiceRequests.Create<byt>();
-		var limitsTask = new TaskService<dau>(limitsRequest);
+		var limitsRequest = ServiceRequests.Create<ISubmissionLimitsRequest>();
+		var limitsTask = new TaskService<RobotSubmissionLimits>(limitsRequest);
 
 		yield return new TaskEnumerable(limitsTask, OnLimitsStarted, OnLimitsFailed).GetEnumerator();
 
@@ -210,13 +210,13 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 
 		var eligibility = UploadEligibility.nrf();
 
-		if (eligibility == aau.aaw.NotEligible)
+		if (eligibility == RobotUploadEligibility.RobotUploadEligibilityStatus.NotEligible)
 		{
 			SetUploadErrorMessage(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115471890)));
 			return;
 		}
 
-		if (eligibility == aau.aaw.Restricted)
+		if (eligibility == RobotUploadEligibility.RobotUploadEligibilityStatus.Restricted)
 		{
 			SetUploadErrorMessage(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115471951)));
 			return;
@@ -231,7 +231,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 		TaskRunner.Instance.Run(SanctionController.bizt(RobotSession.vux().ToString(), OnSanctionChecked, null));
 	}
 
-	IEnumerator PostUploadSequence(aih sanction)
+	IEnumerator PostUploadSequence(RobotSanction sanction)
 	{
 		// A sanction means the session calls run instead of the submission dialog, which opens
 		// only when no sanction is found.
@@ -258,7 +258,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 	{
 		// Stores a freshly rendered thumbnail, which SetThumbNailTexture later re-renders into and
 		// which is sent with the upload.
-		_thumbNail = _thumbnailCreator.RenderThumbnail(ThumbnailCreator.hkd.HeavyCategory, true, null);
+		_thumbNail = _thumbnailCreator.RenderThumbnail(ThumbnailCreator.ThumbnailRobotCategory.HeavyCategory, true, null);
 
 		_playerRobotSubmission.Show(_bayState.tzt, _thumbNail, _submissionValue);
 
@@ -302,7 +302,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 
 	void SetThumbNailTexture()
 	{
-		_thumbnailCreator.RenderThumbnail(ThumbnailCreator.hkd.HeavyCategory, true, _thumbNail);
+		_thumbnailCreator.RenderThumbnail(ThumbnailCreator.ThumbnailRobotCategory.HeavyCategory, true, _thumbNail);
 		_playerRobotSubmission.UpdateThumbnailTexture(_thumbNail);
 	}
 
@@ -374,8 +374,8 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 		// becomes upload 1.
 		var uploadNumber = LevelTextHelper.FindSegmentIndex(_bayState.uaa, isFirstUpload, robotConfig) + 1u;
 
-		var submitRequest = new dqm(uploadNumber, _bayState.tzy, _bayState.tzx, CategoryCatalog.mxd().GetItemCategories());
-		TaskService submitTask = ServiceFactory.Create<aur, dqm>(submitRequest).AsTask();
+		var submitRequest = new RobotUploadReportData(uploadNumber, _bayState.tzy, _bayState.tzx, CategoryCatalog.mxd().GetItemCategories());
+		TaskService submitTask = ServiceFactory.Create<IRobotUploadReportRequest, RobotUploadReportData>(submitRequest).AsTask();
 
 		yield return submitTask;
 
@@ -389,7 +389,7 @@ internal sealed class RobotUploadPresenter : IInitialize, bva, IWaitForFramework
 		BusyService.nxv(StringLookup.iiz(115391090));
 	}
 
-	void OnSanctionChecked(aih sanction)
+	void OnSanctionChecked(RobotSanction sanction)
 	{
 		TaskRunner.Instance.Run(PostUploadSequence(sanction));
 	}

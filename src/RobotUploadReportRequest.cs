@@ -4,15 +4,15 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Sends the report of a robot upload.
 /// </summary>
-internal sealed class RobotUploadReportRequest : PhotonRequestBase, aur
+internal sealed class RobotUploadReportRequest : PhotonRequestBase, IRobotUploadReportRequest
 {
-	dqm _report;
+	RobotUploadReportData _report;
 
 	public RobotUploadReportRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{
 	}
 
-	public void Inject(dqm report)
+	public void Inject(RobotUploadReportData report)
 	{
 		_report = report;
 	}

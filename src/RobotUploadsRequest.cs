@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Fetches how many robots the player has uploaded and how many may be uploaded.
 /// </summary>
-internal sealed class RobotUploadsRequest : RequestBase<dbw>, exx
+internal sealed class RobotUploadsRequest : RequestBase<RobotUploadQuota>, IRobotUploadsRequest
 {
 	public RobotUploadsRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{
@@ -19,10 +19,10 @@ internal sealed class RobotUploadsRequest : RequestBase<dbw>, exx
 		return new OperationRequest();
 	}
 
-	protected override dbw ProcessResponse(OperationResponse response)
+	protected override RobotUploadQuota ProcessResponse(OperationResponse response)
 	{
 		uint uploadCount = (uint)response.Parameters[(byte)WebServicesParameterCode.UploadCount];
 		uint uploadLimit = (uint)response.Parameters[(byte)WebServicesParameterCode.UploadLimit];
-		return new dbw(uploadCount, uploadLimit);
+		return new RobotUploadQuota(uploadCount, uploadLimit);
 	}
 }

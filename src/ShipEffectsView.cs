@@ -19,6 +19,6 @@ sealed class ShipEffectsView : EntityView
     public WeaponRange ShipParticlesView;
     public ItemVariant ShipItemVariant;
     public OwnerComponent ShipPhysics;
-    public fis ShipCollisionView;
+    public IIsLocalComponent ShipCollisionView;
     public Lifetime ShipAnimatorView;
 }

@@ -12,8 +12,8 @@ sealed class ShipView : EntityView
     public WeaponRange ShipWeaponRange;
     public OwnerComponent HoverBody;
     public IEffectSettings HoverEngine;
-    public abg ShipAudio;
-    public fis ShipCollider;
+    public IShipAudioComponent ShipAudio;
+    public IIsLocalComponent ShipCollider;
     public ProjectileParams ShipInput;
     public qm ShipMotor;
     public CubeComponent2 ShipHealth;

@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 sealed class SpotterView : EntityView
 {
-    public edw spotterNode;
+    public ISpotterNodeComponent spotterNode;
 }

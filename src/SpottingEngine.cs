@@ -14,7 +14,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
 {
     public IEntityViewsDB entityViewsDB { set { viewsDB = value; } }
     
-    public SpottingEngine(EventBroadcaster service, tf vectorObserver, btl graphicsStateObserver, cyd teamObserver)
+    public SpottingEngine(EventBroadcaster service, SpotRequestObserver vectorObserver, SpottedStateObservable graphicsStateObserver, TeamSpottingStateObserver teamObserver)
     {
         eventService = service;
         this.vectorObserver = vectorObserver;
@@ -111,7 +111,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         }
     }
 
-    void OnTeamStateChanged(ref aie ds)
+    void OnTeamStateChanged(ref TeamSpottingState ds)
     {
         // Ignores the event unless its flag is set; then every visible, spottable entity not on
         // the event's team is marked spotted.
@@ -148,7 +148,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
 
     bool IsSpottedByEnemy(CoolantView et)
     {
-        var spotters = GetEntityViewsDB().QueryEntityViews<gqb>();
+        var spotters = GetEntityViewsDB().QueryEntityViews<MachineSpotterEntityView>();
         
         for (int j = 0; j < spotters.Count; j++)
         {
@@ -169,7 +169,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     
     bool IsSpottedByTeamSpotter(CoolantView et)
     {
-        var spotters = GetEntityViewsDB().QueryEntityViews<abl>();
+        var spotters = GetEntityViewsDB().QueryEntityViews<TeamSpotterEntityView>();
         
         for (int j = 0; j < spotters.Count; j++)
         {
@@ -194,7 +194,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         return false;
     }
     
-    bool CanSpot(gqb spotter, CoolantView et)
+    bool CanSpot(MachineSpotterEntityView spotter, CoolantView et)
     {
         if (spotter.bder.ownerId == et.anyz.ownerId)
             return false; // avoid self-spotting
@@ -220,7 +220,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         return true;
     }
     
-    static bool CanSpotFriend(abl spotter, CoolantView friend)
+    static bool CanSpotFriend(TeamSpotterEntityView spotter, CoolantView friend)
     {
         if (friend.anze.isLocal == false)
             return false;
@@ -241,7 +241,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         return true;
     }
     
-    bool IsInCameraView(gqb spotter, Vector3 position)
+    bool IsInCameraView(MachineSpotterEntityView spotter, Vector3 position)
     {
         var cameraEntity = GetEntityViewsDB().QueryEntityView<UnitView>(spotter.ID);
         return cameraEntity.unitComponent.GetViewFrustum().IsInView(position);
@@ -268,12 +268,12 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         return false;
     }
 
-    void SpotByEnemy(gqb spotter, CoolantView enemy)
+    void SpotByEnemy(MachineSpotterEntityView spotter, CoolantView enemy)
     {
         // The network event is only sent when some player is not local; the local spotted state is
         // set either way.
         if (HasRemotePlayers())
-            eventService.RouteEvent(NetworkEvent.EnemySpotted, new bxu(spotter.bdes.ownerTeamId, enemy.anyz.ownerId));
+            eventService.RouteEvent(NetworkEvent.EnemySpotted, new EnemySpottedEventData(spotter.bdes.ownerTeamId, enemy.anyz.ownerId));
         SetSpotted(enemy);
     }
 
@@ -288,10 +288,10 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         }
     }
     
-    void SpotByTeamSpotter(abl spotter, CoolantView enemy)
+    void SpotByTeamSpotter(TeamSpotterEntityView spotter, CoolantView enemy)
     {
         if (HasRemotePlayers())
-            eventService.RouteEvent(NetworkEvent.EnemySpotted, new bxu(spotter.nvr.ownerTeamId, enemy.anyz.ownerId));
+            eventService.RouteEvent(NetworkEvent.EnemySpotted, new EnemySpottedEventData(spotter.nvr.ownerTeamId, enemy.anyz.ownerId));
         SetSpotted(enemy);
     }
 
@@ -321,15 +321,15 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
 
     void DispatchSpottedState(CoolantView view)
     {
-        os spottedState = new os(view.anyz.ownerId, view.anyy.GetSpotted().value);
+        PlayerSpottedState spottedState = new PlayerSpottedState(view.anyz.ownerId, view.anyy.GetSpotted().value);
         graphicsStateObserver.Dispatch(ref spottedState);
     }
 
     bool IsRadarActive(int teamId)
     {
-        for (int j = 0; j < GetEntityViewsDB().QueryEntityViews<exg>().Count; j++)
+        for (int j = 0; j < GetEntityViewsDB().QueryEntityViews<TeamRadarEntityView>().Count; j++)
         {
-            exg view = GetEntityViewsDB().QueryEntityViews<exg>()[j];
+            TeamRadarEntityView view = GetEntityViewsDB().QueryEntityViews<TeamRadarEntityView>()[j];
             
             if (view.ashj.GetTeamId() != teamId)
                 continue;
@@ -380,7 +380,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     IEntityViewsDB viewsDB;
 
     readonly EventBroadcaster eventService;
-    readonly tf vectorObserver;
-    readonly btl graphicsStateObserver;
-    readonly cyd teamObserver;
+    readonly SpotRequestObserver vectorObserver;
+    readonly SpottedStateObservable graphicsStateObserver;
+    readonly TeamSpottingStateObserver teamObserver;
 }

@@ -5,11 +5,11 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// The start-up requests of the loading sequence, each answered with the data it loads.
 /// </summary>
-internal interface enw : IServiceRequest, IAnswerOnComplete<ReadOnlyDictionary<CubeTypeID, CubeType>>
+internal interface ICubeTypesRequest : IServiceRequest, IAnswerOnComplete<ReadOnlyDictionary<CubeTypeID, CubeType>>
 {
 }
 
-internal interface cnz : IServiceRequest, IAnswerOnComplete<ReadOnlyDictionary<uint, so>>
+internal interface cnz : IServiceRequest, IAnswerOnComplete<ReadOnlyDictionary<uint, StartupEntryParameters>>
 {
 }
 
@@ -17,7 +17,7 @@ internal interface fy : IServiceRequest, IAnswerOnComplete<haz>
 {
 }
 
-internal interface fmo : IServiceRequest, IAnswerOnComplete<ColorPalette>
+internal interface IColorPaletteRequest : IServiceRequest, IAnswerOnComplete<ColorPalette>
 {
 }
 
@@ -37,15 +37,15 @@ internal interface bwn : IServiceRequest, IAnswerOnComplete<SessionInfo2>
 {
 }
 
-internal interface gtl : IServiceRequest, IAnswerOnComplete<efs>
+internal interface gtl : IServiceRequest, IAnswerOnComplete<GtlResponse>
 {
 }
 
-internal interface axh : IServiceRequest, IAnswerOnComplete<int>
+internal interface StartupCountRequest : IServiceRequest, IAnswerOnComplete<int>
 {
 }
 
-internal interface apc : IServiceRequest, IAnswerOnComplete<AllCustomisationsResponse>
+internal interface AllCustomisationsRequest : IServiceRequest, IAnswerOnComplete<AllCustomisationsResponse>
 {
 }
 
@@ -64,13 +64,13 @@ internal interface ArenaConfigTask : IServiceRequest, IAnswerOnComplete<ArenaCon
 /// <summary>
 /// Sends a loading analytics event named by the injected string.
 /// </summary>
-internal interface dce : IServiceRequest<string>, IAnswerOnComplete
+internal interface ILoadingEventRequest : IServiceRequest<string>, IAnswerOnComplete
 {
 }
 
 /// <summary>
 /// Logs a level result.
 /// </summary>
-internal interface clq : IServiceRequest<fqx>, IAnswerOnComplete
+internal interface ILogLevelResultRequest : IServiceRequest<LevelResultAnalyticsData>, IAnswerOnComplete
 {
 }

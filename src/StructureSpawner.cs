@@ -14,7 +14,7 @@ internal sealed class StructureSpawner
     {
         SetLayer(slot.root.transform, layer);
         if (slot.machineMap == null)
-            slot.machineMap = new ahl();
+            slot.machineMap = new MachineMap();
         yield return null;
     }
 

@@ -2,7 +2,7 @@ using Svelto.Observer.IntraNamespace;
 
 internal sealed class StunObserver : Observer<MachineStunnedData>
 {
-    public StunObserver(fsr observable) : base(observable)
+    public StunObserver(MachineStunObservable observable) : base(observable)
     {
     }
 }

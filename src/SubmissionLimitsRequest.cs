@@ -3,7 +3,7 @@ using ExitGames.Client.Photon;
 /// <summary>
 /// Fetches the robot submission limits: the value a submitted robot is worth.
 /// </summary>
-internal sealed class SubmissionLimitsRequest : RequestBase<dau>, byt
+internal sealed class SubmissionLimitsRequest : RequestBase<RobotSubmissionLimits>, ISubmissionLimitsRequest
 {
 	public SubmissionLimitsRequest() : base(StringLookup.iiz(115383550), string.Empty, 0)
 	{
@@ -19,8 +19,8 @@ internal sealed class SubmissionLimitsRequest : RequestBase<dau>, byt
 		return new OperationRequest();
 	}
 
-	protected override dau ProcessResponse(OperationResponse response)
+	protected override RobotSubmissionLimits ProcessResponse(OperationResponse response)
 	{
-		return new dau((int)response.Parameters[(byte)WebServicesParameterCode.Result]);
+		return new RobotSubmissionLimits((int)response.Parameters[(byte)WebServicesParameterCode.Result]);
 	}
 }

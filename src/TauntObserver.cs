@@ -5,7 +5,7 @@ using Svelto.Observer.IntraNamespace;
 /// </summary>
 internal sealed class TauntObserver : Observer<TauntEventData>
 {
-    public TauntObserver(dna observable) : base(observable)
+    public TauntObserver(TauntObservable observable) : base(observable)
     {
     }
 }

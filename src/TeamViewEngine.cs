@@ -29,12 +29,12 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
   protected override void Add(PlayerEntityView entity)
   {
     // Listens for damage on the enemy team's base; Remove must pass the same team to unsubscribe.
-    registry.bgog(entity.vej.enemyTeam, new EventRegistry.hen(OnBaseDamaged));
+    registry.bgog(entity.vej.enemyTeam, new EventRegistry.BaseWarningHandler(OnBaseDamaged));
   }
 
   protected override void Remove(PlayerEntityView entity)
   {
-    registry.bgoh(entity.vej.enemyTeam, new EventRegistry.hen(OnBaseDamaged));
+    registry.bgoh(entity.vej.enemyTeam, new EventRegistry.BaseWarningHandler(OnBaseDamaged));
   }
 
   /// <summary>

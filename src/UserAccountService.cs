@@ -38,7 +38,7 @@ sealed class UserAccountService
     entryData[StringLookup.iiz(115362011)] = email;
     entryData[StringLookup.iiz(115362022)] = StringLookup.iiz(115432516);
     string addUserAuditEmailServiceUrl;
-    if (bti.yjr<string>(StringLookup.iiz(115380557), out addUserAuditEmailServiceUrl))
+    if (ClientConfigValues.yjr<string>(StringLookup.iiz(115380557), out addUserAuditEmailServiceUrl))
     {
       var url = addUserAuditEmailServiceUrl + StringLookup.iiz(115432536);
       var data = Json.Serialize(entryData);

@@ -3,6 +3,6 @@ using Svelto.ECS;
 /// <summary>
 /// The entity of a robot widget of the after-battle pedestal, as the vote engine reads it.
 /// </summary>
-internal sealed class VotingAfterBattleRobotWidgetEntityDescriptor : GenericEntityDescriptor<het>
+internal sealed class VotingAfterBattleRobotWidgetEntityDescriptor : GenericEntityDescriptor<VotingAfterBattleRobotWidgetEntityView>
 {
 }

@@ -18,5 +18,5 @@ sealed class WeaponEntityView3: EntityView
   public heg animationComponent;
   public gks physicsComponent;
   public HitDispatchers stateComponent;
-  public fis visualComponent;
+  public IIsLocalComponent visualComponent;
 }

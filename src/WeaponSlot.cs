@@ -9,12 +9,12 @@ using UnityEngine;
 internal sealed class WeaponSlot
 {
     readonly IRobotNode root;
-    readonly Dictionary<int, czq> nodes;
-    readonly hfv configuration;
+    readonly Dictionary<int, PartGraphLeafNode> nodes;
+    readonly ConnectionGraphConfiguration configuration;
     readonly FasterList<ColliderGroup> colliderGroups = new FasterList<ColliderGroup>();
     int layer;
 
-    public WeaponSlot(IRobotNode root, Dictionary<int, czq> nodes, hfv configuration)
+    public WeaponSlot(IRobotNode root, Dictionary<int, PartGraphLeafNode> nodes, ConnectionGraphConfiguration configuration)
     {
         this.root = root;
         this.nodes = nodes;

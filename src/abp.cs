@@ -1,8 +1,8 @@
 internal sealed class abp
 {
-    readonly dcs _cooldownState;
+    readonly CooldownState _cooldownState;
 
-    public abp(dcs cooldownState)
+    public abp(CooldownState cooldownState)
     {
         _cooldownState = cooldownState;
     }

@@ -6,9 +6,9 @@ internal sealed class ajf : IEngine, ITickable, IWaitForFrameworkDestruction
 {
     readonly FloatObservable _floatObservable;
     readonly amj _targetState;
-    readonly cue _hitTracker;
+    readonly HitTracker _hitTracker;
 
-    public ajf(FloatObservable floatObservable, amj targetState, cue hitTracker)
+    public ajf(FloatObservable floatObservable, amj targetState, HitTracker hitTracker)
     {
         _floatObservable = floatObservable;
         _targetState = targetState;

@@ -2,9 +2,9 @@ using Svelto.ECS;
 
 internal sealed class bag : IEngine
 {
-    readonly cyd _spotRelay;
+    readonly TeamSpottingStateObserver _spotRelay;
 
-    public bag(cyd spotRelay)
+    public bag(TeamSpottingStateObserver spotRelay)
     {
         _spotRelay = spotRelay;
     }

@@ -1,8 +1,8 @@
 internal sealed class bcg : jp
 {
-    readonly gaf _lobbySource;
+    readonly LobbyDataSource _lobbySource;
 
-    public bcg(gaf lobbySource)
+    public bcg(LobbyDataSource lobbySource)
     {
         _lobbySource = lobbySource;
     }

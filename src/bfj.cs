@@ -4,10 +4,10 @@ using Svelto.Ticker.Legacy;
 
 internal sealed class bfj : IEngine, ITickable, IWaitForFrameworkDestruction
 {
-    readonly cju _chargeTracker;
+    readonly ChargeTracker _chargeTracker;
     readonly abp _cooldownTracker;
 
-    public bfj(cju chargeTracker, abp cooldownTracker)
+    public bfj(ChargeTracker chargeTracker, abp cooldownTracker)
     {
         _chargeTracker = chargeTracker;
         _cooldownTracker = cooldownTracker;

@@ -3,10 +3,10 @@ using Svelto.ECS;
 
 internal sealed class bgh : IEngine, IWaitForFrameworkDestruction
 {
-    readonly xq _weaponObserver;
-    readonly cue _hitTracker;
+    readonly WeaponStateObserver _weaponObserver;
+    readonly HitTracker _hitTracker;
 
-    public bgh(xq weaponObserver, cue hitTracker)
+    public bgh(WeaponStateObserver weaponObserver, HitTracker hitTracker)
     {
         _weaponObserver = weaponObserver;
         _hitTracker = hitTracker;

@@ -4,11 +4,11 @@ using Svelto.ServiceLayer;
 
 internal sealed class ckd : IEngine, IWaitForFrameworkDestruction
 {
-    readonly abz _floatTracker;
+    readonly FloatObserver _floatTracker;
     readonly IServiceRequestFactory _serviceRequestFactory;
     readonly EventQueue _eventQueue;
 
-    public ckd(abz floatTracker, IServiceRequestFactory serviceRequestFactory, EventQueue eventQueue)
+    public ckd(FloatObserver floatTracker, IServiceRequestFactory serviceRequestFactory, EventQueue eventQueue)
     {
         _floatTracker = floatTracker;
         _serviceRequestFactory = serviceRequestFactory;

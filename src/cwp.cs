@@ -3,9 +3,9 @@ using Svelto.ECS;
 
 internal sealed class cwp : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
-    readonly gqa _boolObserver;
+    readonly BoolObserver _boolObserver;
 
-    public cwp(gqa boolObserver)
+    public cwp(BoolObserver boolObserver)
     {
         _boolObserver = boolObserver;
     }

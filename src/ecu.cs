@@ -4,9 +4,9 @@ using Svelto.Ticker.Legacy;
 internal sealed class ecu : IEngine, ITickable
 {
     readonly FloatObservable _floatObservable;
-    readonly xu _viewObserver;
+    readonly ViewHelperObserver _viewObserver;
 
-    public ecu(FloatObservable floatObservable, xu viewObserver)
+    public ecu(FloatObservable floatObservable, ViewHelperObserver viewObserver)
     {
         _floatObservable = floatObservable;
         _viewObserver = viewObserver;

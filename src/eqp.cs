@@ -3,9 +3,9 @@ using Svelto.ES.Legacy;
 
 internal sealed class eqp : IEngine
 {
-    readonly gfs _gameModeService;
+    readonly IGameModeService _gameModeService;
 
-    public eqp(gfs gameModeService)
+    public eqp(IGameModeService gameModeService)
     {
         _gameModeService = gameModeService;
     }

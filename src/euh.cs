@@ -3,11 +3,11 @@ using Svelto.ECS;
 
 internal sealed class euh : IEngine, IWaitForFrameworkDestruction
 {
-    readonly gak _moduleTracker;
-    readonly hav _upgradeTracker;
-    readonly abz _floatTracker;
+    readonly ModuleTracker _moduleTracker;
+    readonly UpgradeTracker _upgradeTracker;
+    readonly FloatObserver _floatTracker;
 
-    public euh(gak moduleTracker, hav upgradeTracker, abz floatTracker)
+    public euh(ModuleTracker moduleTracker, UpgradeTracker upgradeTracker, FloatObserver floatTracker)
     {
         _moduleTracker = moduleTracker;
         _upgradeTracker = upgradeTracker;

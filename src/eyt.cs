@@ -3,9 +3,9 @@ using Svelto.ECS;
 
 internal sealed class eyt : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
-    readonly gqa _boolObserver;
+    readonly BoolObserver _boolObserver;
 
-    public eyt(gqa boolObserver)
+    public eyt(BoolObserver boolObserver)
     {
         _boolObserver = boolObserver;
     }

@@ -3,9 +3,9 @@ using Svelto.ECS;
 
 internal sealed class fdg : IEngine, IWaitForFrameworkInitialization, IWaitForFrameworkDestruction
 {
-    readonly dbp _signalHub;
+    readonly SignalEngineHub _signalHub;
 
-    public fdg(dbp signalHub)
+    public fdg(SignalEngineHub signalHub)
     {
         _signalHub = signalHub;
     }

@@ -4,9 +4,9 @@ using Svelto.Ticker.Legacy;
 internal sealed class fwf : IEngine, ITickable
 {
     readonly fib _statFeed;
-    readonly gak _moduleTracker;
+    readonly ModuleTracker _moduleTracker;
 
-    public fwf(fib statFeed, gak moduleTracker)
+    public fwf(fib statFeed, ModuleTracker moduleTracker)
     {
         _statFeed = statFeed;
         _moduleTracker = moduleTracker;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 internal static class gbd
 {
-    public static void azlp(Rigidbody machine, ahl map, TargetType targetType, bool isPlayer)
+    public static void azlp(Rigidbody machine, MachineMap map, TargetType targetType, bool isPlayer)
     {
     }
 }

@@ -2,9 +2,9 @@ using Svelto.ECS;
 
 internal sealed class gcl : IEngine
 {
-    readonly duz _inputRouter;
+    readonly InputSourceRouter _inputRouter;
 
-    public gcl(duz inputRouter)
+    public gcl(InputSourceRouter inputRouter)
     {
         _inputRouter = inputRouter;
     }

@@ -2,9 +2,9 @@ using Svelto.ECS;
 
 internal sealed class om : IEngine
 {
-    readonly xo _eventObserver;
+    readonly EventObservableObserver _eventObserver;
 
-    public om(xo eventObserver)
+    public om(EventObservableObserver eventObserver)
     {
         _eventObserver = eventObserver;
     }

@@ -9,7 +9,7 @@ namespace Mothership.GUI
 	/// </summary>
 	internal sealed class HUDRobotInfoView : MonoBehaviour, IInitialize
 	{
-		internal enum hka
+		internal enum RobotInfoDisplayMode
 		{
 			hkd,
 			hke,
@@ -30,13 +30,13 @@ namespace Mothership.GUI
 			presenter.SetRobotInfoView(this);
 		}
 
-		internal void Show(hka displayMode)
+		internal void Show(RobotInfoDisplayMode displayMode)
 		{
 			gameObject.SetActive(true);
-			buildModeNoRobot.SetActive(displayMode == hka.hkd);
-			garageNoRobot.SetActive(displayMode == hka.hke);
-			garageWithRobot.SetActive(displayMode == hka.hkg);
-			buildModeWithRobot.SetActive(displayMode == hka.hkh);
+			buildModeNoRobot.SetActive(displayMode == RobotInfoDisplayMode.hkd);
+			garageNoRobot.SetActive(displayMode == RobotInfoDisplayMode.hke);
+			garageWithRobot.SetActive(displayMode == RobotInfoDisplayMode.hkg);
+			buildModeWithRobot.SetActive(displayMode == RobotInfoDisplayMode.hkh);
 		}
 
 		internal void Hide()

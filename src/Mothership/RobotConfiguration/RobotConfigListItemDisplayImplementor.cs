@@ -10,9 +10,9 @@ namespace Mothership.RobotConfiguration
 		[SerializeField] UILabel nameLabel;
 		[SerializeField] GameObject icon;
 
-		internal fvh.fvj category { get; private set; }
+		internal RobotConfigCosmeticCategories.RobotConfigCategory category { get; private set; }
 
-		internal void Initialise(fvh.fvj robotConfigCategory, bool isIconVisible)
+		internal void Initialise(RobotConfigCosmeticCategories.RobotConfigCategory robotConfigCategory, bool isIconVisible)
 		{
 			category = robotConfigCategory;
 			nameLabel.text = StringTableBase<StringTable>.Instance.GetString(robotConfigCategory.ayfl);

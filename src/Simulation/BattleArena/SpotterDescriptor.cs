@@ -5,7 +5,7 @@ namespace Simulation.BattleArena
 	/// <summary>
 	/// A team base's spotter structure; its spot range follows the map's visibility.
 	/// </summary>
-	internal sealed class SpotterDescriptor : GenericEntityDescriptor<abl, SpotRangeEntityView>
+	internal sealed class SpotterDescriptor : GenericEntityDescriptor<TeamSpotterEntityView, SpotRangeEntityView>
 	{
 	}
 }

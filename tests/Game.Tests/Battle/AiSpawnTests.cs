@@ -12,8 +12,8 @@ public class AiSpawnTests
         GameObject root = new GameObject();
         Rigidbody body = new GameObject().AddComponent<Rigidbody>();
         body.transform.parent = root.transform;
-        BaseSlot slot = new BaseSlot { id = 4242, root = root, rigidbody = body, machineMap = new ahl(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new fxl { aysb = new WeaponSlot(null, null, new hfv()), aysc = new ProjectileSlot() },
+        BaseSlot slot = new BaseSlot { id = 4242, root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
+            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
             motion = new MotionState { muzzleTransform = root.transform, targetTransform = root.transform } };
         ICommandFactory commands = scene.Build<ICommandFactory>();
         SpawnEnemyCommand spawn = commands.Build<SpawnEnemyCommand>();

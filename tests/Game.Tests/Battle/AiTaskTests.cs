@@ -21,8 +21,8 @@ public class AiTaskTests : System.IDisposable
         GameObject root = new GameObject("bot");
         Rigidbody body = BattleScene.Add(root, "body", typeof(Rigidbody)).GetComponent<Rigidbody>();
         body.position = position;
-        BaseSlot slot = new BaseSlot { id = root.GetInstanceID(), root = root, rigidbody = body, machineMap = new ahl(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new fxl { aysb = new WeaponSlot(null, null, new hfv()), aysc = new ProjectileSlot() },
+        BaseSlot slot = new BaseSlot { id = root.GetInstanceID(), root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
+            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
             motion = new MotionState { position = size, muzzleTransform = root.transform, targetTransform = root.transform } };
         SpawnEnemyCommand spawn = scene.Build<ICommandFactory>().Build<SpawnEnemyCommand>();
         spawn.Configure(slot.id, 1, "bot", slot, 25f, 90f, false, -1, false, false);

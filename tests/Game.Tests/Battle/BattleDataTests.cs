@@ -64,20 +64,20 @@ public class BattleDataTests
     [Fact]
     public void CollapsingATriangleOfPartsMergesLightestContactsFirstIntoOneRoot()
     {
-        ConnectionGraphBuilder builder = new ConnectionGraphBuilder(new hfv());
-        cvn[] a = { new cvn(new Bounds(Vector3.zero, Vector3.one), 1f) };
-        cvn[] b = { new cvn(new Bounds(Vector3.right, Vector3.one), 2f) };
-        cvn[] c = { new cvn(new Bounds(Vector3.up, Vector3.one), 4f) };
+        ConnectionGraphBuilder builder = new ConnectionGraphBuilder(new ConnectionGraphConfiguration());
+        PartGraphCube[] a = { new PartGraphCube(new Bounds(Vector3.zero, Vector3.one), 1f) };
+        PartGraphCube[] b = { new PartGraphCube(new Bounds(Vector3.right, Vector3.one), 2f) };
+        PartGraphCube[] c = { new PartGraphCube(new Bounds(Vector3.up, Vector3.one), 4f) };
         builder.AddEdge(1, a, 2, b);
         builder.AddEdge(2, b, 3, c);
         builder.AddEdge(3, c, 1, a);
         builder.AddEdge(2, b, 1, a);
-        fxl target = new fxl();
+        MachineCollisionSlots target = new MachineCollisionSlots();
         System.Collections.IEnumerator build = builder.BuildGraph(target);
         while (build.MoveNext()) { }
 
         Assert.NotNull(target.aysb);
-        Dictionary<int, czq> nodes = (Dictionary<int, czq>)typeof(WeaponSlot).GetField("nodes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target.aysb);
+        Dictionary<int, PartGraphLeafNode> nodes = (Dictionary<int, PartGraphLeafNode>)typeof(WeaponSlot).GetField("nodes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target.aysb);
         PathEdge first = nodes[1].GetState();
         Assert.Same(first, nodes[2].GetState());
         Assert.Equal(3f, first.GetCost());

@@ -51,11 +51,11 @@ sealed class BattleRoot : IDisposable
     // The context's ticker (ticks from the frame loop), made on first use.
     public void Tick(ITickableBase tickable)
     {
-        if (_ticker == null) _ticker = new cyb();
+        if (_ticker == null) _ticker = new ContextTicker();
         _ticker.Add(tickable);
     }
 
-    cyb _ticker;
+    ContextTicker _ticker;
 
     public IEntityViewsDB db { get { return root.entityViewsDB; } }
 

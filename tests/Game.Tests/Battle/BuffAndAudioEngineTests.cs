@@ -23,7 +23,7 @@ public class BuffAndAudioEngineTests
         container.Build<IWeaponRegistry>().Register(7, "pilot");
         container.Build<ColliderSet>().Assign(TargetType.Player, 7, 1);
         container.Build<EnvironmentSet>().Register(TargetType.Player, 4, 7);
-        ahl cubes = new ahl();
+        MachineMap cubes = new MachineMap();
         BlockData big = new BlockData { denominator = 10 }, small = new BlockData { denominator = 6 };
         big.SetValue(4);
         small.SetValue(2);

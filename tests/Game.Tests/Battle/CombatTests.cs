@@ -41,7 +41,7 @@ public class CombatTests
             MachineCombatImplementor machine = null;
             using BattleScene scene = new BattleScene(context => machine = Machine(context, true));
             int id = machine.gameObject.GetInstanceID();
-            scene.Build<ConfigData>().Register(TargetType.Player, id, new ahl());
+            scene.Build<ConfigData>().Register(TargetType.Player, id, new MachineMap());
             BattleScene.Run(10);
             Assert.Equal(0, machine.GetHealAmount());
 

@@ -19,7 +19,7 @@ public class HealthRegenEngineTests
         MachineCombatImplementor built = null;
         BattleScene scene = new BattleScene(context => built = CombatTests.Machine(context));
         machine = built;
-        scene.Build<ConfigData>().Register(TargetType.Player, machine.gameObject.GetInstanceID(), new ahl());
+        scene.Build<ConfigData>().Register(TargetType.Player, machine.gameObject.GetInstanceID(), new MachineMap());
         BattleScene.Run(10);
         PhotonRequestChannel.Instance.peer.RemoveAnswer(health);
         return scene;
@@ -28,7 +28,7 @@ public class HealthRegenEngineTests
     static void Stun(BattleScene scene, MachineCombatImplementor machine)
     {
         MachineStunnedData stun = new MachineStunnedData { machineId = machine.gameObject.GetInstanceID(), isStunned = true };
-        scene.Build<fsr>().Dispatch(ref stun);
+        scene.Build<MachineStunObservable>().Dispatch(ref stun);
     }
 
     [Fact]

@@ -99,7 +99,7 @@ public class ProjectileEngineTests
         block.transform.SetParent(root.transform);
         block.gameObject.layer = LegControllerMode.TeamBase;
         root.transform.position = position;
-        ahl map = new ahl();
+        MachineMap map = new MachineMap();
         map.AddBlock(new BlockData(), block.gameObject);
         scene.Build<EnvironmentSet>().Register(TargetType.TeamBase, team, team);
         scene.Build<TargetGameObjectRegistry>().Register(TargetType.TeamBase, team, root);

@@ -13,8 +13,8 @@ public class SpawnEnemyCommandTests
         using BattleScene scene = new BattleScene();
         GameObject root = new GameObject();
         Rigidbody body = BattleScene.Add(root, "body", typeof(Rigidbody)).GetComponent<Rigidbody>();
-        BaseSlot slot = new BaseSlot { id = 42, root = root, rigidbody = body, machineMap = new ahl(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new fxl { aysb = new WeaponSlot(null, null, new hfv()), aysc = new ProjectileSlot() },
+        BaseSlot slot = new BaseSlot { id = 42, root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
+            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
             motion = new MotionState { position = new Vector3(4f, 2f, 6f), muzzleTransform = root.transform, targetTransform = root.transform } };
         List<LobbyJoinedArgs> joined = new List<LobbyJoinedArgs>();
         scene.Build<EventQueue>().kqu(joined.Add);

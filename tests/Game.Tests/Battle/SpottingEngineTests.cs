@@ -30,7 +30,7 @@ public class SpottingEngineTests
             enemy = Enemy(context, 2);
             camera = BattleScene.Add(context, "camera", typeof(MachineSpotterEntityDescriptorHolder), typeof(Camera), typeof(MachineSpotterImplementor)).GetComponent<MachineSpotterImplementor>();
         });
-        scene.Build<der>().AddAction((ref os state) => shown.Add(state.ownerId + ":" + state.isSpotted));
+        scene.Build<SpottedStateObserver>().AddAction((ref PlayerSpottedState state) => shown.Add(state.ownerId + ":" + state.isSpotted));
         camera.spotRange = 50f;
         enemy.transform.position = new Vector3(0f, 0f, 10f);
         FrameLoop.Run(1, 1.1f);
@@ -76,14 +76,14 @@ public class SpottingEngineTests
     [Fact]
     public void ATeamWideSpotMarksTheVisibleMachinesOfTheOtherTeams()
     {
-        ayw teamStates = new ayw();
-        using BattleRoot battle = new BattleRoot(new SpottingEngine(new RepositoryServiceImpl(), new tf(new CommandDispatcher()), new btl(), new cyd(teamStates)));
+        TeamSpottingStateObservable teamStates = new TeamSpottingStateObservable();
+        using BattleRoot battle = new BattleRoot(new SpottingEngine(new RepositoryServiceImpl(), new SpotRequestObserver(new CommandDispatcher()), new SpottedStateObservable(), new TeamSpottingStateObserver(teamStates)));
         GameObject scene = new GameObject();
         MachineCombatImplementor mine = CombatTests.Machine(scene, true), enemy = Enemy(scene, 2), hidden = Enemy(scene, 3, false);
         foreach (MachineCombatImplementor machine in new[] { mine, enemy, hidden })
             battle.Build<PlayerMachineEntityDescriptor>(machine.gameObject.GetInstanceID(), machine.GetComponents<MonoBehaviour>());
         BattleRoot.Run(1);
-        aie spot = new aie { pmu = 0, pmv = true };
+        TeamSpottingState spot = new TeamSpottingState { pmu = 0, pmv = true };
         teamStates.Dispatch(ref spot);
         Assert.True(enemy.GetSpotted().value);
         Assert.False(hidden.GetSpotted().value || mine.GetSpotted().value);

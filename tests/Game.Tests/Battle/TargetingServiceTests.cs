@@ -51,7 +51,7 @@ public class TargetingServiceTests
     public void TargetRegistryKeepsWeaponsAndProjectilesPerTargetType()
     {
         TargetRegistry registry = new TargetRegistry();
-        WeaponSlot weapon = new WeaponSlot(null, null, new hfv());
+        WeaponSlot weapon = new WeaponSlot(null, null, new ConnectionGraphConfiguration());
         registry.RegisterWeapon(TargetType.Player, 3, weapon);
         Assert.Same(weapon, registry.GetWeapon(TargetType.Player, 3));
         Assert.Throws<System.ArgumentException>(() => registry.RegisterWeapon(TargetType.Player, 3, weapon));

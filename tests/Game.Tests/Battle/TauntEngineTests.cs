@@ -22,11 +22,11 @@ public class TauntEngineTests
             using BattleScene scene = new BattleScene(context => machine = CombatTests.Machine(context), 6);
             Assert.Null(GameObject.Find("maskPrefab"));
             TauntEventData unknown = new TauntEventData { zkl = 5, zkm = "grin" };
-            scene.Build<dna>().Dispatch(ref unknown);
+            scene.Build<TauntObservable>().Dispatch(ref unknown);
             for (int i = 0; i < 2; i++)
             {
                 TauntEventData taunt = new TauntEventData { zkl = machine.gameObject.GetInstanceID(), zkm = "grin", zkn = new Vector3(0f, 2f, i), zko = Quaternion.identity };
-                scene.Build<dna>().Dispatch(ref taunt);
+                scene.Build<TauntObservable>().Dispatch(ref taunt);
                 Transform mask = machine.transform.GetChild(i);
                 Assert.Equal("maskPrefab", mask.name);
                 Assert.True(mask.gameObject.activeSelf);

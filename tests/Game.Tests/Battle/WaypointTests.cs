@@ -29,8 +29,8 @@ public class WaypointTests
         BehaviorDesigner.Runtime.BehaviorTree tree = root.AddComponent<BehaviorDesigner.Runtime.BehaviorTree>();
         Rigidbody body = new GameObject().AddComponent<Rigidbody>();
         body.transform.parent = root.transform;
-        BaseSlot slot = new BaseSlot { id = 4243, root = root, rigidbody = body, machineMap = new ahl(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new fxl { aysb = new WeaponSlot(null, null, new hfv()), aysc = new ProjectileSlot() },
+        BaseSlot slot = new BaseSlot { id = 4243, root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
+            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
             motion = new MotionState { muzzleTransform = root.transform, targetTransform = root.transform } };
         SpawnEnemyCommand spawn = scene.Build<ICommandFactory>().Build<SpawnEnemyCommand>();
         spawn.Configure(7, 1, "bot", slot, 25f, 90f, false, -1, false, false);

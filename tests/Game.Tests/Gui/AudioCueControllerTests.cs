@@ -13,7 +13,7 @@ public class AudioCueControllerTests
         GuiScene.Login("me");
         GuiScene.Battle(GuiScene.Player("me", 0, 0), GuiScene.Player("foe", 1, 1));
         IoCContainer container = new IoCContainer();
-        container.Bind<IServiceHub>().AsSingle<dgl>();
+        container.Bind<IServiceHub>().AsSingle<GameServiceHub>();
         container.BindSelf<PlayerSession>();
         container.BindSelf<EventRegistry>();
         container.BindSelf<FrameworkEventBus>();

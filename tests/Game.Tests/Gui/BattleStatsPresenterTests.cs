@@ -29,15 +29,15 @@ public class BattleStatsPresenterTests
     static (BattleStatsPresenter, BattleStatsPlayerLayout, IoCContainer) Scoreboard(GuiScene scene, bool deathmatch, bool clansFromServer = false)
     {
         IoCContainer container = new IoCContainer();
-        container.Bind<NavigationService>().AsSingle<geq>();
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
         container.BindSelf<ColliderSet>();
         container.BindSelf<IPlayerIdentityMap>();
         container.BindSelf<BattleInfoService>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
         container.Bind<IGameObjectFactory>().AsInstance(scene);
         container.BindSelf<EventBroadcasterService>();
-        container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new ddd())));
-        if (clansFromServer) container.Bind<IServiceHub>().AsSingle<dgl>(); else container.Bind<IServiceHub>().AsSingle<ClanCache>();
+        container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new LobbyAndSocialEventBindingContext())));
+        if (clansFromServer) container.Bind<IServiceHub>().AsSingle<GameServiceHub>(); else container.Bind<IServiceHub>().AsSingle<ClanCache>();
         container.Bind<AnswerServices>().AsSingle<ClanCache>();
         container.BindSelf<BattleStatsPresenter>();
         BattleStatsPresenter presenter = container.Build<BattleStatsPresenter>();

@@ -34,10 +34,10 @@ public class ClanInvitesTabTests
     {
         using GuiScene scene = new GuiScene();
         IoCContainer container = new IoCContainer();
-        container.Bind<AnswerServices>().AsSingle<glb>();
+        container.Bind<AnswerServices>().AsSingle<AnswerServicesImpl>();
         container.BindSelf<ViewInjector>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
-        container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new ddd())));
+        container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new LobbyAndSocialEventBindingContext())));
         ClanScreen screen = scene.Add<ClanScreen>("clan screen");
         ClanInvitesView view = scene.Add<ClanInvitesView>("invites", screen.gameObject);
         Refreshes refreshes = new Refreshes();

@@ -21,7 +21,7 @@ public class ColorPaletteTests
             writer.Write(false);
         }
         scene.Answer(WebServicesOperationCode.ColorPalette, new Dictionary<byte, object> { { (byte)WebServicesParameterCode.PaletteData, data.ToArray() }, { (byte)WebServicesParameterCode.PaletteIds, new byte[] { 5, 9 } } });
-        TaskService<ColorPalette> task = new ServiceRequestFactoryImpl().Create<fmo>().AsTask();
+        TaskService<ColorPalette> task = new ServiceRequestFactoryImpl().Create<IColorPaletteRequest>().AsTask();
         task.Execute();
         GuiScene.Frames(3);
 

@@ -14,7 +14,7 @@ public class EliminationHudBuilderTests
         GuiScene.Login("me");
         GuiScene.Battle(GuiScene.Player("e1", 7, 0), GuiScene.Player("me", 1, 1), GuiScene.Player("e2", 8, 0), GuiScene.Player("ally", 2, 1));
         IoCContainer container = new IoCContainer();
-        container.Bind<IServiceHub>().AsSingle<dgl>();
+        container.Bind<IServiceHub>().AsSingle<GameServiceHub>();
         container.BindSelf<PlayerSession>();
         container.Bind<IGameObjectFactory>().AsInstance(scene);
         container.BindSelf<EliminationHudBuilder>();

@@ -12,13 +12,13 @@ public class EnterPlanetPresenterTests
 {
     static EnterPlanetPresenter Presenter(GuiScene scene, IoCContainer container)
     {
-        container.BindSelf<cof>();
+        container.BindSelf<BattleArenaRules>();
         container.BindSelf<TeamModeRules>();
         container.BindSelf<GameModeEventSource>();
         container.BindSelf<ILoadingIndicator>();
         container.Bind<IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<NavigationService>().AsSingle<geq>();
-        container.Bind<IInputService>().AsInstance((geq)container.Build<NavigationService>());
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
+        container.Bind<IInputService>().AsInstance((GuiScreenNavigationService)container.Build<NavigationService>());
         container.Bind<IEntityFactory>().AsInstance(scene.Root.GenerateEntityFactory());
         container.BindSelf<EnterPlanetPresenter>();
         return container.Build<EnterPlanetPresenter>();

@@ -25,7 +25,7 @@ public class GarageListBuilderTests
         RobotConfigListDisplayImplementor lists = scene.Wired<RobotConfigListDisplayImplementor>(null, "_mothershipBaylistItemTemplate", Template("bay"), "_spawnEffectslistItemTemplate", Template("spawn"),
             "_deathEffectslistItemTemplate", Template("death"), "_listParent", parent);
 
-        start.Build<GarageListBuilder>().CreateListItems(new List<fvh.fvj> { new fvh.fvj("bay_gold", ListGroupSelection.MothershipBaySkin), new fvh.fvj("spawn_fire", ListGroupSelection.SpawnEffects), new fvh.fvj("death_ice", ListGroupSelection.DeathEffects) },
+        start.Build<GarageListBuilder>().CreateListItems(new List<RobotConfigCosmeticCategories.RobotConfigCategory> { new RobotConfigCosmeticCategories.RobotConfigCategory("bay_gold", ListGroupSelection.MothershipBaySkin), new RobotConfigCosmeticCategories.RobotConfigCategory("spawn_fire", ListGroupSelection.SpawnEffects), new RobotConfigCosmeticCategories.RobotConfigCategory("death_ice", ListGroupSelection.DeathEffects) },
             lists, ListGroupSelection.SpawnEffects, null);
         GuiScene.Frames();
 

@@ -9,15 +9,15 @@ public class HealthDisplayControllerTests
     public void ArenaWidgetShowsTheSelectedTargetsCachedHealthAndEasesTowardsItsChanges()
     {
         using GuiScene scene = new GuiScene();
-        Observable<vu> health = new Observable<vu>();
-        HealthDisplayController controller = new HealthDisplayController(new csm(health));
+        Observable<IndexedHealthChange> health = new Observable<IndexedHealthChange>();
+        HealthDisplayController controller = new HealthDisplayController(new BattleArenaHealthObserver(health));
         GameObject root = scene.Make("hud");
         UIProgressBar bar = scene.Add<UIProgressBar>("bar", root);
         UILabel alert = scene.Add<UILabel>("alert", root);
         HUDBattleArenaWidget widget = scene.Wired<HUDBattleArenaWidget>(root, "healthBar", bar, "extraInfoLabel", alert);
         widget.sliderContainer = scene.Make("slider", widget.gameObject);
         controller.SetWidget(widget);
-        void Health(int index, float current) { vu change = new vu(index, current, 60f); health.Dispatch(ref change); }
+        void Health(int index, float current) { IndexedHealthChange change = new IndexedHealthChange(index, current, 60f); health.Dispatch(ref change); }
         float Sound() { return EventManager.Instance.GetParameter(StringLookup.iiz(115433957), StringLookup.iiz(115433984), widget.gameObject); }
 
         Health(1, 30f);

@@ -21,8 +21,8 @@ public class MothershipTutorialMediatorTests
         container.BindSelf<CubeLocationService>();
         container.BindSelf<ILoadingIndicator>();
         container.BindSelf<LoadingScreenController>();
-        container.Bind<NavigationService>().AsSingle<geq>();
-        container.Bind<IInputService>().AsInstance((geq)container.Build<NavigationService>());
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
+        container.Bind<IInputService>().AsInstance((GuiScreenNavigationService)container.Build<NavigationService>());
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
         BuildModeShortcutHintsObserveable hints = new BuildModeShortcutHintsObserveable();
         List<BuildModeHintEvent> heard = new List<BuildModeHintEvent>();

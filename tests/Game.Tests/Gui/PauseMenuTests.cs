@@ -10,9 +10,9 @@ public class PauseMenuTests
     {
         using GuiScene scene = new GuiScene();
         IoCContainer container = new IoCContainer();
-        container.Bind<ISettingsService>().AsSingle<etk>();
-        container.Bind<NavigationService>().AsSingle<geq>();
-        container.Bind<IInputService>().AsInstance((geq)container.Build<NavigationService>());
+        container.Bind<ISettingsService>().AsSingle<InMemorySettingsService>();
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
+        container.Bind<IInputService>().AsInstance((GuiScreenNavigationService)container.Build<NavigationService>());
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
         container.BindSelf<PauseMenuComponent>();
         PauseMenuComponent pause = container.Build<PauseMenuComponent>();
@@ -43,7 +43,7 @@ public class PauseMenuTests
     {
         using GuiScene scene = new GuiScene();
         IoCContainer container = new IoCContainer();
-        container.Bind<ISettingsService>().AsSingle<etk>();
+        container.Bind<ISettingsService>().AsSingle<InMemorySettingsService>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
         PauseMenuComponent pause = container.Inject(new PauseMenuComponent());
         GameObject menu = scene.Make("pause menu");

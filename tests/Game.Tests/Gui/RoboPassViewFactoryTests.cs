@@ -15,7 +15,7 @@ public class RoboPassViewFactoryTests
         info.RoboPassPossibleItemsContainer = scene.Add<UIGrid>("items", prefab);
         info.RoboPassPossibleItemsContainer.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
         scene.Prefab("GUI/Mothership/BuyRoboPassInfoPanel(Clone)", prefab);
-        geq navigation = new geq();
+        GuiScreenNavigationService navigation = new GuiScreenNavigationService();
 
         new RoboPassViewFactory(scene, navigation).BuildRoboPassScreen(new ViewRegistry(), null, null);
 

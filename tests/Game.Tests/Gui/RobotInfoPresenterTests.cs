@@ -13,8 +13,8 @@ public class RobotInfoPresenterTests
         using GuiScene scene = new GuiScene();
         IoCContainer container = new IoCContainer();
         container.Bind<IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<NavigationService>().AsSingle<geq>();
-        container.Bind<IInputService>().AsInstance((geq)container.Build<NavigationService>());
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
+        container.Bind<IInputService>().AsInstance((GuiScreenNavigationService)container.Build<NavigationService>());
         container.BindSelf<EventObservable2>();
         container.Bind<RobotInfoObserver>().AsInstance(new RobotInfoObserver(container.Build<EventObservable2>()));
         container.BindSelf<RobotInfoPresenter>();

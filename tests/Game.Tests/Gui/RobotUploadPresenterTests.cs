@@ -17,10 +17,10 @@ public class RobotUploadPresenterTests
         container.BindSelf<ILoadingIndicator>();
         container.BindSelf<NetworkEvents>();
         container.BindSelf<EventBus>();
-        container.Bind<ejy>().AsInstance(new ejy(container.Build<EventBus>()));
-        container.BindSelf<aau>();
-        container.BindSelf<ahl>();
-        container.BindSelf<we>();
+        container.Bind<BayChangedObserver>().AsInstance(new BayChangedObserver(container.Build<EventBus>()));
+        container.BindSelf<RobotUploadEligibility>();
+        container.BindSelf<MachineMap>();
+        container.BindSelf<SelectedBayRobotProvider>();
         container.BindSelf<RobotUploadPresenter>();
         RobotUploadPresenter presenter = container.Build<RobotUploadPresenter>();
         UIButton upload = scene.Add<UIButton>("upload");
@@ -46,11 +46,11 @@ public class RobotUploadPresenterTests
         Assert.Equal(Message(115472094), Refusal());
         container.Build<EventBus>().SelectBay(0, new BayChangedEvent());
         Uploads(2, 3);
-        container.Build<aau>().eligibility = aau.aaw.NotEligible;
+        container.Build<RobotUploadEligibility>().eligibility = RobotUploadEligibility.RobotUploadEligibilityStatus.NotEligible;
         Assert.Equal(Message(115471890), Refusal());
-        container.Build<aau>().eligibility = aau.aaw.Restricted;
+        container.Build<RobotUploadEligibility>().eligibility = RobotUploadEligibility.RobotUploadEligibilityStatus.Restricted;
         Assert.Equal(Message(115471951), Refusal());
-        container.Build<aau>().eligibility = aau.aaw.Eligible;
+        container.Build<RobotUploadEligibility>().eligibility = RobotUploadEligibility.RobotUploadEligibilityStatus.Eligible;
         Assert.Equal(Message(115471973), Refusal());
         Assert.True(error.gameObject.activeSelf);
     }

@@ -35,7 +35,7 @@ public class ServerAnalyticsTests
         Assert.True(succeeded);
         Assert.Equal("BattleResult: 1, 2, 3, 4, 5, 6, 7", Logged(Factory.Create<DispatchActionCommand, ActionParameters>(new ActionParameters(1, 2, 3, 4, 5, 6, 7)), out succeeded));
         Assert.True(succeeded);
-        Assert.Equal("LevelResult: l1, won, 30, 2.5, 4, 1", Logged(Factory.Create<ExecuteRequestCommand, fqx>(new fqx("l1", "won", 30, 2.5f, 4, 1)), out succeeded));
+        Assert.Equal("LevelResult: l1, won, 30, 2.5, 4, 1", Logged(Factory.Create<ExecuteRequestCommand, LevelResultAnalyticsData>(new LevelResultAnalyticsData("l1", "won", 30, 2.5f, 4, 1)), out succeeded));
         Assert.True(succeeded);
 
         TaskService<bool> completion = Factory.Create<CompletionRequest, float>(3f).AsTask();

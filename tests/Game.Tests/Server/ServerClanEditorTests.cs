@@ -33,13 +33,13 @@ public class ServerClanEditorTests
     static ClanEditorController Build(out IoCContainer container, out Editor editor, out GameObject view)
     {
         container = new IoCContainer();
-        container.Bind<AnswerServices>().AsSingle<glb>();
+        container.Bind<AnswerServices>().AsSingle<AnswerServicesImpl>();
         container.BindSelf<ILoadingIndicator>();
         container.BindSelf<NameSanitizer>();
-        container.Bind<ClanDataStore>().AsSingle<ahp>();
+        container.Bind<ClanDataStore>().AsSingle<InMemoryClanDataStore>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
         container.Bind<IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<NavigationService>().AsSingle<geq>();
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
         container.Bind<ItemSlot2>().AsInstance(container.Build<NavigationService>());
         container.BindSelf<ClanEditorController>();
         var controller = container.Build<ClanEditorController>();

@@ -112,7 +112,7 @@ public class ServerDataFormatTests
     [Fact]
     public void ThresholdSelectorPicksTheFirstTierCoveringTheCostElseTheLast()
     {
-        var tiers = new List<fqp> { new fqp(100), new fqp(500), new fqp(1000) };
+        var tiers = new List<CostTier> { new CostTier(100), new CostTier(500), new CostTier(1000) };
         Assert.Same(tiers[0], ThresholdSelector.SelectByThreshold(tiers, 100));
         Assert.Same(tiers[1], ThresholdSelector.SelectByThreshold(tiers, 101));
         Assert.Same(tiers[2], ThresholdSelector.SelectByThreshold(tiers, 1200));

@@ -21,15 +21,15 @@ public class ServerLobbyControllerTests
 
     static LobbyController Build(IoCContainer container)
     {
-        container.Bind<LobbyApi>().AsSingle<ahb>();
+        container.Bind<LobbyApi>().AsSingle<LobbyServiceRequestFactory>();
         container.Bind<ICommandFactory>().AsInstance(new CommandFactory(container));
-        container.Bind<NavigationService>().AsSingle<geq>();
-        container.Bind<IInputService>().AsInstance((geq)container.Build<NavigationService>());
-        container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new ddd())));
-        container.Bind<IServiceHub>().AsSingle<dgl>();
+        container.Bind<NavigationService>().AsSingle<GuiScreenNavigationService>();
+        container.Bind<IInputService>().AsInstance((GuiScreenNavigationService)container.Build<NavigationService>());
+        container.Bind<MessageBrokerFactory>().AsInstance(new ViewFactory(new ContextSource(new LobbyAndSocialEventBindingContext())));
+        container.Bind<IServiceHub>().AsSingle<GameServiceHub>();
         container.Bind<IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<IAnalyticsSender>().AsSingle<aye>();
-        container.Bind<AnswerServices>().AsSingle<glb>();
+        container.Bind<IAnalyticsSender>().AsSingle<AnalyticsRequestFactory>();
+        container.Bind<AnswerServices>().AsSingle<AnswerServicesImpl>();
         container.BindSelf<QueueView>();
         container.BindSelf<EventRelay>();
         container.BindSelf<MatchmakingService>();

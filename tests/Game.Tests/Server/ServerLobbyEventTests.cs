@@ -8,7 +8,7 @@ public class ServerLobbyEventTests
 {
     static T Heard<TListener, T>(EventData eventData) where TListener : IEventListenerWithData<T>
     {
-        var contextData = new ddd();
+        var contextData = new LobbyAndSocialEventBindingContext();
         IEventBus bus = new ViewFactory(new ContextSource(contextData)).CreateEventBus();
         T heard = default(T);
         int count = 0;
@@ -122,7 +122,7 @@ public class ServerLobbyEventTests
         ClientCache.ItemsByKey = new Dictionary<string, HeaderDto> { { "gone", new HeaderDto("2", "gone") }, { "kept", kept } };
         try
         {
-            var heard = Heard<bnx, HeaderDto[]>(new EventData { Parameters = new Dictionary<byte, object> { { 31, "gone" } } });
+            var heard = Heard<ClanInviteCancelledEvent, HeaderDto[]>(new EventData { Parameters = new Dictionary<byte, object> { { 31, "gone" } } });
             Assert.Same(kept, Assert.Single(heard));
             Assert.False(ClientCache.ItemsByKey.ContainsKey("gone"));
         }

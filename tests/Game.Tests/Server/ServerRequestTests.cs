@@ -154,7 +154,7 @@ public class ServerRequestTests
         try
         {
             var data = new Dictionary<string, Hashtable> { { "42", props } };
-            var task = ServerPhoton.Run(Factory.Create<enw>(), 2, P(1, data));
+            var task = ServerPhoton.Run(Factory.Create<ICubeTypesRequest>(), 2, P(1, data));
             Assert.Same(props, task.result[new CubeTypeID(42)].properties);
 
             int sent = ServerPhoton.Peer.OperationsSent;

@@ -13,7 +13,7 @@ public class ServerServiceTests
     {
         var container = new IoCContainer();
         container.Bind<IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<IServiceHub>().AsSingle<dgl>();
+        container.Bind<IServiceHub>().AsSingle<GameServiceHub>();
         return container;
     }
 
@@ -39,8 +39,8 @@ public class ServerServiceTests
             Assert.True(loaded);
             Assert.Equal(2, maps.GetCount(0));
             Assert.Equal(new[] { "m1", "MAP_ONE", "m3", "MAP_THREE" },
-                new[] { maps.GetValue<bmz>(0, 0).mapName, maps.GetValue<bmz>(0, 0).displayName, maps.GetValue<bmz>(1, 0).mapName, maps.GetValue<bmz>(1, 0).displayName });
-            Assert.Null(maps.GetValue<bmz>(2, 0));
+                new[] { maps.GetValue<CustomGameMapOption>(0, 0).mapName, maps.GetValue<CustomGameMapOption>(0, 0).displayName, maps.GetValue<CustomGameMapOption>(1, 0).mapName, maps.GetValue<CustomGameMapOption>(1, 0).displayName });
+            Assert.Null(maps.GetValue<CustomGameMapOption>(2, 0));
 
             ServerPhoton.Answer((byte)WebServicesOperationCode.AllowedMaps, null, () => maps.LoadItems(() => { }, b => failure = b));
             FrameLoop.Run(3, 0.02f);

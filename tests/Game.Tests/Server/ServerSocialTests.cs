@@ -18,7 +18,7 @@ public class ServerSocialTests
         container.BindSelf<SocialService>();
         container.BindSelf<ILoadingIndicator>();
         container.Bind<IServiceRequestFactory>().AsSingle<ServiceRequestFactoryImpl>();
-        container.Bind<AnswerServices>().AsSingle<glb>();
+        container.Bind<AnswerServices>().AsSingle<AnswerServicesImpl>();
         var posted = new List<string>();
         HeaderList published = null;
         container.Build<SocialService>().messagePosted += m => posted.Add(m.messageDispatched.ToString());

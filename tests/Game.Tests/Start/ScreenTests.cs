@@ -22,7 +22,7 @@ public class ScreenTests
             scene.Wired<EnterPlanetDialogueCampaign>(context, "singlePlayerCampaignListScreen", scene.Make("campaigns"));
             tutorial = scene.Wired<MothershipTutorialScreen>(context);
         });
-        geq navigation = (geq)start.Build<NavigationService>();
+        GuiScreenNavigationService navigation = (GuiScreenNavigationService)start.Build<NavigationService>();
 
         // The play screen's dialogue registered it and loaded its game modes as the scene came in.
         navigation.NavigateToScreen(GuiScreens.PlayScreen);

@@ -8,7 +8,7 @@ namespace Mothership.Garage.Thumbnail
 	/// </summary>
 	internal sealed class ThumbnailCreator : MonoBehaviour
 	{
-		internal enum hkd
+		internal enum ThumbnailRobotCategory
 		{
 			LightCategory,
 			HeavyCategory = 2
@@ -30,7 +30,7 @@ namespace Mothership.Garage.Thumbnail
 		/// <summary>
 		/// Renders into the given texture, or into a new one when none is given, and returns it.
 		/// </summary>
-		internal Texture2D RenderThumbnail(hkd category, bool transparentBackground, Texture2D target)
+		internal Texture2D RenderThumbnail(ThumbnailRobotCategory category, bool transparentBackground, Texture2D target)
 		{
 			if (target == null)
 			{

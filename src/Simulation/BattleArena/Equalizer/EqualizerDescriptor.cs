@@ -5,7 +5,7 @@ namespace Simulation.BattleArena.Equalizer
 	/// <summary>
 	/// The equalizer crystal as a spotter structure.
 	/// </summary>
-	internal sealed class EqualizerDescriptor : GenericEntityDescriptor<abl, SpotRangeEntityView>
+	internal sealed class EqualizerDescriptor : GenericEntityDescriptor<TeamSpotterEntityView, SpotRangeEntityView>
 	{
 	}
 }

@@ -6,12 +6,12 @@ namespace Simulation.BattleArena.Equalizer
 	/// <summary>
 	/// The equalizer crystal: its ids, team, visual team, body, root and machine map.
 	/// </summary>
-	internal sealed class EqualizerImplementor : MonoBehaviour, IOwnerTeamIdComponent, dnm, IRigidBodyComponent
+	internal sealed class EqualizerImplementor : MonoBehaviour, IOwnerTeamIdComponent, IVisualTeamComponent, IRigidBodyComponent
 	{
 		public int machineId;
 		public int playerId;
 		public GameObject root;
-		public ahl machineMap;
+		public MachineMap machineMap;
 
 		public int ownerTeamId { get; set; }
 

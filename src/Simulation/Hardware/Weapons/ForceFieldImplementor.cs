@@ -10,13 +10,13 @@ namespace Simulation.Hardware.Weapons
 	/// entering and leaving it (told with the field's entity id, its object's instance id), the
 	/// event sent when one has left, and the target it holds with that target's colliders.
 	/// </summary>
-	internal sealed class ForceFieldImplementor : MonoBehaviour, OwnerComponent, IDirectionProvider, fis, TargetNotifierSource, akf, eyh
+	internal sealed class ForceFieldImplementor : MonoBehaviour, OwnerComponent, IDirectionProvider, IIsLocalComponent, TargetNotifierSource, IExitDispatcherComponent, IForceFieldTargetComponent
 	{
 		[SerializeField] bool _isLocal;
 
 		DispatchOnSet<Collider> _onEnter;
 		DispatchOnSet<Collider> _onExit;
-		Dispatcher<akf, int> _exitDispatcher;
+		Dispatcher<IExitDispatcherComponent, int> _exitDispatcher;
 		readonly FasterList<Collider> _colliders = new FasterList<Collider>();
 		bool _hasTarget;
 		int _targetId;
@@ -29,7 +29,7 @@ namespace Simulation.Hardware.Weapons
 		{
 			_onEnter = new DispatchOnSet<Collider>(gameObject.GetInstanceID());
 			_onExit = new DispatchOnSet<Collider>(gameObject.GetInstanceID());
-			_exitDispatcher = new Dispatcher<akf, int>(this);
+			_exitDispatcher = new Dispatcher<IExitDispatcherComponent, int>(this);
 		}
 
 		public Transform T
@@ -62,7 +62,7 @@ namespace Simulation.Hardware.Weapons
 			return _onExit;
 		}
 
-		public Dispatcher<akf, int> ExitDispatcher()
+		public Dispatcher<IExitDispatcherComponent, int> ExitDispatcher()
 		{
 			return _exitDispatcher;
 		}

@@ -7,7 +7,7 @@ namespace Simulation.Hardware.Weapons
 	/// the damage and range of its shots, its state, whether it is selected, and the machine it
 	/// belongs to (the machine root above it; a projectile has none).
 	/// </summary>
-	internal sealed class WeaponImplementor : MonoBehaviour, CubeComponent2, HealthComponent, IDamageModifiers, WeaponRange, IItemOwnerComponent, ISelectableComponent, bfn
+	internal sealed class WeaponImplementor : MonoBehaviour, CubeComponent2, HealthComponent, IDamageModifiers, WeaponRange, IItemOwnerComponent, ISelectableComponent, IIsSelectedComponent
 	{
 		[SerializeField] ItemCategory _itemCategory;
 		[SerializeField] ItemSize _itemSize;

@@ -1,0 +1,8 @@
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// The factory of the analytics requests.
+/// </summary>
+internal sealed class AnalyticsRequestFactory : ServiceRequestFactoryImpl, IAnalyticsSender
+{
+}

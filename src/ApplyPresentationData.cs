@@ -1,0 +1,8 @@
+/// <summary>
+/// The data an ApplyPresentationCommand hands to the world model.
+/// </summary>
+internal sealed class ApplyPresentationData
+{
+    public object afit;
+    public object afiu;
+}

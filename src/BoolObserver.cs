@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class BoolObserver : Observer<bool>
+{
+    public BoolObserver(BoolObservable observable) : base(observable)
+    {
+    }
+}

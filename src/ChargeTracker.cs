@@ -1,0 +1,9 @@
+internal sealed class ChargeTracker
+{
+    readonly ChargeState _chargeState;
+
+    public ChargeTracker(ChargeState chargeState)
+    {
+        _chargeState = chargeState;
+    }
+}

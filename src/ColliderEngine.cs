@@ -1,0 +1,9 @@
+using Svelto.ECS;
+using Svelto.Ticker.Legacy;
+
+internal sealed class ColliderEngine : IEngine, ITickable
+{
+    public void Tick(float deltaSec)
+    {
+    }
+}

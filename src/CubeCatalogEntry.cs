@@ -1,0 +1,6 @@
+/// <summary>
+/// One cube type of the cube catalog.
+/// </summary>
+internal class CubeCatalogEntry
+{
+}

@@ -1,0 +1,9 @@
+using Svelto.ECS;
+using Svelto.Ticker.Legacy;
+
+internal sealed class CursorEngine : IEngine, ITickable
+{
+    public void Tick(float deltaSec)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed class DamageReportListener
+{
+    readonly IDamageReporter _damageReporter;
+
+    public DamageReportListener(IDamageReporter damageReporter)
+    {
+        _damageReporter = damageReporter;
+    }
+}

@@ -1,0 +1,14 @@
+using Svelto.ECS;
+
+/// <summary>
+/// Is handed the Svelto engines root once the context is initialized.
+/// </summary>
+internal sealed class EnginesRootHolder
+{
+    EnginesRoot _enginesRoot;
+
+    public void bcjl(EnginesRoot enginesRoot)
+    {
+        _enginesRoot = enginesRoot;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The value carried by EventObservable.
+/// </summary>
+internal struct EventObservableValue
+{
+}

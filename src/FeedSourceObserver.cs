@@ -1,0 +1,9 @@
+internal sealed class FeedSourceObserver
+{
+    readonly aww _feedSource;
+
+    public FeedSourceObserver(aww feedSource)
+    {
+        _feedSource = feedSource;
+    }
+}

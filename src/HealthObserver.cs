@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class HealthObserver : Observer<ColliderBuffer2>
+{
+    public HealthObserver(HealthObservable observable) : base(observable)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An asset bundle held by a component.
+/// </summary>
+internal class HeldAssetBundle
+{
+}

@@ -1,0 +1,20 @@
+using System;
+using Svelto.ECS;
+
+/// <summary>
+/// Keeps the listeners of hit-state changes.
+/// </summary>
+internal sealed class HitStateListenerEngine : IEngine
+{
+    Action<AimHitState, float> _hitStateListeners = delegate { };
+
+    public void afao(Action<AimHitState, float> listener)
+    {
+        _hitStateListeners += listener;
+    }
+
+    public void afap(Action<AimHitState, float> listener)
+    {
+        _hitStateListeners -= listener;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the item message handlers.
+/// </summary>
+internal interface IItemMessageHandlerBase
+{
+}

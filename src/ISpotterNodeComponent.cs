@@ -1,0 +1,6 @@
+/// <summary>
+/// The spotter component of a spotter entity.
+/// </summary>
+internal interface ISpotterNodeComponent
+{
+}

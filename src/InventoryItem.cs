@@ -1,0 +1,6 @@
+/// <summary>
+/// One item of the inventory.
+/// </summary>
+internal class InventoryItem
+{
+}

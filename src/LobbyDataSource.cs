@@ -1,0 +1,9 @@
+internal sealed class LobbyDataSource
+{
+    readonly dkm _lobbyData;
+
+    public LobbyDataSource(dkm lobbyData)
+    {
+        _lobbyData = lobbyData;
+    }
+}

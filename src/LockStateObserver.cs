@@ -1,0 +1,9 @@
+internal sealed class LockStateObserver
+{
+    readonly SharedLockState _lockState;
+
+    public LockStateObserver(SharedLockState lockState)
+    {
+        _lockState = lockState;
+    }
+}

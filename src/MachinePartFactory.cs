@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Creates the machine parts asked for by type.
+/// </summary>
+internal sealed class MachinePartFactory
+{
+    public object pwt(Type type)
+    {
+        return Activator.CreateInstance(type);
+    }
+}

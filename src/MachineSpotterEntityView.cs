@@ -1,0 +1,12 @@
+using Simulation.Sight;
+using Svelto.ECS;
+
+/// <summary>
+/// An enemy machine that spots what its camera sees.
+/// </summary>
+internal sealed class MachineSpotterEntityView : EntityView
+{
+    public ISpotterComponent bdeq;
+    public ISpotOwnerComponent bder;
+    public IOwnerTeamIdComponent bdes;
+}

@@ -1,9 +1,0 @@
-namespace MessagingChannel
-{
-    /// <summary>
-    /// The audio component of a ship entity.
-    /// </summary>
-    internal interface abg
-    {
-    }
-}

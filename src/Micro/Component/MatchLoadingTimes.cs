@@ -1,0 +1,13 @@
+namespace Micro.Component
+{
+    /// <summary>
+    /// Loading times of the current match (realtimeSinceStartup seconds): when loading began and
+    /// ended, and the time spent queueing.
+    /// </summary>
+    internal static class MatchLoadingTimes
+    {
+        public static float amky;
+        public static float amkz;
+        public static float amla;
+    }
+}

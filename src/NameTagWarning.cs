@@ -1,0 +1,6 @@
+/// <summary>
+/// A warning shown on a name tag.
+/// </summary>
+internal class NameTagWarning
+{
+}

@@ -1,0 +1,9 @@
+using Svelto.ECS;
+using Svelto.Ticker.Legacy;
+
+internal sealed class PhysicsEngine : IEngine, ITickable
+{
+    public void Tick(float deltaSec)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The view a view provider hands out.
+/// </summary>
+internal class ProvidedView
+{
+}

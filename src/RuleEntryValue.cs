@@ -1,0 +1,6 @@
+/// <summary>
+/// The value of a rule entry.
+/// </summary>
+internal class RuleEntryValue
+{
+}

@@ -1,0 +1,21 @@
+using Svelto.IoC;
+
+/// <summary>
+/// The robot of the selected bay, as the robot catalog sees it: its map, and whether it is empty
+/// (then there is nothing to upload).
+/// </summary>
+internal sealed class SelectedBayRobotProvider
+{
+	[Inject]
+	internal MachineMap Machine { private get; set; }
+
+	internal MachineMap mxd()
+	{
+		return Machine;
+	}
+
+	internal bool mxe()
+	{
+		return Machine.GetBlocks().Count == 0;
+	}
+}

@@ -1,9 +1,0 @@
-namespace Server.Account.Friends
-{
-    /// <summary>
-    /// Listener of a cancelled clan invite; it gets the invites that remain.
-    /// </summary>
-    internal interface bnx : IEventListenerWithData<HeaderDto[]>
-    {
-    }
-}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One collider of a shield.
+/// </summary>
+internal class ShieldCollider
+{
+}

@@ -1,0 +1,8 @@
+using Svelto.Observer.IntraNamespace;
+
+internal sealed class SpottedStateObserver : Observer<PlayerSpottedState>
+{
+    public SpottedStateObserver(SpottedStateObservable observable) : base(observable)
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Start-up data as the server answered it: the answer's parameters by key.
+/// </summary>
+internal sealed class StartupEntryParameters
+{
+	public readonly Dictionary<byte, object> parameters;
+
+	public StartupEntryParameters(Dictionary<byte, object> parameters)
+	{
+		this.parameters = parameters;
+	}
+}

@@ -1,0 +1,9 @@
+internal sealed class SyncRelay
+{
+    readonly fx _syncSource;
+
+    public SyncRelay(fx syncSource)
+    {
+        _syncSource = syncSource;
+    }
+}

@@ -1,0 +1,10 @@
+using Svelto.ECS;
+
+/// <summary>
+/// A team's radar.
+/// </summary>
+internal sealed class TeamRadarEntityView : EntityView
+{
+    public IRadarTeamComponent ashj;
+    public IRadarState ashk;
+}

@@ -1,0 +1,11 @@
+using Simulation.Sight;
+using Svelto.ECS;
+
+/// <summary>
+/// A team's spotter structure.
+/// </summary>
+internal sealed class TeamSpotterEntityView : EntityView
+{
+    public ISpotterComponent nvq;
+    public IOwnerTeamIdComponent nvr;
+}

@@ -1,0 +1,9 @@
+internal sealed class UpgradeTracker
+{
+    readonly UpgradeData _upgradeData;
+
+    public UpgradeTracker(UpgradeData upgradeData)
+    {
+        _upgradeData = upgradeData;
+    }
+}

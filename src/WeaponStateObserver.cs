@@ -1,0 +1,9 @@
+internal sealed class WeaponStateObserver
+{
+    readonly SharedWeaponState _weaponState;
+
+    public WeaponStateObserver(SharedWeaponState weaponState)
+    {
+        _weaponState = weaponState;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The widget of a weapon view.
+/// </summary>
+internal class WeaponViewWidget
+{
+}

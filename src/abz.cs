@@ -1,8 +1,0 @@
-using Svelto.Observer.IntraNamespace;
-
-internal sealed class abz : Observer<float>
-{
-    public abz(FloatObservable observable) : base(observable)
-    {
-    }
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The lobby's request factory: the game's request mapping.
-/// </summary>
-internal sealed class ahb : ServiceRequestFactoryImpl, LobbyApi
-{
-}

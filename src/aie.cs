@@ -1,8 +1,0 @@
-/// <summary>
-/// A team's spotting state: when pmv is set, every visible enemy of team pmu is spotted.
-/// </summary>
-internal struct aie
-{
-    public int pmu;
-    public bool pmv;
-}

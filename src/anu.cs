@@ -1,9 +1,0 @@
-internal sealed class anu : Svelto.ES.Legacy.IComponent
-{
-    readonly StunObserver _stunObserver;
-
-    public anu(StunObserver stunObserver)
-    {
-        _stunObserver = stunObserver;
-    }
-}

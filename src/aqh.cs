@@ -1,8 +1,0 @@
-/// <summary>
-/// What the aim is on: nothing, or steady hardware (a hit).
-/// </summary>
-internal enum aqh
-{
-	None,
-	SteadyHardware
-}

@@ -1,8 +1,0 @@
-using Svelto.ServiceLayer;
-
-/// <summary>
-/// The factory of the analytics requests.
-/// </summary>
-internal sealed class aye : ServiceRequestFactoryImpl, IAnalyticsSender
-{
-}

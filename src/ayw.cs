@@ -1,5 +1,0 @@
-using Svelto.Observer;
-
-internal sealed class ayw : Observable<aie>
-{
-}

@@ -1,9 +1,0 @@
-using Svelto.ServiceLayer;
-
-/// <summary>
-/// Changes one setting of the player's custom game session; the answer tells whether the server
-/// took it.
-/// </summary>
-internal interface ayx : IServiceRequest<AdjustCustomGameConfigRequestDependancy>, IAnswerOnComplete<bte>
-{
-}

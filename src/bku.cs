@@ -1,6 +1,0 @@
-/// <summary>
-/// One item of the inventory.
-/// </summary>
-internal class bku
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// Base of the item message handlers.
-/// </summary>
-internal interface blc
-{
-}

@@ -1,8 +1,0 @@
-using Svelto.Observer;
-
-/// <summary>
-/// Dispatches the spotted state of machines.
-/// </summary>
-internal sealed class btl : Observable<os>
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The widget of a weapon view.
-/// </summary>
-internal class buf
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The robot upload presenter, as the garage's upload views see it.
-/// </summary>
-internal interface bva
-{
-}

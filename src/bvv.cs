@@ -1,8 +1,0 @@
-using Svelto.Observer.IntraNamespace;
-
-internal sealed class bvv : Observer<ColliderBuffer2>
-{
-    public bvv(HealthObservable observable) : base(observable)
-    {
-    }
-}

@@ -1,9 +1,0 @@
-internal sealed class cju
-{
-    readonly gfv _chargeState;
-
-    public cju(gfv chargeState)
-    {
-        _chargeState = chargeState;
-    }
-}

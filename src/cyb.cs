@@ -1,8 +1,0 @@
-using Svelto.Ticker.Legacy;
-
-/// <summary>
-/// The context's ticker: ticks the added objects from the engine's frame loop.
-/// </summary>
-internal sealed class cyb : UnityTicker
-{
-}

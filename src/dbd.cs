@@ -1,6 +1,0 @@
-/// <summary>
-/// The value of a rule entry.
-/// </summary>
-internal class dbd
-{
-}

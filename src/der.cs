@@ -1,8 +1,0 @@
-using Svelto.Observer.IntraNamespace;
-
-internal sealed class der : Observer<os>
-{
-    public der(btl observable) : base(observable)
-    {
-    }
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The service hub: the game's request factory under the hub's interface.
-/// </summary>
-internal sealed class dgl : ServiceRequestFactoryImpl, IServiceHub
-{
-}

@@ -1,9 +1,0 @@
-internal sealed class dla
-{
-    readonly IDamageReporter _damageReporter;
-
-    public dla(IDamageReporter damageReporter)
-    {
-        _damageReporter = damageReporter;
-    }
-}

@@ -1,8 +1,0 @@
-using Svelto.Observer;
-
-/// <summary>
-/// Dispatches the taunts that TauntObserver listens to.
-/// </summary>
-internal sealed class dna : Observable<TauntEventData>
-{
-}

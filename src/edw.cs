@@ -1,6 +1,0 @@
-/// <summary>
-/// The spotter component of a spotter entity.
-/// </summary>
-internal interface edw
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// One cube type of the cube catalog.
-/// </summary>
-internal class eko
-{
-}

@@ -1,9 +1,0 @@
-using Svelto.ECS;
-
-/// <summary>
-/// A HUD that shows a machine's altitude.
-/// </summary>
-internal sealed class eks : EntityView
-{
-    public IAltitudeDisplay apfv;
-}

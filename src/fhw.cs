@@ -1,9 +1,0 @@
-using Svelto.ECS;
-
-/// <summary>
-/// The entity view of a vote button shown after a battle.
-/// </summary>
-internal sealed class fhw : EntityView
-{
-    public IVotingAfterBattleRobotVoteComponent avad;
-}

@@ -1,8 +1,0 @@
-using Svelto.ServiceLayer;
-
-/// <summary>
-/// Asks whether the custom game screen shows its chat.
-/// </summary>
-internal interface fhz : IServiceRequest, IAnswerOnComplete<buj>
-{
-}

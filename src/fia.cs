@@ -1,8 +1,0 @@
-using Svelto.Observer.IntraNamespace;
-
-internal sealed class fia : Observer<GameModeType>
-{
-    public fia(GameModeCommandDispatcher dispatcher) : base(dispatcher)
-    {
-    }
-}

@@ -1,7 +1,0 @@
-/// <summary>
-/// The settings component of a ship, weapon or screen entity: whether the entity is local.
-/// </summary>
-internal interface fis
-{
-	bool isLocal { get; }
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The value carried by EventObservable.
-/// </summary>
-internal struct fng
-{
-}

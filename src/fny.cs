@@ -1,6 +1,0 @@
-/// <summary>
-/// The view a view provider hands out.
-/// </summary>
-internal class fny
-{
-}

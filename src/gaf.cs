@@ -1,9 +1,0 @@
-internal sealed class gaf
-{
-    readonly dkm _lobbyData;
-
-    public gaf(dkm lobbyData)
-    {
-        _lobbyData = lobbyData;
-    }
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// One collider of a shield.
-/// </summary>
-internal class gee
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// An asset bundle held by a component.
-/// </summary>
-internal class gfw
-{
-}

@@ -1,9 +1,0 @@
-internal sealed class ggh
-{
-    readonly bpm _reloadState;
-
-    public ggh(bpm reloadState)
-    {
-        _reloadState = reloadState;
-    }
-}

@@ -1,8 +1,0 @@
-using Svelto.Observer.IntraNamespace;
-
-internal sealed class gqa : Observer<bool>
-{
-    public gqa(BoolObservable observable) : base(observable)
-    {
-    }
-}

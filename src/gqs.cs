@@ -1,9 +1,0 @@
-internal sealed class gqs
-{
-    readonly fx _syncSource;
-
-    public gqs(fx syncSource)
-    {
-        _syncSource = syncSource;
-    }
-}

@@ -1,9 +1,0 @@
-using Svelto.Context;
-using Svelto.ECS;
-
-internal sealed class grc : IEngine, IWaitForFrameworkDestruction
-{
-    public void OnFrameworkDestroyed()
-    {
-    }
-}

@@ -1,9 +1,0 @@
-internal sealed class hav
-{
-    readonly dtx _upgradeData;
-
-    public hav(dtx upgradeData)
-    {
-        _upgradeData = upgradeData;
-    }
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// A warning shown on a name tag.
-/// </summary>
-internal class hax
-{
-}

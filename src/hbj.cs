@@ -1,7 +1,0 @@
-/// <summary>
-/// Titles of parameter definitions. The text of bfwo is not known from any file.
-/// </summary>
-internal static class hbj
-{
-    public static readonly string bfwo;
-}

@@ -1,9 +1,0 @@
-using Svelto.ECS;
-
-/// <summary>
-/// The entity view of a robot widget standing on the after-battle pedestal.
-/// </summary>
-internal sealed class het : EntityView
-{
-    public IVotingAfterBattleRobotWidgetComponent bgox;
-}

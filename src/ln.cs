@@ -1,6 +1,0 @@
-/// <summary>
-/// The id of an event passed to an event handler.
-/// </summary>
-internal enum ln
-{
-}

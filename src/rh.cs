@@ -1,9 +1,0 @@
-internal sealed class rh
-{
-    readonly aww _feedSource;
-
-    public rh(aww feedSource)
-    {
-        _feedSource = feedSource;
-    }
-}

@@ -1,7 +1,0 @@
-/// <summary>
-/// Makes event buses; each call makes a new one.
-/// </summary>
-internal interface sc
-{
-    IEventBus BuildEventBus();
-}

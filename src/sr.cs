@@ -1,8 +1,0 @@
-using Svelto.Observer;
-
-/// <summary>
-/// Dispatches the destruction of machines.
-/// </summary>
-internal sealed class sr : Observable<MachineDestroyedData>
-{
-}

@@ -1,8 +1,0 @@
-using Svelto.Observer.IntraNamespace;
-
-internal sealed class tf : Observer<int>
-{
-    public tf(CommandDispatcher observable) : base(observable)
-    {
-    }
-}

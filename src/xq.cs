@@ -1,9 +1,0 @@
-internal sealed class xq
-{
-    readonly kv _weaponState;
-
-    public xq(kv weaponState)
-    {
-        _weaponState = weaponState;
-    }
-}
