@@ -27,7 +27,7 @@ internal sealed class AiOrderCallbacks
     /// <summary>
     /// Adds a crosshair listener.
     /// </summary>
-    public void kut(Action<CrosshairType> listener)
+    public void RegisterCrosshairListener(Action<CrosshairType> listener)
     {
         _onCrosshairChanged += listener;
     }
@@ -35,7 +35,7 @@ internal sealed class AiOrderCallbacks
     /// <summary>
     /// Removes a crosshair listener.
     /// </summary>
-    public void kuu(Action<CrosshairType> listener)
+    public void UnregisterCrosshairListener(Action<CrosshairType> listener)
     {
         _onCrosshairChanged -= listener;
     }

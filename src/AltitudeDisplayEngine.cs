@@ -114,7 +114,7 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
     Rigidbody rigidBody = vehicle.rigidBodyComponent.rb;
     // The height is taken at the centre of mass, relative to the terrain service's reference
     // height, and multiplied by the display scale.
-    float measuredAltitude = (rigidBody.worldCenterOfMass.y - _terrainService.aebh()) * _measureScale;
+    float measuredAltitude = (rigidBody.worldCenterOfMass.y - _terrainService.GetReferenceHeight()) * _measureScale;
     vehicle.altimeterComponent.GetSpeedDispatcher().value = measuredAltitude;
 
     int count;
@@ -123,7 +123,7 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
     AltitudeDisplayView[] index = GetEntityViewsDB().QueryGroupedEntityViewsAsArray<AltitudeDisplayView>(vehicle.ownershipComponent.ownerMachineId, out count);
     for (int i = 0; i < count; i++)
     {
-      index[i].apfv.displayedAltitude3d = measuredAltitude;
+      index[i].altitudeDisplayComponent.displayedAltitude3d = measuredAltitude;
     }
   }
 

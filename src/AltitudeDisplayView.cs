@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class AltitudeDisplayView : EntityView
 {
-    public IAltitudeDisplay apfv;
+    public IAltitudeDisplay altitudeDisplayComponent;
 }

@@ -3,6 +3,6 @@
 /// </summary>
 internal sealed class ApplyPresentationData
 {
-    public object afit;
-    public object afiu;
+    public object presentation;
+    public object target;
 }

@@ -45,19 +45,19 @@ internal sealed class AudioCueController : IInitialize, IWaitForFrameworkDestruc
     {
       if (teamId == myTeamId)
       {
-        this.Callbacks.bgoe(teamId, new EventRegistry.PlayAnimationHandler(this.OnOwnAnimationPlayed));
-        this.Callbacks.bgoi(teamId, new EventRegistry.RewindAnimationHandler(this.OnOwnAnimationRewound));
-        this.Callbacks.bgok(teamId, new EventRegistry.ParticleHandler(this.OnOwnParticle));
-        this.Callbacks.bgom(teamId, new EventRegistry.BaseNoticeHandler(this.OnOwnNotice));
-        this.Callbacks.bgog(teamId, new EventRegistry.BaseWarningHandler(this.OnOwnWarning));
+        this.Callbacks.AddPlayAnimationListener(teamId, new EventRegistry.PlayAnimationHandler(this.OnOwnAnimationPlayed));
+        this.Callbacks.AddRewindAnimationListener(teamId, new EventRegistry.RewindAnimationHandler(this.OnOwnAnimationRewound));
+        this.Callbacks.AddParticleListener(teamId, new EventRegistry.ParticleHandler(this.OnOwnParticle));
+        this.Callbacks.AddNoticeListener(teamId, new EventRegistry.BaseNoticeHandler(this.OnOwnNotice));
+        this.Callbacks.AddWarningListener(teamId, new EventRegistry.BaseWarningHandler(this.OnOwnWarning));
       }
       else
       {
-        this.Callbacks.bgoe(teamId, new EventRegistry.PlayAnimationHandler(this.OnEnemyAnimationPlayed));
-        this.Callbacks.bgoi(teamId, new EventRegistry.RewindAnimationHandler(this.OnEnemyAnimationRewound));
-        this.Callbacks.bgok(teamId, new EventRegistry.ParticleHandler(this.OnEnemyParticle));
-        this.Callbacks.bgom(teamId, new EventRegistry.BaseNoticeHandler(this.OnEnemyNotice));
-        this.Callbacks.bgog(teamId, new EventRegistry.BaseWarningHandler(this.OnEnemyAlert));
+        this.Callbacks.AddPlayAnimationListener(teamId, new EventRegistry.PlayAnimationHandler(this.OnEnemyAnimationPlayed));
+        this.Callbacks.AddRewindAnimationListener(teamId, new EventRegistry.RewindAnimationHandler(this.OnEnemyAnimationRewound));
+        this.Callbacks.AddParticleListener(teamId, new EventRegistry.ParticleHandler(this.OnEnemyParticle));
+        this.Callbacks.AddNoticeListener(teamId, new EventRegistry.BaseNoticeHandler(this.OnEnemyNotice));
+        this.Callbacks.AddWarningListener(teamId, new EventRegistry.BaseWarningHandler(this.OnEnemyAlert));
       }
     }
   }
@@ -73,19 +73,19 @@ internal sealed class AudioCueController : IInitialize, IWaitForFrameworkDestruc
     {
       if (teamId == myTeamId)
       {
-        this.Callbacks.bgof(teamId, new EventRegistry.PlayAnimationHandler(this.OnOwnAnimationPlayed));
-        this.Callbacks.bgoj(teamId, new EventRegistry.RewindAnimationHandler(this.OnOwnAnimationRewound));
-        this.Callbacks.bgol(teamId, new EventRegistry.ParticleHandler(this.OnOwnParticle));
-        this.Callbacks.bgon(teamId, new EventRegistry.BaseNoticeHandler(this.OnOwnNotice));
-        this.Callbacks.bgoh(teamId, new EventRegistry.BaseWarningHandler(this.OnOwnWarning));
+        this.Callbacks.RemovePlayAnimationListener(teamId, new EventRegistry.PlayAnimationHandler(this.OnOwnAnimationPlayed));
+        this.Callbacks.RemoveRewindAnimationListener(teamId, new EventRegistry.RewindAnimationHandler(this.OnOwnAnimationRewound));
+        this.Callbacks.RemoveParticleListener(teamId, new EventRegistry.ParticleHandler(this.OnOwnParticle));
+        this.Callbacks.RemoveNoticeListener(teamId, new EventRegistry.BaseNoticeHandler(this.OnOwnNotice));
+        this.Callbacks.RemoveWarningListener(teamId, new EventRegistry.BaseWarningHandler(this.OnOwnWarning));
       }
       else
       {
-        this.Callbacks.bgof(teamId, new EventRegistry.PlayAnimationHandler(this.OnEnemyAnimationPlayed));
-        this.Callbacks.bgoj(teamId, new EventRegistry.RewindAnimationHandler(this.OnEnemyAnimationRewound));
-        this.Callbacks.bgol(teamId, new EventRegistry.ParticleHandler(this.OnEnemyParticle));
-        this.Callbacks.bgon(teamId, new EventRegistry.BaseNoticeHandler(this.OnEnemyNotice));
-        this.Callbacks.bgoh(teamId, new EventRegistry.BaseWarningHandler(this.OnEnemyAlert));
+        this.Callbacks.RemovePlayAnimationListener(teamId, new EventRegistry.PlayAnimationHandler(this.OnEnemyAnimationPlayed));
+        this.Callbacks.RemoveRewindAnimationListener(teamId, new EventRegistry.RewindAnimationHandler(this.OnEnemyAnimationRewound));
+        this.Callbacks.RemoveParticleListener(teamId, new EventRegistry.ParticleHandler(this.OnEnemyParticle));
+        this.Callbacks.RemoveNoticeListener(teamId, new EventRegistry.BaseNoticeHandler(this.OnEnemyNotice));
+        this.Callbacks.RemoveWarningListener(teamId, new EventRegistry.BaseWarningHandler(this.OnEnemyAlert));
       }
     }
   }
@@ -213,13 +213,13 @@ internal sealed class AudioCueController : IInitialize, IWaitForFrameworkDestruc
   void IInitialize.OnDependenciesInjected()
   {
     this.RegisterCallbacks();
-    this.FrameworkEvents.baug(new Action<bool>(this.StopAllCues));
+    this.FrameworkEvents.RegisterToGameDoneChange(new Action<bool>(this.StopAllCues));
   }
 
   void IWaitForFrameworkDestruction.OnFrameworkDestroyed()
   {
     this.UnregisterCallbacks();
-    this.FrameworkEvents.baug(new Action<bool>(this.StopAllCues));
+    this.FrameworkEvents.RegisterToGameDoneChange(new Action<bool>(this.StopAllCues));
   }
 
   /// <summary>

@@ -10,7 +10,7 @@ internal static class Ballistics
     /// <summary>
     /// The grid position a local position falls in.
     /// </summary>
-    public static Int3 nbl(Vector3 localPosition, TargetType targetType)
+    public static Int3 GetGridPosition(Vector3 localPosition, TargetType targetType)
     {
         return new Int3(Mathf.RoundToInt(localPosition.x), Mathf.RoundToInt(localPosition.y), Mathf.RoundToInt(localPosition.z));
     }
@@ -20,7 +20,7 @@ internal static class Ballistics
     /// </summary>
     public static Vector3 GetBlockPosition(BlockData block, Rigidbody body, TargetType targetType)
     {
-        Int3 grid = block.nue;
+        Int3 grid = block.gridCell;
         Vector3 local = new Vector3(grid.x, grid.y, grid.z);
         if (body == null)
             return local;

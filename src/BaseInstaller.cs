@@ -217,7 +217,7 @@ abstract class BaseInstaller:
         ErrorDialogueService.BindErrorDialogue(gameObjectFactory);
 
         EnginesRootHolder rootConsumer = container.Build<EnginesRootHolder>();
-        rootConsumer.bcjl(_enginesRootSvelto);
+        rootConsumer.SetEnginesRoot(_enginesRootSvelto);
         IItemVisitor itemVisitor = container.Build<IItemVisitor>();
         itemVisitor.Visit(navigationService);
         ExecutionTime.Log(_OnInitialized);
@@ -1086,7 +1086,7 @@ abstract class BaseInstaller:
         _AddEngine(signalEngine);
         // Links the signal engine with engines created earlier. Those four must already exist
         // here, so this line has to stay below all of them.
-        signalHub.agye(signalEngine, floatEngine, hitReportEngine, crosshairEngine);
+        signalHub.LinkEngines(signalEngine, floatEngine, hitReportEngine, crosshairEngine);
 
         cql sourceEngine = new cql();
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(sourceEngine);
@@ -1227,7 +1227,7 @@ abstract class BaseInstaller:
         container.Build<dgv>();
         container.Build<ciq>();
         StartupSequenceRunner startupRunner = container.Build<StartupSequenceRunner>();
-        startupRunner.acxu();
+        startupRunner.RunStartupSequence();
         container.Inject(new WeaponViewInitializer());
         _consoleCommandRegistrar = container.Inject(new ConsoleCommandRegistrar());
         _frameworkDestructionNotifier.AddFrameworkDestructionListener(_consoleCommandRegistrar);
@@ -1264,10 +1264,10 @@ abstract class BaseInstaller:
     /// </summary>
     void _ResetStatics()
     {
-        gsn.bduk();
-        gbu.azny();
-        djn.aiss();
-        ConnectionInfoHolder.lyq();
+        gsn.ResetStatics();
+        gbu.ResetStatics();
+        djn.ResetStatics();
+        ConnectionInfoHolder.ResetInstance();
         MessageBroker.ResetInstance();
     }
 

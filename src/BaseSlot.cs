@@ -13,16 +13,16 @@ internal sealed class BaseSlot
     public GameObject root;
     public Rigidbody rigidbody;
     public MachineMap machineMap;
-    public MachineCollisionSlots atcs;
+    public MachineCollisionSlots collisionSlots;
 
     /// <summary>
     /// The machine's input, or the weapon settings that stand in for it.
     /// </summary>
-    public object atcq;
+    public object machineInput;
 
-    public FasterList<Renderer> atcm;
-    public CosmeticDamageSettings atcl;
-    public IList<Transform> atco;
+    public FasterList<Renderer> renderers;
+    public CosmeticDamageSettings cosmeticDamageSettings;
+    public IList<Transform> rendererTransforms;
     public TeamBaseLayout layout;
     public GameObject experienceObject;
     public List<Component> componentList;
@@ -51,7 +51,7 @@ internal sealed class BaseSlot
         set { id = value; }
     }
 
-    public GameObject atcp
+    public GameObject rootObject
     {
         get { return root; }
         set { root = value; }
@@ -63,7 +63,7 @@ internal sealed class BaseSlot
         set { root = value; }
     }
 
-    public Rigidbody atcu
+    public Rigidbody body
     {
         get { return rigidbody; }
         set { rigidbody = value; }
@@ -75,7 +75,7 @@ internal sealed class BaseSlot
         set { rigidbody = value; }
     }
 
-    public MachineMap atcr
+    public MachineMap map
     {
         get { return machineMap; }
         set { machineMap = value; }
@@ -87,7 +87,7 @@ internal sealed class BaseSlot
         set { machineMap = value; }
     }
 
-    public MachineMap atcv
+    public MachineMap blockMap
     {
         get { return machineMap; }
         set { machineMap = value; }
@@ -95,50 +95,50 @@ internal sealed class BaseSlot
 
     public MachineCollisionSlots machineComponents
     {
-        get { return atcs; }
-        set { atcs = value; }
+        get { return collisionSlots; }
+        set { collisionSlots = value; }
     }
 
     public MachineCollisionSlots targets
     {
-        get { return atcs; }
-        set { atcs = value; }
+        get { return collisionSlots; }
+        set { collisionSlots = value; }
     }
 
     public MachineCollisionSlots targetData
     {
-        get { return atcs; }
-        set { atcs = value; }
+        get { return collisionSlots; }
+        set { collisionSlots = value; }
     }
 
     public MachineCollisionSlots weaponHolder
     {
-        get { return atcs; }
-        set { atcs = value; }
+        get { return collisionSlots; }
+        set { collisionSlots = value; }
     }
 
     public object input
     {
-        get { return atcq; }
-        set { atcq = value; }
+        get { return machineInput; }
+        set { machineInput = value; }
     }
 
     public object inputWrapper
     {
-        get { return atcq; }
-        set { atcq = value; }
+        get { return machineInput; }
+        set { machineInput = value; }
     }
 
     public object weaponSettings
     {
-        get { return atcq; }
-        set { atcq = value; }
+        get { return machineInput; }
+        set { machineInput = value; }
     }
 
     public FasterList<Renderer> rendererList
     {
-        get { return atcm; }
-        set { atcm = value; }
+        get { return renderers; }
+        set { renderers = value; }
     }
 
     public MotionState motionState

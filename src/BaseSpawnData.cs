@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 internal sealed class BaseSpawnData
 {
-	public readonly Vector3[] barz;
-	public readonly Quaternion[] basa;
-	public readonly int basb;
+	public readonly Vector3[] positions;
+	public readonly Quaternion[] rotations;
+	public readonly int baseSetting;
 
 	public BaseSpawnData(Vector3[] positions, Quaternion[] rotations, int baseSetting)
 	{
-		barz = positions;
-		basa = rotations;
-		basb = baseSetting;
+		this.positions = positions;
+		this.rotations = rotations;
+		this.baseSetting = baseSetting;
 	}
 }

@@ -3,5 +3,5 @@
 /// </summary>
 internal sealed class BaseStats
 {
-	public int sqp;
+	public int baseSetting;
 }

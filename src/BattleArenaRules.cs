@@ -5,7 +5,7 @@ internal sealed class BattleArenaRules
 {
 	const int UnlockSlotIndex = 1;
 
-	internal GameModeAvailabilityState adqd(SlotKey slotKey)
+	internal GameModeAvailabilityState GetAvailability(SlotKey slotKey)
 	{
 		return slotKey != null && slotKey.GetSlotIndex() >= UnlockSlotIndex ? GameModeAvailabilityState.Enabled : GameModeAvailabilityState.PlayerLevelTooLow;
 	}

@@ -50,7 +50,7 @@ internal sealed class BattleExperienceBinder
         // Assumes a BattleExperienceLevelView exists somewhere under the view; if it does not, the
         // next line throws a NullReferenceException.
         Mothership.GUI.BattleExperienceLevelView levelView = ((Component)view).GetComponentInChildren<Mothership.GUI.BattleExperienceLevelView>();
-        levelView.presenter.aqso(context);
+        levelView.presenter.ShowLevels(context);
     }
 
     private void BindLabel(GameObject target, ExperienceContext context, ExperienceKind kind)
@@ -62,6 +62,6 @@ internal sealed class BattleExperienceBinder
         // Runs before the kind is set, so the label is prepared first and then told which value to
         // show.
         label.FindLabel();
-        label.zyk((int)kind);
+        label.SetValueKind((int)kind);
     }
 }

@@ -8,7 +8,7 @@ internal sealed class BattleInfoService
 	GameStateResult _result;
 	GameEndReason _endReason;
 
-	public void aigb(bool inBattle)
+	public void SetInBattle(bool inBattle)
 	{
 		_inBattle = inBattle;
 		if (inBattle)
@@ -20,12 +20,12 @@ internal sealed class BattleInfoService
 		return _inBattle == false;
 	}
 
-	public GameStateResult aifz()
+	public GameStateResult GetResult()
 	{
 		return _result;
 	}
 
-	public GameEndReason aiga()
+	public GameEndReason GetEndReason()
 	{
 		return _endReason;
 	}

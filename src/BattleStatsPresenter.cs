@@ -405,7 +405,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
                                  eventData.FriendName
                              }
                          };
-        DialogService.xtn(StringLookup.Get(115416935), User.Username, null, dictionary);
+        DialogService.LogError(StringLookup.Get(115416935), User.Username, null, dictionary);
     }
 
     /// <summary>
@@ -447,7 +447,7 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
     /// In that case friendsLoaded stays false.
     /// </summary>
     private void OnFriendsLoadFailed(ServiceBehaviour behaviour) {
-        DialogService.xtn(behaviour.errorTitle, behaviour.errorBody, null, null);
+        DialogService.LogError(behaviour.errorTitle, behaviour.errorBody, null, null);
         LoadPlayers();
     }
 
@@ -514,14 +514,14 @@ internal sealed partial class BattleStatsPresenter : IScreenState, IWaitForFrame
     /// updates for that id find no row.
     /// </summary>
     public void UpdateTeamAssignment(ref TeamAssignmentEvent assignment) {
-        var index = IndexOfPlayer(assignment.apfg);
+        var index = IndexOfPlayer(assignment.playerName);
         if (index != -1) {
-            playerRows[index].PlayerId = assignment.apff;
+            playerRows[index].PlayerId = assignment.playerId;
         }
         // Only the local player's assignment recolours rows and resets to the default sort. Other
         // players' assignments just record the id.
-        if (Colliders.IsLockedOn(Simulation.Hardware.Weapons.TargetType.Player, assignment.apff)) {
-            UpdateTeamColours(assignment.apff);
+        if (Colliders.IsLockedOn(Simulation.Hardware.Weapons.TargetType.Player, assignment.playerId)) {
+            UpdateTeamColours(assignment.playerId);
             SortByDefault(false);
         }
     }

@@ -11,7 +11,7 @@ internal sealed class BayChangedObserver
 
 	public BayChangedObserver(EventBus session)
 	{
-		session.vus(OnBayChanged);
+		session.AddBayChangedListener(OnBayChanged);
 	}
 
 	public void AddAction(ObserverAction<BayChangedEvent> action)

@@ -8,8 +8,8 @@ using UnityEngine;
 internal sealed class BlockData
 {
     public Int3 gridPosition;
-    public int nui;
-    public Color nuo;
+    public int rotation;
+    public Color color;
     public int nup;
     public int nur;
 
@@ -32,7 +32,7 @@ internal sealed class BlockData
     /// <summary>
     /// The grid position.
     /// </summary>
-    public Int3 nue
+    public Int3 gridCell
     {
         get { return gridPosition; }
         set { gridPosition = value; }
@@ -41,7 +41,7 @@ internal sealed class BlockData
     /// <summary>
     /// The persistent data of the block's cube type.
     /// </summary>
-    public PersistentCubeData nuz()
+    public PersistentCubeData GetPersistentCubeData()
     {
         return _cubeData;
     }

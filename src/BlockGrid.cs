@@ -67,7 +67,7 @@ internal sealed class BlockGrid : MachineMap
             return;
 
         _entries.Remove(gridPosition);
-        RemoveBlock(entry.yet());
+        RemoveBlock(entry.GetPlacedBlock());
         for (int i = 0; i < _listeners.Count; i++)
             _listeners[i].HandleRemoved(ToByte3(gridPosition), entry);
     }
@@ -92,7 +92,7 @@ internal sealed class BlockGrid : MachineMap
     CubeEntry Add(BlockData block, GameObject cubeObject)
     {
         AddBlock(block, cubeObject);
-        CubeValues.Add(block.nuz());
+        CubeValues.Add(block.GetPersistentCubeData());
         return _entries[block.gridPosition] = new CubeEntry(block);
     }
 

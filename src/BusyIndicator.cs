@@ -1,5 +1,5 @@
 /// <summary>
-/// The busy indicator: shown while any caller that showed it (acqd) has not hidden it (acqe).
+/// The busy indicator: shown while any caller that showed it (Show) has not hidden it (Hide).
 /// </summary>
 internal sealed class BusyIndicator
 {
@@ -10,12 +10,12 @@ internal sealed class BusyIndicator
 		get { return _count > 0; }
 	}
 
-	public void acqd()
+	public void Show()
 	{
 		_count++;
 	}
 
-	public void acqe()
+	public void Hide()
 	{
 		if (_count > 0)
 			_count--;

@@ -44,7 +44,7 @@ internal sealed class CampaignTimerEngine : SingleEntityViewEngine<CampaignTimer
 		var campaignView = GetViewsDb().QueryEntityView<CampaignTimerView>(207);
 		while (true)
 		{
-			CampaignTimerData timerData = campaignView.ajyq;
+			CampaignTimerData timerData = campaignView.timerData;
 			// Adds frame time each frame, e.g. 12.5 plus 0.016 gives 12.516.
 			float value = timerData.GetElapsedTime() + Time.deltaTime;
 			timerData.SetTime(value);
@@ -56,12 +56,12 @@ internal sealed class CampaignTimerEngine : SingleEntityViewEngine<CampaignTimer
 	{
 		// Listeners added here must be removed in Remove, or callbacks keep firing for removed
 		// views.
-		view.ajyq.GetTimerRunning().NotifyOnValueSet(OnTimerStateChanged);
+		view.timerData.GetTimerRunning().NotifyOnValueSet(OnTimerStateChanged);
 	}
 	
 	protected override void Remove(CampaignTimerView view)
 	{
-        view.ajyq.GetTimerRunning().StopNotify(OnTimerStateChanged);
+        view.timerData.GetTimerRunning().StopNotify(OnTimerStateChanged);
 	}
 
     private void OnTimerStateChanged(int id, bool running)

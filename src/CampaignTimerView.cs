@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class CampaignTimerView : EntityView
 {
-    public CampaignTimerData ajyq;
+    public CampaignTimerData timerData;
 }

@@ -3,14 +3,14 @@
 /// </summary>
 internal sealed class CapacitySettings
 {
-	public readonly uint vaz;
-	public readonly uint vba;
-	public readonly uint vbb;
+	public readonly uint defaultCapacity;
+	public readonly uint secondCapacity;
+	public readonly uint thirdCapacity;
 
 	public CapacitySettings(uint vaz, uint vba, uint vbb)
 	{
-		this.vaz = vaz;
-		this.vba = vba;
-		this.vbb = vbb;
+		this.defaultCapacity = vaz;
+		this.secondCapacity = vba;
+		this.thirdCapacity = vbb;
 	}
 }

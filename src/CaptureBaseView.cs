@@ -2,7 +2,7 @@ using Svelto.ECS;
 
 internal sealed class CaptureBaseView : EntityView
 {
-    public ICaptureProgressComponent apmp;
-    public IBaseImmortalComponent apmr;
-    public IOwnerTeamIdComponent apms;
+    public ICaptureProgressComponent captureProgressComponent;
+    public IBaseImmortalComponent baseImmortalComponent;
+    public IOwnerTeamIdComponent ownerTeamIdComponent;
 }

@@ -2,6 +2,6 @@ using Svelto.ECS;
 
 internal sealed class CaptureProgressView : EntityView
 {
-    public PhysicsState aoig;
-    public IOwnerTeamIdComponent aoih;
+    public PhysicsState captureProgress;
+    public IOwnerTeamIdComponent teamComponent;
 }

@@ -18,7 +18,7 @@ sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, C
 
     /// <summary>
     /// Drops the cancelled invite named by parameter 31 from the cache, then publishes the
-    /// remaining entries twice: once as an array copy and once through SocialCollectionHelpers.ajyr.
+    /// remaining entries twice: once as an array copy and once through SocialCollectionHelpers.ValuesToArray.
     /// </summary>
     protected override void ParseData(ExitGames.Client.Photon.EventData eventData)
     {
@@ -31,8 +31,8 @@ sealed class ClanInviteCancelledHandler : PhotonEventHandlerBase<HeaderDto[]>, C
         var enumerable = new HeaderDto[ClientCache.ItemsByKey.Count];
         ClientCache.ItemsByKey.Values.CopyTo(enumerable, 0);
 
-        aimz(enumerable);
-        aimz(SocialCollectionHelpers.ajyr<string, HeaderDto>(ClientCache.ItemsByKey.Values));
+        NotifyListeners(enumerable);
+        NotifyListeners(SocialCollectionHelpers.ValuesToArray<string, HeaderDto>(ClientCache.ItemsByKey.Values));
     }
 
     public override SocialEventCode GetEventCode()

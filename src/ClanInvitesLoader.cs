@@ -38,7 +38,7 @@ internal sealed class ClanInvitesLoader : DataSourceBase
 		{
 			_invites = invites;
 			onLoaded();
-			upr();
+			NotifyDataChanged();
 		}, onFailed)).Execute();
 	}
 

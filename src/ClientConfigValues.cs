@@ -10,7 +10,7 @@ internal static class ClientConfigValues
 	/// <summary>
 	/// False when the key is not configured or holds a value of another type.
 	/// </summary>
-	public static bool yjr<T>(string key, out T value)
+	public static bool TryGetValue<T>(string key, out T value)
 	{
 		object stored;
 		if (_values.TryGetValue(key, out stored) && stored is T)

@@ -22,22 +22,22 @@ internal sealed class ClientStore
         _queueIndex = queueIndex;
     }
 
-    public string auaj()
+    public string GetPlayerId()
     {
         return _playerId;
     }
 
-    public bool auan()
+    public bool IsSupported()
     {
         return _isSupported;
     }
 
-    public bool auau()
+    public bool NeedsMapDownload()
     {
         return _needsMapDownload;
     }
 
-    public int auao()
+    public int GetQueueIndex()
     {
         return _queueIndex;
     }

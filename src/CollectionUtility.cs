@@ -18,7 +18,7 @@ internal static class CollectionUtility
     /// <summary>
     /// The text of a stat value.
     /// </summary>
-    public static string ubg(float value)
+    public static string FormatStatValue(float value)
     {
         return value.ToString(CultureInfo.InvariantCulture);
     }

@@ -37,7 +37,7 @@ internal sealed class ColliderSet
     /// </summary>
     internal int GetCollisionMask()
     {
-        return LegControllerMode.yek & ~LegControllerMode.yef;
+        return LegControllerMode.AllLayersMask & ~LegControllerMode.IgnoreAndRenderLayerMask;
     }
 
     public bool IsLockActive()

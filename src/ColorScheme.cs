@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 internal sealed class ColorScheme
 {
-	public readonly string bepw;
+	public readonly string mapName;
 	public readonly EventSystem.DataStructures.MapVisibility visibility;
-	public readonly GameModeType bept;
+	public readonly GameModeType gameModeType;
 	public readonly bool ownedByDev;
 	public Color backgroundColor;
 	public Color borderColor;
@@ -17,9 +17,9 @@ internal sealed class ColorScheme
 
 	public ColorScheme(string mapName, EventSystem.DataStructures.MapVisibility visibility, GameModeType gameModeType, bool ownedByDev)
 	{
-		bepw = mapName;
+		this.mapName = mapName;
 		this.visibility = visibility;
-		bept = gameModeType;
+		this.gameModeType = gameModeType;
 		this.ownedByDev = ownedByDev;
 	}
 }

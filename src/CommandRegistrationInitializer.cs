@@ -30,7 +30,7 @@ internal sealed class CommandRegistrationInitializer : Svelto.IoC.IInitialize, S
     {
         // An empty or null name sends no request and reports failure back to the console.
         if (!string.IsNullOrEmpty(roomName)) {
-            this.CommandFactory.Build<JoinRoomRequest2>().lxe(roomName).Execute();
+            this.CommandFactory.Build<JoinRoomRequest2>().SetRoomName(roomName).Execute();
             return true;
         }
         return false;

@@ -63,7 +63,7 @@ internal abstract class ComponentPresenter : IComponentEditor
         Refresh();
     }
 
-    protected DataSourceBase asnj()
+    protected DataSourceBase GetDataSource()
     {
         return _dataSource;
     }

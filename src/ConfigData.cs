@@ -24,7 +24,7 @@ internal sealed class ConfigData
     /// <summary>
     /// The machine map of the target.
     /// </summary>
-    public MachineMap azyc(TargetType targetType, int id)
+    public MachineMap GetMachineMap(TargetType targetType, int id)
     {
         Dictionary<int, MachineMap> maps;
         if (!_maps.TryGetValue(targetType, out maps) || !maps.ContainsKey(id))
@@ -38,6 +38,6 @@ internal sealed class ConfigData
     /// </summary>
     public MachineMap GetBuffedCubes(TargetType targetType, int id)
     {
-        return azyc(targetType, id);
+        return GetMachineMap(targetType, id);
     }
 }

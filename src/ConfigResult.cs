@@ -6,12 +6,12 @@ internal sealed class ConfigResult
 {
 	public readonly bool isTitanMap;
 	public readonly bool useImperialUnits;
-	public readonly int ybg;
+	public readonly int configValue;
 
 	public ConfigResult(bool isTitanMap, bool useImperialUnits, int value)
 	{
 		this.isTitanMap = isTitanMap;
 		this.useImperialUnits = useImperialUnits;
-		ybg = value;
+		configValue = value;
 	}
 }

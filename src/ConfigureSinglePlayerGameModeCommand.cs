@@ -8,7 +8,7 @@ internal sealed class ConfigureSinglePlayerGameModeCommand : ICommand
 {
 	GameModeType _gameMode;
 
-	public ConfigureSinglePlayerGameModeCommand veu(GameModeType gameMode)
+	public ConfigureSinglePlayerGameModeCommand SetGameMode(GameModeType gameMode)
 	{
 		_gameMode = gameMode;
 		return this;

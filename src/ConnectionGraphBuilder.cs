@@ -51,7 +51,7 @@ sealed class ConnectionGraphBuilder
             // id are unused.
             firstNode = new PartGraphLeafNode(firstCubes);
             // Update dimensions
-            shape.onp.Encapsulate(firstNode.GetBounds());
+            shape.bounds.Encapsulate(firstNode.GetBounds());
             nodes[firstId] = firstNode;
         }
 
@@ -61,7 +61,7 @@ sealed class ConnectionGraphBuilder
         {
             secondNode = new PartGraphLeafNode(secondCubes);
 
-            shape.onp.Encapsulate(secondNode.GetBounds());
+            shape.bounds.Encapsulate(secondNode.GetBounds());
             nodes[secondId] = secondNode;
         }
 
@@ -70,8 +70,8 @@ sealed class ConnectionGraphBuilder
 
         edgeQueue.Add(item);
 
-        firstNode.agng(item);
-        secondNode.agng(item);
+        firstNode.AddContact(item);
+        secondNode.AddContact(item);
     }
 
     void CollapseEdges(List<IRobotNode> roots)
@@ -100,7 +100,7 @@ sealed class ConnectionGraphBuilder
         CollapseEdges(forms);
 
         // A root is passed only when collapsing leaves exactly one; zero or several give null.
-        target.aysb = new WeaponSlot(forms.Count == 1 ? forms[0] : null, nodes, configuration);
+        target.collisionGraph = new WeaponSlot(forms.Count == 1 ? forms[0] : null, nodes, configuration);
 
         yield break;
     }

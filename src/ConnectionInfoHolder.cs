@@ -1,5 +1,5 @@
 /// <summary>
-/// Static state, dropped by lyq so that a new context starts with a fresh instance.
+/// Static state, dropped by ResetInstance so that a new context starts with a fresh instance.
 /// </summary>
 internal sealed class ConnectionInfoHolder
 {
@@ -7,19 +7,19 @@ internal sealed class ConnectionInfoHolder
 
     ConnectionInfo _connectionInfo;
 
-    public static ConnectionInfoHolder lyp()
+    public static ConnectionInfoHolder GetInstance()
     {
         if (_instance == null)
             _instance = new ConnectionInfoHolder();
         return _instance;
     }
 
-    public static void lyq()
+    public static void ResetInstance()
     {
         _instance = null;
     }
 
-    public ConnectionInfo afhg()
+    public ConnectionInfo GetConnectionInfo()
     {
         return _connectionInfo;
     }

@@ -11,17 +11,17 @@ internal sealed class ContextBindings : BindingContext, IBindingRegistry, IBindi
     /// </summary>
     public ContextBindings()
     {
-        aoab<ChatService2, ChatRequest, ChatResponse>();
-        aoab<FriendService, FriendRequest, string>();
-        aoab<MatchService, MatchRequest, Credentials>();
-        aoab<PartyService, PartyRequest, string>();
-        aoab<InventoryService, InventoryRequest, InventoryResponse>();
-        aoab<ShopService, ShopRequest, string>();
-        aoab<ProfileService, ProfileRequest, ProfileResponse>();
-        aoab<LeaderboardService, LeaderboardRequest, LeaderboardResponse>();
-        aoab<ClanService, ClanRequest, ClanResponse>();
+        Bind<ChatService2, ChatRequest, ChatResponse>();
+        Bind<FriendService, FriendRequest, string>();
+        Bind<MatchService, MatchRequest, Credentials>();
+        Bind<PartyService, PartyRequest, string>();
+        Bind<InventoryService, InventoryRequest, InventoryResponse>();
+        Bind<ShopService, ShopRequest, string>();
+        Bind<ProfileService, ProfileRequest, ProfileResponse>();
+        Bind<LeaderboardService, LeaderboardRequest, LeaderboardResponse>();
+        Bind<ClanService, ClanRequest, ClanResponse>();
         // This uses the two-argument form, binding an interface to an implementation rather than a
         // service triple.
-        aoab<ISceneView, SceneViewBinder>();
+        Bind<ISceneView, SceneViewBinder>();
     }
 }

@@ -4,11 +4,11 @@ using Svelto.ECS;
 
 internal sealed class CoolantView : EntityView
 {
-    public ISpottedStateComponent anyy;
-    public ISpotOwnerComponent anyz;
-    public IOwnerTeamIdComponent anza;
-    public IMachineVisibilityComponent anzb;
-    public IRigidBodyComponent anzc;
-    public ISpottableComponent anzd;
-    public ILocalPlayer anze;
+    public ISpottedStateComponent spottedStateComponent;
+    public ISpotOwnerComponent spotOwnerComponent;
+    public IOwnerTeamIdComponent teamComponent;
+    public IMachineVisibilityComponent visibilityComponent;
+    public IRigidBodyComponent rigidBodyComponent;
+    public ISpottableComponent spottableComponent;
+    public ILocalPlayer localPlayer;
 }

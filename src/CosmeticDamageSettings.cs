@@ -3,5 +3,5 @@
 /// </summary>
 internal sealed class CosmeticDamageSettings
 {
-    public float xht;
+    public float massLimit;
 }

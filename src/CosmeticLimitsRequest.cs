@@ -22,9 +22,9 @@ internal sealed class CosmeticLimitsRequest : RequestBase<CosmeticRenderLimits>,
 	protected override CosmeticRenderLimits ProcessResponse(OperationResponse response)
 	{
 		CosmeticRenderLimits limits;
-		limits.bbqj = (uint)response.Parameters[(byte)WebServicesParameterCode.TrailLimit];
-		limits.bbqk = (uint)response.Parameters[(byte)WebServicesParameterCode.LightLimit];
-		limits.bbql = (uint)response.Parameters[(byte)WebServicesParameterCode.ParticleSystemLimit];
+		limits.trailLimit = (uint)response.Parameters[(byte)WebServicesParameterCode.TrailLimit];
+		limits.lightLimit = (uint)response.Parameters[(byte)WebServicesParameterCode.LightLimit];
+		limits.particleSystemLimit = (uint)response.Parameters[(byte)WebServicesParameterCode.ParticleSystemLimit];
 		return limits;
 	}
 }

@@ -3,7 +3,7 @@
 /// </summary>
 internal struct CosmeticRenderLimits
 {
-    public uint bbqj;
-    public uint bbqk;
-    public uint bbql;
+    public uint trailLimit;
+    public uint lightLimit;
+    public uint particleSystemLimit;
 }

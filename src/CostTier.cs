@@ -10,7 +10,7 @@ internal sealed class CostTier
 		_upperBound = upperBound;
 	}
 
-	public long axdb()
+	public long GetUpperBound()
 	{
 		return _upperBound;
 	}

@@ -47,7 +47,7 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
     private void Subscribe()
     {
         PowerState.SubscribeTotalCount(new System.Action<uint>(OnCpuChanged));
-        Bus.vus(new System.Action<BayChangedEvent>(OnBayChanged));
+        Bus.AddBayChangedListener(new System.Action<BayChangedEvent>(OnBayChanged));
     }
 
     public void OnFrameworkDestroyed()
@@ -60,7 +60,7 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
         // New delegates built from the same method compare equal, so this removes the handlers
         // Subscribe added.
         PowerState.UnsubscribeTotalCount(new System.Action<uint>(OnCpuChanged));
-        Bus.vut(new System.Action<BayChangedEvent>(OnBayChanged));
+        Bus.RemoveBayChangedListener(new System.Action<BayChangedEvent>(OnBayChanged));
     }
 
     internal void SetGauge(Mothership.GUI.HUDCPUPowerGauge value)
@@ -146,7 +146,7 @@ internal sealed class CpuGaugePresenter : IInitialize, IWaitForFrameworkDestruct
     private void OnBayChanged(BayChangedEvent bayEvent)
     {
         // Only the bay figure changes here; currentCpu keeps its last value.
-        bayCpu = bayEvent.uai;
+        bayCpu = bayEvent.bonusCpu;
         UpdateGauge();
     }
 

@@ -33,9 +33,9 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 
 	void IInitialize.OnDependenciesInjected()
 	{
-		CubeEvents.acxc(OnCubesReset);
-		CubeEvents.acxa(OnCubesValidated);
-		CubeEvents.acwy(OnCubesInvalidated);
+		CubeEvents.AddResetListener(OnCubesReset);
+		CubeEvents.AddValidatedListener(OnCubesValidated);
+		CubeEvents.AddInvalidatedListener(OnCubesInvalidated);
 		SetupShaderKeywords();
 	}
 
@@ -47,9 +47,9 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 
 	void IWaitForFrameworkDestruction.OnFrameworkDestroyed()
 	{
-		CubeEvents.acxb(OnCubesValidated);
-		CubeEvents.acwz(OnCubesInvalidated);
-		CubeEvents.acxd(OnCubesReset);
+		CubeEvents.RemoveValidatedListener(OnCubesValidated);
+		CubeEvents.RemoveInvalidatedListener(OnCubesInvalidated);
+		CubeEvents.RemoveResetListener(OnCubesReset);
 	}
 
 	void OnCubesReset(FasterList<BlockData> cubes)
@@ -64,8 +64,8 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 
 	internal void SetCubeColor(BlockData cube)
 	{
-		GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.nue);
-		cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.nuo);
+		GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.gridCell);
+		cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.color);
 	}
 
 	void OnCubesInvalidated(FasterList<BlockData> cubes)
@@ -80,20 +80,20 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 
 	internal void UpdateCubeState(GameObject cubeObject, bool isValid)
 	{
-		Int3 gridPosition = Ballistics.nbl(cubeObject.transform.localPosition, TargetType.Player);
+		Int3 gridPosition = Ballistics.GetGridPosition(cubeObject.transform.localPosition, TargetType.Player);
 		CubeEntry entry = GameObjectProvider.GetCubeEntryAt(gridPosition);
 		if (entry == null)
 			return;
 
-		BlockData cube = entry.yet();
+		BlockData cube = entry.GetPlacedBlock();
 		// num counts outstanding invalidations. The visual only changes on a transition: invalid
 		// at 0 becomes 1, and valid at 1 becomes 0.
 		if (isValid && cube.num == 1 || !isValid && cube.num == 0)
 		{
-			if (!CubeSlots.bexe(cube))
+			if (!CubeSlots.IsRegistered(cube))
 				cubeObject.GetComponent<Mothership.CubeColorUpdater>().isValid = isValid;
 			else
-				CubeSlots.bexf(cube);
+				CubeSlots.NotifyValidityChanged(cube);
 		}
 
 		if (isValid)
@@ -115,9 +115,9 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 			BlockData cube = cubes[i];
 			if (isValid && cube.num == 1 || !isValid && cube.num == 0)
 			{
-				if (!CubeSlots.bexe(cube))
+				if (!CubeSlots.IsRegistered(cube))
 				{
-					GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cubes[i].nue);
+					GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cubes[i].gridCell);
 					cubeObject.GetComponent<Mothership.CubeColorUpdater>().isValid = isValid;
 				}
 				else
@@ -134,7 +134,7 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 		}
 
 		if (slotCubes.Count > 0)
-			CubeSlots.bexf(slotCubes);
+			CubeSlots.NotifyValidityChanged(slotCubes);
 	}
 
 	public void RefreshCube(BlockData cube)
@@ -144,13 +144,13 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 			return;
 
 		_onCubeRefreshed();
-		if (!CubeSlots.bexe(cube))
+		if (!CubeSlots.IsRegistered(cube))
 		{
-			GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.nue);
-			cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.nuo);
+			GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.gridCell);
+			cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.color);
 		}
 		else
-			CubeSlots.bexi(cube);
+			CubeSlots.NotifyColourChanged(cube);
 	}
 
 	internal void RefreshCubes(FasterList<BlockData> cubes)
@@ -160,16 +160,16 @@ internal sealed class CubeColorController : IInitialize, IWaitForFrameworkDestru
 		for (int i = 0; i < cubes.Count; i++)
 		{
 			BlockData cube = cubes[i];
-			if (!CubeSlots.bexe(cube))
+			if (!CubeSlots.IsRegistered(cube))
 			{
-				GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.nue);
-				cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.nuo);
+				GameObject cubeObject = GameObjectProvider.GetCubeObjectAt(cube.gridCell);
+				cubeObject.GetComponent<Mothership.CubeColorUpdater>().SetColor(cube.color);
 			}
 			else
 				_slotCubesToRefresh.Add(cube);
 		}
 
 		if (_slotCubesToRefresh.Count > 0)
-			CubeSlots.bexi(_slotCubesToRefresh);
+			CubeSlots.NotifyColourChanged(_slotCubesToRefresh);
 	}
 }

@@ -10,7 +10,7 @@ internal sealed class CubeEntry
         _block = block;
     }
 
-    public BlockData yet()
+    public BlockData GetPlacedBlock()
     {
         return _block;
     }

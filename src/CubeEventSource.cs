@@ -11,12 +11,12 @@ internal sealed class CubeEventSource
 	event Action<FasterList<BlockData>> _validated = delegate { };
 	event Action<FasterList<BlockData>> _invalidated = delegate { };
 
-	internal void acxc(Action<FasterList<BlockData>> listener) { _reset += listener; }
-	internal void acxd(Action<FasterList<BlockData>> listener) { _reset -= listener; }
-	internal void acxa(Action<FasterList<BlockData>> listener) { _validated += listener; }
-	internal void acxb(Action<FasterList<BlockData>> listener) { _validated -= listener; }
-	internal void acwy(Action<FasterList<BlockData>> listener) { _invalidated += listener; }
-	internal void acwz(Action<FasterList<BlockData>> listener) { _invalidated -= listener; }
+	internal void AddResetListener(Action<FasterList<BlockData>> listener) { _reset += listener; }
+	internal void RemoveResetListener(Action<FasterList<BlockData>> listener) { _reset -= listener; }
+	internal void AddValidatedListener(Action<FasterList<BlockData>> listener) { _validated += listener; }
+	internal void RemoveValidatedListener(Action<FasterList<BlockData>> listener) { _validated -= listener; }
+	internal void AddInvalidatedListener(Action<FasterList<BlockData>> listener) { _invalidated += listener; }
+	internal void RemoveInvalidatedListener(Action<FasterList<BlockData>> listener) { _invalidated -= listener; }
 
 	internal void DispatchReset(FasterList<BlockData> cubes) { _reset(cubes); }
 	internal void DispatchValidated(FasterList<BlockData> cubes) { _validated(cubes); }

@@ -4,11 +4,11 @@
 /// </summary>
 internal sealed class CubeLegData
 {
-	public bool luh;
-	public bool lug;
+	public bool isGrounded;
+	public bool wantsAltState;
 	public bool isMoving;
 
-	public bool luu()
+	public bool IsActive()
 	{
 		return isMoving;
 	}

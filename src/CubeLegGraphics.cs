@@ -4,6 +4,6 @@
 /// </summary>
 internal sealed class CubeLegGraphics
 {
-	public bool amqy;
-	public bool amqz;
+	public bool isStepping;
+	public bool stepLanded;
 }

@@ -105,9 +105,9 @@ internal sealed class CubeLegSoundPlayer
 			CubeLegGraphics legGraphics = cubeLeg.legGraphics;
 			// Legs whose T is null add nothing to the flags, the tier sum or the divisor below.
 			if (!(cubeLeg.T == null)) {
-				shouldLoop |= (!legData.luh || (legGraphics.amqy && !legGraphics.amqz));
-				enterAltState |= legData.lug;
-				anyActive |= legData.luu ();
+				shouldLoop |= (!legData.isGrounded || (legGraphics.isStepping && !legGraphics.stepLanded));
+				enterAltState |= legData.wantsAltState;
+				anyActive |= legData.IsActive ();
 				tierSum += cubeLeg.tier;
 				tierCount++;
 			}

@@ -6,78 +6,78 @@ using UnityEngine;
 internal sealed class CubeMechLegData
 {
     /// <summary>Set once the leg's positions have been initialised.</summary>
-    public bool mtj;
+    public bool isInitialised;
     /// <summary>Where the foot stands now.</summary>
-    public Vector3 mtl;
+    public Vector3 footPosition;
     /// <summary>The target height.</summary>
-    public float mtm;
+    public float targetHeight;
     /// <summary>The leg's velocity.</summary>
-    public Vector3 mtn;
+    public Vector3 velocity;
     /// <summary>The leg's velocity of the step before.</summary>
-    public Vector3 mto;
+    public Vector3 previousVelocity;
     /// <summary>The speed blend, 0 standing to 1 at full speed.</summary>
-    public float mtp;
+    public float speedBlend;
     /// <summary>Time the foot has been on the ground.</summary>
-    public float mtq;
+    public float groundedTime;
     /// <summary>Where the foot stood the step before.</summary>
-    public Vector3 mtr;
+    public Vector3 previousFootPosition;
     /// <summary>The leg is in a long jump.</summary>
-    public bool mtt;
-    /// <summary>The leg is anchored at mtw.</summary>
-    public bool mtv;
-    public Vector3 mtw;
+    public bool isLongJumping;
+    /// <summary>The leg is anchored at anchorPosition.</summary>
+    public bool isAnchored;
+    public Vector3 anchorPosition;
     /// <summary>The ground normal of the step before and the one now.</summary>
-    public Vector3 mtx = Vector3.up;
-    public Vector3 mty = Vector3.up;
+    public Vector3 previousGroundNormal = Vector3.up;
+    public Vector3 groundNormal = Vector3.up;
     /// <summary>Height of the leg above the ground.</summary>
-    public float mtz = float.MaxValue;
+    public float heightAboveGround = float.MaxValue;
     /// <summary>The leg holds its fixed height.</summary>
-    public bool muc;
+    public bool holdsFixedHeight;
     /// <summary>The leg does not push the body along.</summary>
-    public bool mud;
+    public bool moveForcesDisabled;
     /// <summary>The leg is crouching.</summary>
-    public bool mue;
+    public bool isCrouching;
     /// <summary>The leg applies no forces.</summary>
-    public bool muf;
+    public bool forcesDisabled;
     /// <summary>The long-jump push has ended.</summary>
-    public bool mun;
+    public bool longJumpEnded;
 
     public CubeFace face;
 
     bool _grounded;
     bool _jumping;
 
-    public bool muv()
+    public bool IsGrounded()
     {
         return _grounded;
     }
 
-    public void muw(bool grounded)
+    public void SetGrounded(bool grounded)
     {
         _grounded = grounded;
     }
 
-    public bool mup()
+    public bool IsJumping()
     {
         return _jumping;
     }
 
-    public void muq(bool jumping)
+    public void SetJumping(bool jumping)
     {
         _jumping = jumping;
         if (jumping == false)
-            mun = false;
+            longJumpEnded = false;
     }
 
     /// <summary>
     /// A leg can jump when it stands on the ground.
     /// </summary>
-    public bool muz()
+    public bool CanJump()
     {
         return _grounded;
     }
 
-    public CubeFace mut()
+    public CubeFace GetFace()
     {
         return face;
     }

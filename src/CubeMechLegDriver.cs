@@ -34,25 +34,25 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
     public CubeMechLegDriver(Rigidbody body, ConfigData config, DataDefinition data, InputProvider provider) : base(body, config, true)
     {
-        rootTransform = atvy.transform;
+        rootTransform = rigidbody.transform;
         inputData = data;
-        atwd = LegControllerMode.yeb;
+        legColliderLayer = LegControllerMode.LocalPlayerLegLayer;
         inputProvider = provider;
-        useLocalControls = !provider.twe();
+        useLocalControls = !provider.hasMainCamera();
     }
 
     public CubeMechLegDriver(Rigidbody body, ConfigData config, DataDefinition data) : base(body, config, false)
     {
-        rootTransform = atvy.transform;
+        rootTransform = rigidbody.transform;
         inputData = data;
-        atwd = LegControllerMode.yec;
+        legColliderLayer = LegControllerMode.OtherPlayerLegLayer;
         useLocalControls = true;
     }
 
     public override void OnLegAdded(CubeMechLeg leg)
     {
         base.OnLegAdded(leg);
-        atxi();
+        AverageLegSettings();
         // A newly added leg starts with collider 2 off, and is disabled straight away if the
         // driver is currently passive.
         SetColliderEnabled(leg, 2, false);
@@ -65,7 +65,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     public override void OnLegRemoved(CubeMechLeg leg)
     {
         base.OnLegRemoved(leg);
-        atxi();
+        AverageLegSettings();
     }
 
     public override void StepPhysics(float deltaTime)
@@ -74,7 +74,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         {
             return;
         }
-        if (atvx.Count <= 0)
+        if (legs.Count <= 0)
         {
             return;
         }
@@ -83,7 +83,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         {
             ProcessInput();
         }
-        atwt(deltaTime);
+        MeasureGroundDistances(deltaTime);
     }
 
     public override void AdvanceLegs(float deltaTime)
@@ -92,7 +92,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         {
             return;
         }
-        if (atvx.Count <= 0)
+        if (legs.Count <= 0)
         {
             return;
         }
@@ -108,7 +108,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         // first real frame.
         inverseDeltaTime = 1f / deltaTime;
 
-        atxh();
+        UpdateForceShare();
 
         UpdateJump(deltaTime);
 
@@ -121,29 +121,29 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         // keeps whatever value it last had.
         if (!useLocalControls)
         {
-            ignoreAnchor = inputProvider.twq();
+            ignoreAnchor = inputProvider.isCameraTurning();
         }
 
         // Valid legs are counted before any leg updates so every leg in this frame sees the same
         // count.
         var validLegCount = 0;
 
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
-            if (atvx[i].isValid) validLegCount++;
+            if (legs[i].isValid) validLegCount++;
         }
 
-        for (var j = 0; j < atvx.Count; j++)
+        for (var j = 0; j < legs.Count; j++)
         {
-            UpdateMinItemsModifier(atvx[j], validLegCount);
-            UpdateLeg(atvx[j], deltaTime);
+            UpdateMinItemsModifier(legs[j], validLegCount);
+            UpdateLeg(legs[j], deltaTime);
         }
         UpdateColliders();
     }
 
     public override void ResetStep()
     {
-        atwa = true;
+        jumpLaunchPending = true;
         StartJump(false);
     }
 
@@ -155,7 +155,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     internal override void EnterActiveMode()
     {
         isActive = true;
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
             EnableLeg(i);
         }
@@ -165,9 +165,9 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         isActive = false;
         moveInput = Vector4.zero;
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
-            DisableLeg(atvx[i]);
+            DisableLeg(legs[i]);
         }
     }
 
@@ -192,12 +192,12 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
     private void UpdateColliders()
     {
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
-            var cubeMechLeg = atvx[i];
+            var cubeMechLeg = legs[i];
             // Visible legs that are not grounded use collider 1; hidden or grounded legs use
             // collider 0. Collider 2 is used only while the legs are disabled.
-            if (!cubeMechLeg.isHidden && !cubeMechLeg.legData.muv())
+            if (!cubeMechLeg.isHidden && !cubeMechLeg.legData.IsGrounded())
             {
                 SetColliderEnabled(cubeMechLeg, 1, true);
                 SetColliderEnabled(cubeMechLeg, 0, false);
@@ -219,15 +219,15 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
         // Toggling a collider makes the body recompute its mass properties, so centre of mass and
         // inertia are saved here and put back after the change to keep handling steady.
-        var centerOfMass = atvy.centerOfMass;
-        var inertiaTensor = atvy.inertiaTensor;
-        var inertiaTensorRotation = atvy.inertiaTensorRotation;
+        var centerOfMass = rigidbody.centerOfMass;
+        var inertiaTensor = rigidbody.inertiaTensor;
+        var inertiaTensorRotation = rigidbody.inertiaTensorRotation;
 
         leg.colliders[colliderIndex].enabled = enabled;
 
-        atvy.centerOfMass = centerOfMass;
-        atvy.inertiaTensor = inertiaTensor;
-        atvy.inertiaTensorRotation = inertiaTensorRotation;
+        rigidbody.centerOfMass = centerOfMass;
+        rigidbody.inertiaTensor = inertiaTensor;
+        rigidbody.inertiaTensorRotation = inertiaTensorRotation;
     }
 
     private void DisableLeg(CubeMechLeg leg)
@@ -240,18 +240,18 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
         SetColliderEnabled(leg, 2, true);
 
-        legData.muw(false);
+        legData.SetGrounded(false);
 
-        legData.muq(true);
+        legData.SetJumping(true);
 
         // A maximum distance makes every height check treat the disabled leg as far above its
         // target.
-        legData.mtz = float.MaxValue;
+        legData.heightAboveGround = float.MaxValue;
     }
 
     private void EnableLeg(int legIndex)
     {
-        var cubeMechLeg = atvx[legIndex];
+        var cubeMechLeg = legs[legIndex];
 
         SetColliderEnabled(cubeMechLeg, 0, true);
 
@@ -272,7 +272,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         leg.UpdateCachedValues();
         var legData = leg.legData;
 
-        if (!legData.mtj)
+        if (!legData.isInitialised)
         {
             InitializeLegData(leg);
         }
@@ -280,15 +280,15 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         UpdateTargetHeight(leg);
         if (isActive)
         {
-            atww(leg);
-            if (!legData.muf)
+            UpdateGroundedState(leg);
+            if (!legData.forcesDisabled)
             {
-                atwx(leg, deltaTime);
-                atwy(leg, deltaTime);
+                UpdateLegVelocity(leg, deltaTime);
+                UpdateFootPositions(leg, deltaTime);
             }
 
-            atwv(leg);
-            atwu(leg, deltaTime);
+            UpdateSpeedBlend(leg);
+            UpdateGroundedTime(leg, deltaTime);
             UpdateJumpState(leg);
             ApplyLegForces(leg, deltaTime);
         }
@@ -297,47 +297,47 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     private static void InitializeLegData(CubeMechLeg leg)
     {
         var legData = leg.legData;
-        legData.mtj = true;
-        legData.mtn = Vector3.zero;
-        legData.mto = Vector3.zero;
-        legData.mtq = 0f;
-        legData.mtl = legData.mtr = leg.footIKTransform.position;
+        legData.isInitialised = true;
+        legData.velocity = Vector3.zero;
+        legData.previousVelocity = Vector3.zero;
+        legData.groundedTime = 0f;
+        legData.footPosition = legData.previousFootPosition = leg.footIKTransform.position;
     }
 
     private void UpdateJumpState(CubeMechLeg leg)
     {
-        if (leg.legData.mup() && !leg.legData.muv() && !atwa && leg.legData.mtn.y > leg.legData.mto.y)
+        if (leg.legData.IsJumping() && !leg.legData.IsGrounded() && !jumpLaunchPending && leg.legData.velocity.y > leg.legData.previousVelocity.y)
         {
-            leg.legData.muq(false);
+            leg.legData.SetJumping(false);
         }
     }
 
     private float CalculateTargetHeight(CubeMechLeg leg)
     {
         var legData = leg.legData;
-        var targetHeight = legData.mtm;
-        if (legData.muc)
+        var targetHeight = legData.targetHeight;
+        if (legData.holdsFixedHeight)
         {
-            targetHeight = leg.movement.alrn();
+            targetHeight = leg.movement.GetFixedHeight();
         }
         else
         {
-            for (var i = 0; i < atvx.Count; i++)
+            for (var i = 0; i < legs.Count; i++)
             {
-                var cubeMechLeg = atvx[i];
+                var cubeMechLeg = legs[i];
 
                 // Lowers the target height only while some leg's drop animation is running; the
                 // lowering grows with the leg's sideways and forward speed relative to its
                 // maximum.
-                if (cubeMechLeg.legGraphics.jos() <= cubeMechLeg.startOfDropTime ||
+                if (cubeMechLeg.legGraphics.GetAnimationTime() <= cubeMechLeg.startOfDropTime ||
                     !cubeMechLeg.legGraphics.job) continue;
 
-                var lateralSpeed = Vector3.Dot(legData.mtn, leg.right + leg.forward);
+                var lateralSpeed = Vector3.Dot(legData.velocity, leg.right + leg.forward);
 
                 if (!(Mathf.Abs(lateralSpeed) > 0.1f)) continue;
 
                 var speedRatio = Mathf.Abs(lateralSpeed) / leg.maxSpeed;
-                targetHeight -= leg.movement.alrx() * speedRatio;
+                targetHeight -= leg.movement.GetDropHeight() * speedRatio;
                 break;
             }
         }
@@ -346,14 +346,14 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
     private void ApplyLegForces(CubeMechLeg leg, float deltaTime)
     {
-        if (leg.legData.muf)
+        if (leg.legData.forcesDisabled)
         {
             return;
         }
         UpdateAnchor(leg);
         var localInput = GetLocalMoveInput(leg);
 
-        if (!leg.legData.mup() && !atwa)
+        if (!leg.legData.IsJumping() && !jumpLaunchPending)
         {
             ApplyGroundedForces(leg, localInput, deltaTime);
         }
@@ -368,7 +368,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var force = Vector3.zero;
         var legData = leg.legData;
         var extraTorque = Vector3.zero;
-        if (legData.muv())
+        if (legData.IsGrounded())
         {
             var worldForcePoint = CalculateForcePoint(leg);
 
@@ -384,7 +384,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
             force += CalculateLandingForce(leg);
 
-            if (!legData.muc && !legData.mud)
+            if (!legData.holdsFixedHeight && !legData.moveForcesDisabled)
             {
                 force += CalculateMoveForce(leg, localInput);
 
@@ -399,17 +399,17 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
             torque += CalculateTurnTorque(leg, localInput, deltaTime);
 
-            atvy.AddTorque(CalculateTiltTorque(leg), ForceMode.Impulse);
+            rigidbody.AddTorque(CalculateTiltTorque(leg), ForceMode.Impulse);
 
-            atvy.AddRelativeTorque(torque, ForceMode.VelocityChange);
+            rigidbody.AddRelativeTorque(torque, ForceMode.VelocityChange);
 
             // The force is split: 85 percent at the point pulled toward the centre of mass, 15
             // percent plus the extra lift at the leg's own force point.
-            atvy.AddForceAtPosition(force * 0.85f, worldForcePoint);
+            rigidbody.AddForceAtPosition(force * 0.85f, worldForcePoint);
 
-            atvy.AddForceAtPosition(force * 0.15f + extraLift, leg.forcePoint);
+            rigidbody.AddForceAtPosition(force * 0.15f + extraLift, leg.forcePoint);
 
-            atvy.AddTorque(extraTorque);
+            rigidbody.AddTorque(extraTorque);
         }
     }
 
@@ -417,20 +417,20 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         var uprightTorque = CalculateUprightTorque();
 
-        atvy.AddTorque(uprightTorque, ForceMode.Impulse);
+        rigidbody.AddTorque(uprightTorque, ForceMode.Impulse);
 
         var torque = CalculateTurnTorque(leg, localInput, deltaTime);
 
-        torque *= leg.movement.alry();
+        torque *= leg.movement.GetAirTurnScale();
 
         torque += CalculateTurnDamping(leg, localInput);
 
-        atvy.AddRelativeTorque(torque, ForceMode.VelocityChange);
+        rigidbody.AddRelativeTorque(torque, ForceMode.VelocityChange);
 
-        if (leg.legData.mtt && !leg.legData.mun)
+        if (leg.legData.isLongJumping && !leg.legData.longJumpEnded)
         {
             // Long-jump push is applied each airborne step until the leg's state flag ends it.
-            atvy.AddForce(leg.legMovement.longJumpForce * atvz * rootTransform.forward, ForceMode.VelocityChange);
+            rigidbody.AddForce(leg.legMovement.longJumpForce * forceShare * rootTransform.forward, ForceMode.VelocityChange);
         }
     }
 
@@ -442,11 +442,11 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
         var left = -right;
 
-        var direction = Math.Sign(Vector3.Dot(forward, atvy.velocity));
+        var direction = Math.Sign(Vector3.Dot(forward, rigidbody.velocity));
 
-        var tilt = Mathf.Clamp(leg.legData.mtp * direction, -0.5f, 1f);
+        var tilt = Mathf.Clamp(leg.legData.speedBlend * direction, -0.5f, 1f);
 
-        var groundNormal = Vector3.Lerp(leg.legData.mtx, leg.legData.mty, leg.legData.mtp);
+        var groundNormal = Vector3.Lerp(leg.legData.previousGroundNormal, leg.legData.groundNormal, leg.legData.speedBlend);
 
         var targetUp = groundNormal + Vector3.up + leg.tiltForce * tilt * forward;
 
@@ -492,10 +492,10 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     private Vector3 CalculateCorrectionTorque(Vector3 axis, float angle)
     {
         var torque = angle * axis;
-        var angularDamping = axis * Vector3.Dot(axis, atvy.angularVelocity);
+        var angularDamping = axis * Vector3.Dot(axis, rigidbody.angularVelocity);
         torque -= angularDamping * 0.15f;
-        torque *= atvy.mass;
-        torque *= atvz;
+        torque *= rigidbody.mass;
+        torque *= forceShare;
         return torque;
     }
 
@@ -510,7 +510,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     private Vector3 CalculateForcePoint(CubeMechLeg leg)
     {
         Vector3 offset;
-        var toCenter = atvy.worldCenterOfMass - leg.forcePoint;
+        var toCenter = rigidbody.worldCenterOfMass - leg.forcePoint;
 
         var radius = leg.supportRadius;
 
@@ -525,7 +525,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
             offset = toCenter;
         }
         var forcePoint = leg.forcePoint + offset;
-        var fromCenter = forcePoint - atvy.worldCenterOfMass;
+        var fromCenter = forcePoint - rigidbody.worldCenterOfMass;
         forcePoint -= leg.up * Vector3.Dot(fromCenter, leg.up);
         leg.updatedForcePoint = forcePoint;
         return forcePoint;
@@ -534,7 +534,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     private Vector4 GetLocalMoveInput(CubeMechLeg leg)
     {
         var localInput = moveInput;
-        switch (leg.legData.mut())
+        switch (leg.legData.GetFace())
         {
             case CubeFace.Front:
                 // Input is mirrored and rotated to match the cube face the leg is mounted on, so
@@ -630,7 +630,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         // Holding jump for more than 0.1 s asks for a full jump; letting go sooner asks for a
         // short jump. While a launch is pending, the first pass only clears that flag.
-        if (moveInput.y > 0f && !atwa)
+        if (moveInput.y > 0f && !jumpLaunchPending)
         {
             jumpHoldTime += Time.deltaTime;
             if (jumpHoldTime > 0.1f && CanJump())
@@ -640,7 +640,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
                 return;
             }
         }
-        else if (moveInput.y <= 0f && !atwa)
+        else if (moveInput.y <= 0f && !jumpLaunchPending)
         {
             if (jumpHoldTime > 0f)
             {
@@ -654,16 +654,16 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         }
         else
         {
-            atwa = false;
+            jumpLaunchPending = false;
         }
     }
 
     private bool CanJump()
     {
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
-            var legData = atvx[i].legData;
-            if (legData.mup() || legData.muc || legData.muf || !legData.muz())
+            var legData = legs[i].legData;
+            if (legData.IsJumping() || legData.holdsFixedHeight || legData.forcesDisabled || !legData.CanJump())
             {
                 return false;
             }
@@ -675,14 +675,14 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         var legData = leg.legData;
         // Holding down while grounded switches the leg to its crouch height.
-        if (moveInput.y < 0f && legData.muv())
+        if (moveInput.y < 0f && legData.IsGrounded())
         {
-            legData.mtm = leg.movement.alrk();
-            legData.mue = true;
+            legData.targetHeight = leg.movement.GetCrouchHeight();
+            legData.isCrouching = true;
             return;
         }
-        legData.mtm = leg.movement.alrj();
-        legData.mue = false;
+        legData.targetHeight = leg.movement.GetIdealHeight();
+        legData.isCrouching = false;
     }
 
     private void UpdateAnchor(CubeMechLeg leg)
@@ -690,19 +690,19 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var legData = leg.legData;
         var planarInput = moveInput;
         planarInput.y = 0f;
-        if (!legData.mtv)
+        if (!legData.isAnchored)
         {
             // An anchor is set where the foot stands once planar input is near zero (squared
             // length under 0.1), and released when input comes back or the override is held.
             if (planarInput.sqrMagnitude < 0.1f && !ignoreAnchor)
             {
-                legData.mtv = true;
-                legData.mtw = legData.mtl;
+                legData.isAnchored = true;
+                legData.anchorPosition = legData.footPosition;
             }
         }
         else if (planarInput.sqrMagnitude >= 0.1f || ignoreAnchor)
         {
-            legData.mtv = false;
+            legData.isAnchored = false;
         }
     }
 
@@ -713,21 +713,21 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var movement = leg.movement;
         // Landing cushion applies only when the leg is below crouch height minus half the height
         // band and still moving down; it cancels that downward speed in one frame.
-        var threshold = movement.alrk() - movement.alrl() * 0.5f;
+        var threshold = movement.GetCrouchHeight() - movement.GetHeightBand() * 0.5f;
 
-        var downwardSpeed = Vector3.Dot(legData.mtn, leg.down);
+        var downwardSpeed = Vector3.Dot(legData.velocity, leg.down);
 
-        if (legData.muv() && legData.mtz < threshold && downwardSpeed > 0f)
+        if (legData.IsGrounded() && legData.heightAboveGround < threshold && downwardSpeed > 0f)
         {
-            force = downwardSpeed * inverseDeltaTime * atvy.mass * leg.up;
-            force *= atvz;
+            force = downwardSpeed * inverseDeltaTime * rigidbody.mass * leg.up;
+            force *= forceShare;
         }
         return force;
     }
 
     private static Vector3 CalculateHeightForce(CubeMechLeg leg, Vector3 direction)
     {
-        var force = leg.movement.alro() * direction;
+        var force = leg.movement.GetHeightForce() * direction;
         return force;
     }
 
@@ -738,7 +738,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         // so the direction comes back as exactly up.
         if (direction == leg.up)
         {
-            force = leg.movement.alro() * 0.5f * direction;
+            force = leg.movement.GetHeightForce() * 0.5f * direction;
         }
         return force;
     }
@@ -747,11 +747,11 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         var legData = leg.legData;
         var movement = leg.movement;
-        var upwardSpeed = Vector3.Dot(legData.mtn, leg.up);
+        var upwardSpeed = Vector3.Dot(legData.velocity, leg.up);
         // The factor is 1 at the target height and falls to 0 when the leg is a full target height
         // away. A target of zero would make it divide by zero.
-        var heightFactor = 1f - 1f / targetHeight * Mathf.Clamp(Mathf.Abs(legData.mtz - targetHeight), 0f, targetHeight);
-        var damping = Mathf.Clamp(movement.alrr() * upwardSpeed, -atwq, atwq);
+        var heightFactor = 1f - 1f / targetHeight * Mathf.Clamp(Mathf.Abs(legData.heightAboveGround - targetHeight), 0f, targetHeight);
+        var damping = Mathf.Clamp(movement.GetHeightDamping() * upwardSpeed, -averageMaxDampingForce, averageMaxDampingForce);
         var force = damping * heightFactor * leg.down;
         return force;
     }
@@ -761,11 +761,11 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var force = Vector3.zero;
         var legData = leg.legData;
         var movement = leg.movement;
-        var lateralSpeed = Vector3.Dot(legData.mtn, leg.right + leg.forward);
-        if (Mathf.Abs(targetHeight - legData.mtz) > 0.2f && Mathf.Abs(lateralSpeed) > 0.1f)
+        var lateralSpeed = Vector3.Dot(legData.velocity, leg.right + leg.forward);
+        if (Mathf.Abs(targetHeight - legData.heightAboveGround) > 0.2f && Mathf.Abs(lateralSpeed) > 0.1f)
         {
             var speedRatio = Mathf.Abs(lateralSpeed) / leg.maxSpeed;
-            force = movement.alrp() * speedRatio * direction;
+            force = movement.GetMovingHeightForce() * speedRatio * direction;
         }
         return force;
     }
@@ -777,24 +777,24 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
         // Inside one band of the target the push scales linearly: half a band below gives half of
         // up. Outside the band it is full up or full down.
-        if (legData.mtz < targetHeight - movement.alrl())
+        if (legData.heightAboveGround < targetHeight - movement.GetHeightBand())
         {
             return leg.up;
         }
-        if (legData.mtz < targetHeight)
+        if (legData.heightAboveGround < targetHeight)
         {
-            return leg.up * (targetHeight - legData.mtz) / movement.alrl();
+            return leg.up * (targetHeight - legData.heightAboveGround) / movement.GetHeightBand();
         }
-        if (legData.mtz > targetHeight + movement.alrl())
+        if (legData.heightAboveGround > targetHeight + movement.GetHeightBand())
         {
             return leg.down;
         }
-        if (!(legData.mtz > targetHeight))
+        if (!(legData.heightAboveGround > targetHeight))
         {
             return Vector3.zero;
         }
 
-        return leg.down * (legData.mtz - targetHeight) / movement.alrl();
+        return leg.down * (legData.heightAboveGround - targetHeight) / movement.GetHeightBand();
     }
 
     private Vector3 CalculateTurnTorque(CubeMechLeg leg, Vector4 input, float deltaTime)
@@ -805,22 +805,22 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         float damping;
         if (useLocalControls)
         {
-            damping = movement.alru();
-            arpAngle = atwp;
+            damping = movement.GetMaxTurnSpeedLocal();
+            arpAngle = averageLocalTurnTorque;
         }
         else
         {
-            damping = movement.alrv();
-            arpAngle = atwo;
+            damping = movement.GetMaxTurnSpeedCamera();
+            arpAngle = averageCameraTurnTorque;
         }
 
         Vector3 rotationForce;
-        var yawSpeed = Vector3.Dot(atvy.angularVelocity, Vector3.up);
+        var yawSpeed = Vector3.Dot(rigidbody.angularVelocity, Vector3.up);
         // When spinning faster than the limit, torque works against the current spin instead of
         // following input.
         if (Mathf.Abs(yawSpeed) > damping) 
         {
-            rotationForce = atvy.angularVelocity.normalized * (arpAngle * -1f);
+            rotationForce = rigidbody.angularVelocity.normalized * (arpAngle * -1f);
         }
         else 
         {
@@ -829,7 +829,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
         var torque = rotationForce * deltaTime;
 
-        torque *= atvz;
+        torque *= forceShare;
         return torque;
     }
 
@@ -839,9 +839,9 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var turnAxis = 0f;
         if (!useLocalControls)
         {
-            turnAxis = inputProvider.tvw();
+            turnAxis = inputProvider.getCameraTurnAngle();
         }
-        if (useLocalControls || inputProvider.twr(1f))
+        if (useLocalControls || inputProvider.hasTurnedMoreThan(1f))
         {
             // Local controls steer from input x. Camera controls use the provider's turn axis,
             // only when the provider's check with 1 passes, and the signs are reversed.
@@ -859,7 +859,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
     private Vector3 CalculateTurnDamping(CubeMechLeg leg, Vector4 input)
     {
-        var angularVelocity = atvy.angularVelocity;
+        var angularVelocity = rigidbody.angularVelocity;
         var yawSpeed = Vector3.Dot(rootTransform.up, angularVelocity);
         var zero = Vector3.zero;
         if (Mathf.Abs(yawSpeed) > 0.01f && useLocalControls)
@@ -875,7 +875,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         // Yaw is damped only while no turn input is held.
         if (Mathf.Abs(input.x) < 0.1f)
         {
-            zero = -yawSpeed * movement.alsa() * movement.alsb() * rootTransform.up;
+            zero = -yawSpeed * movement.GetTurnDamping() * movement.GetTurnDampingScale() * rootTransform.up;
         }
         return zero;
     }
@@ -899,19 +899,19 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var zero = Vector3.zero;
         if (input.z > 0.1f)
         {
-            zero += ScaleMoveForce(leg, leg.back, atwn, Mathf.Abs(input.z));
+            zero += ScaleMoveForce(leg, leg.back, averageMoveForce, Mathf.Abs(input.z));
         }
         else if (input.z < -0.1f)
         {
-            zero += ScaleMoveForce(leg, leg.forward, atwn, Mathf.Abs(input.z));
+            zero += ScaleMoveForce(leg, leg.forward, averageMoveForce, Mathf.Abs(input.z));
         }
         if (input.w > 0.1f)
         {
-            zero += ScaleMoveForce(leg, leg.left, atwn, 1f);
+            zero += ScaleMoveForce(leg, leg.left, averageMoveForce, 1f);
         }
         else if (input.w < -0.1f)
         {
-            zero += ScaleMoveForce(leg, leg.right, atwn, 1f);
+            zero += ScaleMoveForce(leg, leg.right, averageMoveForce, 1f);
         }
         return zero;
     }
@@ -919,23 +919,23 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     private Vector3 CalculateCameraMoveForce(CubeMechLeg leg, Vector4 input)
     {
         var zero = Vector3.zero;
-        var cameraForward = inputProvider.tvu();
-        var cameraRight = inputProvider.tvv();
+        var cameraForward = inputProvider.getFlatCameraForward();
+        var cameraRight = inputProvider.getFlatCameraRight();
         if (input.z > 0.1f)
         {
-            zero += ScaleMoveForce(leg, cameraForward, atwn, Mathf.Abs(input.z));
+            zero += ScaleMoveForce(leg, cameraForward, averageMoveForce, Mathf.Abs(input.z));
         }
         else if (input.z < -0.1f)
         {
-            zero += ScaleMoveForce(leg, -cameraForward, atwn, Mathf.Abs(input.z));
+            zero += ScaleMoveForce(leg, -cameraForward, averageMoveForce, Mathf.Abs(input.z));
         }
         if (input.x > 0.1f)
         {
-            zero += ScaleMoveForce(leg, cameraRight, atwn, Mathf.Abs(input.x));
+            zero += ScaleMoveForce(leg, cameraRight, averageMoveForce, Mathf.Abs(input.x));
         }
         else if (input.x < -0.1f)
         {
-            zero += ScaleMoveForce(leg, -cameraRight, atwn, Mathf.Abs(input.x));
+            zero += ScaleMoveForce(leg, -cameraRight, averageMoveForce, Mathf.Abs(input.x));
         }
         return zero;
     }
@@ -945,11 +945,11 @@ internal sealed class CubeMechLegDriver : LegControllerBase
         var zero = Vector3.zero;
         if (input.z < 0.1f && input.z > -0.1f)
         {
-            zero += CalculateDampingForce(leg, leg.forward, leg.movement.alrs());
+            zero += CalculateDampingForce(leg, leg.forward, leg.movement.GetBrakeDamping());
         }
         if (input.x < 0.1f && input.x > -0.1f && input.w < 0.1f && input.w > -0.1f && !ignoreAnchor)
         {
-            zero += CalculateDampingForce(leg, leg.left, leg.movement.alrs());
+            zero += CalculateDampingForce(leg, leg.left, leg.movement.GetBrakeDamping());
         }
         return zero;
     }
@@ -958,10 +958,10 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         var magnitude = force * scale;
         var vector = direction * magnitude;
-        var speed = Math.Abs(atvy.velocity.sqrMagnitude);
+        var speed = Math.Abs(rigidbody.velocity.sqrMagnitude);
         // The squared speed of the body is compared with the leg's stored velocity, and the push
         // is scaled while the body is slowing down.
-        var isDecelerating = speed < Math.Abs(leg.legData.mto.sqrMagnitude);
+        var isDecelerating = speed < Math.Abs(leg.legData.previousVelocity.sqrMagnitude);
         if (isDecelerating)
         {
             vector *= leg.DecelerationMultiplier;
@@ -971,8 +971,8 @@ internal sealed class CubeMechLegDriver : LegControllerBase
 
     private Vector3 CalculateDampingForce(CubeMechLeg leg, Vector3 axis, float damping)
     {
-        var speed = Vector3.Dot(leg.legData.mtn, axis);
-        var dampingForce = Mathf.Clamp(damping * speed, -atwq, atwq);
+        var speed = Vector3.Dot(leg.legData.velocity, axis);
+        var dampingForce = Mathf.Clamp(damping * speed, -averageMaxDampingForce, averageMaxDampingForce);
         var vector = -axis * dampingForce;
         return vector;
     }
@@ -981,16 +981,16 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         var legData = leg.legData;
         var zero = Vector3.zero;
-        if (legData.mtv)
+        if (legData.isAnchored)
         {
             // The pull back to the anchor is scaled by the inverse of the valid-leg radius, so an
             // offset equal to the radius gives a unit pull in each axis.
             var inverseRadius = 1f / leg.validLegRadius;
-            var rightOffset = Vector3.Dot(leg.right, legData.mtw - leg.position);
+            var rightOffset = Vector3.Dot(leg.right, legData.anchorPosition - leg.position);
             var x = rightOffset * inverseRadius;
-            var forwardOffset = Vector3.Dot(leg.forward, legData.mtw - leg.position);
+            var forwardOffset = Vector3.Dot(leg.forward, legData.anchorPosition - leg.position);
             var y = forwardOffset * inverseRadius;
-            zero = (leg.right * x + leg.forward * y) * leg.movement.alrq();
+            zero = (leg.right * x + leg.forward * y) * leg.movement.GetAnchorForce();
         }
         return zero;
     }
@@ -999,11 +999,11 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         var anyJumping = false;
         var allCanJump = true;
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
-            var cubeMechLeg = atvx[i];
-            anyJumping |= cubeMechLeg.legData.mup();
-            allCanJump &= cubeMechLeg.legData.muz();
+            var cubeMechLeg = legs[i];
+            anyJumping |= cubeMechLeg.legData.IsJumping();
+            allCanJump &= cubeMechLeg.legData.CanJump();
         }
         if (!anyJumping)
         {
@@ -1011,23 +1011,23 @@ internal sealed class CubeMechLegDriver : LegControllerBase
             {
                 if (allCanJump)
                 {
-                    atwa = true;
+                    jumpLaunchPending = true;
                     var longJumpFactor = 1f;
                     float averageBlend = 0;
-                    for (var j = 0; j < atvx.Count; j++)
+                    for (var j = 0; j < legs.Count; j++)
                     {
-                        var cubeMechLeg2 = atvx[j];
-                        longJumpFactor *= cubeMechLeg2.movement.alrm();
-                        averageBlend += cubeMechLeg2.legData.mtp;
+                        var cubeMechLeg2 = legs[j];
+                        longJumpFactor *= cubeMechLeg2.movement.GetLongJumpFactor();
+                        averageBlend += cubeMechLeg2.legData.speedBlend;
                     }
-                    var jumpHeight = atwm;
-                    averageBlend /= atvx.Count;
+                    var jumpHeight = averageJumpHeight;
+                    averageBlend /= legs.Count;
                     // A long jump needs every leg to allow it (a zero factor from any leg cancels
                     // the product), an average blend above 0.8, and a held jump rather than a tap.
                     var longJump = longJumpFactor > 0f && averageBlend > 0.8f && !shortJumpRequested;
                     if (longJump)
                     {
-                        var forward = atvy.velocity;
+                        var forward = rigidbody.velocity;
                         forward.y = 0f;
                         forward.Normalize();
                         // A long jump also needs horizontal velocity within about 60 degrees of
@@ -1052,11 +1052,11 @@ internal sealed class CubeMechLegDriver : LegControllerBase
                     // then it jumps along its own up axis.
                     if (tiltAngle < 70f)
                     {
-                        atvy.AddForce(Vector3.up * jumpSpeed, ForceMode.VelocityChange);
+                        rigidbody.AddForce(Vector3.up * jumpSpeed, ForceMode.VelocityChange);
                     }
                     else
                     {
-                        atvy.AddForce(rootTransform.up * jumpSpeed, ForceMode.VelocityChange);
+                        rigidbody.AddForce(rootTransform.up * jumpSpeed, ForceMode.VelocityChange);
                     }
 
                     jumpRequested = false;
@@ -1065,19 +1065,19 @@ internal sealed class CubeMechLegDriver : LegControllerBase
                 }
             }
         }
-        else if (!atwa)
+        else if (!jumpLaunchPending)
         {
             // Once legs are in the jump state without a launch pending, this countdown expires and
             // grounded legs are released from that state.
-            atwb -= deltaTime;
-            if (atwb <= 0f)
+            jumpStateCountdown -= deltaTime;
+            if (jumpStateCountdown <= 0f)
             {
-                for (var k = 0; k < atvx.Count; k++)
+                for (var k = 0; k < legs.Count; k++)
                 {
-                    var legData = atvx[k].legData;
-                    if (legData.muv())
+                    var legData = legs[k].legData;
+                    if (legData.IsGrounded())
                     {
-                        legData.muq(false);
+                        legData.SetJumping(false);
                     }
                 }
             }
@@ -1088,29 +1088,29 @@ internal sealed class CubeMechLegDriver : LegControllerBase
     {
         // Every jump or reset restarts the countdown that later clears the jump state on grounded
         // legs.
-        atwb = atwc;
-        for (var i = 0; i < atvx.Count; i++)
+        jumpStateCountdown = averageJumpStateTime;
+        for (var i = 0; i < legs.Count; i++)
         {
-            var cubeMechLeg = atvx[i];
-            cubeMechLeg.legData.muq(true);
+            var cubeMechLeg = legs[i];
+            cubeMechLeg.legData.SetJumping(true);
             cubeMechLeg.legGraphics.joe = true;
-            cubeMechLeg.legData.mtt = (longJump && cubeMechLeg.legMovement.longJumpForce > 0f);
+            cubeMechLeg.legData.isLongJumping = (longJump && cubeMechLeg.legMovement.longJumpForce > 0f);
         }
     }
 
     private void StabilizeInAir(float deltaTime)
     {
         var anyGrounded = false;
-        for (var i = 0; i < atvx.Count; i++)
+        for (var i = 0; i < legs.Count; i++)
         {
-            var legData = atvx[i].legData;
-            if (legData.muv())
+            var legData = legs[i].legData;
+            if (legData.IsGrounded())
             {
                 anyGrounded = true;
                 break;
             }
         }
-        if (!anyGrounded && atvy != null)
+        if (!anyGrounded && rigidbody != null)
         {
             // Real time is used, so the two-second air window does not change with time scale.
             var airTime = Time.realtimeSinceStartup - lastGroundedTime;
@@ -1132,7 +1132,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
                 // Angular velocity is turned into local axes in degrees per second so it can be
                 // compared with the Euler angles; yaw is zeroed because only pitch and roll are
                 // steadied.
-                var localAngularVelocity = Quaternion.Inverse(rootTransform.rotation) * (atvy.angularVelocity * 57.29578f);
+                var localAngularVelocity = Quaternion.Inverse(rootTransform.rotation) * (rigidbody.angularVelocity * 57.29578f);
                 localAngularVelocity.y = 0f;
                 var targetAngles = -angles;
                 var scale = Vector3.zero;
@@ -1169,7 +1169,7 @@ internal sealed class CubeMechLegDriver : LegControllerBase
                         }
                     }
                 }
-                atvy.AddRelativeTorque(zero * 0.017453292f, ForceMode.VelocityChange);
+                rigidbody.AddRelativeTorque(zero * 0.017453292f, ForceMode.VelocityChange);
             }
         }
         else

@@ -15,7 +15,7 @@ internal sealed class CubeMechLegGraphics : MonoBehaviour
     /// <summary>
     /// The time of the running animation.
     /// </summary>
-    public float jos()
+    public float GetAnimationTime()
     {
         return _animationTime;
     }

@@ -24,34 +24,34 @@ internal sealed class CubeSlotRegistry
 		_slotCubes[cube] = handlers;
 	}
 
-	internal bool bexe(BlockData cube)
+	internal bool IsRegistered(BlockData cube)
 	{
 		return _slotCubes.ContainsKey(cube);
 	}
 
-	internal void bexf(BlockData cube)
+	internal void NotifyValidityChanged(BlockData cube)
 	{
 		_slotCubes[cube].onValidityChanged(cube);
 	}
 
-	internal void bexf(FasterList<BlockData> cubes)
+	internal void NotifyValidityChanged(FasterList<BlockData> cubes)
 	{
 		for (int i = 0; i < cubes.Count; i++)
 		{
-			bexf(cubes[i]);
+			NotifyValidityChanged(cubes[i]);
 		}
 	}
 
-	internal void bexi(BlockData cube)
+	internal void NotifyColourChanged(BlockData cube)
 	{
 		_slotCubes[cube].onColourChanged(cube);
 	}
 
-	internal void bexi(FasterList<BlockData> cubes)
+	internal void NotifyColourChanged(FasterList<BlockData> cubes)
 	{
 		for (int i = 0; i < cubes.Count; i++)
 		{
-			bexi(cubes[i]);
+			NotifyColourChanged(cubes[i]);
 		}
 	}
 }

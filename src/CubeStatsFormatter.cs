@@ -23,7 +23,7 @@ internal static class CubeStatsFormatter
 			new StatLine
 			{
 				KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9vDK4lojmT6A=="),
-				ValueString = CollectionUtility.ubg(cubeType.cubeData.cubeRanking)
+				ValueString = CollectionUtility.FormatStatValue(cubeType.cubeData.cubeRanking)
 			}
 		});
 	}
@@ -36,12 +36,12 @@ internal static class CubeStatsFormatter
 	{
 		FasterList<StatLine> fasterList = new FasterList<StatLine>();
 		PersistentCubeData cubeData = cubeType.cubeData;
-		ItemDescriptor itemDescriptor = cubeData.binq;
+		ItemDescriptor itemDescriptor = cubeData.itemDescriptor;
 		string @string = StringTableBase<StringTable>.Instance.GetString("ckkdJI9wIOFocg==");
 		fasterList.Add(new StatLine
 		{
 			KeyString = @string,
-			ValueString = CollectionUtility.ubg(cubeData.health)
+			ValueString = CollectionUtility.FormatStatValue(cubeData.health)
 		});
 		// A boost is stored as a fraction, so 0.25 is shown as "25%".
 		if (cubeData.healthBoost > 0f)
@@ -55,10 +55,10 @@ internal static class CubeStatsFormatter
 		fasterList.Add(new StatLine
 		{
 			KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9yP6lDlg6MwQ=="),
-			ValueString = CollectionUtility.ubg(cubeType.prefab.GetComponent<CubeInstance>().DisplayedMass),
+			ValueString = CollectionUtility.FormatStatValue(cubeType.prefab.GetComponent<CubeInstance>().DisplayedMass),
 			SuffixString = StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115356966))
 		});
-		switch (cubeData.binr)
+		switch (cubeData.itemType)
 		{
 		case ItemType.Weapon:
 			AddWeaponStats(fasterList, itemDescriptor, tables);
@@ -83,13 +83,13 @@ internal static class CubeStatsFormatter
 	/// </summary>
 	private static void AddWeaponStats(FasterList<StatLine> stats, ItemDescriptor descriptor, WeaponDataTables tables)
 	{
-		int key = CubeTypeUtility.nlp(descriptor);
+		int key = CubeTypeUtility.GetItemId(descriptor);
 		WeaponStatsData value = default(WeaponStatsData);
 		if (tables.WeaponStatsById.TryGetValue(key, out value))
 		{
 			// The upgrade and power tables are indexed without checks, so every id with stats must
 			// have an upgrade entry and a power row for its size.
-			int index = tables.WeaponUpgradesById[CubeTypeUtility.nlp(descriptor)].weaponPowerIndex;
+			int index = tables.WeaponUpgradesById[CubeTypeUtility.GetItemId(descriptor)].weaponPowerIndex;
 			float damageMultiplier = tables.WeaponPowersBySize[descriptor.itemSize][index].damageMultiplier;
 			// Damage is cast, not rounded: 95 base at a 1.5 multiplier gives 142.
 			int num = (int)((float)value.damageInflicted * damageMultiplier);
@@ -99,7 +99,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9lQMVv+yw="),
-					ValueString = CollectionUtility.ubg(num),
+					ValueString = CollectionUtility.FormatStatValue(num),
 					SuffixString = damageSuffix
 				});
 			}
@@ -108,7 +108,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9uJbvnz0JGDQ=="),
-					ValueString = CollectionUtility.ubg(num),
+					ValueString = CollectionUtility.FormatStatValue(num),
 					SuffixString = damageSuffix
 				});
 			}
@@ -119,7 +119,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9mC+IafbJDHw=="),
-					ValueString = CollectionUtility.ubg(num2),
+					ValueString = CollectionUtility.FormatStatValue(num2),
 					SuffixString = damageSuffix
 				});
 			}
@@ -128,14 +128,14 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9hJq4HmQ=="),
-					ValueString = CollectionUtility.ubg(value.aeroflakBuffMaxStacks)
+					ValueString = CollectionUtility.FormatStatValue(value.aeroflakBuffMaxStacks)
 				});
 			}
 			string suffixString = ((descriptor.itemCategory != ItemCategory.Chaingun) ? StringTableBase<StringTable>.Instance.GetString("ckkdJI9oM6s0sQ==") : StringTableBase<StringTable>.Instance.GetString("ckkdJI9kJYV3hw=="));
 			stats.Add(new StatLine
 			{
 				KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9xJpZJ0Rs="),
-				ValueString = CollectionUtility.ubg(value.manaCost),
+				ValueString = CollectionUtility.FormatStatValue(value.manaCost),
 				SuffixString = suffixString
 			});
 			float cooldownBetweenShots = value.cooldownBetweenShots;
@@ -175,7 +175,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9sI5RDtw=="),
-					ValueString = CollectionUtility.ubg(value.aeroflakExplosionRadius * 5f),
+					ValueString = CollectionUtility.FormatStatValue(value.aeroflakExplosionRadius * 5f),
 					SuffixString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9sI5QyjT0=")
 				});
 			}
@@ -184,7 +184,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9sI5RDtw=="),
-					ValueString = CollectionUtility.ubg(value.damageRadius * 5f),
+					ValueString = CollectionUtility.FormatStatValue(value.damageRadius * 5f),
 					SuffixString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9sI5QyjT0=")
 				});
 			}
@@ -196,7 +196,7 @@ internal static class CubeStatsFormatter
 	/// </summary>
 	private static void AddModuleStats(FasterList<StatLine> stats, ItemDescriptor descriptor, WeaponDataTables tables)
 	{
-		int key = CubeTypeUtility.nlp(descriptor);
+		int key = CubeTypeUtility.GetItemId(descriptor);
 		WeaponStatsData value = default(WeaponStatsData);
 		if (tables.WeaponStatsById.TryGetValue(key, out value))
 		{
@@ -205,7 +205,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9iL40XqjNJ"),
-					ValueString = CollectionUtility.ubg(-value.manaCost)
+					ValueString = CollectionUtility.FormatStatValue(-value.manaCost)
 				});
 			}
 			else if (descriptor.itemCategory == ItemCategory.GhostModule)
@@ -214,7 +214,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9xJpZJ0Rs="),
-					ValueString = CollectionUtility.ubg(value.manaCost),
+					ValueString = CollectionUtility.FormatStatValue(value.manaCost),
 					SuffixString = text
 				});
 			}
@@ -223,14 +223,14 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9xJpZJ0Rs="),
-					ValueString = CollectionUtility.ubg(value.manaCost)
+					ValueString = CollectionUtility.FormatStatValue(value.manaCost)
 				});
 			}
 		}
 		stats.Add(new StatLine
 		{
 			KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9tKek59Q=="),
-			ValueString = CollectionUtility.ubg(value.cooldownBetweenShots),
+			ValueString = CollectionUtility.FormatStatValue(value.cooldownBetweenShots),
 			SuffixString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9zJaggqCNk")
 		});
 	}
@@ -240,14 +240,14 @@ internal static class CubeStatsFormatter
 	/// </summary>
 	private static void AddMovementStats(FasterList<StatLine> stats, ItemDescriptor descriptor, WeaponDataTables tables)
 	{
-		int key = CubeTypeUtility.nlp(descriptor);
+		int key = CubeTypeUtility.GetItemId(descriptor);
 		WeaponStats value = default(WeaponStats);
 		if (tables.ItemsById.TryGetValue(key, out value))
 		{
 			stats.Add(new StatLine
 			{
 				KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9gINZr1w==").ToUpperInvariant(),
-				ValueString = CollectionUtility.ubg(value.GetMinRange()),
+				ValueString = CollectionUtility.FormatStatValue(value.GetMinRange()),
 				SuffixString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9qIaRYLhJa")
 			});
 			if (value.GetSpread() > 0f)
@@ -255,7 +255,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9pKK4sshY="),
-					ValueString = CollectionUtility.ubg(value.GetSpread() * 10f),
+					ValueString = CollectionUtility.FormatStatValue(value.GetSpread() * 10f),
 					SuffixString = StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115356966))
 				});
 			}
@@ -264,7 +264,7 @@ internal static class CubeStatsFormatter
 				stats.Add(new StatLine
 				{
 					KeyString = StringTableBase<StringTable>.Instance.GetString("cdMOJofx+t+DHg=="),
-					ValueString = CollectionUtility.ubg(value.GetReload() * 4.38f),
+					ValueString = CollectionUtility.FormatStatValue(value.GetReload() * 4.38f),
 					SuffixString = StringTableBase<StringTable>.Instance.GetString("ckkdJI9sI5QyjT0=")
 				});
 			}

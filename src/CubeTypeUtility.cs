@@ -17,7 +17,7 @@ internal static class CubeTypeUtility
     /// <summary>
     /// The item id of the descriptor.
     /// </summary>
-    public static int nlp(ItemDescriptor descriptor)
+    public static int GetItemId(ItemDescriptor descriptor)
     {
         return ToItemId(descriptor);
     }

@@ -3,10 +3,10 @@
 /// </summary>
 internal sealed class CustomGameChatSettings
 {
-	public readonly bool ytj;
+	public readonly bool chatVisible;
 
 	public CustomGameChatSettings(bool chatVisible)
 	{
-		ytj = chatVisible;
+		this.chatVisible = chatVisible;
 	}
 }

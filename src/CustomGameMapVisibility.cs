@@ -3,5 +3,5 @@
 /// </summary>
 internal static class CustomGameMapVisibility
 {
-	public static int anwm;
+	public static int rawValue;
 }

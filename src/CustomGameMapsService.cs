@@ -67,7 +67,7 @@ sealed class CustomGameMapsService : DataSourceBase
     if (behaviour == null)
     {
       mapsFinishedRetrieving();
-      upr();
+      NotifyDataChanged();
     }
     else
     {
@@ -125,13 +125,13 @@ sealed class CustomGameMapsService : DataSourceBase
       filteredMaps.Add(gameMode, mapsForGameMode);
     }
 
-    // The list is cleared before rebuilding. If the response has no afhi, the list stays empty and
-    // upr is not called.
+    // The list is cleared before rebuilding. If the response has no room, the list stays empty and
+    // NotifyDataChanged is not called.
     _mapStrings.Clear();
     var mapConfigurations = availableMapsDataTask.result;
-    if (mapConfigurations.afhi != null)
+    if (mapConfigurations.room != null)
     {
-      var configurationDictionary = mapConfigurations.afhi.RoomProperties;
+      var configurationDictionary = mapConfigurations.room.RoomProperties;
       // The indexer throws if the key is absent, and Enum.Parse throws if the value does not name
       // a GameModeType.
       var gameModeLocKeyValue = configurationDictionary[StringLookup.iiz(115388710)];
@@ -155,7 +155,7 @@ sealed class CustomGameMapsService : DataSourceBase
         _mapStrings.Clear();
       }
 
-      upr();
+      NotifyDataChanged();
     }
   }
 }

@@ -7,7 +7,7 @@ using Robocraft.GUI;
 /// </summary>
 internal sealed class CustomGameOptionComponentsBuilder
 {
-	internal void akvb(CustomGameScreen screen, CustomGameSettingsDataSource settings)
+	internal void BuildOptionComponents(CustomGameScreen screen, CustomGameSettingsDataSource settings)
 	{
 		GenericSliderComponentView[] sliders = screen.GetComponentsInChildren<GenericSliderComponentView>(true);
 		for (int i = 0; i < sliders.Length; i++)

@@ -8,21 +8,21 @@ internal static class CustomGameOptionTable
 {
 	internal sealed class Entry
 	{
-		public readonly string yvk;
+		public readonly string propertyKey;
 		public readonly int min;
 		public readonly int max;
 		public readonly int step;
 
 		public Entry(string key, int min, int max, int step)
 		{
-			yvk = key;
+			propertyKey = key;
 			this.min = min;
 			this.max = max;
 			this.step = step;
 		}
 	}
 
-	internal static readonly Entry[] yvf =
+	internal static readonly Entry[] Entries =
 	{
 		new Entry(CustomGameSettingsDataSource.OptionEnum.GameTimeValue.ToString(), 5, 30, 1),
 		new Entry(CustomGameSettingsDataSource.OptionEnum.CaptureEliminationTimeValue.ToString(), 10, 120, 5),
@@ -35,7 +35,7 @@ internal static class CustomGameOptionTable
 	/// <summary>
 	/// The option's value as T (its text for a label).
 	/// </summary>
-	internal static T yvg<T>(CustomGameSettingsDataSource.OptionEnum option, int value)
+	internal static T ConvertValue<T>(CustomGameSettingsDataSource.OptionEnum option, int value)
 	{
 		if (typeof(T) == typeof(string))
 		{

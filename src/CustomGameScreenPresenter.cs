@@ -171,8 +171,8 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 			CustomGameSettingsDataSource.OptionEnum optionEnum3 = (CustomGameSettingsDataSource.OptionEnum)Enum.Parse(typeof(CustomGameSettingsDataSource.OptionEnum), message.Originator);
 			SliderValueData sliderData = (SliderValueData)message.Data;
 			float num = sliderData.UnpackData<float>();
-			int num2 = this.mSettingsGUI.bdff(optionEnum3, num);
-			string text = CustomGameOptionTable.yvg<string>(optionEnum3, num2);
+			int num2 = this.mSettingsGUI.SliderPositionToValue(optionEnum3, num);
+			string text = CustomGameOptionTable.ConvertValue<string>(optionEnum3, num2);
 			ValidationDataContainer message2 = new ValidationDataContainer(text);
 			// The label widget is addressed by the option name plus a fixed suffix, so renaming an
 			// option also renames its label target.
@@ -183,7 +183,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 			CustomGameSettingsDataSource.OptionEnum optionEnum4 = (CustomGameSettingsDataSource.OptionEnum)Enum.Parse(typeof(CustomGameSettingsDataSource.OptionEnum), message.Originator);
 			SliderValueData confirmedData = (SliderValueData)message.Data;
 			float param = confirmedData.UnpackData<float>();
-			int sValue = this.mSettingsGUI.bdff(optionEnum4, param);
+			int sValue = this.mSettingsGUI.SliderPositionToValue(optionEnum4, param);
 			this.GameSettingChanged(optionEnum4, sValue);
 		}
 	}
@@ -215,26 +215,26 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	/// </summary>
 	internal IEnumerator CreateJoinRoutine()
 	{
-		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		ICustomGameModeRequest gameModeRequest = this.mServiceRequestFactory.Create<ICustomGameModeRequest>();
 		gameModeRequest.Inject(GameModeType.BattleArena);
 		TaskService<int> gameModeTask = new TaskService<int>(gameModeRequest);
 		yield return new TaskEnumerable(gameModeTask, delegate()
 		{
-			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+			this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		}, delegate()
 		{
-			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+			this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		}).GetEnumerator();
 
 		AllowedMapsRequest mapsRequest = this.mServiceRequestFactory.Create<AllowedMapsRequest>();
 		TaskService<CustomGamesAllowedMapsData> mapsTask = mapsRequest.AsTask<CustomGamesAllowedMapsData>();
 		yield return new TaskEnumerable(mapsTask, delegate()
 		{
-			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+			this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		}, delegate()
 		{
-			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+			this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		}).GetEnumerator();
 
 		GameModeSelectionRequest sessionRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
@@ -242,47 +242,47 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		TaskService<GameModeSelectionResponse> sessionTask = new TaskService<GameModeSelectionResponse>(sessionRequest);
 		yield return new TaskEnumerable(sessionTask, delegate()
 		{
-			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+			this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		}, delegate()
 		{
-			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+			this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		}).GetEnumerator();
 
 		// Hides the indicator even when the session task failed, since the TaskEnumerable
 		// callbacks alone are not relied on after the last step.
-		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		if (sessionTask.succeeded)
 		{
 			yield return this.mSettingsGUI.LoadItemsRoutine();
 			GameModeSelectionResponse sessionResponse = sessionTask.result;
-			if (sessionResponse.afhj == Services.Web.Photon.CustomGameSessionRetrieveResponse.SessionRetrieved)
+			if (sessionResponse.retrieveResponse == Services.Web.Photon.CustomGameSessionRetrieveResponse.SessionRetrieved)
 			{
-				Utility.Console.Log(string.Concat(StringLookup.iiz(115347434), sessionResponse.afhi.RoomName));
+				Utility.Console.Log(string.Concat(StringLookup.iiz(115347434), sessionResponse.room.RoomName));
 				// The room property must hold a GameModeType name; a missing key throws, and so
 				// does a value that is not a member name.
-				string gameModeName = sessionTask.result.afhi.RoomProperties[StringLookup.iiz(115388710)];
+				string gameModeName = sessionTask.result.room.RoomProperties[StringLookup.iiz(115388710)];
 				GameModeType gameMode = (GameModeType)Enum.Parse(typeof(GameModeType), gameModeName);
 				this.mGameModeDispatcher.Dispatch(ref gameMode);
 			}
-			else if (sessionResponse.afhj == Services.Web.Photon.CustomGameSessionRetrieveResponse.PlayerIsInvitedOnly)
+			else if (sessionResponse.retrieveResponse == Services.Web.Photon.CustomGameSessionRetrieveResponse.PlayerIsInvitedOnly)
 			{
 				Utility.Console.Log(StringLookup.iiz(115347228));
 			}
 		}
 
-		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		StateRequest readyRequest = this.mServiceRequestFactory.Create<StateRequest>();
 		readyRequest.Inject(MatchmakingStatus.Ready);
 		TaskService readyTask = new TaskService((IAnswerOnComplete)readyRequest);
 		yield return new TaskEnumerable(readyTask, delegate()
 		{
-			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+			this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		}, delegate()
 		{
-			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+			this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		}).GetEnumerator();
 
-		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 	}
 
 	/// <summary>
@@ -292,7 +292,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	internal void BindScreen(CustomGameScreen aMGUI)
 	{
 		this.mGUI = aMGUI;
-		this.mGUIManager.akvb(this.mGUI, this.mSettingsGUI);
+		this.mGUIManager.BuildOptionComponents(this.mGUI, this.mSettingsGUI);
 		this.mGUI.ScrollView.ResetPosition();
 	}
 
@@ -350,7 +350,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	private void OnLeaderboardResponse(LeaderboardResponse response)
 	{
-		if (!response.nia)
+		if (!response.succeeded)
 		{
 			ErrorDialogueService.ShowDialogue(new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347289)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115347315)), StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115381781))), null);
 		}
@@ -366,21 +366,21 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 
 	private void OnInventoryResponse(InventoryResponse response)
 	{
-		Utility.Console.Log(StringLookup.iiz(115347108) + response.aeol + StringLookup.iiz(115376828) + response.aeom);
+		Utility.Console.Log(StringLookup.iiz(115347108) + response.settingKey + StringLookup.iiz(115376828) + response.settingValue);
 		// Ordinal comparison against the same keys HandleScreenMessage sends for mode, map and
 		// team size; any other key falls back to a full settings reload.
-		if (string.Compare(response.aeol, StringLookup.iiz(115388710), StringComparison.Ordinal) == 0)
+		if (string.Compare(response.settingKey, StringLookup.iiz(115388710), StringComparison.Ordinal) == 0)
 		{
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.GameModeChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.GameModeChanged, response.settingValue);
 			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
 		}
-		else if (string.Compare(response.aeol, StringLookup.iiz(115372714), StringComparison.Ordinal) == 0)
+		else if (string.Compare(response.settingKey, StringLookup.iiz(115372714), StringComparison.Ordinal) == 0)
 		{
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.MapChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.MapChanged, response.settingValue);
 		}
-		else if (string.Compare(response.aeol, StringLookup.iiz(115372753), StringComparison.Ordinal) == 0)
+		else if (string.Compare(response.settingKey, StringLookup.iiz(115372753), StringComparison.Ordinal) == 0)
 		{
-			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.TeamSizeChanged, response.aeom);
+			this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.TeamSizeChanged, response.settingValue);
 		}
 		else
 		{
@@ -442,7 +442,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		yield return chatTask;
 		if (chatTask.succeeded)
 		{
-			this.mGUI.SetChatDecorationVisible(chatTask.result.ytj);
+			this.mGUI.SetChatDecorationVisible(chatTask.result.chatVisible);
 		}
 	}
 
@@ -454,7 +454,7 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		if (hostTask.succeeded)
 		{
 			GameModeSelectionResponse hostResponse = hostTask.result;
-			RoomSnapshot sessionInfo = hostResponse.afhi;
+			RoomSnapshot sessionInfo = hostResponse.room;
 			if (sessionInfo == null)
 			{
 				// No session means no host to show, so the controls keep their current enabled
@@ -489,9 +489,9 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 			break;
 		default:
 		{
-			// Indexes CustomGameOptionTable.yvf by the enum's integer value, so that table's order must match the
+			// Indexes CustomGameOptionTable.Entries by the enum's integer value, so that table's order must match the
 			// CustomGameSettingsDataSource.OptionEnum declaration order.
-			string memberName = CustomGameOptionTable.yvf[(int)pOptionEnum].yvk;
+			string memberName = CustomGameOptionTable.Entries[(int)pOptionEnum].propertyKey;
 			Svelto.Tasks.TaskRunner.Instance.Run(this.AdjustConfig(sValue.ToString(), memberName));
 			break;
 		}
@@ -529,19 +529,19 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 		// could run ahead of the server.
 		yield return this.AdjustConfig(modeName, key);
 
-		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		GameModeSelectionRequest hostRequest = this.mServiceRequestFactory.Create<GameModeSelectionRequest>();
 		hostRequest.Initialize();
 		TaskService<GameModeSelectionResponse> hostTask = new TaskService<GameModeSelectionResponse>(hostRequest);
 		yield return new TaskEnumerable(hostTask, delegate()
 		{
-			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+			this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		}, delegate()
 		{
-			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+			this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		}).GetEnumerator();
 
-		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		this.mGUI.DeepBroadcast(GameModeChoiceMessage.MessageType.RefreshSettings, null);
 		// Only a mode change dispatches; modeName must parse as a GameModeType member, and the
 		// case-sensitive parse throws otherwise.
@@ -558,20 +558,20 @@ internal sealed class CustomGameScreenPresenter : IScreenState, Svelto.IoC.IInit
 	/// </summary>
 	private IEnumerator AdjustConfig(string key, string value)
 	{
-		this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+		this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		Utility.Console.Log(string.Concat(StringLookup.iiz(115347514), value, StringLookup.iiz(115347520), key));
 		IAdjustCustomGameConfigRequest configRequest = this.mServiceRequestFactory.Create<IAdjustCustomGameConfigRequest>();
 		configRequest.Inject(new AdjustCustomGameConfigRequestDependancy(value, key));
 		TaskService<CustomGameConfigChangeResult> configTask = new TaskService<CustomGameConfigChangeResult>(configRequest);
 		yield return new TaskEnumerable(configTask, delegate()
 		{
-			this.mLoadingIndicator.nxu(StringLookup.iiz(115347475), false);
+			this.mLoadingIndicator.ShowIndicator(StringLookup.iiz(115347475), false);
 		}, delegate()
 		{
-			this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+			this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		}).GetEnumerator();
 
-		this.mLoadingIndicator.nxv(StringLookup.iiz(115347475));
+		this.mLoadingIndicator.HideIndicator(StringLookup.iiz(115347475));
 		CustomGameConfigChangeResult configResult = configTask.result;
 		// Any result not listed (success included) shows no dialog. Settings are always re-fetched
 		// afterwards so the UI reflects the server even after a rejected change.

@@ -44,7 +44,7 @@ internal sealed class CustomGameSettingsDataSource : DataSourceBase
 		}
 		if (typeof(T) == typeof(float))
 		{
-			CustomGameOptionTable.Entry entry = CustomGameOptionTable.yvf[index];
+			CustomGameOptionTable.Entry entry = CustomGameOptionTable.Entries[index];
 			float position = entry.max == entry.min ? 0f : (float)(value - entry.min) / (entry.max - entry.min);
 			return (T)(object)position;
 		}
@@ -52,15 +52,15 @@ internal sealed class CustomGameSettingsDataSource : DataSourceBase
 		{
 			return (T)(object)(value != 0);
 		}
-		return CustomGameOptionTable.yvg<T>(option, value);
+		return CustomGameOptionTable.ConvertValue<T>(option, value);
 	}
 
 	/// <summary>
 	/// Turns a slider position (0 to 1) into the option's value, rounded to a whole step.
 	/// </summary>
-	internal int bdff(OptionEnum option, float sliderValue)
+	internal int SliderPositionToValue(OptionEnum option, float sliderValue)
 	{
-		CustomGameOptionTable.Entry entry = CustomGameOptionTable.yvf[(int)option];
+		CustomGameOptionTable.Entry entry = CustomGameOptionTable.Entries[(int)option];
 		int steps = (entry.max - entry.min) / entry.step;
 		return entry.min + Mathf.RoundToInt(Mathf.Clamp01(sliderValue) * steps) * entry.step;
 	}
@@ -84,19 +84,19 @@ internal sealed class CustomGameSettingsDataSource : DataSourceBase
 			yield break;
 		}
 		_values.Clear();
-		RoomSnapshot room = task.result.afhi;
+		RoomSnapshot room = task.result.room;
 		if (room != null)
 		{
-			for (int i = 0; i < CustomGameOptionTable.yvf.Length; i++)
+			for (int i = 0; i < CustomGameOptionTable.Entries.Length; i++)
 			{
 				string text;
-				if (room.RoomProperties.TryGetValue(CustomGameOptionTable.yvf[i].yvk, out text))
+				if (room.RoomProperties.TryGetValue(CustomGameOptionTable.Entries[i].propertyKey, out text))
 				{
 					_values[(OptionEnum)i] = ParseValue(text);
 				}
 			}
 		}
-		upr();
+		NotifyDataChanged();
 		yield return null;
 	}
 

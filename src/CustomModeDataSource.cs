@@ -76,7 +76,7 @@ internal sealed class CustomModeDataSource : DataSourceBase
                 this._allowedMaps.Add(keyValuePair.Key, maps);
             }
         }
-        this.upr();
+        this.NotifyDataChanged();
         yield return null;
     }
 
@@ -88,8 +88,8 @@ internal sealed class CustomModeDataSource : DataSourceBase
         object result = loading.Current;
         if (result == null) {
             onLoaded();
-            // upr runs a second time here, as LoadItemsRoutine already ran it.
-            this.upr();
+            // NotifyDataChanged runs a second time here, as LoadItemsRoutine already ran it.
+            this.NotifyDataChanged();
         } else {
             onFailed(result as Svelto.ServiceLayer.ServiceBehaviour);
         }

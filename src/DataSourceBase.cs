@@ -44,7 +44,7 @@ internal abstract class DataSourceBase : CubeData
         _onDataChanged.Remove(onDataChanged);
     }
 
-    protected void upr()
+    protected void NotifyDataChanged()
     {
         for (int i = 0; i < _onDataChanged.Count; i++)
         {

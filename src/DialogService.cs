@@ -7,7 +7,7 @@ using System.Text;
 /// </summary>
 internal static class DialogService
 {
-	public static void xtn(string name, string message, string stackTrace, Dictionary<string, string> extraInfo)
+	public static void LogError(string name, string message, string stackTrace, Dictionary<string, string> extraInfo)
 	{
 		StringBuilder text = new StringBuilder(name);
 		if (!string.IsNullOrEmpty(message))
@@ -21,8 +21,8 @@ internal static class DialogService
 		Utility.Console.LogError(text.ToString());
 	}
 
-	public static void xtn(Exception exception)
+	public static void LogError(Exception exception)
 	{
-		xtn(exception.GetType().Name, exception.Message, exception.StackTrace, null);
+		LogError(exception.GetType().Name, exception.Message, exception.StackTrace, null);
 	}
 }

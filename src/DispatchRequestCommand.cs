@@ -40,6 +40,6 @@ internal sealed class DispatchRequestCommand : IDispatchableCommandWithDependenc
     {
         // Passes the request field by reference, so the dispatcher can change the stored
         // FrameData.
-        Dispatcher.Dispatch(ref data.rqt);
+        Dispatcher.Dispatch(ref data.index);
     }
 }

@@ -7,7 +7,7 @@ internal sealed class EnginesRootHolder
 {
     EnginesRoot _enginesRoot;
 
-    public void bcjl(EnginesRoot enginesRoot)
+    public void SetEnginesRoot(EnginesRoot enginesRoot)
     {
         _enginesRoot = enginesRoot;
     }

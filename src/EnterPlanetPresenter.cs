@@ -87,14 +87,14 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
     {
         // Availability is only re-read while the dialogue is showing; events that arrive while it
         // is hidden are ignored until the next show.
-        GameModeEvents.aykf(x => { if (IsBlocked()) RefreshQuickPlayAvailability(); });
+        GameModeEvents.AddListener(x => { if (IsBlocked()) RefreshQuickPlayAvailability(); });
     }
 
     public void OnFrameworkInitialized()
     {
         // Needs the campaign dialogue to be set before framework initialization, otherwise this
         // dereferences null.
-        ScreenEntityBuilder.bezp(EntityFactory, campaignDialogue.singlePlayerCampaignListScreen.gameObject, ServiceRequestFactory);
+        ScreenEntityBuilder.BuildScreenEntities(EntityFactory, campaignDialogue.singlePlayerCampaignListScreen.gameObject, ServiceRequestFactory);
     }
 
     public void SetInteractive(bool interactive)
@@ -137,10 +137,10 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
         switch (mode)
         {
         case GameModeType.BattleArena:
-            return BattleArenaRules.adqd(slotKey) == GameModeAvailabilityState.Enabled;
+            return BattleArenaRules.GetAvailability(slotKey) == GameModeAvailabilityState.Enabled;
 
         case GameModeType.TeamDeathmatch:
-            return TeamModeRules.kiq(slotKey) == GameModeAvailabilityState.Enabled;
+            return TeamModeRules.GetAvailability(slotKey) == GameModeAvailabilityState.Enabled;
 
         case GameModeType.SuddenDeath:
             break;
@@ -169,26 +169,26 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
     /// </summary>
     internal IEnumerator LoadGameModes()
     {
-        LoadingIndicator.nxu(StringLookup.iiz(115376865), false);
+        LoadingIndicator.ShowIndicator(StringLookup.iiz(115376865), false);
         int modeIndex = 0;
         FetchModeIdsTask firstTask = ServiceRequestFactory.Create<FetchModeIdsTask>();
         var firstResult     = new TaskService<uint[]>(firstTask);
         yield return new TaskEnumerable(firstResult, 
-            () => LoadingIndicator.nxu(StringLookup.iiz(115376865), false), 
-            () => LoadingIndicator.nxv(StringLookup.iiz(115376865))).GetEnumerator();
+            () => LoadingIndicator.ShowIndicator(StringLookup.iiz(115376865), false), 
+            () => LoadingIndicator.HideIndicator(StringLookup.iiz(115376865))).GetEnumerator();
 
         FetchUnlockTask secondTask = ServiceRequestFactory.Create <FetchUnlockTask>();
         var secondResult   = new TaskService<uint[]>(secondTask);
         yield return new TaskEnumerable(secondResult, 
-            () => LoadingIndicator.nxu(StringLookup.iiz(115376865), false), 
-            () => LoadingIndicator.nxv(StringLookup.iiz(115376865))).GetEnumerator();
+            () => LoadingIndicator.ShowIndicator(StringLookup.iiz(115376865), false), 
+            () => LoadingIndicator.HideIndicator(StringLookup.iiz(115376865))).GetEnumerator();
 
         bool modeLoaded = false;
         // The page loader's failure callback resets the flag, so a later failure overrides an
         // earlier success.
         yield return PageLevelLoader.CreatePageLoader(ServiceRequestFactory, mode =>
                                     {
-                                        modeIndex = (int) mode.apmw;
+                                        modeIndex = (int) mode.pageIndex;
                                         modeLoaded = true;
                                     }, 
                                     () => modeLoaded = false);
@@ -200,7 +200,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
         {
             StringTable S = StringTableBase<StringTable>.Instance;
             ErrorDialogueService.ShowDialogue(new ErrorDialogData(S.GetString(StringLookup.iiz(115376649)),  S.GetString(StringLookup.iiz(115376663)), S.GetString(StringLookup.iiz(115381781)),                        (Action) UnityEngine.Application.Quit), null);
-            LoadingIndicator.nxv(StringLookup.iiz(115376865));
+            LoadingIndicator.HideIndicator(StringLookup.iiz(115376865));
             yield break;
         }
 
@@ -212,7 +212,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
         // The slot key pairs the page-level mode index with the first fetched id.
         slotKey = new SlotKey(modeIndex, firstValue);
 
-        LoadingIndicator.nxv(StringLookup.iiz(115376865));
+        LoadingIndicator.HideIndicator(StringLookup.iiz(115376865));
     }
     
     internal void SetDialogue(Mothership.EnterPlanetDialogue dialogue)
@@ -251,7 +251,7 @@ internal sealed class EnterPlanetPresenter : IScreenState, IInitialize, IWaitFor
     private void RefreshQuickPlayAvailability()
     {
         // Uses the slot key from the last load; before loading it holds its default value.
-        enterPlanetDialogue.SetQuickPlayAvailability(BattleArenaRules.adqd(slotKey));
+        enterPlanetDialogue.SetQuickPlayAvailability(BattleArenaRules.GetAvailability(slotKey));
     }
     
     private void OnBackButton()

@@ -8,7 +8,7 @@ internal sealed class EntityBuilder
 {
     public event Action<Planet> planetChanged = delegate { };
 
-    public void zln(Action<Planet> listener)
+    public void AddPlanetChangedListener(Action<Planet> listener)
     {
         planetChanged += listener;
     }

@@ -20,7 +20,7 @@ internal sealed class EnvironmentSet
     /// <summary>
     /// The machine of the owner.
     /// </summary>
-    public int axdl(TargetType targetType, int ownerId)
+    public int GetMachineId(TargetType targetType, int ownerId)
     {
         return Find(_machineIds, targetType, ownerId);
     }
@@ -30,7 +30,7 @@ internal sealed class EnvironmentSet
     /// </summary>
     public int GetMachineEntityId(int playerId)
     {
-        return axdl(TargetType.Player, playerId);
+        return GetMachineId(TargetType.Player, playerId);
     }
 
     /// <summary>

@@ -35,32 +35,32 @@ internal sealed class ErrorDialogData
 		_onAlternative = onAlternative;
 	}
 
-	public string jne()
+	public string GetTitle()
 	{
 		return _title;
 	}
 
-	public string jng()
+	public string GetBody()
 	{
 		return _body;
 	}
 
-	public string jni()
+	public string GetMainButtonText()
 	{
 		return _mainText;
 	}
 
-	public string jnk()
+	public string GetAlternativeButtonText()
 	{
 		return _alternativeText;
 	}
 
-	public Action jnm()
+	public Action GetMainAction()
 	{
 		return _onMain;
 	}
 
-	public Action jno()
+	public Action GetAlternativeAction()
 	{
 		return _onAlternative;
 	}

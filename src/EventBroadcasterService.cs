@@ -18,7 +18,7 @@ internal sealed class EventBroadcasterService
         _teamAssignmentListeners -= listener;
     }
 
-    public void aozk(Action<string, int, bool, bool> listener)
+    public void AddTeamAssignmentListener(Action<string, int, bool, bool> listener)
     {
         RegisterTeamAssignmentListener(listener);
     }

@@ -11,12 +11,12 @@ internal sealed class EventBus
 	BayChangedEvent _bay;
 	int _bayIndex;
 
-	public void vus(Action<BayChangedEvent> listener)
+	public void AddBayChangedListener(Action<BayChangedEvent> listener)
 	{
 		_bayChanged += listener;
 	}
 
-	public void vut(Action<BayChangedEvent> listener)
+	public void RemoveBayChangedListener(Action<BayChangedEvent> listener)
 	{
 		_bayChanged -= listener;
 	}
@@ -34,15 +34,15 @@ internal sealed class EventBus
 	/// <summary>
 	/// The id of the selected bay's robot.
 	/// </summary>
-	public uint vux()
+	public uint GetSelectedRobotId()
 	{
-		return _bay.tzs;
+		return _bay.robotId;
 	}
 
 	/// <summary>
 	/// The index of the selected bay.
 	/// </summary>
-	public uint vve()
+	public uint GetSelectedBayIndex()
 	{
 		return (uint)_bayIndex;
 	}
@@ -50,7 +50,7 @@ internal sealed class EventBus
 	/// <summary>
 	/// Tells the listeners the selected bay again, a frame later, so they reload it.
 	/// </summary>
-	public IEnumerator vvt()
+	public IEnumerator NotifySelectedBayNextFrame()
 	{
 		yield return null;
 		_bayChanged(_bay);
@@ -59,7 +59,7 @@ internal sealed class EventBus
 	/// <summary>
 	/// Empties the selected bay: its robot is gone.
 	/// </summary>
-	public void vvu()
+	public void ClearSelectedBay()
 	{
 		_bay = default(BayChangedEvent);
 	}
@@ -67,7 +67,7 @@ internal sealed class EventBus
 	/// <summary>
 	/// Tells the listeners the selected bay's state.
 	/// </summary>
-	public void vwd()
+	public void NotifySelectedBay()
 	{
 		_bayChanged(_bay);
 	}
@@ -75,7 +75,7 @@ internal sealed class EventBus
 	/// <summary>
 	/// Selects the first bay.
 	/// </summary>
-	public void vwg()
+	public void SelectFirstBay()
 	{
 		_bayIndex = 0;
 	}

@@ -17,17 +17,17 @@ internal sealed class EventQueue
         Post(args);
     }
 
-    public void krp(BaseSpawnRequest request)
+    public void EnqueueBaseSpawnRequest(BaseSpawnRequest request)
     {
         Post(request);
     }
 
-    public void kqu(Action<LobbyJoinedArgs> listener)
+    public void AddLobbyJoinedListener(Action<LobbyJoinedArgs> listener)
     {
         AddListenerOf(listener);
     }
 
-    public void kqv(Action<LobbyJoinedArgs> listener)
+    public void RemoveLobbyJoinedListener(Action<LobbyJoinedArgs> listener)
     {
         RemoveListenerOf(listener);
     }

@@ -24,75 +24,75 @@ internal sealed class EventRegistry
     /// <summary>
     /// Adds a listener of a base changing owner team or the player entering or leaving it.
     /// </summary>
-    public void bgnq(Action<int, bool> handler)
+    public void AddBaseStateChangedListener(Action<int, bool> handler)
     {
         _baseStateChanged += handler;
     }
 
-    public void bgoe(int teamId, PlayAnimationHandler handler)
+    public void AddPlayAnimationListener(int teamId, PlayAnimationHandler handler)
     {
         PlayAnimationHandler handlers;
         _playAnimation.TryGetValue(teamId, out handlers);
         _playAnimation[teamId] = handlers + handler;
     }
 
-    public void bgof(int teamId, PlayAnimationHandler handler)
+    public void RemovePlayAnimationListener(int teamId, PlayAnimationHandler handler)
     {
         PlayAnimationHandler handlers;
         if (_playAnimation.TryGetValue(teamId, out handlers))
             _playAnimation[teamId] = handlers - handler;
     }
 
-    public void bgoi(int teamId, RewindAnimationHandler handler)
+    public void AddRewindAnimationListener(int teamId, RewindAnimationHandler handler)
     {
         RewindAnimationHandler handlers;
         _rewindAnimation.TryGetValue(teamId, out handlers);
         _rewindAnimation[teamId] = handlers + handler;
     }
 
-    public void bgoj(int teamId, RewindAnimationHandler handler)
+    public void RemoveRewindAnimationListener(int teamId, RewindAnimationHandler handler)
     {
         RewindAnimationHandler handlers;
         if (_rewindAnimation.TryGetValue(teamId, out handlers))
             _rewindAnimation[teamId] = handlers - handler;
     }
 
-    public void bgok(int teamId, ParticleHandler handler)
+    public void AddParticleListener(int teamId, ParticleHandler handler)
     {
         ParticleHandler handlers;
         _particle.TryGetValue(teamId, out handlers);
         _particle[teamId] = handlers + handler;
     }
 
-    public void bgol(int teamId, ParticleHandler handler)
+    public void RemoveParticleListener(int teamId, ParticleHandler handler)
     {
         ParticleHandler handlers;
         if (_particle.TryGetValue(teamId, out handlers))
             _particle[teamId] = handlers - handler;
     }
 
-    public void bgom(int teamId, BaseNoticeHandler handler)
+    public void AddNoticeListener(int teamId, BaseNoticeHandler handler)
     {
         BaseNoticeHandler handlers;
         _notice.TryGetValue(teamId, out handlers);
         _notice[teamId] = handlers + handler;
     }
 
-    public void bgon(int teamId, BaseNoticeHandler handler)
+    public void RemoveNoticeListener(int teamId, BaseNoticeHandler handler)
     {
         BaseNoticeHandler handlers;
         if (_notice.TryGetValue(teamId, out handlers))
             _notice[teamId] = handlers - handler;
     }
 
-    public void bgog(int teamId, BaseWarningHandler handler)
+    public void AddWarningListener(int teamId, BaseWarningHandler handler)
     {
         BaseWarningHandler handlers;
         _warning.TryGetValue(teamId, out handlers);
         _warning[teamId] = handlers + handler;
     }
 
-    public void bgoh(int teamId, BaseWarningHandler handler)
+    public void RemoveWarningListener(int teamId, BaseWarningHandler handler)
     {
         BaseWarningHandler handlers;
         if (_warning.TryGetValue(teamId, out handlers))

@@ -37,6 +37,6 @@ internal sealed class ForwardMessageCommand : IDispatchableCommandWithDependency
     public void Execute()
     {
         // Forwards only one member of the message to the injected handler, not the whole message.
-        Handler.basp(message.aujc);
+        Handler.NotifyCountdownStarted(message.aujc);
     }
 }

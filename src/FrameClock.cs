@@ -17,7 +17,7 @@ internal sealed class FrameClock
     /// </summary>
     public void GetAvailableHealth(int machineId, int health, ref List<HitTarget> targets)
     {
-        FasterList<BlockData> blocks = MachineMaps.azyc(TargetType.Player, machineId).GetBlocks();
+        FasterList<BlockData> blocks = MachineMaps.GetMachineMap(TargetType.Player, machineId).GetBlocks();
         if (blocks.Count == 0 || health <= 0)
             return;
         int share = health / blocks.Count;

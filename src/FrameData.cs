@@ -3,10 +3,10 @@
 /// </summary>
 internal sealed class FrameData
 {
-    public int rqt;
+    public int index;
 
     public FrameData(int index)
     {
-        rqt = index;
+        this.index = index;
     }
 }

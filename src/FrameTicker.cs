@@ -10,22 +10,22 @@ internal sealed class FrameTicker
     bool _ampn;
     bool _ampp;
 
-    public void amph(Action<TimeSpan> listener)
+    public void AddTimeElapsedListener(Action<TimeSpan> listener)
     {
         _timeElapsedListeners += listener;
     }
 
-    public void ampi(Action<TimeSpan> listener)
+    public void RemoveTimeElapsedListener(Action<TimeSpan> listener)
     {
         _timeElapsedListeners -= listener;
     }
 
-    public void ampj(Action listener)
+    public void AddStateChangedListener(Action listener)
     {
         _stateChangedListeners += listener;
     }
 
-    public void ampk(Action listener)
+    public void RemoveStateChangedListener(Action listener)
     {
         _stateChangedListeners -= listener;
     }

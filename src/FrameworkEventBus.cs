@@ -8,12 +8,12 @@ internal sealed class FrameworkEventBus
     Action<bool> _gameDoneListeners = delegate { };
     Action<bool> _lightingStateListeners = delegate { };
 
-    public void baug(Action<bool> listener)
+    public void RegisterToGameDoneChange(Action<bool> listener)
     {
         _gameDoneListeners += listener;
     }
 
-    public void bauh(Action<bool> listener)
+    public void UnregisterFromGameDoneChange(Action<bool> listener)
     {
         _gameDoneListeners -= listener;
     }

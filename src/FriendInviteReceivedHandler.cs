@@ -62,6 +62,6 @@ internal sealed class FriendInviteReceivedHandler : PhotonEventHandlerBase<Frien
 
         var gameEvent = new FriendInviteEventData(senderName, userId, ClientCache.Friends.AsReadOnly());
 
-        aimz(gameEvent);
+        NotifyListeners(gameEvent);
     }
 }

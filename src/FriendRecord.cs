@@ -71,14 +71,14 @@ internal sealed class FriendRecord
     /// <summary>
     /// The robot name, the robot's unique id and its cube count, as the match record takes them.
     /// </summary>
-    public string aupi { get { return title; } }
+    public string RobotName { get { return title; } }
 
-    public string aupr { get { return idString; } }
+    public string RobotId { get { return idString; } }
 
-    public int auph { get { return cubeCount; } }
+    public int RobotCubeCount { get { return cubeCount; } }
 
     /// <summary>
     /// True for a human player: generated avatars belong to the server's bots.
     /// </summary>
-    public bool aupq { get { return !hasGeneratedAvatar; } }
+    public bool IsHuman { get { return !hasGeneratedAvatar; } }
 }

@@ -3,7 +3,7 @@ using Svelto.ECS;
 
 internal sealed class FuelView : EntityView
 {
-    public IMachineOwnerComponent bcch;
-    public IRigidBodyComponent bcci;
-    public ITauntTriggerComponent bccj;
+    public IMachineOwnerComponent machineOwner;
+    public IRigidBodyComponent rigidBody;
+    public ITauntTriggerComponent tauntTrigger;
 }

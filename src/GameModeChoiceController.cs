@@ -134,7 +134,7 @@ internal sealed class GameModeChoiceController
             yield break;
 
         GameModeSelectionResponse response = taskService.result;
-        RoomSnapshot room = response.afhi;
+        RoomSnapshot room = response.room;
 
         if (room != null)
         {

@@ -3,7 +3,7 @@ using Svelto.IoC;
 
 /// <summary>
 /// Stores the map, location and network config of the battle being joined in the matchmaking
-/// service; apmg must be called before Execute.
+/// service; SetBattle must be called before Execute.
 /// </summary>
 internal sealed class GameModeCommand : ICommand
 {
@@ -14,7 +14,7 @@ internal sealed class GameModeCommand : ICommand
 	[Inject]
 	internal MatchmakingService Matchmaking { private get; set; }
 
-	public void apmg(string mapName, int location, NetworkConfig networkConfig)
+	public void SetBattle(string mapName, int location, NetworkConfig networkConfig)
 	{
 		_mapName = mapName;
 		_location = location;

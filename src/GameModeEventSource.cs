@@ -8,7 +8,7 @@ internal sealed class GameModeEventSource
 {
 	readonly List<Action<GameModeType>> _listeners = new List<Action<GameModeType>>();
 
-	internal void aykf(Action<GameModeType> listener)
+	internal void AddListener(Action<GameModeType> listener)
 	{
 		_listeners.Add(listener);
 	}

@@ -8,10 +8,10 @@ using Svelto.IoC;
 internal abstract class GameModeLauncherBase
 {
 	[Inject]
-	protected IGameObjectFactory bmlj { get; set; }
+	protected IGameObjectFactory GameObjectFactory { get; set; }
 
 	[Inject]
-	protected ICommandFactory bmll { get; set; }
+	protected ICommandFactory CommandFactory { get; set; }
 
 	public void Launch()
 	{

@@ -34,19 +34,19 @@ internal sealed class GameModeResult
         this.isBrawl = isBrawl;
     }
 
-    public string ahsy { get { return mapName; } }
+    public string BattleMapName { get { return mapName; } }
 
-    public int ahsz { get { return location; } }
+    public int BattleLocation { get { return location; } }
 
-    public string ahta { get { return gameName; } }
+    public string BattleGameName { get { return gameName; } }
 
-    public GameModeKey ahtb { get { return gameModeKey; } }
+    public GameModeKey BattleModeKey { get { return gameModeKey; } }
 
-    public NetworkConfig ahtd { get { return networkConfig; } }
+    public NetworkConfig BattleNetworkConfig { get { return networkConfig; } }
 
-    public string ahtf { get { return extraInfo; } }
+    public string BattleExtraInfo { get { return extraInfo; } }
 
-    public bool ahth { get { return isBrawl; } }
+    public bool IsBrawlBattle { get { return isBrawl; } }
 
     public bool autoRegenEnabled { get { return isBrawl; } }
 }

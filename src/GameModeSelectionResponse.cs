@@ -5,12 +5,12 @@ using Services.Web.Photon;
 /// </summary>
 internal sealed class GameModeSelectionResponse
 {
-    public readonly RoomSnapshot afhi;
-    public readonly CustomGameSessionRetrieveResponse afhj;
+    public readonly RoomSnapshot room;
+    public readonly CustomGameSessionRetrieveResponse retrieveResponse;
 
     public GameModeSelectionResponse(RoomSnapshot room, CustomGameSessionRetrieveResponse response)
     {
-        afhi = room;
-        afhj = response;
+        this.room = room;
+        retrieveResponse = response;
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game mode of the current session: its type, lobby, ranked/custom flags and start time.
-/// The lobby sets it through Configure before a match; Start (ptf) records the start time and
+/// The lobby sets it through Configure before a match; Start (StartSession) records the start time and
 /// runs the routines queued for the start; ResetSession returns to the defaults. Listeners of
 /// world switches are added and removed here, and told when the program enters the match's world.
 /// </summary>
@@ -31,7 +31,7 @@ internal sealed class GameModeService : IGameModeService, Svelto.Context.IWaitFo
 		return _gameModeType;
 	}
 
-	public static LobbyType psr()
+	public static LobbyType GetLobbyType()
 	{
 		return _lobbyType;
 	}
@@ -39,7 +39,7 @@ internal sealed class GameModeService : IGameModeService, Svelto.Context.IWaitFo
 	/// <summary>
 	/// The time (Time.time) the session started.
 	/// </summary>
-	public static float psn()
+	public static float GetStartTime()
 	{
 		return _startTime;
 	}
@@ -114,7 +114,7 @@ internal sealed class GameModeService : IGameModeService, Svelto.Context.IWaitFo
 			_onWorldSwitched(IsMultiplayer() ? WorldSwitchMode.SimulationMP : WorldSwitchMode.SimulationSP);
 	}
 
-	public void ptf()
+	public void StartSession()
 	{
 		_startTime = Time.time;
 		Svelto.Tasks.ParallelTaskCollection routines = _startRoutines;

@@ -19,7 +19,7 @@ internal sealed class GameStartResult
 		this.expiration = expiration;
 	}
 
-	public ColorScheme wse
+	public ColorScheme CurrentSelection
 	{
 		get { return PrimaryColors; }
 	}

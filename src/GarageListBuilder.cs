@@ -25,7 +25,7 @@ internal sealed class GarageListBuilder
 
 		GameObject itterateGO = null;
 		// Any other category leaves itterateGO null, and the template is then built from null.
-		switch (robotConfigCategory.ayfp)
+		switch (robotConfigCategory.listGroup)
 		{
 			case ListGroupSelection.MothershipBaySkin:
 				itterateGO = robotConfigurationComponentGroup.mothershipBaylistItemTemplateGO;
@@ -42,7 +42,7 @@ internal sealed class GarageListBuilder
 		
 		// The instance takes the category's name so individual items can be told apart in the
 		// hierarchy.
-		robotConfigListItemTemplateGO.name = robotConfigCategory.ayfl;
+		robotConfigListItemTemplateGO.name = robotConfigCategory.name;
 
 		// Build entity
 		var robotConfigListFakeEntity = robotConfigListItemTemplateGO.GetComponent<RobotConfigListItemDisplayImplementor>();
@@ -66,7 +66,7 @@ internal sealed class GarageListBuilder
 
 			// Shows the icon only on items whose category equals the one being iterated. The click
 			// action is passed on but never wired up.
-			var isDefaultOrEquippped = itterateCategory == robotConfigCategory.ayfp ? true : false;
+			var isDefaultOrEquippped = itterateCategory == robotConfigCategory.listGroup ? true : false;
 
 			CreateListItem(robotConfigCategory, robotConfigurationComponentGroup, isDefaultOrEquippped, clickAction);
 		}

@@ -18,19 +18,19 @@ internal sealed class GenericErrorDialogue : MonoBehaviour
 	public void Open(ErrorDialogData data)
 	{
 		if (titleLabel != null)
-			titleLabel.text = data.jne();
+			titleLabel.text = data.GetTitle();
 		if (bodyLabel != null)
-			bodyLabel.text = data.jng();
+			bodyLabel.text = data.GetBody();
 		if (mainButtonLabel != null)
-			mainButtonLabel.text = data.jni();
+			mainButtonLabel.text = data.GetMainButtonText();
 		if (alternativeButtonLabel != null)
-			alternativeButtonLabel.text = data.jnk();
+			alternativeButtonLabel.text = data.GetAlternativeButtonText();
 		if (mainButton != null)
-			mainButton.onClicked = data.jnm();
+			mainButton.onClicked = data.GetMainAction();
 		if (alternativeButton != null)
 		{
-			alternativeButton.onClicked = data.jno();
-			alternativeButton.gameObject.SetActive(string.IsNullOrEmpty(data.jnk()) == false);
+			alternativeButton.onClicked = data.GetAlternativeAction();
+			alternativeButton.gameObject.SetActive(string.IsNullOrEmpty(data.GetAlternativeButtonText()) == false);
 		}
 
 		isOpen = true;

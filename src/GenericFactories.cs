@@ -48,58 +48,58 @@ internal sealed class VehicleAssembler: IInitialize
 
     public void SetupPlayerMachine(BaseSlot machineData)
     {
-        var wrecker = machineData.atcu;
+        var wrecker = machineData.body;
         var machineGameObject = wrecker.gameObject;
 
         machineGameObject.AddComponent<CollisionAudio>();
         // Built through the factory rather than as a plain AddComponent, so the wrapper gets its
         // dependencies injected.
-        machineData.atcq = monoBehaviourFactory.Build(() => machineGameObject.AddComponent<MachineInputWrapper>());
+        machineData.machineInput = monoBehaviourFactory.Build(() => machineGameObject.AddComponent<MachineInputWrapper>());
 
-        var toggleOnCameraEnumerableComponent = (emg)entityFactory.pwt(typeof(emg));
+        var toggleOnCameraEnumerableComponent = (emg)entityFactory.Create(typeof(emg));
 
-        toggleOnCameraEnumerableComponent.apon(machineGameObject, ticker, stunObserver);
+        toggleOnCameraEnumerableComponent.Initialize(machineGameObject, ticker, stunObserver);
 
         machineGameObject.name = StringLookup.iiz(115446700);
         machineGameObject.tag = StringLookup.iiz(115446710);
 
         // The player machine uses a mass limit of 1.5, while preview and computer-controlled
         // machines use 4.
-        BuildCosmeticDamageTrackers(machineData, LegControllerMode.yda, 1.5f);
+        BuildCosmeticDamageTrackers(machineData, LegControllerMode.PlayerMachineLayer, 1.5f);
 
-        gbd.azlp(wrecker, machineData.atcr, TargetType.Player, true);
+        gbd.azlp(wrecker, machineData.map, TargetType.Player, true);
     }
 
     public void SetupEmptyMachine(BaseSlot machineData)
     {
-        var wrecker = machineData.atcu;
+        var wrecker = machineData.body;
 
         // _settingsCache is only filled when the service request answers. If this runs before
         // OnSuccess, the limits are read from the struct's default values.
-        LimitCosmeticRenderers(machineData, _settingsCache.bbqj, _settingsCache.bbqk, _settingsCache.bbql);
+        LimitCosmeticRenderers(machineData, _settingsCache.trailLimit, _settingsCache.lightLimit, _settingsCache.particleSystemLimit);
 
-        BuildCosmeticDamageTrackers(machineData, LegControllerMode.ydc, 4f);
+        BuildCosmeticDamageTrackers(machineData, LegControllerMode.EmptyMachineLayer, 4f);
 
-        gbd.azlp(wrecker, machineData.atcr, TargetType.Player, true);
+        gbd.azlp(wrecker, machineData.map, TargetType.Player, true);
 
-        machineData.atcq = new WeaponModifierData();
+        machineData.machineInput = new WeaponModifierData();
 
-        ToggleOptimizationsOnMachinePreview(machineData.atcu, false);
+        ToggleOptimizationsOnMachinePreview(machineData.body, false);
     }
 
     public void SetupAiMachine(BaseSlot machineData)
     {
-        var rigidbody = machineData.atcu;
+        var rigidbody = machineData.body;
 
-        LimitCosmeticRenderers(machineData, _settingsCache.bbqj, _settingsCache.bbqk, _settingsCache.bbql);
+        LimitCosmeticRenderers(machineData, _settingsCache.trailLimit, _settingsCache.lightLimit, _settingsCache.particleSystemLimit);
 
-        BuildCosmeticDamageTrackers(machineData, LegControllerMode.yde, 4f);
+        BuildCosmeticDamageTrackers(machineData, LegControllerMode.AIMachineLayer, 4f);
 
-        gbd.azlp(rigidbody, machineData.atcr, TargetType.Player, true);
+        gbd.azlp(rigidbody, machineData.map, TargetType.Player, true);
 
-        machineData.atcq = new AIInputWrapper();
+        machineData.machineInput = new AIInputWrapper();
 
-        ToggleOptimizationsOnMachinePreview(machineData.atcu, true);
+        ToggleOptimizationsOnMachinePreview(machineData.body, true);
     }
 
     /// <summary>
@@ -108,16 +108,16 @@ internal sealed class VehicleAssembler: IInitialize
     /// </summary>
     public static void AttachDebugComponents(BaseSlot machineTemplate)
     {
-        var gameObject = machineTemplate.atcu.gameObject;
+        var gameObject = machineTemplate.body.gameObject;
         gameObject.AddComponent<DebugRigidbody>();
         gameObject.AddComponent<InactiveTerrainDetector>();
         var collisionExtentsDisplay = gameObject.AddComponent<CollisionExtentsDisplay>();
-        collisionExtentsDisplay.map = machineTemplate.atcr;
+        collisionExtentsDisplay.map = machineTemplate.map;
     }
 
     public static void DetachDebugComponents(BaseSlot machineData)
     {
-        var gameObject = machineData.atcu.gameObject;
+        var gameObject = machineData.body.gameObject;
         // Object.Destroy takes effect at the end of the frame, so the components are still there
         // for the rest of the current frame.
         UnityEngine.Object.Destroy(gameObject.GetComponent<DebugRigidbody>());
@@ -127,15 +127,15 @@ internal sealed class VehicleAssembler: IInitialize
 
     void BuildCosmeticDamageTrackers(BaseSlot machineData, int layer, float massLimit)
     {
-        var machineTransform = machineData.atcu.transform;
+        var machineTransform = machineData.body.transform;
 
         // Layers are set before the trackers are given that layer and the colliders, so the
         // trackers see the final layers.
-        SetRenderersLayerRecursively(machineData.atco, layer);
-        machineData.atcs.aysb.SetLayer(layer, massLimit);
-        machineData.atcs.aysb.bern(machineTransform, _colliderBuffer.GetColliders(), _colliderBuffer.GetTriggers());
-        machineData.atcs.aysc.SetLayer(layer);
-        machineData.atcs.aysc.acpq(machineTransform, machineData.atcs.aysb, machineData.atcl.xht, _colliderBuffer.GetColliders());
+        SetRenderersLayerRecursively(machineData.rendererTransforms, layer);
+        machineData.collisionSlots.collisionGraph.SetLayer(layer, massLimit);
+        machineData.collisionSlots.collisionGraph.SetColliders(machineTransform, _colliderBuffer.GetColliders(), _colliderBuffer.GetTriggers());
+        machineData.collisionSlots.projectileCollision.SetLayer(layer);
+        machineData.collisionSlots.projectileCollision.Configure(machineTransform, machineData.collisionSlots.collisionGraph, machineData.cosmeticDamageSettings.massLimit, _colliderBuffer.GetColliders());
     }
 
     static void SetRenderersLayerRecursively(IList<Transform> renderersBundle, int layer)
@@ -148,9 +148,9 @@ internal sealed class VehicleAssembler: IInitialize
             for (int j = 0; j < cols.Length; j++)
             {
                 var den = cols[j];
-                // Colliders already on layer ydr keep their layer. Every other collider under the
+                // Colliders already on layer PreservedColliderLayer keep their layer. Every other collider under the
                 // bundle is moved to the tracker layer.
-                if (den.gameObject.layer == LegControllerMode.ydr)
+                if (den.gameObject.layer == LegControllerMode.PreservedColliderLayer)
                     continue;
 
                 den.gameObject.layer = layer;
@@ -179,7 +179,7 @@ internal sealed class VehicleAssembler: IInitialize
     {
         var machineGameObject = component.gameObject;
         var optimizations = machineGameObject.GetComponent<ToggleOptimizationsOnVisibility>();
-        optimizations.InitialiseOptimizationsOnVisibilitySettings(visibilitySettings.aeic, hasAI);
+        optimizations.InitialiseOptimizationsOnVisibilitySettings(visibilitySettings.OptimizationSettings, hasAI);
 
         var heavyOptimisations = machineGameObject.GetComponent<ToggleScriptsOnVisibility>();
         heavyOptimisations.InitialiseScriptsOnVisibilitySettings(_scriptsOnVisibilitySettings, hasAI);
@@ -187,7 +187,7 @@ internal sealed class VehicleAssembler: IInitialize
 
     static void LimitCosmeticRenderers(BaseSlot machineData, uint trailLimit, uint lightLimit, uint particleLimit)
     {
-        var map = machineData.atcr;
+        var map = machineData.map;
         FasterList<BlockData> blocks = map.GetAllBlocks();
 
         uint lightCount = 0;
@@ -201,10 +201,10 @@ internal sealed class VehicleAssembler: IInitialize
         for (int i = blocks.Count - 1; i >= 0; i--)
         {
             var block = blocks[i];
-            if (block.nuz().binr != ItemType.Cosmetic)
+            if (block.GetPersistentCubeData().itemType != ItemType.Cosmetic)
                 continue;
 
-            var cube = map.GetCubeObjectAt(block.nue);
+            var cube = map.GetCubeObjectAt(block.gridCell);
 
             // A cube is counted in only one group: weapon trail first, then light, then vapour
             // trail. Vapour trails share trailCount with weapon trails, so with trailLimit 2 and
@@ -268,12 +268,12 @@ internal sealed class VehicleAssembler: IInitialize
 
     static void RemoveCosmeticRenderer(BaseSlot machineData, Component component)
     {
-        // Includes inactive renderers, so hidden children are also dropped from atcm before the
+        // Includes inactive renderers, so hidden children are also dropped from renderers before the
         // object is destroyed. DestroyImmediate removes the object at once rather than at the end
         // of the frame, so later lookups in this same pass already find it gone.
         var renderers = component.GetComponentsInChildren<Renderer>(true);
         for (int i = 0; i < renderers.Length; i++)
-            machineData.atcm.Remove(renderers[i]);
+            machineData.renderers.Remove(renderers[i]);
 
         UnityEngine.Object.DestroyImmediate(component.gameObject);
     }

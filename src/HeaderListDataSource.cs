@@ -57,11 +57,11 @@ internal sealed class HeaderListDataSource : DataSourceBase
     public override void LoadItems(System.Action onLoaded, System.Action<ServiceBehaviour> onFailed)
     {
         ServiceRequest request = ((Svelto.ServiceLayer.IServiceRequestFactory)(object)this._services).Create<ServiceRequest>();
-        // The success path stores the headers before upr runs, so anything upr triggers sees the
+        // The success path stores the headers before NotifyDataChanged runs, so anything NotifyDataChanged triggers sees the
         // new data.
         request.SetAnswer(new Svelto.ServiceLayer.ServiceAnswer<HeaderDto[]>(delegate (HeaderDto[] headers) {
             this.StoreHeaders(headers, onLoaded);
-            this.upr();
+            this.NotifyDataChanged();
         }, delegate (Svelto.ServiceLayer.ServiceBehaviour behaviour) {
             onFailed(behaviour);
         })).Execute();

@@ -81,10 +81,10 @@ sealed class HealthDisplayController : IWaitForFrameworkDestruction
     void OnHealthChanged(ref IndexedHealthChange data)
     {
         // The index must be in 0..2; a zero max gives infinity or NaN.
-        healthPercents[data.mvd] = data.mve / data.mvf;
+        healthPercents[data.changedIndex] = data.currentHealth / data.maxHealth;
 
         // Updates for other indices, or while the player base is shown, are only cached.
-        if (data.mvd != currentIndex || currentType == CaptureState.PlayerBase)
+        if (data.changedIndex != currentIndex || currentType == CaptureState.PlayerBase)
             return;
 
         var percent = healthPercents[currentIndex];

@@ -8,12 +8,12 @@ internal sealed class HitStateListenerEngine : IEngine
 {
     Action<AimHitState, float> _hitStateListeners = delegate { };
 
-    public void afao(Action<AimHitState, float> listener)
+    public void RegisterHitStateListener(Action<AimHitState, float> listener)
     {
         _hitStateListeners += listener;
     }
 
-    public void afap(Action<AimHitState, float> listener)
+    public void UnregisterHitStateListener(Action<AimHitState, float> listener)
     {
         _hitStateListeners -= listener;
     }

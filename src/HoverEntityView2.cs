@@ -9,10 +9,10 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class HoverEntityView2 : EntityView
 {
-	public IMachineOwnerComponent bbeq;
-	public IHoverStatsComponent bbet;
-	public IMachineUpdateComponent bbeu;
-	public IRigidBodyComponent bben;
+	public IMachineOwnerComponent ownerComponent;
+	public IHoverStatsComponent hoverStats;
+	public IMachineUpdateComponent machineUpdate;
+	public IRigidBodyComponent rigidBodyComponent;
 
 	public IMachineOwnerComponent machineOwner;
 	public IRigidBodyComponent rigidBody;

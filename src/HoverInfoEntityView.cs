@@ -7,11 +7,11 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class HoverInfoEntityView : EntityView
 {
-	public IPartMachineComponent bdfs;
-	public IPartStateComponent bdfo;
-	public IStatsSource bdfr;
-	public ICarryMassComponent bdfm;
-	public VehicleMovementParameters bdfq;
+	public IPartMachineComponent machineComponent;
+	public IPartStateComponent partStateComponent;
+	public IStatsSource statsComponent;
+	public ICarryMassComponent carryMassComponent;
+	public VehicleMovementParameters movementParameters;
 
 	public IPartStateComponent entityFlags;
 	public IHoverInfoComponent hoverInfo;

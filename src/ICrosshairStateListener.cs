@@ -3,8 +3,8 @@
 /// </summary>
 internal interface ICrosshairStateListener
 {
-	void askh(int shotCount);
-	void aski(bool isHitting);
+	void OnShotCountChanged(int shotCount);
+	void OnHitStateChanged(bool isHitting);
 	void OnScopingChanged(bool isScoping);
-	void askc(float spread);
+	void OnSpreadChanged(float spread);
 }

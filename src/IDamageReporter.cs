@@ -11,8 +11,8 @@ internal sealed class IDamageReporter
 {
     internal struct DamageInfo
     {
-        public int awze;
-        public int awzg;
+        public int playerId;
+        public int amount;
     }
 
     readonly HashSet<KeyValuePair<TargetType, int>> _powerRelicActive = new HashSet<KeyValuePair<TargetType, int>>();
@@ -44,7 +44,7 @@ internal sealed class IDamageReporter
             _powerRelicActive.Add(key);
         else
             _powerRelicActive.Remove(key);
-        _damageListeners(new DamageInfo { awze = playerId, awzg = amount });
+        _damageListeners(new DamageInfo { playerId = playerId, amount = amount });
     }
 
     public void ReportCaptureProgress(TargetType targetType, int teamIndex, float capturedAmount, float normalisedCaptureProgress)
@@ -52,12 +52,12 @@ internal sealed class IDamageReporter
         _captureProgressListeners(targetType, teamIndex, capturedAmount, normalisedCaptureProgress);
     }
 
-    public void awxp(Action<DamageInfo> listener)
+    public void RegisterDamageListener(Action<DamageInfo> listener)
     {
         _damageListeners += listener;
     }
 
-    public void awxq(Action<DamageInfo> listener)
+    public void UnregisterDamageListener(Action<DamageInfo> listener)
     {
         _damageListeners -= listener;
     }

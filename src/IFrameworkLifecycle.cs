@@ -11,30 +11,30 @@ internal sealed class IFrameworkLifecycle : IWaitForFrameworkInitialization
     Action _onFrameworkReady;
     float _frameworkReadyTime;
 
-    public void aycq(Action listener)
+    public void AddFrameworkReadyListener(Action listener)
     {
         _onFrameworkReady += listener;
     }
 
-    public void aycr(Action listener)
+    public void RemoveFrameworkReadyListener(Action listener)
     {
         _onFrameworkReady -= listener;
     }
 
     public void RegisterListener(Action listener)
     {
-        aycq(listener);
+        AddFrameworkReadyListener(listener);
     }
 
     public void UnregisterListener(Action listener)
     {
-        aycr(listener);
+        RemoveFrameworkReadyListener(listener);
     }
 
     /// <summary>
     /// The real time at which the framework became ready; 0 until then.
     /// </summary>
-    public float aycp()
+    public float GetFrameworkReadyTime()
     {
         return _frameworkReadyTime;
     }

@@ -8,12 +8,12 @@ internal sealed class ILoadingIndicator
 {
     readonly Dictionary<string, bool> _shownKeys = new Dictionary<string, bool>();
 
-    public void nxu(string key, bool blocking)
+    public void ShowIndicator(string key, bool blocking)
     {
         Add(key, blocking);
     }
 
-    public void nxv(string key)
+    public void HideIndicator(string key)
     {
         Remove(key);
     }

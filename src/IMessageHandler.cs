@@ -20,7 +20,7 @@ internal sealed class IMessageHandler
     /// <summary>
     /// A countdown of the given seconds started.
     /// </summary>
-    public void basp(float seconds)
+    public void NotifyCountdownStarted(float seconds)
     {
         _countdownListeners(seconds);
     }

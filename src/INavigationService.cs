@@ -6,5 +6,5 @@ using UnityEngine;
 internal interface INavigationService
 {
     WorldSwitchMode GetCurrentWorldMode();
-    void ptl(Vector3 position, Vector3 lookAt);
+    void PlaceCamera(Vector3 position, Vector3 lookAt);
 }

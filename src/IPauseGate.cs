@@ -7,7 +7,7 @@ internal sealed class IPauseGate
 {
     Func<bool> _quitRequestHandler;
 
-    public void awve(Func<bool> handler)
+    public void SetQuitRequestHandler(Func<bool> handler)
     {
         _quitRequestHandler = handler;
     }
@@ -20,7 +20,7 @@ internal sealed class IPauseGate
         return _quitRequestHandler == null || _quitRequestHandler();
     }
 
-    public void awvf(Func<bool> handler)
+    public void ClearQuitRequestHandler(Func<bool> handler)
     {
         if (_quitRequestHandler == handler)
             _quitRequestHandler = null;

@@ -35,7 +35,7 @@ internal sealed class IPlayerDirectory
         return _slotsByName[playerName];
     }
 
-    public BaseSlot aong(string playerName)
+    public BaseSlot GetSlotByPlayerName(string playerName)
     {
         return _slotsByName[playerName];
     }

@@ -14,7 +14,7 @@ internal sealed class IPlayerIdentityMap
         return Find(_playerNames, playerId);
     }
 
-    public string axvs(int playerId)
+    public string FindPlayerName(int playerId)
     {
         return GetPlayerName(playerId);
     }
@@ -24,7 +24,7 @@ internal sealed class IPlayerIdentityMap
         return Find(_displayNames, playerId);
     }
 
-    public string axvt(int playerId)
+    public string FindDisplayName(int playerId)
     {
         return GetDisplayName(playerId);
     }

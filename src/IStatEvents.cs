@@ -7,7 +7,7 @@ internal sealed class IStatEvents
 {
     Dictionary<int, int> _stats;
 
-    public Dictionary<int, int> zlj()
+    public Dictionary<int, int> GetStats()
     {
         return _stats;
     }

@@ -18,5 +18,5 @@ internal static class ImageCache
     /// <summary>
     /// Null until the room timing data is fetched.
     /// </summary>
-    internal static RoomTimingData ayvd;
+    internal static RoomTimingData roomTimingData;
 }

@@ -28,8 +28,8 @@ internal sealed class ImageComponentPresenter : ComponentPresenter
     private void UpdateImage()
     {
         // Skips the update on an empty source, so the view keeps its old image.
-        if (this.asnj().GetCount(0) != 0) {
-            UnityEngine.Texture2D tex = this.asnj().GetValue<UnityEngine.Texture2D>(this._index, 0);
+        if (this.GetDataSource().GetCount(0) != 0) {
+            UnityEngine.Texture2D tex = this.GetDataSource().GetValue<UnityEngine.Texture2D>(this._index, 0);
             this._imageView.SetImage(tex);
         }
     }

@@ -3,14 +3,14 @@
 /// </summary>
 internal struct IndexedHealthChange
 {
-	public readonly int mvd;
-	public readonly float mve;
-	public readonly float mvf;
+	public readonly int changedIndex;
+	public readonly float currentHealth;
+	public readonly float maxHealth;
 
 	public IndexedHealthChange(int index, float current, float max)
 	{
-		mvd = index;
-		mve = current;
-		mvf = max;
+		changedIndex = index;
+		currentHealth = current;
+		maxHealth = max;
 	}
 }

@@ -32,20 +32,20 @@ internal sealed class InputProvider : ITickable
     /// <summary>
     /// True while a main camera exists, so steering follows it.
     /// </summary>
-    public bool twe()
+    public bool hasMainCamera()
     {
         return Camera.main != null;
     }
 
     public bool ownedAndIsArmourTanking()
     {
-        return twe();
+        return hasMainCamera();
     }
 
     /// <summary>
     /// True while the camera's heading is turning, so anchored feet let go.
     /// </summary>
-    public bool twq()
+    public bool isCameraTurning()
     {
         return _rotateInput != 0f;
     }
@@ -73,22 +73,22 @@ internal sealed class InputProvider : ITickable
         return Mathf.Abs(_rotateInput) > threshold;
     }
 
-    public Vector3 tvu()
+    public Vector3 getFlatCameraForward()
     {
         return forwardsDirection();
     }
 
-    public Vector3 tvv()
+    public Vector3 getFlatCameraRight()
     {
         return strafeDirection();
     }
 
-    public float tvw()
+    public float getCameraTurnAngle()
     {
         return rotateInput();
     }
 
-    public bool twr(float threshold)
+    public bool hasTurnedMoreThan(float threshold)
     {
         return isWithinThreshold(threshold);
     }

@@ -7,12 +7,12 @@ internal sealed class Instance_SteamConfig
 {
     static readonly Instance_SteamConfig _instance = new Instance_SteamConfig();
 
-    public static Instance_SteamConfig bddm()
+    public static Instance_SteamConfig GetInstance()
     {
         return _instance;
     }
 
-    public bool bddn()
+    public bool IsPlatformRunning()
     {
         return SteamAPI.IsSteamRunning();
     }

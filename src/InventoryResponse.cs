@@ -3,6 +3,6 @@
 /// </summary>
 internal sealed class InventoryResponse
 {
-    public string aeol;
-    public string aeom;
+    public string settingKey;
+    public string settingValue;
 }

@@ -19,8 +19,8 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     event Action<uint> cosmeticCountChanged = delegate { };
     event Action<uint> totalCountChanged = delegate { };
 
-    public uint StatsCapacity() => (uint)stats.aaph;
-    public uint StatsCount() => (uint)stats.aapi;
+    public uint StatsCapacity() => (uint)stats.capacity;
+    public uint StatsCount() => (uint)stats.count;
 
     /// <summary>
     /// Total excludes cosmetic items only up to the cap: base 50 with 12 cosmetic and a cap of 10
@@ -49,10 +49,10 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     uint bonusCount;
 
     public void OnFrameworkInitialized() {
-        this.Ticker.amph(new Action<TimeSpan>(this.OnTimeElapsed));
-        this.Ticker.ampj(new Action(this.OnStateChanged));
+        this.Ticker.AddTimeElapsedListener(new Action<TimeSpan>(this.OnTimeElapsed));
+        this.Ticker.AddStateChangedListener(new Action(this.OnStateChanged));
         this.Registry.RegisterInventoryListener(this);
-        this.WorldEvents.vus(new Action<BayChangedEvent>(this.OnBayChanged));
+        this.WorldEvents.AddBayChangedListener(new Action<BayChangedEvent>(this.OnBayChanged));
         Svelto.Tasks.TaskRunner.Instance.Run(this.RunInitialization());
     }
 
@@ -61,10 +61,10 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     /// step when adding a source.
     /// </summary>
     void Svelto.Context.IWaitForFrameworkDestruction.OnFrameworkDestroyed() {
-        this.Ticker.ampi(new Action<TimeSpan>(this.OnTimeElapsed));
-        this.Ticker.ampk(new Action(this.OnStateChanged));
+        this.Ticker.RemoveTimeElapsedListener(new Action<TimeSpan>(this.OnTimeElapsed));
+        this.Ticker.RemoveStateChangedListener(new Action(this.OnStateChanged));
         this.Registry.UnregisterInventoryListener(this);
-        this.WorldEvents.vut(new Action<BayChangedEvent>(this.OnBayChanged));
+        this.WorldEvents.RemoveBayChangedListener(new Action<BayChangedEvent>(this.OnBayChanged));
     }
 
     public void SubscribeTotalCount(Action<uint> listener) => this.totalCountChanged += listener;
@@ -86,16 +86,16 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
         RankRequest statsRequest = this.ServiceRequests.Create<RankRequest>();
         TaskService<ItemStats> statsTask = statsRequest.AsTask<ItemStats>();
         TaskEnumerable statsWait = new TaskEnumerable(statsTask,
-            () => this.StatusNotifier.nxu(StringLookup.iiz(115368289), false),
-            () => this.StatusNotifier.nxv(StringLookup.iiz(115368289)));
+            () => this.StatusNotifier.ShowIndicator(StringLookup.iiz(115368289), false),
+            () => this.StatusNotifier.HideIndicator(StringLookup.iiz(115368289)));
         yield return statsWait.GetEnumerator();
 
         this.stats = statsTask.result;
         CapacityRequest capacityRequest = this.ServiceRequests.Create<CapacityRequest>();
         TaskService<CapacitySettings> capacityTask = new TaskService<CapacitySettings>(capacityRequest);
         yield return new TaskEnumerable(capacityTask,
-            () => this.StatusNotifier.nxu(StringLookup.iiz(115368289), false),
-            () => this.StatusNotifier.nxv(StringLookup.iiz(115368289))).GetEnumerator();
+            () => this.StatusNotifier.ShowIndicator(StringLookup.iiz(115368289), false),
+            () => this.StatusNotifier.HideIndicator(StringLookup.iiz(115368289))).GetEnumerator();
 
         // On a failed capacity request loaded stays false, so RunWaitForLoad keeps yielding every
         // frame and the cap is never set here.
@@ -122,9 +122,9 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
         if (entry == null) {
             return;
         }
-        CubeTypeID cubeType = entry.yet().nuz().cubeType;
+        CubeTypeID cubeType = entry.GetPlacedBlock().GetPersistentCubeData().cubeType;
         uint value = this.CubeValues.GetCubeValue(cubeType);
-        if (entry.yet().nuz().binr == ItemType.Cosmetic) {
+        if (entry.GetPlacedBlock().GetPersistentCubeData().itemType == ItemType.Cosmetic) {
             this.SetCosmeticCount(this.CosmeticCount() + value);
         }
         this.SetBaseCount(this.BaseCount() + value);
@@ -138,9 +138,9 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
         if (entry == null) {
             return;
         }
-        CubeTypeID cubeType = entry.yet().nuz().cubeType;
+        CubeTypeID cubeType = entry.GetPlacedBlock().GetPersistentCubeData().cubeType;
         uint value = this.CubeValues.GetCubeValue(cubeType);
-        if (entry.yet().nuz().binr == ItemType.Cosmetic) {
+        if (entry.GetPlacedBlock().GetPersistentCubeData().itemType == ItemType.Cosmetic) {
             this.SetCosmeticCount(this.CosmeticCount() - value);
         }
         this.SetBaseCount(this.BaseCount() - value);
@@ -171,10 +171,10 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     }
 
     private void RefreshMaxCount() {
-        // When both ampp and ampn are true, vaz wins because it is assigned last.
-        this.maxCount = this.Ticker.ampn() ? this.capacity.vba : this.capacity.vbb;
+        // When both ampp and ampn are true, defaultCapacity wins because it is assigned last.
+        this.maxCount = this.Ticker.ampn() ? this.capacity.secondCapacity : this.capacity.thirdCapacity;
         if (this.Ticker.ampp()) {
-            this.maxCount = this.capacity.vaz;
+            this.maxCount = this.capacity.defaultCapacity;
         }
     }
 
@@ -182,7 +182,7 @@ internal sealed class ItemCountTracker : PowerStateSource, Svelto.Context.IWaitF
     /// The bonus count is stored but is not used in any of the counts sent to listeners.
     /// </summary>
     private void OnBayChanged(BayChangedEvent bayChanged) {
-        this.SetBonusCount((uint)bayChanged.uai);
+        this.SetBonusCount((uint)bayChanged.bonusCpu);
     }
 
     void IInventoryListener.HandleAdded(Byte3 position, CubeEntry entry) {

@@ -20,12 +20,12 @@ internal sealed class ItemDefinition
         _nameKey = nameKey;
     }
 
-    public static ItemDefinition nfl(Hashtable itemData)
+    public static ItemDefinition FromData(Hashtable itemData)
     {
         return new ItemDefinition(itemData);
     }
 
-    public string nfe
+    public string Name
     {
         get { return (string)_data[_nameKey]; }
     }

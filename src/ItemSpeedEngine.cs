@@ -43,7 +43,7 @@ sealed class ItemSpeedEngine : SingleEntityViewEngine<MachineItemView>, IInitial
     
     protected override void Add(MachineItemView itemView)
     {
-        var itemId = CubeTypeUtility.nlp(itemView.lyc.itemDescriptor);
+        var itemId = CubeTypeUtility.GetItemId(itemView.descriptorComponent.itemDescriptor);
         // Throws if the item id has no stats entry; there is no fallback template.
         var template = statsByItemId[itemId];
 
@@ -60,14 +60,14 @@ sealed class ItemSpeedEngine : SingleEntityViewEngine<MachineItemView>, IInitial
     /// </summary>
     void ApplyStats(MachineItemView itemView, WeaponStats template)
     {
-        itemView.lyd.horizontalMaxSpeed = template.GetMinRange();
-        itemView.lyd.verticalMaxSpeed = template.GetMaxRange();
-        itemView.lyd.speedBoost = template.GetAccuracy();
-        itemView.lyd.minRequiredItems = template.GetBurstCount();
-        itemView.lyd.minRequiredItemsModifier = template.GetCooldown();
-        itemView.lye.maxCarryMass = template.GetSpread();
-        itemView.lyf.lightMachineMass = template.GetRecoil();
-        itemView.lyf.heavyMachineMass = template.GetVelocity();
+        itemView.movementComponent.horizontalMaxSpeed = template.GetMinRange();
+        itemView.movementComponent.verticalMaxSpeed = template.GetMaxRange();
+        itemView.movementComponent.speedBoost = template.GetAccuracy();
+        itemView.movementComponent.minRequiredItems = template.GetBurstCount();
+        itemView.movementComponent.minRequiredItemsModifier = template.GetCooldown();
+        itemView.carryMassComponent.maxCarryMass = template.GetSpread();
+        itemView.machineMassComponent.lightMachineMass = template.GetRecoil();
+        itemView.machineMassComponent.heavyMachineMass = template.GetVelocity();
     }
 
     IServiceRequestFactory serviceRequestFactory;

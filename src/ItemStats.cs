@@ -4,12 +4,12 @@
 /// </summary>
 internal sealed class ItemStats
 {
-	public readonly int aaph;
-	public readonly int aapi;
+	public readonly int capacity;
+	public readonly int count;
 
 	public ItemStats(int capacity, int count)
 	{
-		aaph = capacity;
-		aapi = count;
+		this.capacity = capacity;
+		this.count = count;
 	}
 }

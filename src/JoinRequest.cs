@@ -20,7 +20,7 @@ internal sealed class JoinRequest
         this.clanInfos = clanInfos;
     }
 
-    public ReadOnlyDictionary<string, FriendRecord> ljd { get { return players; } }
+    public ReadOnlyDictionary<string, FriendRecord> PlayersByName { get { return players; } }
 
-    public GameModeResult lje { get { return gameParameters; } }
+    public GameModeResult BattleParameters { get { return gameParameters; } }
 }

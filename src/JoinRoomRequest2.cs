@@ -12,7 +12,7 @@ internal sealed class JoinRoomRequest2 : ICommand
     [Inject]
     internal IServiceRequestFactory RequestFactory { private get; set; }
 
-    public JoinRoomRequest2 lxe(string roomName)
+    public JoinRoomRequest2 SetRoomName(string roomName)
     {
         _roomName = roomName;
         return this;

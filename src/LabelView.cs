@@ -19,7 +19,7 @@ internal sealed class LabelView : ComponentView
 	/// <summary>
 	/// Sets which kind of value the label shows.
 	/// </summary>
-	public void zyk(int valueKind)
+	public void SetValueKind(int valueKind)
 	{
 		_valueKind = valueKind;
 	}

@@ -11,7 +11,7 @@ internal class LayerProvider
         return _layer;
     }
 
-    protected void aoez()
+    protected void AdvanceLayer()
     {
         _layer++;
     }

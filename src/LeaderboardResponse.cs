@@ -1,4 +1,4 @@
 internal sealed class LeaderboardResponse
 {
-    public bool nia;
+    public bool succeeded;
 }

@@ -8,48 +8,48 @@ using UnityEngine;
 internal abstract class LegControllerBase
 {
     /// <summary>The legs.</summary>
-    protected readonly List<CubeMechLeg> atvx = new List<CubeMechLeg>();
+    protected readonly List<CubeMechLeg> legs = new List<CubeMechLeg>();
     /// <summary>The body the legs push.</summary>
-    protected readonly Rigidbody atvy;
+    protected readonly Rigidbody rigidbody;
     /// <summary>Every leg applies its share of the forces: one over the number of legs.</summary>
-    protected float atvz = 1f;
+    protected float forceShare = 1f;
     /// <summary>A jump launch is pending.</summary>
-    protected bool atwa;
+    protected bool jumpLaunchPending;
     /// <summary>Countdown that clears the jump state of grounded legs.</summary>
-    protected float atwb;
+    protected float jumpStateCountdown;
     /// <summary>The countdown's start value.</summary>
-    protected float atwc;
+    protected float averageJumpStateTime;
     /// <summary>The physics layer of the legs' colliders.</summary>
-    protected int atwd;
+    protected int legColliderLayer;
     /// <summary>Jump height.</summary>
-    protected float atwm;
+    protected float averageJumpHeight;
     /// <summary>Move force.</summary>
-    protected float atwn;
+    protected float averageMoveForce;
     /// <summary>Turn torque with camera controls.</summary>
-    protected float atwo;
+    protected float averageCameraTurnTorque;
     /// <summary>Turn torque with local controls.</summary>
-    protected float atwp;
+    protected float averageLocalTurnTorque;
     /// <summary>The largest damping force.</summary>
-    protected float atwq;
+    protected float averageMaxDampingForce;
 
     protected LegControllerBase(Rigidbody body, ConfigData config, bool isLocalPlayer)
     {
-        atvy = body;
+        rigidbody = body;
     }
 
     public virtual void OnLegAdded(CubeMechLeg leg)
     {
-        atvx.Add(leg);
+        legs.Add(leg);
         for (int i = 0; i < leg.colliders.Length; i++)
         {
             if (leg.colliders[i] != null)
-                leg.colliders[i].gameObject.layer = atwd;
+                leg.colliders[i].gameObject.layer = legColliderLayer;
         }
     }
 
     public virtual void OnLegRemoved(CubeMechLeg leg)
     {
-        atvx.Remove(leg);
+        legs.Remove(leg);
     }
 
     public abstract void StepPhysics(float deltaTime);
@@ -67,26 +67,26 @@ internal abstract class LegControllerBase
     /// <summary>
     /// The physics step: measures how high each leg stands above the ground.
     /// </summary>
-    protected void atwt(float deltaTime)
+    protected void MeasureGroundDistances(float deltaTime)
     {
-        for (int i = 0; i < atvx.Count; i++)
+        for (int i = 0; i < legs.Count; i++)
         {
-            CubeMechLeg leg = atvx[i];
+            CubeMechLeg leg = legs[i];
             CubeMechLegData legData = leg.legData;
-            if (legData.muf)
+            if (legData.forcesDisabled)
                 continue;
             Vector3 origin = leg.footIKTransform != null ? leg.footIKTransform.position : leg.transform.position;
-            float range = leg.movement.alrj() + leg.movement.alrl();
+            float range = leg.movement.GetIdealHeight() + leg.movement.GetHeightBand();
             RaycastHit hit;
             if (Physics.Raycast(origin + leg.transform.up * range, -leg.transform.up, out hit, range * 2f, LegControllerMode.GroundLayerMask))
             {
-                legData.mtz = hit.distance - range;
-                legData.mtx = legData.mty;
-                legData.mty = hit.normal;
+                legData.heightAboveGround = hit.distance - range;
+                legData.previousGroundNormal = legData.groundNormal;
+                legData.groundNormal = hit.normal;
             }
             else
             {
-                legData.mtz = float.MaxValue;
+                legData.heightAboveGround = float.MaxValue;
             }
         }
     }
@@ -94,96 +94,96 @@ internal abstract class LegControllerBase
     /// <summary>
     /// Keeps how long the foot has stood on the ground.
     /// </summary>
-    protected void atwu(CubeMechLeg leg, float deltaTime)
+    protected void UpdateGroundedTime(CubeMechLeg leg, float deltaTime)
     {
         CubeMechLegData legData = leg.legData;
-        legData.mtq = legData.muv() ? legData.mtq + deltaTime : 0f;
+        legData.groundedTime = legData.IsGrounded() ? legData.groundedTime + deltaTime : 0f;
         if (leg.legGraphics != null)
-            leg.legGraphics.job = legData.muv() == false && legData.mup() == false;
+            leg.legGraphics.job = legData.IsGrounded() == false && legData.IsJumping() == false;
     }
 
     /// <summary>
     /// The speed blend: the leg's speed along its forward axis over its top speed.
     /// </summary>
-    protected void atwv(CubeMechLeg leg)
+    protected void UpdateSpeedBlend(CubeMechLeg leg)
     {
         CubeMechLegData legData = leg.legData;
-        legData.mtp = Mathf.Clamp01(Mathf.Abs(Vector3.Dot(legData.mtn, leg.forward)) / leg.maxSpeed);
+        legData.speedBlend = Mathf.Clamp01(Mathf.Abs(Vector3.Dot(legData.velocity, leg.forward)) / leg.maxSpeed);
     }
 
     /// <summary>
     /// The leg is grounded while it stands within one height band over its target height.
     /// </summary>
-    protected void atww(CubeMechLeg leg)
+    protected void UpdateGroundedState(CubeMechLeg leg)
     {
         CubeMechLegData legData = leg.legData;
-        legData.muw(legData.mtz <= legData.mtm + leg.movement.alrl());
+        legData.SetGrounded(legData.heightAboveGround <= legData.targetHeight + leg.movement.GetHeightBand());
     }
 
     /// <summary>
     /// The leg's velocity from the foot's movement since the step before.
     /// </summary>
-    protected void atwx(CubeMechLeg leg, float deltaTime)
+    protected void UpdateLegVelocity(CubeMechLeg leg, float deltaTime)
     {
         CubeMechLegData legData = leg.legData;
-        legData.mto = legData.mtn;
-        legData.mtn = atvy.GetPointVelocity(leg.position);
+        legData.previousVelocity = legData.velocity;
+        legData.velocity = rigidbody.GetPointVelocity(leg.position);
     }
 
     /// <summary>
     /// Moves the stored foot positions on by one step.
     /// </summary>
-    protected void atwy(CubeMechLeg leg, float deltaTime)
+    protected void UpdateFootPositions(CubeMechLeg leg, float deltaTime)
     {
         CubeMechLegData legData = leg.legData;
-        legData.mtr = legData.mtl;
-        legData.mtl = leg.footIKTransform.position;
+        legData.previousFootPosition = legData.footPosition;
+        legData.footPosition = leg.footIKTransform.position;
     }
 
     /// <summary>
     /// Each frame: the share of the forces goes to the valid legs only.
     /// </summary>
-    protected void atxh()
+    protected void UpdateForceShare()
     {
         int validLegs = 0;
-        for (int i = 0; i < atvx.Count; i++)
+        for (int i = 0; i < legs.Count; i++)
         {
-            if (atvx[i].isValid)
+            if (legs[i].isValid)
                 validLegs++;
         }
-        atvz = validLegs > 0 ? 1f / validLegs : 0f;
+        forceShare = validLegs > 0 ? 1f / validLegs : 0f;
     }
 
     /// <summary>
     /// After a leg is added or removed: the shared settings are the legs' averages.
     /// </summary>
-    protected void atxi()
+    protected void AverageLegSettings()
     {
-        atwm = 0f;
-        atwn = 0f;
-        atwo = 0f;
-        atwp = 0f;
-        atwq = 0f;
-        atwc = 0f;
-        int count = atvx.Count;
+        averageJumpHeight = 0f;
+        averageMoveForce = 0f;
+        averageCameraTurnTorque = 0f;
+        averageLocalTurnTorque = 0f;
+        averageMaxDampingForce = 0f;
+        averageJumpStateTime = 0f;
+        int count = legs.Count;
         if (count == 0)
             return;
         for (int i = 0; i < count; i++)
         {
-            LegMovementProfile movement = atvx[i].movement;
-            atwm += movement.jumpHeight;
-            atwn += movement.moveForce;
-            atwo += movement.turnTorqueCamera;
-            atwp += movement.turnTorqueLocal;
-            atwq += movement.maxDampingForce;
-            atwc += movement.jumpStateTime;
+            LegMovementProfile movement = legs[i].movement;
+            averageJumpHeight += movement.jumpHeight;
+            averageMoveForce += movement.moveForce;
+            averageCameraTurnTorque += movement.turnTorqueCamera;
+            averageLocalTurnTorque += movement.turnTorqueLocal;
+            averageMaxDampingForce += movement.maxDampingForce;
+            averageJumpStateTime += movement.jumpStateTime;
         }
-        atwm /= count;
-        atwn /= count;
-        atwo /= count;
-        atwp /= count;
-        atwq /= count;
-        atwc /= count;
-        atxh();
+        averageJumpHeight /= count;
+        averageMoveForce /= count;
+        averageCameraTurnTorque /= count;
+        averageLocalTurnTorque /= count;
+        averageMaxDampingForce /= count;
+        averageJumpStateTime /= count;
+        UpdateForceShare();
     }
 }

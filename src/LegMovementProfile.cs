@@ -31,39 +31,39 @@ internal sealed class LegMovementProfile
     public float jumpStateTime = 0.5f;
 
     /// <summary>Standing target height.</summary>
-    public float alrj() { return idealHeight; }
+    public float GetIdealHeight() { return idealHeight; }
 
     /// <summary>Crouch target height.</summary>
-    public float alrk() { return crouchHeight; }
+    public float GetCrouchHeight() { return crouchHeight; }
 
     /// <summary>The band around the target height in which the height push scales.</summary>
-    public float alrl() { return heightBand; }
+    public float GetHeightBand() { return heightBand; }
 
-    public float alrm() { return longJumpFactor; }
+    public float GetLongJumpFactor() { return longJumpFactor; }
 
     /// <summary>Target height while the leg holds a fixed height.</summary>
-    public float alrn() { return fixedHeight; }
+    public float GetFixedHeight() { return fixedHeight; }
 
-    public float alro() { return heightForce; }
+    public float GetHeightForce() { return heightForce; }
 
-    public float alrp() { return movingHeightForce; }
+    public float GetMovingHeightForce() { return movingHeightForce; }
 
-    public float alrq() { return anchorForce; }
+    public float GetAnchorForce() { return anchorForce; }
 
-    public float alrr() { return heightDamping; }
+    public float GetHeightDamping() { return heightDamping; }
 
-    public float alrs() { return brakeDamping; }
+    public float GetBrakeDamping() { return brakeDamping; }
 
-    public float alru() { return maxTurnSpeedLocal; }
+    public float GetMaxTurnSpeedLocal() { return maxTurnSpeedLocal; }
 
-    public float alrv() { return maxTurnSpeedCamera; }
+    public float GetMaxTurnSpeedCamera() { return maxTurnSpeedCamera; }
 
     /// <summary>How far the target height drops while a leg's drop animation runs.</summary>
-    public float alrx() { return dropHeight; }
+    public float GetDropHeight() { return dropHeight; }
 
-    public float alry() { return airTurnScale; }
+    public float GetAirTurnScale() { return airTurnScale; }
 
-    public float alsa() { return turnDamping; }
+    public float GetTurnDamping() { return turnDamping; }
 
-    public float alsb() { return turnDampingScale; }
+    public float GetTurnDampingScale() { return turnDampingScale; }
 }

@@ -21,10 +21,10 @@ internal sealed class LevelResultAnalyticsData
 		_deaths = deaths;
 	}
 
-	public string axez() { return _level; }
-	public string axfb() { return _result; }
-	public int axfd() { return _score; }
-	public float axff() { return _seconds; }
-	public int axfh() { return _kills; }
-	public int axfj() { return _deaths; }
+	public string GetLevel() { return _level; }
+	public string GetResult() { return _result; }
+	public int GetScore() { return _score; }
+	public float GetTimeInSeconds() { return _seconds; }
+	public int GetKills() { return _kills; }
+	public int GetDeaths() { return _deaths; }
 }

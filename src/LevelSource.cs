@@ -23,7 +23,7 @@ internal sealed class LevelSource
     /// The submission as the bytes sent: id, name, description, then the thumbnail's size and
     /// pixels (a size of 0 by 0 when there is none).
     /// </summary>
-    public byte[] bfzy()
+    public byte[] ToBytes()
     {
         using (var stream = new MemoryStream())
         using (var writer = new BinaryWriter(stream))

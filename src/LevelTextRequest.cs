@@ -31,7 +31,7 @@ internal sealed class LevelTextRequest : ServiceRequestBase3<bool>, IBoolRequest
         OperationRequest request = new OperationRequest();
         request.Parameters = new Dictionary<byte, object>();
         // The source is converted before sending, so the converted value is what key 101 carries.
-        request.Parameters[(byte)101] = (object)source.bfzy();
+        request.Parameters[(byte)101] = (object)source.ToBytes();
         // The resource text is reloaded on every build, not cached.
         request.Parameters[(byte)99] = (object)LoadResourceText();
         request.OperationCode = GetOperationCode();

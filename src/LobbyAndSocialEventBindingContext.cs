@@ -10,13 +10,13 @@ internal sealed class LobbyAndSocialEventBindingContext : BindingContext
 {
     public LobbyAndSocialEventBindingContext()
     {
-        aoab<MatchFoundEvent, BattleDataHandler, JoinRequest>();
-        aoab<AbandonEvent, LobbyErrorHandler, LobbyError>();
-        aoab<JoinedEvent, LobbyJoinErrorHandler, LobbyError>();
-        aoab<KickEvent, LobbyKickHandler, LobbyError>();
-        aoab<HostFoundEvent, HostFoundHandler, LobbyServiceLayer.Host, NetworkConfig>();
-        aoab<StatusEvent, ClientStatusHandler, ClientStore>();
-        aoab<FriendsChangedEvent, FriendInviteReceivedHandler, FriendInviteEventData>();
-        aoab<ClanInviteCancelledEvent, ClanInviteCancelledHandler, HeaderDto[]>();
+        Bind<MatchFoundEvent, BattleDataHandler, JoinRequest>();
+        Bind<AbandonEvent, LobbyErrorHandler, LobbyError>();
+        Bind<JoinedEvent, LobbyJoinErrorHandler, LobbyError>();
+        Bind<KickEvent, LobbyKickHandler, LobbyError>();
+        Bind<HostFoundEvent, HostFoundHandler, LobbyServiceLayer.Host, NetworkConfig>();
+        Bind<StatusEvent, ClientStatusHandler, ClientStore>();
+        Bind<FriendsChangedEvent, FriendInviteReceivedHandler, FriendInviteEventData>();
+        Bind<ClanInviteCancelledEvent, ClanInviteCancelledHandler, HeaderDto[]>();
     }
 }

@@ -426,7 +426,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		Utility.Console.Log("[Resurrection] notifyCheckResurrectionSuccessful");
 		// The second argument runs when the routine stops, so the busy indicator is released even
 		// if login ends early.
-		Svelto.Tasks.TaskRunner.Instance.AllocateNewTaskRoutine().SetEnumerator(LoginRoutine()).Start(null, Busy.acqe);
+		Svelto.Tasks.TaskRunner.Instance.AllocateNewTaskRoutine().SetEnumerator(LoginRoutine()).Start(null, Busy.Hide);
 	}
 
 	internal void EnterLobby()
@@ -436,16 +436,16 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 
 	private IEnumerator LoginRoutine()
 	{
-		Busy.acqd();
+		Busy.Show();
 		var loginRequest = LobbyRequests.Create<LoginRequest>();
 		var loginTask = new TaskService<bool>(loginRequest);
 		// The busy indicator is shown again for the retry and released after it, through the two
 		// callbacks.
-		yield return new TaskEnumerable(loginTask, () => Busy.acqd(), () => Busy.acqe()).GetEnumerator();
+		yield return new TaskEnumerable(loginTask, () => Busy.Show(), () => Busy.Hide()).GetEnumerator();
 
 		if (loginTask.succeeded)
 		{
-			Busy.acqe();
+			Busy.Hide();
 			// The login result decides whether queueing is skipped; true hides the queue screen
 			// and ends the flow.
 			yield return SessionRetrieveRoutine(loginTask.result);
@@ -453,7 +453,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		else
 		{
 			OnServiceFailed(loginTask.behaviour);
-			Busy.acqe();
+			Busy.Hide();
 			yield return null;
 		}
 	}
@@ -462,7 +462,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	{
 		if (skipQueue)
 		{
-			QueueScreen.atno();
+			QueueScreen.Hide();
 			InputHandler.PopCurrentNavigationState(true);
 			// Break.It ends this routine and its callers, so no game mode request is sent when the
 			// queue is skipped.
@@ -485,7 +485,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		var session = sessionTask.result;
 		// A retrieved custom game session bypasses the quitter check and goes straight to the
 		// queue.
-		if (session.afhj == CustomGameSessionRetrieveResponse.SessionRetrieved)
+		if (session.retrieveResponse == CustomGameSessionRetrieveResponse.SessionRetrieved)
 		{
 			isCustomGame = true;
 		}
@@ -499,7 +499,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		{
 			var quitterRequest = ServiceHub.Create<QuitterRequest>();
 			var quitterTask = new TaskService<LobbyServiceLayer.QuitterInfo>(quitterRequest);
-			yield return new TaskEnumerable(quitterTask, () => Busy.acqd(), () => Busy.acqe()).GetEnumerator();
+			yield return new TaskEnumerable(quitterTask, () => Busy.Show(), () => Busy.Hide()).GetEnumerator();
 			if (!quitterTask.succeeded)
 			{
 				OnServiceFailed(quitterTask.behaviour);
@@ -572,12 +572,12 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 				yield break;
 			}
 			var gameModeResult = gameModeTask.result;
-			var sessionInfo = gameModeResult.wse;
+			var sessionInfo = gameModeResult.CurrentSelection;
 			// The mode key is the two fields joined; for custom games it stays empty.
-			modeKey = sessionInfo.bepw + sessionInfo.bept;
+			modeKey = sessionInfo.mapName + sessionInfo.gameModeType;
 		}
 
-		var joinData = new QueueJoinData(clientStore, GetEventBusState(), lobbyType, GetQueueIndex(), clientStore.auau(), modeKey);
+		var joinData = new QueueJoinData(clientStore, GetEventBusState(), lobbyType, GetQueueIndex(), clientStore.NeedsMapDownload(), modeKey);
 		var joinRequest = ServiceHub.Create<QueueJoinRequest>();
 		joinRequest.Inject(joinData);
 		var joinTask = joinRequest.AsTask();
@@ -594,7 +594,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 				AbortQueue();
 				yield break;
 			}
-			yield return new TaskEnumerable(joinTask, () => Busy.acqd(), () => Busy.acqe()).GetEnumerator();
+			yield return new TaskEnumerable(joinTask, () => Busy.Show(), () => Busy.Hide()).GetEnumerator();
 		}
 		// Checked again because the retry above may have succeeded.
 		if (!joinTask.succeeded)
@@ -604,7 +604,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		}
 
 		var matchResult = joinTask.result;
-		int queuePosition = matchResult.avii();
+		int queuePosition = matchResult.GetQueuePosition();
 		Utility.Console.Log("[Spectate] in querying the md5sum for the map to spectate.");
 		// The player left or the queue failed while the join was pending, so the queue screen is
 		// not shown.
@@ -613,8 +613,8 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 			yield return Break.It;
 		}
 
-		QueueScreen.atnl();
-		QueueScreen.atnz(queuePosition);
+		QueueScreen.Show();
+		QueueScreen.SetQueuePosition(queuePosition);
 		if (matchFound != null)
 		{
 			matchFound(matchResult);
@@ -644,7 +644,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
 			dictionary.Add("Cause", hostAddress);
 			Dictionary<string, string> extraInfo = dictionary;
-			DialogService.xtn("Failed_to_connect_to_spectate", null, null, extraInfo);
+			DialogService.LogError("Failed_to_connect_to_spectate", null, null, extraInfo);
 		}
 		// Two-byte payload passed to the connect command as-is.
 		byte[] payload = new byte[2];
@@ -655,13 +655,13 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	private void LeaveQueue(Action onLeft)
 	{
 		Utility.Console.Log(StringLookup.iiz(115461451));
-		Busy.acqd();
+		Busy.Show();
 		// Set before FinishQueue so OnEventsStopped, if raised during the reset, does not show the
 		// service error dialog.
 		queueFinished = true;
 		ServiceHub.Create<ResetRequest>().Execute();
 		FinishQueue(onLeft);
-		Busy.acqe();
+		Busy.Hide();
 	}
 
 	public void SetPenaltyFlag(bool seen)
@@ -710,11 +710,11 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		{
 			// When the store reports no support while queued, leave the queue first and show the
 			// dialog from the leave callback, after the reset.
-			if (!store.auan())
+			if (!store.IsSupported())
 			{
 				string title;
 				string message;
-				if (clientStore.auau())
+				if (clientStore.NeedsMapDownload())
 				{
 					title = Localization.Get("Spectate_Incompatible_Map", true);
 					message = Localization.Get("Spectate_Incompatible_Download_Map", true);
@@ -730,7 +730,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 					ErrorDialogueService.ShowDialogue(new ErrorDialogData(title, message), null);
 				});
 			}
-			else if (store.auau())
+			else if (store.NeedsMapDownload())
 			{
 				ServiceHub.Create<StatusUpdateRequest, ClientStore>(store).Execute();
 			}
@@ -742,13 +742,13 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	private void OnSearchStarted()
 	{
 		Utility.Console.Log("[Battle] LeaveAfkReaderOnExit");
-		QueueScreen.atns();
+		QueueScreen.OnSearchStarted();
 	}
 
 	private void OnSearchStopped()
 	{
 		Utility.Console.Log("[Battle] LeaveAfkToDeathScreen");
-		QueueScreen.atnt();
+		QueueScreen.OnSearchStopped();
 	}
 
 	internal void SendReadyState(bool ready)
@@ -762,7 +762,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	private void OnReadyStateFailed(ServiceBehaviour behaviour)
 	{
 		ServiceHub.Create<ResetRequest>().Execute();
-		DialogService.xtn(behaviour.exceptionThrown);
+		DialogService.LogError(behaviour.exceptionThrown);
 		ResetQueueState();
 		InputHandler.PopCurrentNavigationState(true);
 		ErrorDialogueService.ShowError(behaviour);
@@ -790,16 +790,16 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		inQueue = false;
 		SendStatus(inQueue, Display.PlayerState.InBattle);
 		GameModeCommand gameModeCommand = CommandFactory.Build<GameModeCommand>();
-		var gameMode = request.lje;
-		gameModeCommand.apmg(gameMode.ahsy, gameMode.ahsz, gameMode.ahtd);
+		var gameMode = request.BattleParameters;
+		gameModeCommand.SetBattle(gameMode.BattleMapName, gameMode.BattleLocation, gameMode.BattleNetworkConfig);
 		gameModeCommand.Execute();
-		Matchmaking.mzt(request.ljd);
+		Matchmaking.SetPlayers(request.PlayersByName);
 		Svelto.Tasks.TaskRunner.Instance.Run(JoinGameRoutine(request, fromDirectJoin));
 	}
 
 	private IEnumerator JoinGameRoutine(JoinRequest request, bool fromDirectJoin)
 	{
-		Loading.nxu("[Battle]", false);
+		Loading.ShowIndicator("[Battle]", false);
 		Relay.RaiseSecondary(request);
 		ServiceHub.Create<ResetRequest>().Execute();
 
@@ -810,7 +810,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 			if (connectionFailed)
 			{
 				CommandFactory.Build<RefreshCommand2>().Execute();
-				Loading.nxv("[Battle]");
+				Loading.HideIndicator("[Battle]");
 
 				// A fatal error already showed its own dialog, so only the flag is cleared; it is
 				// reset here so the next join shows the generic error again.
@@ -852,8 +852,8 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 			var errorBody = getMatchInfoServiceTask.behaviour.errorBody;
 			Utility.Console.LogError("[InBattle] Getting MatchInfo failed. Behaviour response: " + errorBody + " You need to manually POP your queue");
 		}
-		var matchmakingResponse = request.lje;
-		var queueKey = matchmakingResponse.ahtb;
+		var matchmakingResponse = request.BattleParameters;
+		var queueKey = matchmakingResponse.BattleModeKey;
 		var isCustomGame = queueKey.IsCustomGame;
 		string mapFileName;
 		GameModeType gameModeType;
@@ -862,22 +862,22 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		if (!isCustomGame && !fromDirectJoin && getMatchInfoServiceTask.succeeded)
 		{
 			var matchInfo = getMatchInfoServiceTask.result;
-			var matchInfoGameModeSelection = matchInfo.wse;
-			mapFileName = matchInfoGameModeSelection.bepw;
-			gameModeType = matchInfoGameModeSelection.bept;
+			var matchInfoGameModeSelection = matchInfo.CurrentSelection;
+			mapFileName = matchInfoGameModeSelection.mapName;
+			gameModeType = matchInfoGameModeSelection.gameModeType;
 		}
 		else
 		{
-			mapFileName = matchmakingResponse.ahta;
+			mapFileName = matchmakingResponse.BattleGameName;
 			gameModeType = queueKey.type;
 		}
 
 		var battleDetails = new BuildModeLaunchRequest(mapFileName, queueKey.IsRanked, isCustomGame, gameModeType, LobbyStateSource.GetLobbyState());
 
 		// Waits for the screen switch before hiding the loading indicator and finalizing.
-		yield return ScreenSwitch.upz(Loading);
+		yield return ScreenSwitch.WaitForScreenSwitch(Loading);
 
-		Loading.nxv("[Battle]");
+		Loading.HideIndicator("[Battle]");
 
 		CommandFactory.Build<FinalizeCommand>().Inject(battleDetails).Execute();
 	}
@@ -890,7 +890,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		yield return stateTask;
 		if (!stateTask.succeeded)
 		{
-			DialogService.xtn(stateTask.behaviour.exceptionThrown);
+			DialogService.LogError(stateTask.behaviour.exceptionThrown);
 		}
 	}
 
@@ -900,7 +900,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 		{
 			// Status is sent only when the freshly fetched store reports support; the queued
 			// argument is not used.
-			if (store.auan())
+			if (store.IsSupported())
 			{
 				var statusData = new UserStatusData(Authentication.User.Username, state);
 				UserStatusRequest statusRequest = StatusServices.Create<UserStatusRequest, UserStatusData>(statusData);
@@ -917,12 +917,12 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 
 	private static void LogServiceFailure(ServiceBehaviour behaviour)
 	{
-		DialogService.xtn(behaviour.exceptionThrown);
+		DialogService.LogError(behaviour.exceptionThrown);
 	}
 
 	private void OnMatchFoundFailed(Exception exception)
 	{
-		DialogService.xtn(new Exception("[MM] In showing error after matchmaking failure: " + exception));
+		DialogService.LogError(new Exception("[MM] In showing error after matchmaking failure: " + exception));
 		ResetQueueState();
 		InputHandler.PopCurrentNavigationState(true);
 		ErrorDialogueService.ShowDialogue(new ErrorDialogData(Localization.Get("Matchmaking_Failed_Title", true), Localization.Get("Matchmaking_Failed_Text_Server_Almost_There", true)), null);
@@ -930,15 +930,15 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 
 	private void OnServiceFailed(ServiceBehaviour behaviour)
 	{
-		DialogService.xtn("ServiceBehaviourFailed", behaviour.exceptionThrown.ToString(), behaviour.exceptionThrown.StackTrace, null);
-		Busy.acqe();
-		QueueScreen.atno();
+		DialogService.LogError("ServiceBehaviourFailed", behaviour.exceptionThrown.ToString(), behaviour.exceptionThrown.StackTrace, null);
+		Busy.Hide();
+		QueueScreen.Hide();
 		InputHandler.PopCurrentNavigationState(true);
 	}
 
 	private void OnJoinError(LobbyError error)
 	{
-		Busy.acqe();
+		Busy.Hide();
 		queueFinished = true;
 		ResetQueueState();
 		ShowLobbyError("Matchmaking_Failed_Title", error);
@@ -987,7 +987,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 
 	private void AbortQueue()
 	{
-		Busy.acqe();
+		Busy.Hide();
 		queueFinished = true;
 		ResetQueueState();
 		Utility.Console.LogError("[MM] AbortQueue");
@@ -1018,7 +1018,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 
 	private int GetEventBusState()
 	{
-		return (int)Events.vve();
+		return (int)Events.GetSelectedBayIndex();
 	}
 
 	private LobbyType GetLobbyType()
@@ -1029,9 +1029,9 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	public int GetQueueIndex()
 	{
 		int result;
-		if (clientStore.auan())
+		if (clientStore.IsSupported())
 		{
-			result = clientStore.auao();
+			result = clientStore.GetQueueIndex();
 		}
 		else
 		{

@@ -17,7 +17,7 @@ internal sealed class LobbyErrorHandler :
         short errorCode = (short)photonEventData.Parameters[(byte)21];
         string message = (string)photonEventData.Parameters[(byte)22];      
 
-        DialogService.xtn("Error in queue! Requeuing...", message, null, null);
+        DialogService.LogError("Error in queue! Requeuing...", message, null, null);
 
         // Listeners get the code as a LobbyError before the broker state is cleared.
         Dispatch((LobbyError)errorCode);

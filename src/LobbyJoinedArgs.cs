@@ -7,22 +7,22 @@ internal sealed class LobbyJoinedArgs
     /// <summary>
     /// The player's id.
     /// </summary>
-    public readonly int jrt;
+    public readonly int playerId;
 
     /// <summary>
     /// The machine's slot.
     /// </summary>
-    public readonly BaseSlot jrv;
+    public readonly BaseSlot slot;
 
     /// <summary>
     /// Whether the machine is the local player's.
     /// </summary>
-    public readonly bool jrx;
+    public readonly bool isLocalPlayer;
 
     public LobbyJoinedArgs(int playerId, int machineId, bool flag, bool isLocalPlayer, BaseSlot slot, bool teamFlag)
     {
-        jrt = playerId;
-        jrv = slot;
-        jrx = isLocalPlayer;
+        this.playerId = playerId;
+        this.slot = slot;
+        this.isLocalPlayer = isLocalPlayer;
     }
 }

@@ -4,48 +4,48 @@
 /// </summary>
 internal sealed class MachineCollisionSlots
 {
-    public WeaponSlot aysb;
-    public ProjectileSlot aysc;
+    public WeaponSlot collisionGraph;
+    public ProjectileSlot projectileCollision;
 
     public WeaponSlot weaponSlot
     {
-        get { return aysb; }
-        set { aysb = value; }
+        get { return collisionGraph; }
+        set { collisionGraph = value; }
     }
 
     public WeaponSlot weapons
     {
-        get { return aysb; }
-        set { aysb = value; }
+        get { return collisionGraph; }
+        set { collisionGraph = value; }
     }
 
     public WeaponSlot weaponTargets
     {
-        get { return aysb; }
-        set { aysb = value; }
+        get { return collisionGraph; }
+        set { collisionGraph = value; }
     }
 
     public WeaponSlot weaponTarget
     {
-        get { return aysb; }
-        set { aysb = value; }
+        get { return collisionGraph; }
+        set { collisionGraph = value; }
     }
 
     public ProjectileSlot projectileSlot
     {
-        get { return aysc; }
-        set { aysc = value; }
+        get { return projectileCollision; }
+        set { projectileCollision = value; }
     }
 
     public ProjectileSlot projectileTargets
     {
-        get { return aysc; }
-        set { aysc = value; }
+        get { return projectileCollision; }
+        set { projectileCollision = value; }
     }
 
     public ProjectileSlot projectileTarget
     {
-        get { return aysc; }
-        set { aysc = value; }
+        get { return projectileCollision; }
+        set { projectileCollision = value; }
     }
 }

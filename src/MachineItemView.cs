@@ -6,10 +6,10 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class MachineItemView : EntityView
 {
-	public IItemDescriptorComponent lyc;
-	public MovementData lyd;
-	public ICarryMassComponent lye;
-	public MachineMassData lyf;
+	public IItemDescriptorComponent descriptorComponent;
+	public MovementData movementComponent;
+	public ICarryMassComponent carryMassComponent;
+	public MachineMassData machineMassComponent;
 
 	public IItemDescriptorComponent itemDescriptorComponent;
 	public MachineMassData wingsGroupStructComponent;

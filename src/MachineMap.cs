@@ -37,7 +37,7 @@ internal class MachineMap
         FasterList<ItemCategory> categories = new FasterList<ItemCategory>();
         for (int i = 0; i < _blocks.Count; i++)
         {
-            ItemCategory category = _blocks[i].nuz().binq.itemCategory;
+            ItemCategory category = _blocks[i].GetPersistentCubeData().itemDescriptor.itemCategory;
             if (!categories.Contains(category))
                 categories.Add(category);
         }

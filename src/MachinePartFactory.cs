@@ -5,7 +5,7 @@ using System;
 /// </summary>
 internal sealed class MachinePartFactory
 {
-    public object pwt(Type type)
+    public object Create(Type type)
     {
         return Activator.CreateInstance(type);
     }

@@ -6,7 +6,7 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class MachineSpotterEntityView : EntityView
 {
-    public ISpotterComponent bdeq;
-    public ISpotOwnerComponent bder;
-    public IOwnerTeamIdComponent bdes;
+    public ISpotterComponent spotterComponent;
+    public ISpotOwnerComponent spotOwnerComponent;
+    public IOwnerTeamIdComponent teamComponent;
 }

@@ -162,7 +162,7 @@ internal sealed class MapVisibilityPresenter
 		{
 			// Set the selected label
 			var result = task.result;
-			var data = result.afhi;
+			var data = result.room;
 			var list = _mapChoiceUI.popupList;
 
 			if (data != null)

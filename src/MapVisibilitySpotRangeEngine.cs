@@ -52,7 +52,7 @@ internal sealed class MapVisibilitySpotRangeEngine : SingleEntityViewEngine<Spot
         } while (configViews.Count == 0);
 
         var environmentVisibilityComponent = configViews[0];
-        var visibilityState = environmentVisibilityComponent.bbkd;
+        var visibilityState = environmentVisibilityComponent.visibilityState;
         var visibility = visibilityState.mapVisibility.value;
         // Unless default visibility is ignored, this waits until the state is no longer default
         // and then re-reads the value; with the flag set, the value from first read is used even
@@ -68,20 +68,20 @@ internal sealed class MapVisibilitySpotRangeEngine : SingleEntityViewEngine<Spot
             }
         }
 
-        var spotRangeSettings = environmentVisibilityComponent.bbkc;
+        var spotRangeSettings = environmentVisibilityComponent.spotRangeSettings;
         // The entity is looked up again by ID after the waits, since the view passed to Add could
         // be stale by then.
         var entityView = GetEntityViewsDB().QueryEntityView<SpotRangeEntityView>(entityId);
         switch (visibility)
         {
             case MapVisibility.Good:
-                entityView.tsu.spotRange = spotRangeSettings.goodVisibilitySpotRange;
+                entityView.spotterComponent.spotRange = spotRangeSettings.goodVisibilitySpotRange;
                 break;
             case MapVisibility.Poor:
-                entityView.tsu.spotRange = spotRangeSettings.poorVisibilitySpotRange;
+                entityView.spotterComponent.spotRange = spotRangeSettings.poorVisibilitySpotRange;
                 break;
             case MapVisibility.VeryPoor:
-                entityView.tsu.spotRange = spotRangeSettings.veryPoorVisibilitySpotRange;
+                entityView.spotterComponent.spotRange = spotRangeSettings.veryPoorVisibilitySpotRange;
                 break;
             default:
                 // Any visibility value outside the three known bands throws, so a new band must be

@@ -4,15 +4,15 @@
 /// </summary>
 internal sealed class MatchRecord
 {
-	public readonly string qzb;
-	public readonly string qzm;
-	public readonly int qzl;
-	public int qzk;
+	public readonly string robotTitle;
+	public readonly string robotId;
+	public readonly int blockCount;
+	public int cubeCount;
 
 	public MatchRecord(string title, string id, int blockCount)
 	{
-		qzb = title;
-		qzm = id;
-		qzl = blockCount;
+		robotTitle = title;
+		robotId = id;
+		this.blockCount = blockCount;
 	}
 }

@@ -10,28 +10,28 @@ internal sealed class MatchReportData
 	public readonly MatchRecord matchRecord;
 	public readonly float frameworkReadyTime;
 
-	public string aysu;
-	public bool aysv;
-	public bool aysw;
-	public string aysx;
-	public string aysy;
-	public string aytc;
-	public string aytd;
-	public int ayte;
-	public bool aytf;
-	public string aytg;
-	public bool ayth;
-	public int ayti;
-	public bool aytj;
-	public uint aytk;
-	public uint aytl;
-	public int aytm;
-	public int aytn;
-	public float ayto;
-	public FasterList<ItemCategory> aytp;
-	public FasterList<ItemCategory> aytq;
-	public string aytr;
-	public bool ayts;
+	public string gameModeType;
+	public bool isRanked;
+	public bool isCustomGame;
+	public string extraInfo;
+	public string gameName;
+	public string displaySettingsSummary;
+	public string clientConfigSummary;
+	public int playerRank;
+	public bool hasStatsCount;
+	public string controlType;
+	public bool verticalStrafing;
+	public int cosmeticCubeCount;
+	public bool statsRequestFailed;
+	public uint tierNumber;
+	public uint humanPlayerCount;
+	public int loadingSeconds;
+	public int secondsSinceLoaded;
+	public float queueTime;
+	public FasterList<ItemCategory> movementCategories;
+	public FasterList<ItemCategory> itemCategories;
+	public string mapVisibility;
+	public bool autoHealEnabled;
 
 	public MatchReportData(int cubeCount, MatchRecord matchRecord, float frameworkReadyTime)
 	{

@@ -12,7 +12,7 @@ internal sealed class MatchResult
 		_value = value;
 	}
 
-	public int avii()
+	public int GetQueuePosition()
 	{
 		return _queuePosition;
 	}

@@ -395,12 +395,12 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 	{
 		// Each subscription here has a matching removal in OnFrameworkDestroyed, except the
 		// routine added to the game mode service, which is not removed there.
-		FrameworkLifecycle.aycq(OnFrameworkReady);
-		FrameworkEventBus.baug(OnGameDoneChanged);
+		FrameworkLifecycle.AddFrameworkReadyListener(OnFrameworkReady);
+		FrameworkEventBus.RegisterToGameDoneChange(OnGameDoneChanged);
 		GameModeService.GetStartRoutines().Add(ReportGameStateRoutine());
-		EventQueue.kqu(OnLobbyJoined);
-		DamageReporter.awxp(OnDamageReported);
-		PauseGate.awve(OnQuitRequested);
+		EventQueue.AddLobbyJoinedListener(OnLobbyJoined);
+		DamageReporter.RegisterDamageListener(OnDamageReported);
+		PauseGate.SetQuitRequestHandler(OnQuitRequested);
 		// Settings are captured once at injection, so changes made during the match are not
 		// reflected in either report.
 		StoreClientSettings();
@@ -408,11 +408,11 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 
 	public void OnFrameworkDestroyed()
 	{
-		FrameworkLifecycle.aycr(OnFrameworkReady);
-		FrameworkEventBus.bauh(OnGameDoneChanged);
-		EventQueue.kqv(OnLobbyJoined);
-		DamageReporter.awxq(OnDamageReported);
-		PauseGate.awvf(OnQuitRequested);
+		FrameworkLifecycle.RemoveFrameworkReadyListener(OnFrameworkReady);
+		FrameworkEventBus.UnregisterFromGameDoneChange(OnGameDoneChanged);
+		EventQueue.RemoveLobbyJoinedListener(OnLobbyJoined);
+		DamageReporter.UnregisterDamageListener(OnDamageReported);
+		PauseGate.ClearQuitRequestHandler(OnQuitRequested);
 	}
 
 	private void OnFrameworkReady()
@@ -429,9 +429,9 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 	{
 		// Only a flagged lobby join records the local player. The roster lookup throws
 		// KeyNotFoundException if the current username is missing from it.
-		if (args.jrx)
+		if (args.isLocalPlayer)
 		{
-			_localPlayerId = args.jrt;
+			_localPlayerId = args.playerId;
 			_localUsername = User.Username;
 			Dictionary<string, FriendRecord> dictionary = PlayerSession.GetFriendsByName();
 			FriendRecord item = dictionary[_localUsername];
@@ -440,17 +440,17 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			IAbiServiceRequest payload = ServiceRequestFactory.Create<IAbiServiceRequest>();
 			TaskService<MovementStatsAnswer> task = new TaskService<MovementStatsAnswer>(payload);
 			task.Execute();
-			int targetId = EnvironmentSet.axdl(TargetType.Player, _localPlayerId);
-			ConfigData.azyc(TargetType.Player, targetId);
+			int targetId = EnvironmentSet.GetMachineId(TargetType.Player, _localPlayerId);
+			ConfigData.GetMachineMap(TargetType.Player, targetId);
 			LoadoutRequest payload2 = ServiceRequestFactory.Create<LoadoutRequest>();
 			TaskService<AltimeterSource> task2 = new TaskService<AltimeterSource>(payload2);
 			task2.Execute();
 			ConfigRequest payload3 = ServiceRequestFactory.Create<ConfigRequest>();
 			TaskService<ConfigResult> task3 = payload3.AsTask();
 			task3.Execute();
-			MatchSnapshot snapshot = new MatchSnapshot(task.result, task2.result, task3.result.ybg);
-			_matchRecord = snapshot.nly(args.jrv.atcr, item.aupi, item.aupr);
-			_matchRecord.qzk = item.auph;
+			MatchSnapshot snapshot = new MatchSnapshot(task.result, task2.result, task3.result.configValue);
+			_matchRecord = snapshot.CreateMatchRecord(args.slot.map, item.RobotName, item.RobotId);
+			_matchRecord.cubeCount = item.RobotCubeCount;
 		}
 	}
 
@@ -460,7 +460,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 	/// </summary>
 	private IEnumerator ReportGameStateRoutine()
 	{
-		yield return MatchEndRoutine(_gameDone, BattleInfoService.aifz());
+		yield return MatchEndRoutine(_gameDone, BattleInfoService.GetResult());
 	}
 
 	private IEnumerator PlayerAnalyticsRoutine()
@@ -521,7 +521,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		TaskService<GameStartResult> profileResultTask = profileRequest.AsTask();
 		yield return profileResultTask;
 		GameStartResult profileResult = profileResultTask.result;
-		LobbyType lobbyType = GameModeService.psr();
+		LobbyType lobbyType = GameModeService.GetLobbyType();
 		GameModeResult gameModeResult = profileTask.result;
 		string mapVisibilityName;
 		bool isRanked;
@@ -533,66 +533,66 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			HealthSettingsRequest healthSettingsRequest = ServiceRequestFactory.Create<HealthSettingsRequest>();
 			TaskService<AutoRegenHealthSettingsData> healthSettingsTask = healthSettingsRequest.AsTask();
 			yield return healthSettingsTask;
-			mapVisibilityName = ((MapVisibility)CustomGameMapVisibility.anwm).ToString();
+			mapVisibilityName = ((MapVisibility)CustomGameMapVisibility.rawValue).ToString();
 			isRanked = healthSettingsTask.result.enableAutoHeal;
 		}
 		else
 		{
-			mapVisibilityName = MatchReportSummaries.apov(lobbyType, profileResult);
-			isRanked = gameModeResult.ahth;
+			mapVisibilityName = MatchReportSummaries.GetMapVisibilityName(lobbyType, profileResult);
+			isRanked = gameModeResult.IsBrawlBattle;
 		}
-		MatchReportData reportData = new MatchReportData(cubeCount, _matchRecord, FrameworkLifecycle.aycp());
-		reportData.aysu = gameModeResult.ahtb.type.ToString();
-		reportData.aysv = gameModeResult.ahtb.IsRanked;
-		reportData.aysw = gameModeResult.ahtb.IsCustomGame;
-		reportData.aysx = gameModeResult.ahtf;
-		reportData.aysy = gameModeResult.ahta;
-		reportData.aytr = mapVisibilityName;
-		reportData.ayts = isRanked;
+		MatchReportData reportData = new MatchReportData(cubeCount, _matchRecord, FrameworkLifecycle.GetFrameworkReadyTime());
+		reportData.gameModeType = gameModeResult.BattleModeKey.type.ToString();
+		reportData.isRanked = gameModeResult.BattleModeKey.IsRanked;
+		reportData.isCustomGame = gameModeResult.BattleModeKey.IsCustomGame;
+		reportData.extraInfo = gameModeResult.BattleExtraInfo;
+		reportData.gameName = gameModeResult.BattleGameName;
+		reportData.mapVisibility = mapVisibilityName;
+		reportData.autoHealEnabled = isRanked;
 		uint humanPlayerCount = 0u;
 		// Campaign and single-player TDM count as single player. _isMultiplayer is set here and
 		// later read by MatchEndRoutine, so an end report sent before this line treats the match
 		// as single player.
-		_isMultiplayer = gameModeResult.ahtb.type != GameModeType.Campaign && gameModeResult.ahtb.type != GameModeType.SinglePlayerTDM;
+		_isMultiplayer = gameModeResult.BattleModeKey.type != GameModeType.Campaign && gameModeResult.BattleModeKey.type != GameModeType.SinglePlayerTDM;
 		if (_isMultiplayer)
 		{
 			// Counts only flagged roster entries. The roster was taken before waiting for
 			// _matchRecord, so players who join during that wait are missed.
 			foreach (KeyValuePair<string, FriendRecord> entry in playerRosterSnapshot)
 			{
-				if (entry.Value.aupq)
+				if (entry.Value.IsHuman)
 				{
 					humanPlayerCount++;
 				}
 			}
 		}
-		reportData.aytl = humanPlayerCount;
+		reportData.humanPlayerCount = humanPlayerCount;
 		TaskService<PlayerStatsResult> playerStatsTask = ServiceRequestFactory.Create<PlayerStatsRequest>().AsTask();
 		yield return playerStatsTask;
 		if (!playerStatsTask.succeeded)
 		{
 			// A failed stats request still sends the report, but with this flag set and none of
 			// the loadout or tier fields filled in.
-			reportData.aytj = true;
+			reportData.statsRequestFailed = true;
 		}
 		else
 		{
 			PlayerStatsResult playerStatsResult = playerStatsTask.result;
 			string username = User.Username;
-			BaseSlot playerDirectoryEntry = PlayerDirectory.aong(username);
-			FasterList<BlockData> cubeEntries = playerDirectoryEntry.atcr.GetAllBlocks();
-			reportData.aytc = _controlSettingsSummary;
-			reportData.aytd = _clientConfigSummary;
-			reportData.ayte = playerStatsResult.aetm;
-			reportData.aytf = playerStatsResult.aetl != 0u;
-			reportData.aytg = playerStatsResult.aetn.controlType.ToString();
-			reportData.ayth = playerStatsResult.aetn.verticalStrafing;
+			BaseSlot playerDirectoryEntry = PlayerDirectory.GetSlotByPlayerName(username);
+			FasterList<BlockData> cubeEntries = playerDirectoryEntry.map.GetAllBlocks();
+			reportData.displaySettingsSummary = _controlSettingsSummary;
+			reportData.clientConfigSummary = _clientConfigSummary;
+			reportData.playerRank = playerStatsResult.rank;
+			reportData.hasStatsCount = playerStatsResult.count != 0u;
+			reportData.controlType = playerStatsResult.controlSettings.controlType.ToString();
+			reportData.verticalStrafing = playerStatsResult.controlSettings.verticalStrafing;
 			// Each helper gets its own fresh enumerator, because a spent enumerator would give the
 			// second pass nothing.
-			reportData.ayti = CountCubesOfCategory(cubeEntries.GetEnumerator(), CubeCategory.Cosmetic);
-			reportData.aytj = false;
-			reportData.aytq = playerDirectoryEntry.atcv.GetItemCategories();
-			reportData.aytp = GetMovementCategories(cubeEntries.GetEnumerator());
+			reportData.cosmeticCubeCount = CountCubesOfCategory(cubeEntries.GetEnumerator(), CubeCategory.Cosmetic);
+			reportData.statsRequestFailed = false;
+			reportData.itemCategories = playerDirectoryEntry.blockMap.GetItemCategories();
+			reportData.movementCategories = GetMovementCategories(cubeEntries.GetEnumerator());
 			ItemsRequest itemsRequest = ServiceRequestFactory.Create<ItemsRequest>();
 			itemsRequest.Inject(User.Username);
 			TaskService<VersionNumber> itemsTask = new TaskService<VersionNumber>(itemsRequest);
@@ -624,23 +624,23 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 				yield break;
 			}
 			ItemStats rankResult = rankTask.result;
-			bool isAboveRank = playerStatsResult.aetm > rankResult.aaph;
+			bool isAboveRank = playerStatsResult.rank > rankResult.capacity;
 			_tierIndex = LevelTextHelper.FindSegmentIndex(itemSetId, isAboveRank, itemSetResult);
 			// Reported one-based; _tierIndex itself stays zero-based because the ranking request
 			// in MatchEndRoutine sends it as is.
-			reportData.aytk = _tierIndex + 1u;
+			reportData.tierNumber = _tierIndex + 1u;
 		}
 		if (_isMultiplayer)
 		{
-			reportData.ayto = MatchLoadingTimes.amla;
-			reportData.aytm = (int)(MatchLoadingTimes.amkz - MatchLoadingTimes.amky);
+			reportData.queueTime = MatchLoadingTimes.queueTime;
+			reportData.loadingSeconds = (int)(MatchLoadingTimes.loadingEndTime - MatchLoadingTimes.loadingStartTime);
 		}
 		else
 		{
 			// Single-player reports always record zero for this field.
-			reportData.aytm = 0;
+			reportData.loadingSeconds = 0;
 		}
-		reportData.aytn = (int)(Time.realtimeSinceStartup - MatchLoadingTimes.amkz);
+		reportData.secondsSinceLoaded = (int)(Time.realtimeSinceStartup - MatchLoadingTimes.loadingEndTime);
 		MatchReportSender reportSender = AnalyticsSender.Create<MatchReportSender, MatchReportData>(reportData);
 		TaskService reportTask = new TaskService(reportSender);
 		yield return reportTask;
@@ -652,7 +652,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 
 	private IEnumerator MatchEndRoutine(bool didQuit, GameStateResult gameStateResult)
 	{
-		LoadingIndicator.nxu(StringLookup.iiz(115391090), false);
+		LoadingIndicator.ShowIndicator(StringLookup.iiz(115391090), false);
 		// MinValue means StartupRoutine never reached its start stamp, so the duration is reported
 		// as zero rather than a span of thousands of years.
 		TimeSpan matchDuration = (_matchStartTime == DateTime.MinValue) ? TimeSpan.Zero : (DateTime.UtcNow - _matchStartTime);
@@ -664,7 +664,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		if (!gameModeTask.succeeded)
 		{
 			Utility.Console.LogError(StringLookup.iiz(115416629) + gameModeTask.behaviour.exceptionThrown);
-			LoadingIndicator.nxv(StringLookup.iiz(115391090));
+			LoadingIndicator.HideIndicator(StringLookup.iiz(115391090));
 			yield break;
 		}
 		GameModeResult gameModeResultData = gameModeTask.result;
@@ -672,7 +672,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		TaskService<GameStartResult> profileTaskResult = profileRequestData.AsTask();
 		yield return profileTaskResult;
 		GameStartResult profileData = profileTaskResult.result;
-		LobbyType lobbyTypeValue = GameModeService.psr();
+		LobbyType lobbyTypeValue = GameModeService.GetLobbyType();
 		string mapName;
 		bool autoHealEnabled;
 		if (lobbyTypeValue == LobbyType.CustomGame)
@@ -680,44 +680,44 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			HealthSettingsRequest healthRequestData = ServiceRequestFactory.Create<HealthSettingsRequest>();
 			TaskService<AutoRegenHealthSettingsData> healthTask = healthRequestData.AsTask();
 			yield return healthTask;
-			mapName = ((MapVisibility)CustomGameMapVisibility.anwm).ToString();
+			mapName = ((MapVisibility)CustomGameMapVisibility.rawValue).ToString();
 			autoHealEnabled = healthTask.result.enableAutoHeal;
 		}
 		else
 		{
-			mapName = MatchReportSummaries.apov(lobbyTypeValue, profileData);
-			autoHealEnabled = gameModeResultData.ahth;
+			mapName = MatchReportSummaries.GetMapVisibilityName(lobbyTypeValue, profileData);
+			autoHealEnabled = gameModeResultData.IsBrawlBattle;
 		}
 		if (_matchRecord == null)
 		{
-			LoadingIndicator.nxv(StringLookup.iiz(115391090));
+			LoadingIndicator.HideIndicator(StringLookup.iiz(115391090));
 			yield break;
 		}
 		// The last argument is seconds since the mode's recorded time, truncated to an int.
-		MatchStatsReport matchReport = new MatchStatsReport(targetCount, (int)Math.Round(matchDuration.TotalSeconds), matchResultName, gameStateResult.ToString(), _matchRecord.qzb, _matchRecord.qzm, Convert.ToInt32(Time.time - GameModeService.psn()));
-		matchReport.yii = _damageTaken;
-		matchReport.yik = _matchRecord.qzk;
-		matchReport.yij = _matchRecord.qzl;
-		matchReport.yir = _tierIndex + 1u;
-		matchReport.yhy = gameModeResultData.ahtb.type.ToString();
-		matchReport.yhz = gameModeResultData.ahtb.IsRanked;
-		matchReport.yia = gameModeResultData.ahtb.IsCustomGame;
-		matchReport.yib = gameModeResultData.ahtf;
-		matchReport.yic = gameModeResultData.ahta;
-		matchReport.yil = _controlSettingsSummary;
-		matchReport.yim = _clientConfigSummary;
-		matchReport.yio = BattleInfoService.aiga().ToString();
-		matchReport.yin = gameStateResult;
-		matchReport.yiu = mapName;
-		matchReport.yiv = autoHealEnabled;
+		MatchStatsReport matchReport = new MatchStatsReport(targetCount, (int)Math.Round(matchDuration.TotalSeconds), matchResultName, gameStateResult.ToString(), _matchRecord.robotTitle, _matchRecord.robotId, Convert.ToInt32(Time.time - GameModeService.GetStartTime()));
+		matchReport.damageTaken = _damageTaken;
+		matchReport.cubeCount = _matchRecord.cubeCount;
+		matchReport.blockCount = _matchRecord.blockCount;
+		matchReport.tierNumber = _tierIndex + 1u;
+		matchReport.gameModeType = gameModeResultData.BattleModeKey.type.ToString();
+		matchReport.isRanked = gameModeResultData.BattleModeKey.IsRanked;
+		matchReport.isCustomGame = gameModeResultData.BattleModeKey.IsCustomGame;
+		matchReport.extraInfo = gameModeResultData.BattleExtraInfo;
+		matchReport.gameName = gameModeResultData.BattleGameName;
+		matchReport.controlSettingsSummary = _controlSettingsSummary;
+		matchReport.clientConfigSummary = _clientConfigSummary;
+		matchReport.gameEndReason = BattleInfoService.GetEndReason().ToString();
+		matchReport.gameStateResult = gameStateResult;
+		matchReport.mapName = mapName;
+		matchReport.autoHealEnabled = autoHealEnabled;
 		// A default GameStateResult skips the per-stat dictionary and the ranking request, so only
 		// the base report fields are sent.
 		if (gameStateResult != default(GameStateResult))
 		{
 			Dictionary<string, uint> statsByKey = new Dictionary<string, uint>();
-			if (StatEvents.zlj() != null)
+			if (StatEvents.GetStats() != null)
 			{
-				foreach (KeyValuePair<int, int> entry in StatEvents.zlj())
+				foreach (KeyValuePair<int, int> entry in StatEvents.GetStats())
 				{
 					if (ColliderSet.IsLockTarget(entry.Key))
 					{
@@ -737,7 +737,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 			}
 			for (int index = 0; index < targetIds.Count; index++)
 			{
-				string playerName = PlayerIdentityMap.axvs(targetIds[index]);
+				string playerName = PlayerIdentityMap.FindPlayerName(targetIds[index]);
 				PlayerRow playerRow = BattleStatsPresenter.FindPlayerByName(playerName);
 				if (playerRow != null)
 				{
@@ -747,11 +747,11 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 					// a row with no Kill entry adds nothing.
 					if (GameModeService.GetGameModeType() == default(GameModeType))
 					{
-						matchReport.yih = Convert.ToUInt32(ColliderSet.CountInGroup(TargetType.CapturePoint, targetCount));
+						matchReport.teamScore = Convert.ToUInt32(ColliderSet.CountInGroup(TargetType.CapturePoint, targetCount));
 					}
 					else if (stats.ContainsKey(InGameStatId.Kill))
 					{
-						matchReport.yih += stats[InGameStatId.Kill];
+						matchReport.teamScore += stats[InGameStatId.Kill];
 					}
 					if (playerName == _localUsername)
 					{
@@ -803,12 +803,12 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 				if (!rankingTask.succeeded)
 				{
 					Utility.Console.LogError(StringLookup.iiz(115414610) + rankingTask.behaviour.exceptionThrown);
-					LoadingIndicator.nxv(StringLookup.iiz(115391090));
+					LoadingIndicator.HideIndicator(StringLookup.iiz(115391090));
 					yield break;
 				}
-				matchReport.yit = rankingTask.result;
+				matchReport.ranking = rankingTask.result;
 			}
-			matchReport.yhx = statsByKey;
+			matchReport.stats = statsByKey;
 		}
 		StatsSendRequest reportRequest = AnalyticsSender.Create<StatsSendRequest, MatchStatsReport>(matchReport);
 		TaskService reportTaskValue = new TaskService(reportRequest);
@@ -819,7 +819,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		}
 		// Every exit path hides the same indicator that was shown at the start, so none of them
 		// leaves it on screen.
-		LoadingIndicator.nxv(StringLookup.iiz(115391090));
+		LoadingIndicator.HideIndicator(StringLookup.iiz(115391090));
 	}
 
 	private int CountCubesOfCategory(IEnumerator<BlockData> inventory, CubeCategory category)
@@ -828,7 +828,7 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		IEnumerator<BlockData> enumerator = inventory;
 		while (enumerator.MoveNext())
 		{
-			PersistentCubeData persistentCubeData = enumerator.Current.nuz();
+			PersistentCubeData persistentCubeData = enumerator.Current.GetPersistentCubeData();
 			if (persistentCubeData.category == category)
 			{
 				num++;
@@ -843,11 +843,11 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 		IEnumerator<BlockData> enumerator = inventory;
 		while (enumerator.MoveNext())
 		{
-			PersistentCubeData persistentCubeData = enumerator.Current.nuz();
+			PersistentCubeData persistentCubeData = enumerator.Current.GetPersistentCubeData();
 			// Keeps each movement category once, in the order first seen.
-			if (persistentCubeData.binr == ItemType.Movement && !fasterList.Contains(persistentCubeData.binq.itemCategory))
+			if (persistentCubeData.itemType == ItemType.Movement && !fasterList.Contains(persistentCubeData.itemDescriptor.itemCategory))
 			{
-				fasterList.Add(persistentCubeData.binq.itemCategory);
+				fasterList.Add(persistentCubeData.itemDescriptor.itemCategory);
 			}
 		}
 		return fasterList;
@@ -855,9 +855,9 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 
 	private void StoreClientSettings()
 	{
-		_controlSettingsSummary = MatchReportSummaries.apos();
-		string text = MatchReportSummaries.apou(GameModeService.psr());
-		_clientConfigSummary = text + MatchReportSummaries.apox(TutorialController);
+		_controlSettingsSummary = MatchReportSummaries.GetScreenSummary();
+		string text = MatchReportSummaries.GetLobbyTypeName(GameModeService.GetLobbyType());
+		_clientConfigSummary = text + MatchReportSummaries.GetTutorialSummary(TutorialController);
 		// Both summaries are stored per user, so several accounts on one machine keep separate
 		// values.
 		PlayerPrefs.SetString(StringLookup.iiz(115369170) + User.Username, _clientConfigSummary);
@@ -868,9 +868,9 @@ internal sealed class MatchSessionController : IInitialize, IWaitForFrameworkDes
 	{
 		// Only negative amounts on the local player count. They are added as positive values, so
 		// healing and damage to others are ignored.
-		if (damage.awzg < 0 && _localPlayerId == damage.awze)
+		if (damage.amount < 0 && _localPlayerId == damage.playerId)
 		{
-			_damageTaken += -damage.awzg;
+			_damageTaken += -damage.amount;
 		}
 	}
 

@@ -15,7 +15,7 @@ internal sealed class MatchSnapshot
 		this.configValue = configValue;
 	}
 
-	public MatchRecord nly(MachineMap machineMap, string title, string id)
+	public MatchRecord CreateMatchRecord(MachineMap machineMap, string title, string id)
 	{
 		return new MatchRecord(title, id, machineMap.GetBlocks().Count);
 	}

@@ -14,24 +14,24 @@ internal sealed class MatchStatsReport
 	public readonly string robotId;
 	public readonly int secondsSinceModeStart;
 
-	public Dictionary<string, uint> yhx;
-	public string yhy;
-	public bool yhz;
-	public bool yia;
-	public string yib;
-	public string yic;
-	public uint yih;
-	public int yii;
-	public int yij;
-	public int yik;
-	public string yil;
-	public string yim;
-	public GameStateResult yin;
-	public string yio;
-	public uint yir;
-	public double yit;
-	public string yiu;
-	public bool yiv;
+	public Dictionary<string, uint> stats;
+	public string gameModeType;
+	public bool isRanked;
+	public bool isCustomGame;
+	public string extraInfo;
+	public string gameName;
+	public uint teamScore;
+	public int damageTaken;
+	public int blockCount;
+	public int cubeCount;
+	public string controlSettingsSummary;
+	public string clientConfigSummary;
+	public GameStateResult gameStateResult;
+	public string gameEndReason;
+	public uint tierNumber;
+	public double ranking;
+	public string mapName;
+	public bool autoHealEnabled;
 
 	public MatchStatsReport(int targetCount, int durationSeconds, string resultName, string gameState, string robotTitle, string robotId, int secondsSinceModeStart)
 	{

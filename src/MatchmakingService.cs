@@ -2,7 +2,7 @@ using Svelto.DataStructures;
 
 /// <summary>
 /// The battle matchmaking found: its map, location and network config (set by GameModeCommand)
-/// and its players (mzt).
+/// and its players (SetPlayers).
 /// </summary>
 internal sealed class MatchmakingService
 {
@@ -18,7 +18,7 @@ internal sealed class MatchmakingService
 		this.networkConfig = networkConfig;
 	}
 
-	public void mzt(ReadOnlyDictionary<string, FriendRecord> players)
+	public void SetPlayers(ReadOnlyDictionary<string, FriendRecord> players)
 	{
 		this.players = players;
 	}

@@ -3,12 +3,12 @@
 /// </summary>
 internal sealed class ModeResult
 {
-	public readonly uint apmw;
+	public readonly uint pageIndex;
 	public readonly float progress;
 
 	public ModeResult(uint pageIndex, float progress)
 	{
-		apmw = pageIndex;
+		this.pageIndex = pageIndex;
 		this.progress = progress;
 	}
 }

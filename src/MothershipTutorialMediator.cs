@@ -77,7 +77,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     public void OnDependenciesInjected()
     {
-        GhostCubeSourceProperty.nht(onGhostCubeInitialised);
+        GhostCubeSourceProperty.AddGhostCubeListener(onGhostCubeInitialised);
     }
 
     /// <summary>
@@ -181,15 +181,15 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     void hideFullscreenLoadingScreen(IInputParameterSource argument)
     {
-        LoadingScreenController.nxp(false);
+        LoadingScreenController.SetFullScreen(false);
         // Show and hide use the same string key, so each hide removes the entry its show added.
-        LoadingScreenController.nxv(StringLookup.iiz(115460397));
+        LoadingScreenController.Hide(StringLookup.iiz(115460397));
     }
 
     void showFullscreenLoadingScreen(IInputParameterSource argument)
     {
-        LoadingScreenController.nxp(true);
-        LoadingScreenController.nxu(StringLookup.iiz(115460397), false);
+        LoadingScreenController.SetFullScreen(true);
+        LoadingScreenController.Show(StringLookup.iiz(115460397), false);
     }
 
     void onRebuildTutorialRobotNode(IInputParameterSource argument)
@@ -198,7 +198,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         CommandBuilder.Build<VisibilityCommand>().SetVisible(false).Execute();
         // The rebuild runs after the host object is reactivated, so it works on an active
         // hierarchy.
-        RobotRebuildService.vwf();
+        RobotRebuildService.RequestRebuild();
     }
 
     void onToggleCategoryHighlightNode(IInputParameterSource argument)
@@ -206,19 +206,19 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         var category = argument.GetInputParameters<CubeCategory>();
         var isHighlighted = argument.GetInputParameters<bool>();
         // The true argument keeps the category available while only its highlight changes.
-        CubeCategoryControllerProperty.xam(category, true, isHighlighted);
+        CubeCategoryControllerProperty.SetCategoryState(category, true, isHighlighted);
     }
 
     void onToggleCubeHighlightingNode(IInputParameterSource argument)
     {
         var cubeType = argument.GetInputParameters<CubeTypeID>();
         var isHighlighted = argument.GetInputParameters<bool>();
-        CubeTypeAvailabilityProperty.whz(cubeType, isHighlighted);
+        CubeTypeAvailabilityProperty.SetCubeHighlighted(cubeType, isHighlighted);
     }
 
     void checkCurrentSelectedCategoryRequest(IPlayMakerDataRequest request)
     {
-        var currentCategory = CubeCategoryControllerProperty.xai;
+        var currentCategory = CubeCategoryControllerProperty.SelectedCategory;
         request.AssignResults(new CheckCurrentSelectedCategoryRequestReturn(currentCategory));
         request.Execute();
     }
@@ -254,7 +254,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         for (var i = 0; i < availableCategories.Length; i++)
         {
             // Passing false here clears any highlight whenever availability is set.
-            CubeCategoryControllerProperty.xam((CubeCategory)i, availableCategories[i], false);
+            CubeCategoryControllerProperty.SetCategoryState((CubeCategory)i, availableCategories[i], false);
         }
     }
 
@@ -281,7 +281,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
         // Index 0 is the camera position and index 1 the point it looks at.
         var position = activeNode.GetInputParameters<Vector3>(0);
         var lookAt = activeNode.GetInputParameters<Vector3>(1);
-        WorldModeServiceProperty.ptl(position, lookAt);
+        WorldModeServiceProperty.PlaceCamera(position, lookAt);
     }
 
     void onSelectSpecificTypeOfCubeNode(IInputParameterSource argument)
@@ -359,7 +359,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
         if (isBlocked)
         {
-            ToolModeControllerProperty.lof(toolMode);
+            ToolModeControllerProperty.BlockToolMode(toolMode);
         }
         else
         {
@@ -373,28 +373,28 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
         if (isLocked)
         {
-            ToolModeControllerProperty.lod(ToolModeController.ToolModeKind.Tutorial);
+            ToolModeControllerProperty.AddSwitchingLock(ToolModeController.ToolModeKind.Tutorial);
         }
         else
         {
-            ToolModeControllerProperty.loe(ToolModeController.ToolModeKind.Tutorial);
+            ToolModeControllerProperty.RemoveSwitchingLock(ToolModeController.ToolModeKind.Tutorial);
         }
     }
 
     void onChangeToolModeNode(IInputParameterSource argument)
     {
         var type = argument.GetInputParameters<ToolModeController.ToolModeSettings>();
-        ToolModeControllerProperty.loh(type);
+        ToolModeControllerProperty.ChangeToolMode(type);
     }
 
     void onLaunchIntoTestModeNode(IInputParameterSource argument)
     {
-        // Hard mode is on when fewer than 24 hours have passed since asel; 23.5 hours gives true,
+        // Hard mode is on when fewer than 24 hours have passed since creationTime; 23.5 hours gives true,
         // 24.0 gives false.
         const int LIMIT = 24;
 
         var switchedLevelsTime = DateTime.UtcNow;
-        var hoursSinceTimeSwitched = (switchedLevelsTime - asel).TotalHours;
+        var hoursSinceTimeSwitched = (switchedLevelsTime - creationTime).TotalHours;
 
         var isHardmodeActive = false;
         if (hoursSinceTimeSwitched < LIMIT)
@@ -416,12 +416,12 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
 
     public override void BeginTutorialBayLoading()
     {
-        LoadingScreenController.nxu(StringLookup.iiz(115460411), false);
+        LoadingScreenController.Show(StringLookup.iiz(115460411), false);
     }
 
     public override void EndTutorialBayLoading()
     {
-        LoadingScreenController.nxv(StringLookup.iiz(115460411));
+        LoadingScreenController.Hide(StringLookup.iiz(115460411));
     }
 
     void IWaitForFrameworkDestruction.OnFrameworkDestroyed() { _mothershipTutorialScreen = null; }
@@ -448,7 +448,7 @@ internal sealed class MothershipTutorialMediator : ScreenMediatorBase, IScreenSt
     public override void CloseTutorialScreen()
     {
         // The toolbar lock is applied before the screen is popped and hidden.
-        ToolbarLockerProperty.ltn(true);
+        ToolbarLockerProperty.SetLocked(true);
         GuiScreenManager.CloseScreen(GuiScreens.MothershipTutorialScreen);
         _mothershipTutorialScreen.HideScreen();
     }

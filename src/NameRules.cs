@@ -22,7 +22,7 @@ internal static class NameRules
         return false;
     }
 
-    public static bool adjz(ref string text)
+    public static bool TrimAndCheckSpecialCharacters(ref string text)
     {
         return ContainsSpecialCharacters(ref text);
     }

@@ -189,7 +189,7 @@ internal sealed class ExecuteRequestCommand : ILogLevelResultRequest, Svelto.Ser
     /// reported only when an answer with a succeed callback has been set.
     /// </summary>
     public void Execute() {
-        AnalyticsEvents.LogLevelResult(new AnalyticsContext(), data.axez(), data.axfb(), data.axfd(), data.axff(), data.axfh(), data.axfj());
+        AnalyticsEvents.LogLevelResult(new AnalyticsContext(), data.GetLevel(), data.GetResult(), data.GetScore(), data.GetTimeInSeconds(), data.GetKills(), data.GetDeaths());
         if (answer != null && answer.succeed != null) {
             answer.succeed();
         }
@@ -262,7 +262,7 @@ internal static class ErrorDialogueService {
         }, behaviour.Alternative), behaviour.exceptionThrown.StackTrace);
     }
     public static void ShowDialogue(ErrorDialogData data, string stackTrace) {
-        DialogService.xtn(data.jng(), (string)null, stackTrace, errorData);
+        DialogService.LogError(data.GetBody(), (string)null, stackTrace, errorData);
         OpenDialogue(data);
     }
     private static void OpenDialogue(ErrorDialogData data) {
@@ -278,7 +278,7 @@ internal static class ErrorDialogueService {
         // Every active loading screen is deactivated before the dialogue opens, so the error is
         // not hidden behind one.
         HideLoadingScreens();
-        System.Action mainAction = data.jnm();
+        System.Action mainAction = data.GetMainAction();
         System.Action onMainClosed = delegate {
             if (errorDialogue.IsValid) {
                 // Closing the current dialogue before dequeuing lets IsDialogueOpen report false,
@@ -291,7 +291,7 @@ internal static class ErrorDialogueService {
             }
             if (mainAction != null) mainAction();
         };
-        System.Action alternativeAction = data.jno();
+        System.Action alternativeAction = data.GetAlternativeAction();
         System.Action onAlternativeClosed = delegate {
             if (errorDialogue.IsValid) {
                 errorDialogue.Target.Close();
@@ -305,7 +305,7 @@ internal static class ErrorDialogueService {
             // The dialogue gets the original texts but wrapped callbacks, so either button closes
             // it and advances the queue before running the caller's action. If the weak target has
             // been collected, nothing opens and the queue is not advanced.
-            errorDialogue.Target.Open(new ErrorDialogData(data.jne(), data.jng(), data.jni(), data.jnk(), onMainClosed, onAlternativeClosed));
+            errorDialogue.Target.Open(new ErrorDialogData(data.GetTitle(), data.GetBody(), data.GetMainButtonText(), data.GetAlternativeButtonText(), onMainClosed, onAlternativeClosed));
         }
     }
     /// <summary>

@@ -61,7 +61,7 @@ internal static class OverlapQuery
             int id = context.targets.GetId(targetType, collider.transform.root.gameObject);
             if (context.colliders.FindGroupKey(targetType, context.environment.GetTeam(targetType, id)) == context.team)
                 continue;
-            BlockData block = FindBlock(context.config.azyc(targetType, id), Ballistics.nbl(collider.transform.localPosition, targetType));
+            BlockData block = FindBlock(context.config.GetMachineMap(targetType, id), Ballistics.GetGridPosition(collider.transform.localPosition, targetType));
             if (block == null)
                 continue;
             FasterList<BlockData> blocks;
@@ -97,7 +97,7 @@ internal static class OverlapQuery
         FasterList<BlockData> blocks = machineMap.GetBlocks();
         for (int i = 0; i < blocks.Count; i++)
         {
-            if (blocks[i].nue.Equals(gridPosition))
+            if (blocks[i].gridCell.Equals(gridPosition))
                 return blocks[i];
         }
         return null;

@@ -10,7 +10,7 @@ internal abstract class ParameterBase : ParameterDefinition {
     }
 
     protected override string GetTitle() {
-        return ParameterDefinitionTitles.bfwo;
+        return ParameterDefinitionTitles.ParameterBaseTitle;
     }
 
     protected override byte GetMode() {
@@ -18,6 +18,6 @@ internal abstract class ParameterBase : ParameterDefinition {
     }
 
     protected override ConnectionInfo CreateDefaultValue() {
-        return ConnectionInfoHolder.lyp().afhg();
+        return ConnectionInfoHolder.GetInstance().GetConnectionInfo();
     }
 }

@@ -1,7 +1,7 @@
 /// <summary>
-/// Titles of parameter definitions. The text of bfwo is not known from any file.
+/// Titles of parameter definitions. The text of ParameterBaseTitle is not known from any file.
 /// </summary>
 internal static class ParameterDefinitionTitles
 {
-    public static readonly string bfwo;
+    public static readonly string ParameterBaseTitle;
 }

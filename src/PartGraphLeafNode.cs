@@ -26,7 +26,7 @@ internal sealed class PartGraphLeafNode : IRobotNode
         }
     }
 
-    public void agng(ContactPair contact)
+    public void AddContact(ContactPair contact)
     {
         parts.Add(contact);
     }

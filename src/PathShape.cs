@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 internal sealed class PathShape
 {
-    public Bounds onp;
+    public Bounds bounds;
 }

@@ -8,8 +8,8 @@ internal sealed class PersistentCubeData
 {
 	public readonly CubeTypeID cubeType;
 	public readonly CubeCategory category;
-	public readonly ItemDescriptor binq;
-	public readonly ItemType binr;
+	public readonly ItemDescriptor itemDescriptor;
+	public readonly ItemType itemType;
 	public readonly float health;
 	public readonly float healthBoost;
 	public readonly uint cpuRating;
@@ -20,8 +20,8 @@ internal sealed class PersistentCubeData
 	{
 		this.cubeType = cubeType;
 		this.category = category;
-		binq = itemDescriptor;
-		binr = itemType;
+		this.itemDescriptor = itemDescriptor;
+		this.itemType = itemType;
 		this.health = health;
 		this.healthBoost = healthBoost;
 		this.cpuRating = cpuRating;

@@ -4,7 +4,7 @@ using SocialServiceLayer.Photon;
 
 /// <summary>
 /// Base of the handlers of one social event: the subclass names the event code and parses the
-/// event's data; aimz hands the result to the listeners.
+/// event's data; NotifyListeners hands the result to the listeners.
 /// </summary>
 internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler, IServerEventHandler
 {
@@ -33,7 +33,7 @@ internal abstract class PhotonEventHandlerBase<T> : IFriendInviteHandler, IServe
         ParseData(eventData);
     }
 
-    protected void aimz(T data)
+    protected void NotifyListeners(T data)
     {
         if (_listeners != null)
             _listeners(data);

@@ -127,7 +127,7 @@ internal abstract class PhotonServiceRequest : GenericService, IAnswerOnFail, IS
    if (fabricOperationResponse.ReturnCode == RetryableErrorCode())
    {
     behaviour.guidParameterCode = fabricOperationResponse.DebugMessage;
-    DialogService.xtn(message, StringLookup.Get(115451464) + ErrorLabel(), null, null);
+    DialogService.LogError(message, StringLookup.Get(115451464) + ErrorLabel(), null, null);
    }
    else if (fabricOperationResponse.ReturnCode > 0) Utility.Console.Log(message);    
   }

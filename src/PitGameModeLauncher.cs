@@ -5,14 +5,14 @@ sealed class PitGameModeLauncher : GameModeLauncherBase
 {
   public override void StartPitGameMode()
   {
-    bmlj.Build(StringLookup.iiz(115410523));
+    GameObjectFactory.Build(StringLookup.iiz(115410523));
   }
   
   protected override void ExecutePitGameMode()
   {
     // The stats command is told the mode before it runs.
-    var clientCampaignStatsCommandItem = bmll.Build<ConfigureSinglePlayerGameModeCommand>();
-    clientCampaignStatsCommandItem.veu(GameModeType.Pit);
+    var clientCampaignStatsCommandItem = CommandFactory.Build<ConfigureSinglePlayerGameModeCommand>();
+    clientCampaignStatsCommandItem.SetGameMode(GameModeType.Pit);
 
     clientCampaignStatsCommandItem.Execute();
   }

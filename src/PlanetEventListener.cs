@@ -20,6 +20,6 @@ internal sealed class PlanetEventListener : LayerProvider, IInitialize
 
     private void OnJoinRequest(JoinRequest request)
     {
-        aoez();
+        AdvanceLayer();
     }
 }

@@ -44,7 +44,7 @@ internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, IClanInf
       for (int index = 0; index < hashtableArray.Length; ++index)
       {
         Hashtable itemData = hashtableArray[index];
-        items[index] = ItemDefinition.nfl(itemData);
+        items[index] = ItemDefinition.FromData(itemData);
       }
       float num = (float) response.Parameters[(byte) 51];
       string clanName = (string) response.Parameters[(byte) 31];
@@ -59,7 +59,7 @@ internal sealed class ClanInfoRequest2 : RequestBase<ClanUpdateResult>, IClanInf
         ItemDefinition item = items[index];
         // Dictionary.Add throws on a duplicate item name. That exception also ends up wrapped by
         // the catch below.
-        ClientCache.ItemsByName.Add(item.nfe, item);
+        ClientCache.ItemsByName.Add(item.Name, item);
       }
       // The stored value is the same float from key 51 that is returned in the result.
       ClientCache.cachedValue = new float?(num);
@@ -273,7 +273,7 @@ internal sealed class ThresholdSelector
   {
     for (int index = 0; index < tiers.Count; ++index)
     {
-      if ((long) cost <= tiers[index].axdb())
+      if ((long) cost <= tiers[index].GetUpperBound())
         return tiers[index];
     }
     // A cost above every bound is logged and clamped to the last tier, so 1200 gets the 1000 tier.

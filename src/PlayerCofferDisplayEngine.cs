@@ -41,16 +41,16 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
 
     // Each team assignment also seeds a zero score. That way every assigned player can be ranked,
     // even one with no stat update. A repeated id overwrites both entries.
-    broadcasterService.aozk(new Action<string, int, bool, bool>((playerName, playerId, isMe, isMyTeam) =>
+    broadcasterService.AddTeamAssignmentListener(new Action<string, int, bool, bool>((playerName, playerId, isMe, isMyTeam) =>
     {
-      string displayName = this.PlayerIdentityMap.axvt(playerId);
+      string displayName = this.PlayerIdentityMap.FindDisplayName(playerId);
       TeamAssignmentEvent assignment = new TeamAssignmentEvent(playerId, playerName, displayName, isMe, isMyTeam);
-      this._teamAssignments[assignment.apff] = assignment;
-      this._scores[assignment.apff] = 0u;
+      this._teamAssignments[assignment.playerId] = assignment;
+      this._scores[assignment.playerId] = 0u;
     }));
     ((Observer<WeaponRoster, WeaponRoster>) inventoryObserver).AddAction(new ObserverAction<WeaponRoster>(this.OnLeaderboardUpdated));
     ((Observer<ShortcutHintEvent, ShortcutHintEvent>) voteObserver).AddAction(new ObserverAction<ShortcutHintEvent>(this.OnVoteReceived));
-   frameworkEventBus.baug(new Action<bool>(this.OnVictoryChanged));
+   frameworkEventBus.RegisterToGameDoneChange(new Action<bool>(this.OnVictoryChanged));
   }
 
   [Inject]
@@ -148,9 +148,9 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
   private void OnThresholdReached(int widgetId, string threshold)
   {
     VotingAfterBattleRobotVoteEntityView votingWidget = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotVoteEntityView>(widgetId);
-    int robotWidgetId = votingWidget.avad.RobotWidgetID;
+    int robotWidgetId = votingWidget.robotVoteComponent.RobotWidgetID;
     VotingAfterBattleRobotWidgetEntityView robotWidget = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotWidgetEntityView>(robotWidgetId);
-     robotWidget.bgox.ThresholdUpdated.value = threshold;
+     robotWidget.robotWidgetComponent.ThresholdUpdated.value = threshold;
   }
 
   /// <summary>
@@ -163,15 +163,15 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
     FasterReadOnlyList<VotingAfterBattleRobotVoteEntityView> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<VotingAfterBattleRobotVoteEntityView>();
     for (int index = 0; index < votingWidgetEntityViews.Count; ++index)
     {
-      if (votingWidgetEntityViews[index].avad.Type == vote.oql)
+      if (votingWidgetEntityViews[index].robotVoteComponent.Type == vote.oql)
       {
-        int robotWidgetId = votingWidgetEntityViews[index].avad.RobotWidgetID;
+        int robotWidgetId = votingWidgetEntityViews[index].robotVoteComponent.RobotWidgetID;
         VotingAfterBattleRobotWidgetEntityView playerRobotWidget = this.GetEntityViewsDB()
           .QueryEntityView<VotingAfterBattleRobotWidgetEntityView>(robotWidgetId);
-        if (playerRobotWidget.bgox.PlayerName.value == vote.oqj)
+        if (playerRobotWidget.robotWidgetComponent.PlayerName.value == vote.oqj)
         {
-          this.PlayVoteEffect(votingWidgetEntityViews[index].avad.ReceiveVoteParticlePrefab);
-          votingWidgetEntityViews[index].avad.CountUpdated.value =
+          this.PlayVoteEffect(votingWidgetEntityViews[index].robotVoteComponent.ReceiveVoteParticlePrefab);
+          votingWidgetEntityViews[index].robotVoteComponent.CountUpdated.value =
             vote.oqk;
         }
       }
@@ -193,8 +193,8 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
       // Both Score and Points write the same slot, so if a roster holds both, the later entry
       // wins. These keys later index _teamAssignments when ranking, so each must also have a team
       // assignment.
-      if (entries[index].akni() == InGameStatId.Score || entries[index].akni() == InGameStatId.Points)
-        this._scores[roster.GetMachineId()] = entries[index].aknk();
+      if (entries[index].GetStatId() == InGameStatId.Score || entries[index].GetStatId() == InGameStatId.Points)
+        this._scores[roster.GetMachineId()] = entries[index].GetValue();
     }
   }
 
@@ -202,34 +202,34 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
       obj)
   {
        _screenView = obj;
-        _screenView.bail.confirmButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnConfirmPressed));
+        _screenView.mainWindowComponent.confirmButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnConfirmPressed));
     }
 
     protected override void Add(VotingAfterBattleRobotWidgetEntityView obj)
   {
-    obj.bgox.ShowAnimationEnded.NotifyOnValueSet(new Action<int, bool>(this.OnShowAnimationEnded));
+    obj.robotWidgetComponent.ShowAnimationEnded.NotifyOnValueSet(new Action<int, bool>(this.OnShowAnimationEnded));
   }
 
   protected override void Add(VotingAfterBattleRobotVoteEntityView obj)
   {
-    obj.avad.ButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnVoteButtonPressed));
-    obj.avad.ThresholdReached.NotifyOnValueSet(new Action<int, string>(this.OnThresholdReached));
+    obj.robotVoteComponent.ButtonPressed.NotifyOnValueSet(new Action<int, bool>(this.OnVoteButtonPressed));
+    obj.robotVoteComponent.ThresholdReached.NotifyOnValueSet(new Action<int, string>(this.OnThresholdReached));
   }
 
   protected override void Remove(VotingAfterBattleMainWindowEntityView obj)
   {
-    obj.bail.confirmButtonPressed.StopNotify(new Action<int, bool>(this.OnConfirmPressed));
+    obj.mainWindowComponent.confirmButtonPressed.StopNotify(new Action<int, bool>(this.OnConfirmPressed));
   }
 
   protected override void Remove(VotingAfterBattleRobotVoteEntityView obj)
   {
-    obj.avad.ButtonPressed.StopNotify(new Action<int, bool>(this.OnVoteButtonPressed));
-    obj.avad.ThresholdReached.StopNotify(new Action<int, string>(this.OnThresholdReached));
+    obj.robotVoteComponent.ButtonPressed.StopNotify(new Action<int, bool>(this.OnVoteButtonPressed));
+    obj.robotVoteComponent.ThresholdReached.StopNotify(new Action<int, string>(this.OnThresholdReached));
   }
 
   protected override void Remove(VotingAfterBattleRobotWidgetEntityView obj)
   {
-    obj.bgox.ShowAnimationEnded.StopNotify(new Action<int, bool>(this.OnShowAnimationEnded));
+    obj.robotWidgetComponent.ShowAnimationEnded.StopNotify(new Action<int, bool>(this.OnShowAnimationEnded));
   }
 
   public void SetInteractive(bool interactive)
@@ -242,22 +242,22 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
   /// </summary>
   public bool IsInteractive()
   {
-    if (!_screenView.bail.active.value)
+    if (!_screenView.mainWindowComponent.active.value)
      return false;
-    _screenView.bail.active.value = false;
+    _screenView.mainWindowComponent.active.value = false;
     return true;
   }
 
   public bool IsBlocked()
   {
-    return _screenView != null && _screenView.bail.active.value;
+    return _screenView != null && _screenView.mainWindowComponent.active.value;
   }
 
   public BackgroundData GetBackground()
   {
     this.SetMapVisibility();
     this.MusicPresenter.Detach();
-    _screenView.bail.active.value = true;
+    _screenView.mainWindowComponent.active.value = true;
     int index1 = 0;
     FasterReadOnlyList<VotingAfterBattleRobotWidgetEntityView> robotWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<VotingAfterBattleRobotWidgetEntityView>();
     // The pedestal holds whichever is smaller, the ranked players or the robot widgets. For
@@ -266,17 +266,17 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
     this._playerNames = new string[num];
     this._displayNames = new string[num];
     this._pedestalWidgets = new VotingAfterBattleRobotWidgetEntityView[num];
-    _screenView.bail.numPlayersOnPedestal = num;
+    _screenView.mainWindowComponent.numPlayersOnPedestal = num;
     for (int index2 = 0; index2 < robotWidgetEntityViews.Count; ++index2)
     {
       // Widgets are placed by their PedestalPosition. Positions 0 to num-1 must each belong to
       // exactly one widget, or a slot used below stays null.
-      robotWidgetEntityViews[index2].bgox.Active.value = robotWidgetEntityViews[index2].bgox.PedestalPosition < num;
+      robotWidgetEntityViews[index2].robotWidgetComponent.Active.value = robotWidgetEntityViews[index2].robotWidgetComponent.PedestalPosition < num;
     }
     for (int index2 = 0; index2 < robotWidgetEntityViews.Count; ++index2)
     {
-      if (robotWidgetEntityViews[index2].bgox.Active.value)
-       _pedestalWidgets[robotWidgetEntityViews[index2].bgox.PedestalPosition] = robotWidgetEntityViews[index2];
+      if (robotWidgetEntityViews[index2].robotWidgetComponent.Active.value)
+       _pedestalWidgets[robotWidgetEntityViews[index2].robotWidgetComponent.PedestalPosition] = robotWidgetEntityViews[index2];
     }
     // Players are sorted by score, highest first, with ties going to the lower player id. Scores
     // {7:300, 3:300, 5:100} with 2 places give the order 3, then 7.
@@ -286,28 +286,28 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
       while (enumerator.MoveNext())
       {
         int key = enumerator.Current.Key;
-        _playerNames[index1] = _teamAssignments[key].apfg;
-         _displayNames[index1] = _teamAssignments[key].apfh;
-        _pedestalWidgets[index1].bgox.PlayerName.value = _playerNames[index1];
-        _pedestalWidgets[index1].bgox.DisplayName.value = _displayNames[index1];
-        _pedestalWidgets[index1].bgox.NumPlayersOnPedestal.value = num;
-        bool userIsOwner = _teamAssignments[key].apfi;
+        _playerNames[index1] = _teamAssignments[key].playerName;
+         _displayNames[index1] = _teamAssignments[key].displayName;
+        _pedestalWidgets[index1].robotWidgetComponent.PlayerName.value = _playerNames[index1];
+        _pedestalWidgets[index1].robotWidgetComponent.DisplayName.value = _displayNames[index1];
+        _pedestalWidgets[index1].robotWidgetComponent.NumPlayersOnPedestal.value = num;
+        bool userIsOwner = _teamAssignments[key].isMe;
         // IsMe and IsMyTeam are mutually exclusive here. The local player's widget never gets the
         // team flag.
         if (userIsOwner)
-          _pedestalWidgets[index1].bgox.IsMe.value = true;
+          _pedestalWidgets[index1].robotWidgetComponent.IsMe.value = true;
         else
-          _pedestalWidgets[index1].bgox.IsMyTeam.value = _teamAssignments[key].apfj;
+          _pedestalWidgets[index1].robotWidgetComponent.IsMyTeam.value = _teamAssignments[key].isMyTeam;
         ++index1;
       }
     }
-    _screenView.baim.Refresh();
+    _screenView.refreshComponent.Refresh();
     return default(BackgroundData);
   }
 
   private void OnVictoryChanged(bool victory)
   {
-    this._screenView.bail.victory.value = victory;
+    this._screenView.mainWindowComponent.victory.value = victory;
   }
 
   private void OnConfirmPressed(int id, bool pressed)
@@ -320,30 +320,30 @@ internal sealed class VotingAfterBattleEngine : MultiEntityViewsEngine<VotingAft
   {
     FasterReadOnlyList<VotingAfterBattleRobotVoteEntityView> votingWidgetEntityViews = this.GetEntityViewsDB().QueryEntityViews<VotingAfterBattleRobotVoteEntityView>();
     VotingAfterBattleRobotVoteEntityView entityView1 = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotVoteEntityView>(widgetId);
-    VoteType type = entityView1.avad.Type;
-    int robotWidgetId = entityView1.avad.RobotWidgetID;
+    VoteType type = entityView1.robotVoteComponent.Type;
+    int robotWidgetId = entityView1.robotVoteComponent.RobotWidgetID;
     VotingAfterBattleRobotWidgetEntityView entityView2 = this.GetEntityViewsDB().QueryEntityView<VotingAfterBattleRobotWidgetEntityView>(robotWidgetId);
-    string str = entityView2.bgox.PlayerName.value;
+    string str = entityView2.robotWidgetComponent.PlayerName.value;
     // Pressing sends +1 and releasing sends -1 for the shown player. The single _voteEvent
     // instance is overwritten before every broadcast.
-    this._voteEvent.oqm(str, pressed ? 1 : -1, type);
+    this._voteEvent.SetVote(str, pressed ? 1 : -1, type);
     this.Broadcaster.RouteEvent(NetworkEvent.UpdateVotingAfterBattle, this._voteEvent);
     // While this button is pressed, the other buttons of the same vote type are disabled. This
     // allows one vote per category.
     for (int index = 0; index < votingWidgetEntityViews.Count; ++index)
     {
-      if (votingWidgetEntityViews[index].ID != widgetId && votingWidgetEntityViews[index].avad.Type == type)
-        votingWidgetEntityViews[index].avad.ButtonEnabled.value = !pressed;
+      if (votingWidgetEntityViews[index].ID != widgetId && votingWidgetEntityViews[index].robotVoteComponent.Type == type)
+        votingWidgetEntityViews[index].robotVoteComponent.ButtonEnabled.value = !pressed;
     }
   }
 
   private void OnShowAnimationEnded(int id, bool ended)
   {
-    _screenView.bail.numWidgetShowAnimationsEnded.value++;
+    _screenView.mainWindowComponent.numWidgetShowAnimationsEnded.value++;
     // Queued votes are replayed only when the count of ended animations equals the number of
     // pedestal players. _widgetsReady is set after the replay, so votes arriving during it are
     // queued rather than applied.
-    if (_screenView.bail.numWidgetShowAnimationsEnded.value != _playerNames.Length)
+    if (_screenView.mainWindowComponent.numWidgetShowAnimationsEnded.value != _playerNames.Length)
       return;
     for (int index = 0; index < _pendingVotes.Count; ++index)
     {

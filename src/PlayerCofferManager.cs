@@ -28,25 +28,25 @@ internal sealed class UpdateProfileRequest : RequestBase<MatchResult>, QueueJoin
   /// </summary>
   public void Inject(QueueJoinData data)
   {
-    MessageBroker.GetInstance().Publish(data.avaq);
+    MessageBroker.GetInstance().Publish(data.clientStore);
     this._data = data;
   }
 
   protected override OperationRequest CreateOperationRequest()
   {
     string playerId = string.Empty;
-    ClientStore clientStore = this._data.avaq;
+    ClientStore clientStore = this._data.clientStore;
     // With no client store, an empty player id is sent instead of null.
     if (clientStore != null)
-      playerId = clientStore.auaj();
+      playerId = clientStore.GetPlayerId();
     // The capacity of 6 matches the six parameters added below.
     Dictionary<byte, object> dictionary = new Dictionary<byte, object>((byte) 6);
     dictionary.Add((byte) 2, (object) playerId);
-    dictionary.Add((byte) 3, (object) this._data.avar);
-    dictionary.Add((byte) 4, (object) this._data.avat);
-    dictionary.Add((byte) 14, (object) this._data.avau);
-    dictionary.Add((byte) 30, (object) this._data.avas);
-    dictionary.Add((byte) 41, (object) this._data.avav);
+    dictionary.Add((byte) 3, (object) this._data.eventBusState);
+    dictionary.Add((byte) 4, (object) this._data.lobbyType);
+    dictionary.Add((byte) 14, (object) this._data.queueIndex);
+    dictionary.Add((byte) 30, (object) this._data.needsMapDownload);
+    dictionary.Add((byte) 41, (object) this._data.modeKey);
     Dictionary<byte, object> parameters = dictionary;
     OperationRequest operationRequest = new OperationRequest()
     {
@@ -102,7 +102,7 @@ internal sealed class ApplyPresentationCommand : IDispatchableCommandWithDepende
 
   public void Execute()
   {
-    this.Renderer.aysh(this._data.afit, this._data.afiu);
+    this.Renderer.SetPresentation(this._data.presentation, this._data.target);
   }
 }
 
@@ -227,14 +227,14 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   /// </summary>
   void IWaitForFrameworkDestruction.OnFrameworkDestroyed()
   {
-    this.HitService.afap(new Action<AimHitState, float>(this.OnHitStateChanged));
-    this.CrosshairService.kuu(new Action<CrosshairType>(this.OnCrosshairChanged));
+    this.HitService.UnregisterHitStateListener(new Action<AimHitState, float>(this.OnHitStateChanged));
+    this.CrosshairService.UnregisterCrosshairListener(new Action<CrosshairType>(this.OnCrosshairChanged));
   }
 
   void IWaitForFrameworkInitialization.OnFrameworkInitialized()
   {
-    this.HitService.afao(new Action<AimHitState, float>(this.OnHitStateChanged));
-    this.CrosshairService.kut(new Action<CrosshairType>(this.OnCrosshairChanged));
+    this.HitService.RegisterHitStateListener(new Action<AimHitState, float>(this.OnHitStateChanged));
+    this.CrosshairService.RegisterCrosshairListener(new Action<CrosshairType>(this.OnCrosshairChanged));
   }
 
   public void AddListener(ICrosshairStateListener listener) => this._listeners.Add(listener);
@@ -244,13 +244,13 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
   public void NotifyShotCount(int shotCount)
   {
     for (int index = 0; index < this._listeners.Count; ++index)
-      this._listeners[index].askh(shotCount);
+      this._listeners[index].OnShotCountChanged(shotCount);
   }
 
   public void NotifyHitState(bool isHitting)
   {
     for (int index = 0; index < this._listeners.Count; ++index)
-      this._listeners[index].aski(isHitting);
+      this._listeners[index].OnHitStateChanged(isHitting);
   }
 
   public void NotifyScoping(bool isScoping)
@@ -264,7 +264,7 @@ internal sealed class CrosshairState : IWaitForFrameworkInitialization, IWaitFor
     for (int index = 0; index < this._listeners.Count; ++index)
     {
       ICrosshairStateListener listener = this._listeners[index];
-      listener.askc(spread);
+      listener.OnSpreadChanged(spread);
     }
   }
 

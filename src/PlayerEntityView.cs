@@ -3,8 +3,8 @@ using Svelto.ECS;
 
 internal sealed class PlayerEntityView : EntityView
 {
-    public InputState veg;
-    public IOwnerTeamIdComponent veh;
-    public IVisibleElement vei;
-    public IDamageState vej;
+    public InputState labelComponent;
+    public IOwnerTeamIdComponent ownerComponent;
+    public IVisibleElement visibilityComponent;
+    public IDamageState damageStateComponent;
 }

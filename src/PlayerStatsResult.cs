@@ -3,14 +3,14 @@
 /// </summary>
 internal sealed class PlayerStatsResult
 {
-	public readonly int aetm;
-	public readonly uint aetl;
-	public readonly ControlSettingsData aetn;
+	public readonly int rank;
+	public readonly uint count;
+	public readonly ControlSettingsData controlSettings;
 
 	public PlayerStatsResult(int rank, uint count, ControlSettingsData controlSettings)
 	{
-		aetm = rank;
-		aetl = count;
-		aetn = controlSettings;
+		this.rank = rank;
+		this.count = count;
+		this.controlSettings = controlSettings;
 	}
 }

@@ -5,6 +5,6 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class ProjectileDamage : EntityView
 {
-    public SpotRangeSettings bbkc;
-    public IMapVisibilityState bbkd;
+    public SpotRangeSettings spotRangeSettings;
+    public IMapVisibilityState visibilityState;
 }

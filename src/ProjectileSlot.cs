@@ -21,7 +21,7 @@ internal sealed class ProjectileSlot
     /// Keeps the machine, its weapon slot, the mass limit of its damage trackers and the colliders
     /// that the machine's projectiles are checked against.
     /// </summary>
-    public void acpq(Transform machineTransform, WeaponSlot weaponSlot, float massLimit, FasterList<Collider> colliders)
+    public void Configure(Transform machineTransform, WeaponSlot weaponSlot, float massLimit, FasterList<Collider> colliders)
     {
         this.machineTransform = machineTransform;
         this.weaponSlot = weaponSlot;

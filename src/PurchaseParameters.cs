@@ -12,12 +12,12 @@ internal sealed class PurchaseParameters
 		_seconds = seconds;
 	}
 
-	public string mxw()
+	public string GetQueueType()
 	{
 		return _queueType;
 	}
 
-	public float mxy()
+	public float GetWaitSeconds()
 	{
 		return _seconds;
 	}

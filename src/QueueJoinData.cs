@@ -4,20 +4,20 @@
 /// </summary>
 internal sealed class QueueJoinData
 {
-	public readonly ClientStore avaq;
-	public readonly int avar;
-	public readonly LobbyType avat;
-	public readonly int avau;
-	public readonly bool avas;
-	public readonly string avav;
+	public readonly ClientStore clientStore;
+	public readonly int eventBusState;
+	public readonly LobbyType lobbyType;
+	public readonly int queueIndex;
+	public readonly bool needsMapDownload;
+	public readonly string modeKey;
 
 	public QueueJoinData(ClientStore clientStore, int eventBusState, LobbyType lobbyType, int queueIndex, bool flag, string modeKey)
 	{
-		avaq = clientStore;
-		avar = eventBusState;
-		avat = lobbyType;
-		avau = queueIndex;
-		avas = flag;
-		avav = modeKey;
+		this.clientStore = clientStore;
+		this.eventBusState = eventBusState;
+		this.lobbyType = lobbyType;
+		this.queueIndex = queueIndex;
+		needsMapDownload = flag;
+		this.modeKey = modeKey;
 	}
 }

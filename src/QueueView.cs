@@ -8,28 +8,28 @@ internal sealed class QueueView
 	public int queuePosition { get; private set; }
 	public bool isSearching { get; private set; }
 
-	public void atnl()
+	public void Show()
 	{
 		isShown = true;
 	}
 
-	public void atno()
+	public void Hide()
 	{
 		isShown = false;
 		isSearching = false;
 	}
 
-	public void atnz(int position)
+	public void SetQueuePosition(int position)
 	{
 		queuePosition = position;
 	}
 
-	public void atns()
+	public void OnSearchStarted()
 	{
 		isSearching = true;
 	}
 
-	public void atnt()
+	public void OnSearchStopped()
 	{
 		isSearching = false;
 	}

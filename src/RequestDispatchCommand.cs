@@ -18,7 +18,7 @@ internal sealed class RequestDispatchCommand : IDispatchableCommandWithDependenc
     public void Execute()
     {
         // The index is copied to a local because Dispatch takes it by ref.
-        var useIndex = frameData.rqt;
+        var useIndex = frameData.index;
         Dispatcher.Dispatch(ref useIndex);
     }
 }

@@ -29,9 +29,9 @@ internal sealed class RoboPassViewFactory
 		screenSlot.RegisterScreenStates(new IScreenState[] { screenRequest });
 		// The panel is added to the registry before the screen state, and the state before the
 		// panel's second registration.
-		registry.aksn(component);
-		registry.aksp(screenState);
-		registry.akso(component);
+		registry.RegisterView(component);
+		registry.SetCurrentScreenState(screenState);
+		registry.BindToCurrentScreenState(component);
 		// The loop creates exactly four item views, each given its index and built inactive.
 		for (int i = 0; i < 4; i++)
 		{

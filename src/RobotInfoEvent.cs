@@ -1,12 +1,12 @@
 /// <summary>
-/// Tells listeners the robot info changed; atjt is the new info, or null when there is none.
+/// Tells listeners the robot info changed; robotInfo is the new info, or null when there is none.
 /// </summary>
 internal struct RobotInfoEvent
 {
-    public readonly object atjt;
+    public readonly object robotInfo;
 
     public RobotInfoEvent(object robotInfo)
     {
-        atjt = robotInfo;
+        this.robotInfo = robotInfo;
     }
 }

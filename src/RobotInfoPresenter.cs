@@ -72,7 +72,7 @@ internal sealed class RobotInfoPresenter : IInitialize, IWaitForFrameworkDestruc
 
 	private void OnRobotInfoEvent(ref RobotInfoEvent robotInfoEvent)
 	{	
-		UpdateView (robotInfoEvent.atjt != null);
+		UpdateView (robotInfoEvent.robotInfo != null);
 	}
 
 	private IEnumerator LoadRobotInfo()
@@ -81,7 +81,7 @@ internal sealed class RobotInfoPresenter : IInitialize, IWaitForFrameworkDestruc
 		TaskService<GameModeSelectionResponse> loadRobotResult = new TaskService<GameModeSelectionResponse> (loadRobotTask);
 		yield return loadRobotResult;
 		// A failed request is treated the same as having no robot.
-		UpdateView (loadRobotResult.succeeded && loadRobotResult.result.afhi != null);
+		UpdateView (loadRobotResult.succeeded && loadRobotResult.result.room != null);
 	}
 
 	private void UpdateView(bool hasRobot)

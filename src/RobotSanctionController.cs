@@ -15,7 +15,7 @@ internal sealed class RobotSanctionController
     /// Runs until the server answers: onChecked gets the sanction, or null when there is none;
     /// a failed check goes to onFailed (when given).
     /// </summary>
-    public IEnumerator bizt(string robotId, Action<RobotSanction> onChecked, Action<Exception> onFailed)
+    public IEnumerator CheckPendingSanction(string robotId, Action<RobotSanction> onChecked, Action<Exception> onFailed)
     {
         bool answered = false;
         RobotSanction sanction = null;

@@ -3,10 +3,10 @@
 /// </summary>
 internal sealed class RobotSubmissionLimits
 {
-	public readonly int agvy;
+	public readonly int submissionValue;
 
 	public RobotSubmissionLimits(int submissionValue)
 	{
-		agvy = submissionValue;
+		this.submissionValue = submissionValue;
 	}
 }

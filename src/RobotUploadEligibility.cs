@@ -12,7 +12,7 @@ internal sealed class RobotUploadEligibility
 
 	internal RobotUploadEligibilityStatus eligibility { get; set; }
 
-	internal RobotUploadEligibilityStatus nrf()
+	internal RobotUploadEligibilityStatus GetEligibility()
 	{
 		return eligibility;
 	}

@@ -106,8 +106,8 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 		if (loadUploadTask.succeeded)
 		{
 			var uploadData = loadUploadTask.result;
-			_uploadCount = uploadData.agzu();
-			_uploadLimit = uploadData.agzw();
+			_uploadCount = uploadData.GetUploadCount();
+			_uploadLimit = uploadData.GetUploadLimit();
 		}
 
 		var limitsRequest = ServiceRequests.Create<ISubmissionLimitsRequest>();
@@ -117,7 +117,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 
 		if (limitsTask.succeeded)
 		{
-			_submissionValue = (uint)limitsTask.result.agvy;
+			_submissionValue = (uint)limitsTask.result.submissionValue;
 		}
 
 		// These three requests run without being awaited, and their results are not read here.
@@ -136,22 +136,22 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 
 	void OnLoadStarted()
 	{
-		BusyService.nxu(StringLookup.iiz(115349669), false);
+		BusyService.ShowIndicator(StringLookup.iiz(115349669), false);
 	}
 
 	void OnLoadFailed()
 	{
-		BusyService.nxv(StringLookup.iiz(115349669));
+		BusyService.HideIndicator(StringLookup.iiz(115349669));
 	}
 
 	void OnLimitsStarted()
 	{
-		BusyService.nxu(StringLookup.iiz(115349669), false);
+		BusyService.ShowIndicator(StringLookup.iiz(115349669), false);
 	}
 
 	void OnLimitsFailed()
 	{
-		BusyService.nxv(StringLookup.iiz(115349669));
+		BusyService.HideIndicator(StringLookup.iiz(115349669));
 	}
 
 	public void RefreshUploadState()
@@ -194,7 +194,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 	{
 		// The gates run in order and stop at the first failure, each showing its own message: bay
 		// state, upload count, eligibility, catalog check, then the sanction lookup.
-		if (_bayState.tzw != 0u)
+		if (_bayState.flags != 0u)
 		{
 			SetUploadErrorMessage(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115472094)));
 			return;
@@ -208,7 +208,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 			return;
 		}
 
-		var eligibility = UploadEligibility.nrf();
+		var eligibility = UploadEligibility.GetEligibility();
 
 		if (eligibility == RobotUploadEligibility.RobotUploadEligibilityStatus.NotEligible)
 		{
@@ -222,13 +222,13 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 			return;
 		}
 
-		if (CategoryCatalog.mxe())
+		if (CategoryCatalog.IsEmpty())
 		{
 			SetUploadErrorMessage(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115471973)));
 			return;
 		}
 
-		TaskRunner.Instance.Run(SanctionController.bizt(RobotSession.vux().ToString(), OnSanctionChecked, null));
+		TaskRunner.Instance.Run(SanctionController.CheckPendingSanction(RobotSession.GetSelectedRobotId().ToString(), OnSanctionChecked, null));
 	}
 
 	IEnumerator PostUploadSequence(RobotSanction sanction)
@@ -237,11 +237,11 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 		// only when no sanction is found.
 		if (sanction != null)
 		{
-			yield return RobotSession.vvt();
+			yield return RobotSession.NotifySelectedBayNextFrame();
 
-			RobotSession.vvu();
-			RobotSession.vwd();
-			RobotSession.vwg();
+			RobotSession.ClearSelectedBay();
+			RobotSession.NotifySelectedBay();
+			RobotSession.SelectFirstBay();
 		}
 		else
 		{
@@ -260,7 +260,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 		// which is sent with the upload.
 		_thumbNail = _thumbnailCreator.RenderThumbnail(ThumbnailCreator.ThumbnailRobotCategory.HeavyCategory, true, null);
 
-		_playerRobotSubmission.Show(_bayState.tzt, _thumbNail, _submissionValue);
+		_playerRobotSubmission.Show(_bayState.robotName, _thumbNail, _submissionValue);
 
 		SafeEvent.SafeRaise(confirmationCallback, true);
 	}
@@ -281,7 +281,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 		}
 
 		// Passed by ref, so the check may change the text that is later submitted.
-		if (NameRules.adjz(ref robotName) || NameRules.adjz(ref robotDescription))
+		if (NameRules.TrimAndCheckSpecialCharacters(ref robotName) || NameRules.TrimAndCheckSpecialCharacters(ref robotDescription))
 		{
 			var message = new ErrorDialogData(StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115471755)),
 				StringTableBase<StringTable>.Instance.GetString(StringLookup.iiz(115465724)),
@@ -292,9 +292,9 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 		}
 
 		// This busy indicator is cleared in both OnRobotSubmitted and OnRobotSubmitFailed.
-		BusyService.nxu(StringLookup.iiz(115349669), false);
+		BusyService.ShowIndicator(StringLookup.iiz(115349669), false);
 
-		var levelSource = new LevelSource((int)_bayState.tzs, robotName, robotDescription, _thumbNail);
+		var levelSource = new LevelSource((int)_bayState.robotId, robotName, robotDescription, _thumbNail);
 		IBoolRequest submitRequest = ServiceRequests.Create<IBoolRequest, LevelSource>(levelSource);
 		submitRequest.SetAnswer(new ServiceAnswer<bool>(OnRobotSubmitted, OnRobotSubmitFailed));
 		submitRequest.Execute();
@@ -323,7 +323,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 			ErrorDialogueService.ShowDialogue(new ErrorDialogData(title, body, button), null);
 		}
 
-		BusyService.nxv(StringLookup.iiz(115349669));
+		BusyService.HideIndicator(StringLookup.iiz(115349669));
 
 		// Runs the follow-up sequence after any answer, whether the submission succeeded or not.
 		TaskRunner.Instance.Run(SubmitRobotSequence);
@@ -331,7 +331,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 
 	void OnRobotSubmitFailed(ServiceBehaviour behaviour)
 	{
-		BusyService.nxv(StringLookup.iiz(115349669));
+		BusyService.HideIndicator(StringLookup.iiz(115349669));
 		ErrorDialogueService.ShowError(behaviour);
 	}
 
@@ -349,7 +349,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 
 	IEnumerator SubmitRobotSequence()
 	{
-		BusyService.nxu(StringLookup.iiz(115391090), false);
+		BusyService.ShowIndicator(StringLookup.iiz(115391090), false);
 
 		ItemSetResult robotConfig = null;
 
@@ -364,17 +364,17 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 		else
 		{
 			Utility.Console.LogError(StringLookup.iiz(115472219) + configTask.behaviour.exceptionThrown);
-			BusyService.nxv(StringLookup.iiz(115391090));
+			BusyService.HideIndicator(StringLookup.iiz(115391090));
 			yield break;
 		}
 
 		// Example: if the bay value is 100 and the provider returns 90, isFirstUpload is true.
-		var isFirstUpload = _bayState.tzy > TimeProvider.StatsCapacity();
+		var isFirstUpload = _bayState.cpu > TimeProvider.StatsCapacity();
 		// FindSegmentIndex is zero-based, and adding 1 makes the number one-based, so index 0
 		// becomes upload 1.
-		var uploadNumber = LevelTextHelper.FindSegmentIndex(_bayState.uaa, isFirstUpload, robotConfig) + 1u;
+		var uploadNumber = LevelTextHelper.FindSegmentIndex(_bayState.grade, isFirstUpload, robotConfig) + 1u;
 
-		var submitRequest = new RobotUploadReportData(uploadNumber, _bayState.tzy, _bayState.tzx, CategoryCatalog.mxd().GetItemCategories());
+		var submitRequest = new RobotUploadReportData(uploadNumber, _bayState.cpu, _bayState.category, CategoryCatalog.GetMachine().GetItemCategories());
 		TaskService submitTask = ServiceFactory.Create<IRobotUploadReportRequest, RobotUploadReportData>(submitRequest).AsTask();
 
 		yield return submitTask;
@@ -386,7 +386,7 @@ internal sealed class RobotUploadPresenter : IInitialize, IRobotUploadPresenter,
 
 		// The busy indicator is cleared even when the submit fails, because the failure is only
 		// logged.
-		BusyService.nxv(StringLookup.iiz(115391090));
+		BusyService.HideIndicator(StringLookup.iiz(115391090));
 	}
 
 	void OnSanctionChecked(RobotSanction sanction)

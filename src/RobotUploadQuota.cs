@@ -12,12 +12,12 @@ internal sealed class RobotUploadQuota
 		_uploadLimit = uploadLimit;
 	}
 
-	public uint agzu()
+	public uint GetUploadCount()
 	{
 		return _uploadCount;
 	}
 
-	public uint agzw()
+	public uint GetUploadLimit()
 	{
 		return _uploadLimit;
 	}

@@ -3,7 +3,7 @@ using Svelto.ServiceLayer;
 using Utility;
 
 /// <summary>
-/// Room timing request whose result is cached in ImageCache.ayvd and shared by every instance.
+/// Room timing request whose result is cached in ImageCache.roomTimingData and shared by every instance.
 /// </summary>
 internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMrRequest, IServiceRequest, IAnswerOnComplete<RoomTimingData>
 {
@@ -20,10 +20,10 @@ internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMr
     {
         // Goes to the server only when nothing is cached; otherwise answers at once with the
         // cached value.
-        if (ImageCache.ayvd == null) {
+        if (ImageCache.roomTimingData == null) {
             base.Execute();
         } else if (this.GetAnswer() != null && this.GetAnswer().succeed != null) {
-            this.GetAnswer().succeed(ImageCache.ayvd as RoomTimingData);
+            this.GetAnswer().succeed(ImageCache.roomTimingData as RoomTimingData);
         }
     }
 
@@ -32,7 +32,7 @@ internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMr
         ExitGames.Client.Photon.Hashtable hashtable = (ExitGames.Client.Photon.Hashtable)response.Parameters[61];
         RoomTimingData roomTimingData = new RoomTimingData(hashtable);
         // Caches the parsed result so later Execute calls skip the network.
-        ImageCache.ayvd = roomTimingData;
+        ImageCache.roomTimingData = roomTimingData;
         return roomTimingData;
     }
 
@@ -49,7 +49,7 @@ internal sealed class RoomListRequest : ServiceRequestBase3<RoomTimingData>, IMr
     /// </summary>
     public void Execute3()
     {
-        ImageCache.ayvd = null;
+        ImageCache.roomTimingData = null;
     }
 
     /// <summary>

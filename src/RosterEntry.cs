@@ -15,7 +15,7 @@ internal sealed class RosterEntry
     /// <summary>
     /// Which stat this is.
     /// </summary>
-    public InGameStatId akni()
+    public InGameStatId GetStatId()
     {
         return _statId;
     }
@@ -23,7 +23,7 @@ internal sealed class RosterEntry
     /// <summary>
     /// The stat's value.
     /// </summary>
-    public uint aknk()
+    public uint GetValue()
     {
         return _value;
     }

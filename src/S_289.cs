@@ -211,9 +211,9 @@ internal sealed class HudSpeedEngine : Svelto.IoC.IInitialize, Svelto.Context.IW
     private void TryAddMovementCube(CubeEntry cube)
     {
         BlockData block = cube.GetBlock();
-        if (block.GetCubeType().binr == ItemType.Movement)
+        if (block.GetCubeType().itemType == ItemType.Movement)
         {
-            ItemDescriptor descriptor = block.GetCubeType().binq;
+            ItemDescriptor descriptor = block.GetCubeType().itemDescriptor;
             WeaponStats stats;
             if (movementStats.TryGetValue(CubeTypeUtility.ToItemId(descriptor), out stats))
             {
@@ -289,9 +289,9 @@ internal sealed class HudSpeedEngine : Svelto.IoC.IInitialize, Svelto.Context.IW
     void IInventoryListener.HandleRemoved(Byte3 position, CubeEntry cube)
     {
         BlockData block = cube.GetBlock();
-        if (block.GetCubeType().binr == ItemType.Movement)
+        if (block.GetCubeType().itemType == ItemType.Movement)
         {
-            ItemDescriptor descriptor = block.GetCubeType().binq;
+            ItemDescriptor descriptor = block.GetCubeType().itemDescriptor;
             WeaponStats stats;
             // This mirrors TryAddMovementCube in reverse, so removal only changes counts for cubes
             // that an add would have counted.

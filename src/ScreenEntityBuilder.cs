@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 internal static class ScreenEntityBuilder
 {
-	internal static void bezp(IEntityFactory entityFactory, GameObject screen, IServiceRequestFactory requestFactory)
+	internal static void BuildScreenEntities(IEntityFactory entityFactory, GameObject screen, IServiceRequestFactory requestFactory)
 	{
 		IEntityDescriptorHolder[] holders = screen.GetComponentsInChildren<IEntityDescriptorHolder>(true);
 		for (int i = 0; i < holders.Length; i++)

@@ -5,7 +5,7 @@ using System.Collections;
 /// </summary>
 internal static class ScreenSwitch
 {
-	public static IEnumerator upz(ILoadingIndicator loading)
+	public static IEnumerator WaitForScreenSwitch(ILoadingIndicator loading)
 	{
 		yield return null;
 	}

@@ -9,12 +9,12 @@ internal sealed class SelectedBayRobotProvider
 	[Inject]
 	internal MachineMap Machine { private get; set; }
 
-	internal MachineMap mxd()
+	internal MachineMap GetMachine()
 	{
 		return Machine;
 	}
 
-	internal bool mxe()
+	internal bool IsEmpty()
 	{
 		return Machine.GetBlocks().Count == 0;
 	}

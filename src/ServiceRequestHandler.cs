@@ -13,7 +13,7 @@ internal sealed class ServiceRequestHandler : ServiceRequestBase2, IServiceReque
   public void Execute()
   {
     // Logging happens even when no answer is set.
-    AnalyticsEvents.LogQueueExit(new AnalyticsContext(), parameters.mxw(), parameters.mxy());
+    AnalyticsEvents.LogQueueExit(new AnalyticsContext(), parameters.GetQueueType(), parameters.GetWaitSeconds());
     // Either a missing answer or a missing success callback skips the callback without error.
     if (serviceAnswer == null || serviceAnswer.succeed == null)
       return;

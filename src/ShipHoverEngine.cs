@@ -45,18 +45,18 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
     public void OnDependenciesInjected()
     {
-        Builder.zln(OnPlanetChanged);
+        Builder.AddPlanetChangedListener(OnPlanetChanged);
     }
 
     protected override void Add(HoverEntityView2 vehicle)
     {
         // Vehicles owned by neither this client nor AI are skipped here and in Remove, so the
         // active count only covers vehicles the loop actually processes.
-        if (!vehicle.bbeq.ownedByMe && !vehicle.bbeq.ownedByAi)
+        if (!vehicle.ownerComponent.ownedByMe && !vehicle.ownerComponent.ownedByAi)
             return;
 
         // New vehicles start dirty so their first loop pass computes stats.
-        vehicle.bbet.SetStatsDirty(true);
+        vehicle.hoverStats.SetStatsDirty(true);
 
         // The loop starts on the first counted vehicle and pauses when the count returns to zero,
         // so Add and Remove must stay paired through the same ownership check.
@@ -67,7 +67,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
     protected override void Remove(HoverEntityView2 vehicle)
     {
-        if (!vehicle.bbeq.ownedByMe && !vehicle.bbeq.ownedByAi)
+        if (!vehicle.ownerComponent.ownedByMe && !vehicle.ownerComponent.ownedByAi)
             return;
 
         if ((--activeVehicleCount) == 0) {
@@ -78,18 +78,18 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
     protected override void Add(HoverInfoEntityView hoverInfo)
     {
         // Adding or removing a part changes the sums, so the owning vehicle is marked dirty.
-        MarkDirty(hoverInfo.bdfs.GetOwnerMachineId());
+        MarkDirty(hoverInfo.machineComponent.GetOwnerMachineId());
         
-        ((DispatchOnSet<bool>) hoverInfo.bdfo.isPartEnabled).NotifyOnValueSet(OnPartEnabledChanged);
-        hoverInfo.bdfr.statsUpdated.NotifyOnValueSet(OnStatsUpdated);
+        ((DispatchOnSet<bool>) hoverInfo.partStateComponent.isPartEnabled).NotifyOnValueSet(OnPartEnabledChanged);
+        hoverInfo.statsComponent.statsUpdated.NotifyOnValueSet(OnStatsUpdated);
     }
 
     protected override void Remove(HoverInfoEntityView hoverInfo)
     {
-        MarkDirty(hoverInfo.bdfs.GetOwnerMachineId());
+        MarkDirty(hoverInfo.machineComponent.GetOwnerMachineId());
         
-        ((DispatchOnSet<bool>) hoverInfo.bdfo.isPartEnabled).StopNotify(OnPartEnabledChanged);
-        hoverInfo.bdfr.statsUpdated.StopNotify(OnStatsUpdated);
+        ((DispatchOnSet<bool>) hoverInfo.partStateComponent.isPartEnabled).StopNotify(OnPartEnabledChanged);
+        hoverInfo.statsComponent.statsUpdated.StopNotify(OnStatsUpdated);
     }
 
     void OnPlanetChanged(Planet planet)
@@ -100,10 +100,10 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         for (int i = 0; i < cnt; i++) {
             HoverInfoEntityView entityInGroup = group[i];
 
-            // Only enabled parts that pass the bdfs check mark their vehicle dirty on a planet
+            // Only enabled parts that pass the machineComponent.ShouldDrawGravityGizmo check mark their vehicle dirty on a planet
             // change. Gravity feeds the coefficient, so the stats must be redone.
-            if (entityInGroup.bdfo.enabled && entityInGroup.bdfs.ShouldDrawGravityGizmo())
-                MarkDirty(entityInGroup.bdfs.GetOwnerMachineId());
+            if (entityInGroup.partStateComponent.enabled && entityInGroup.machineComponent.ShouldDrawGravityGizmo())
+                MarkDirty(entityInGroup.machineComponent.GetOwnerMachineId());
         }
     }
 
@@ -115,7 +115,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
 
         HoverInfoEntityView weight;
         if (GetEntityViews().TryQueryEntityView(egid, out weight)) {
-            MarkDirty(weight.bdfs.GetOwnerMachineId());
+            MarkDirty(weight.machineComponent.GetOwnerMachineId());
         }
     }
 
@@ -123,7 +123,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
     {
         HoverEntityView2 vehicle;
         if (GetEntityViews().TryQueryEntityView(egid, out vehicle)) {
-            vehicle.bbet.SetStatsDirty(true);
+            vehicle.hoverStats.SetStatsDirty(true);
         }
     }
 
@@ -132,7 +132,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         // QueryEntityView is used here rather than TryQuery, so the part view is expected to still
         // exist when its enabled flag changes.
         HoverInfoEntityView weight = GetEntityViews().QueryEntityView<HoverInfoEntityView>(egid);
-        MarkDirty(weight.bdfs.GetOwnerMachineId());
+        MarkDirty(weight.machineComponent.GetOwnerMachineId());
     }
 
     IEnumerator HoverLoop()
@@ -147,15 +147,15 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
             for (count = 0; count < vehicles.Count; count++) {
                 var index = vehicles[count];
 
-                if (index.bbeq.ownedByMe || index.bbeq.ownedByAi) {
+                if (index.ownerComponent.ownedByMe || index.ownerComponent.ownedByAi) {
                     int modulesCount;
                     var weights = GetEntityViews().QueryGroupedEntityViewsAsArray<HoverInfoEntityView>(index.ID, out modulesCount);
 
                     // Work is done only when one of the two flags is set, and the dirty flag is
                     // cleared after recalculating.
-                    if (index.bbeu.ShouldRecalculateStatsEachPass() || index.bbet.IsStatsDirty()) {
+                    if (index.machineUpdate.ShouldRecalculateStatsEachPass() || index.hoverStats.IsStatsDirty()) {
                         RecalculateHoverStats(index, modulesCount, weights);
-                        index.bbet.SetStatsDirty(false);
+                        index.hoverStats.SetStatsDirty(false);
                     }
                 }
             }
@@ -170,7 +170,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
               int modulesCount, 
               IList<HoverInfoEntityView> weights)
     {
-        var engineStats = vehicle.bbet;
+        var engineStats = vehicle.hoverStats;
 
         // The part count and carry value are reset first because the loop below increments the
         // count from its current value.
@@ -219,7 +219,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         for (int i = 0; i < modulesCount; i++) {
             var weight = weights[i];
 
-            if (!weight.bdfo.enabled)
+            if (!weight.partStateComponent.enabled)
                 continue;
 
             //count total enabled parts
@@ -232,7 +232,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
             // are ignored.
             if (machineCharacteristic != null && foundCharacteristics == false) {
                 
-                var characteristicsComponent = machineCharacteristic.lyf;
+                var characteristicsComponent = machineCharacteristic.machineMassComponent;
 
                 minimumMachineMass = characteristicsComponent.lightMachineMass;
                 maximumMachineMass = characteristicsComponent.heavyMachineMass;
@@ -241,9 +241,9 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
             }
 
             //sum everything up
-            carryingMass += weight.bdfm.maxCarryMass;
+            carryingMass += weight.carryMassComponent.maxCarryMass;
 
-            parameters = weight.bdfq;
+            parameters = weight.movementParameters;
 
             heightChangeSpeedLightSum += parameters.heightChangeSpeedLight;
             heightChangeSpeedHeavySum += parameters.heightChangeSpeedHeavy;
@@ -273,7 +273,7 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
             return;
         }
 
-        Simulation.Hardware.IRigidBodyComponent rigidBodyComponent = vehicle.bben;
+        Simulation.Hardware.IRigidBodyComponent rigidBodyComponent = vehicle.rigidBodyComponent;
         mass = rigidBodyComponent.rb.mass;
 
         // Mass per enabled part, e.g. 1200 mass over 4 parts gives 300.

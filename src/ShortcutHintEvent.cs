@@ -2,7 +2,7 @@ using System.IO;
 
 /// <summary>
 /// A vote after the battle: the player voted for, the change of the count (+1 or -1) and the kind
-/// of vote. One instance is reused: oqm sets all three again.
+/// of vote. One instance is reused: SetVote sets all three again.
 /// </summary>
 internal sealed class ShortcutHintEvent : SerializableBase
 {
@@ -12,10 +12,10 @@ internal sealed class ShortcutHintEvent : SerializableBase
 
 	public ShortcutHintEvent(string playerName, int count, VoteType voteType)
 	{
-		oqm(playerName, count, voteType);
+		SetVote(playerName, count, voteType);
 	}
 
-	public void oqm(string playerName, int count, VoteType voteType)
+	public void SetVote(string playerName, int count, VoteType voteType)
 	{
 		oqj = playerName;
 		oqk = count;

@@ -8,7 +8,7 @@ internal sealed class SignalEngineHub
     HitReportEngine _hitReportEngine;
     WeaponCrosshairEngine _crosshairEngine;
 
-    public void agye(fdg signalEngine, ckd floatEngine, HitReportEngine hitReportEngine, WeaponCrosshairEngine crosshairEngine)
+    public void LinkEngines(fdg signalEngine, ckd floatEngine, HitReportEngine hitReportEngine, WeaponCrosshairEngine crosshairEngine)
     {
         _signalEngine = signalEngine;
         _floatEngine = floatEngine;

@@ -40,9 +40,9 @@ internal sealed class SliderComponentPresenter : ComponentPresenter
             case Robocraft.GUI.MessageType.RefreshData:
             // When the source holds no rows the slider is reset to 0; with no source at all, the
             // value is left as it is.
-            if (this.asnj() != null) {
-                if (this.asnj().GetCount(0) != 0) {
-                    float newValue = this.asnj().GetValue<float>(this._index, 0);
+            if (this.GetDataSource() != null) {
+                if (this.GetDataSource().GetCount(0) != 0) {
+                    float newValue = this.GetDataSource().GetValue<float>(this._index, 0);
                     this.ApplySliderValue(newValue);
                 } else {
                     this.ApplySliderValue(0f);
@@ -88,7 +88,7 @@ internal sealed class SliderComponentPresenter : ComponentPresenter
     {
         // This path does not check for an empty source, unlike the RefreshData branch.
         if (index == this._index) {
-            this.ApplySliderValue(this.asnj().GetValue<float>(this._index, 0));
+            this.ApplySliderValue(this.GetDataSource().GetValue<float>(this._index, 0));
         }
     }
 

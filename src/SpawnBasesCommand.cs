@@ -33,7 +33,7 @@ internal sealed class SpawnBasesCommand : IDispatchableCommandWithDependency, ID
 	{
 		for (int i = 0; i < 2; i++)
 		{
-			SetBaseActiveState(i, _spawnData.basb);
+			SetBaseActiveState(i, _spawnData.baseSetting);
 		}
 	}
 
@@ -42,18 +42,18 @@ internal sealed class SpawnBasesCommand : IDispatchableCommandWithDependency, ID
 		bool isLocalPlayerBase = IsLocalPlayerBase(pintBaseNumber);
 		BaseSlot gameStateData = Slots.GetTeamBase(pintBaseNumber);
 		// The base is activated before its cube root is looked up and positioned.
-		gameStateData.atcp.SetActive(true);
+		gameStateData.rootObject.SetActive(true);
  
-		var     gameObject          = BattleArenaBuilder.FindCubeRoot(gameStateData.atcp);
+		var     gameObject          = BattleArenaBuilder.FindCubeRoot(gameStateData.rootObject);
 		var     gameObjectTransform = gameObject.transform;
 
-		UpdateDataBaseObject(gameStateData, _spawnData.barz[pintBaseNumber], _spawnData.basa[pintBaseNumber], gameObjectTransform);
-		BaseVisuals.SetPosition(_spawnData.barz[pintBaseNumber], isLocalPlayerBase);
+		UpdateDataBaseObject(gameStateData, _spawnData.positions[pintBaseNumber], _spawnData.rotations[pintBaseNumber], gameObjectTransform);
+		BaseVisuals.SetPosition(_spawnData.positions[pintBaseNumber], isLocalPlayerBase);
 
 		var baseStats = new BaseStats();
-		baseStats.sqp = baseSetting;
+		baseStats.baseSetting = baseSetting;
 		var spawnRequest = new BaseSpawnRequest(pintBaseNumber, isLocalPlayerBase, TargetType.TeamBase, gameStateData, baseStats);
-		SpawnQueue.krp(spawnRequest);
+		SpawnQueue.EnqueueBaseSpawnRequest(spawnRequest);
 	}
 
 	void UpdateDataBaseObject(BaseSlot baseMasterStateData, Vector3 localBasePosition, Quaternion baseRotation,
@@ -62,10 +62,10 @@ internal sealed class SpawnBasesCommand : IDispatchableCommandWithDependency, ID
         // The root's local offset is rotated and subtracted so that the cube root lands on the
         // requested position.
         var masterpositionMinusTransformLocalposition = localBasePosition - baseRotation * transform.localPosition;
-        var masterbaseObject                           = baseMasterStateData.atcp;
+        var masterbaseObject                           = baseMasterStateData.rootObject;
         masterbaseObject.transform.position = masterpositionMinusTransformLocalposition;
         masterbaseObject.transform.rotation = baseRotation;
-        var buttonTransform              = baseMasterStateData.atcu;
+        var buttonTransform              = baseMasterStateData.body;
         Vector3 localpositionOfPlacePoint = buttonTransform.position;
         // The place point is lowered by 1.9 units on every call, so calling this twice on the same
         // base lowers it twice.

@@ -34,7 +34,7 @@ internal sealed class SpeedCalculator
 
         for (int i = 0; i < cubes.Count; i++)
         {
-            ItemDescriptor descriptor = cubes[i].GetBlock().GetCubeType().binq;
+            ItemDescriptor descriptor = cubes[i].GetBlock().GetCubeType().itemDescriptor;
             WeaponStats stats;
             if (!_movementStats.TryGetValue(CubeTypeUtility.ToItemId(descriptor), out stats))
                 continue;

@@ -24,7 +24,7 @@ internal sealed class SpeedometerEngine : SingleEntityViewEngine<SpeedometerEnti
         lifecycle = frameworkLifecycle;
         // Listeners are attached once the framework signals, so that entity views can be queried
         // then.
-        lifecycle.aycq(RegisterListeners);
+        lifecycle.AddFrameworkReadyListener(RegisterListeners);
     }
 
     private IEntityViewsDB GetEntityViews()

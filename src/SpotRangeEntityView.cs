@@ -6,5 +6,5 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class SpotRangeEntityView : EntityView
 {
-    public ISpotterComponent tsu;
+    public ISpotterComponent spotterComponent;
 }

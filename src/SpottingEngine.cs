@@ -45,12 +45,12 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     
     protected override void Add(CoolantView et)
     {
-        et.anzd.GetSpottable().NotifyOnValueSet(OnSpottableChanged);
+        et.spottableComponent.GetSpottable().NotifyOnValueSet(OnSpottableChanged);
     }
 
     protected override void Remove(CoolantView et)
     {
-        et.anzd.GetSpottable().StopNotify(OnSpottableChanged);
+        et.spottableComponent.GetSpottable().StopNotify(OnSpottableChanged);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             return;
         
         CoolantView et = GetEntityViewsDB().QueryEntityView<CoolantView>(tid);
-        if (et.anyy.GetSpotted().value)
+        if (et.spottedStateComponent.GetSpotted().value)
             ClearSpotted(et);
     }
 
@@ -88,19 +88,19 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             
             // Returns rather than continues: if any entity was checked under one second ago, the
             // rest of the list is skipped this frame too.
-            if (CurrentTime() - et.anyy.GetLastSpotCheckTime() < 1)
+            if (CurrentTime() - et.spottedStateComponent.GetLastSpotCheckTime() < 1)
                 return;
             
             // The check time is stamped before the spottable test, so non-spottable entities also
             // wait a full second.
-            et.anyy.SetLastSpotCheckTime(CurrentTime());
+            et.spottedStateComponent.SetLastSpotCheckTime(CurrentTime());
             
-            if (!et.anzd.GetSpottable().value)
+            if (!et.spottableComponent.GetSpottable().value)
             {
                 continue;
             }
 
-            var isSpotted = et.anyy.GetSpotted().value;
+            var isSpotted = et.spottedStateComponent.GetSpotted().value;
             // Short-circuits: the first source that spots the entity also marks it, and later
             // sources are not tried.
             var becomesSpotted = IsSpottedByRadar(et, localTeamID) || IsSpottedByEnemy(et) || IsSpottedByTeamSpotter(et);
@@ -115,18 +115,18 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     {
         // Ignores the event unless its flag is set; then every visible, spottable entity not on
         // the event's team is marked spotted.
-        if (false == ds.pmv)
+        if (false == ds.spotVisibleEnemies)
             return;
         
         for (int j = 0; j < GetEntityViewsDB().QueryEntityViews<CoolantView>().Count; j++)
         {
             var et = GetEntityViewsDB().QueryEntityViews<CoolantView>()[j];
             
-            if (et.anza.ownerTeamId != ds.pmu)
+            if (et.teamComponent.ownerTeamId != ds.teamId)
             {
-                if (et.anzb.isVisible)
+                if (et.visibilityComponent.isVisible)
                 {
-                    if(et.anzd.GetSpottable().value)
+                    if(et.spottableComponent.GetSpottable().value)
                         SetSpotted(et);
                 }
             }
@@ -137,7 +137,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     {
         // A team without its own player gets -1 as local team id, so radar is only active if some
         // radar view reports team -1.
-        if (et.anzb.isVisible && et.anza.ownerTeamId != localTeamID && IsRadarActive(localTeamID))
+        if (et.visibilityComponent.isVisible && et.teamComponent.ownerTeamId != localTeamID && IsRadarActive(localTeamID))
         {
             SetSpotted(et);
             return true;
@@ -154,7 +154,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         {
             var spotter = spotters[j];
             
-            if (spotter.bdes.ownerTeamId == et.anza.ownerTeamId)
+            if (spotter.teamComponent.ownerTeamId == et.teamComponent.ownerTeamId)
                 continue;
             
             if (CanSpot(spotter, et))
@@ -176,10 +176,10 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
             var spotter = spotters[j];
             
             // A team id of -1 marks an unowned spotter, which never spots anyone.
-            if (spotter.nvr.ownerTeamId == -1)
+            if (spotter.ownerTeamIdComponent.ownerTeamId == -1)
                 continue;
 
-            if (spotter.nvr.ownerTeamId == et.anza.ownerTeamId)
+            if (spotter.ownerTeamIdComponent.ownerTeamId == et.teamComponent.ownerTeamId)
                 continue;
             
             // Only local entities can be spotted this way, and no camera-view test applies, unlike
@@ -196,15 +196,15 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     
     bool CanSpot(MachineSpotterEntityView spotter, CoolantView et)
     {
-        if (spotter.bder.ownerId == et.anyz.ownerId)
+        if (spotter.spotOwnerComponent.ownerId == et.spotOwnerComponent.ownerId)
             return false; // avoid self-spotting
         
-        if (et.anzb.isVisible == false)
+        if (et.visibilityComponent.isVisible == false)
             return false; // not visible enemies will not be spotted
 
-        Vector3 spotterPosition = spotter.bdeq.spotPositionWorld;
+        Vector3 spotterPosition = spotter.spotterComponent.spotPositionWorld;
         Vector3 entityPosition = GetCenterOfMass(et);
-        float spotRange = spotter.bdeq.spotRange;
+        float spotRange = spotter.spotterComponent.spotRange;
 
         // Compares squared distances to avoid a square root; a range of 10 allows a squared
         // distance up to 100.
@@ -214,7 +214,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         if (IsInCameraView(spotter, entityPosition) == false)
             return false;
 
-        if (IsOccluded(spotterPosition, spotter.bdeq.innerSpotRange, et))
+        if (IsOccluded(spotterPosition, spotter.spotterComponent.innerSpotRange, et))
             return false;
 
         return true;
@@ -222,20 +222,20 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     
     static bool CanSpotFriend(TeamSpotterEntityView spotter, CoolantView friend)
     {
-        if (friend.anze.isLocal == false)
+        if (friend.localPlayer.isLocal == false)
             return false;
         
-        if (friend.anzb.isVisible == false)
+        if (friend.visibilityComponent.isVisible == false)
             return false; // not visible friends will not be spotted
 
-        Vector3 spotterPosition = spotter.nvq.spotPositionWorld;
+        Vector3 spotterPosition = spotter.spotterComponent.spotPositionWorld;
         Vector3 friendPosition = GetCenterOfMass(friend);
-        float spotRange = spotter.nvq.spotRange;
+        float spotRange = spotter.spotterComponent.spotRange;
 
         if (Vector3.SqrMagnitude(friendPosition - spotterPosition) > Mathf.Pow(spotRange, 2))
             return false;
 
-        if (IsOccluded(spotterPosition, spotter.nvq.innerSpotRange, friend))
+        if (IsOccluded(spotterPosition, spotter.spotterComponent.innerSpotRange, friend))
             return false;
 
         return true;
@@ -262,7 +262,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         spotterPosition += innerRange * (position - spotterPosition) / distance;
         
         RaycastHit hit;
-        if (Physics.Linecast(spotterPosition, position, out hit, LegControllerMode.yek & ~LegControllerMode.yef))
+        if (Physics.Linecast(spotterPosition, position, out hit, LegControllerMode.AllLayersMask & ~LegControllerMode.IgnoreAndRenderLayerMask))
             return true;
 
         return false;
@@ -273,7 +273,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         // The network event is only sent when some player is not local; the local spotted state is
         // set either way.
         if (HasRemotePlayers())
-            eventService.RouteEvent(NetworkEvent.EnemySpotted, new EnemySpottedEventData(spotter.bdes.ownerTeamId, enemy.anyz.ownerId));
+            eventService.RouteEvent(NetworkEvent.EnemySpotted, new EnemySpottedEventData(spotter.teamComponent.ownerTeamId, enemy.spotOwnerComponent.ownerId));
         SetSpotted(enemy);
     }
 
@@ -281,9 +281,9 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     {
         // Dispatches only on a false-to-true change, so repeated spotting sends no duplicate
         // graphics events.
-        if (false == enemy.anyy.GetSpotted().value)
+        if (false == enemy.spottedStateComponent.GetSpotted().value)
         {
-            enemy.anyy.GetSpotted().value = true;
+            enemy.spottedStateComponent.GetSpotted().value = true;
             DispatchSpottedState(enemy);
         }
     }
@@ -291,7 +291,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     void SpotByTeamSpotter(TeamSpotterEntityView spotter, CoolantView enemy)
     {
         if (HasRemotePlayers())
-            eventService.RouteEvent(NetworkEvent.EnemySpotted, new EnemySpottedEventData(spotter.nvr.ownerTeamId, enemy.anyz.ownerId));
+            eventService.RouteEvent(NetworkEvent.EnemySpotted, new EnemySpottedEventData(spotter.ownerTeamIdComponent.ownerTeamId, enemy.spotOwnerComponent.ownerId));
         SetSpotted(enemy);
     }
 
@@ -301,11 +301,11 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         {
             var entityView = GetEntityViewsDB().QueryEntityViews<CoolantView>()[j];
 
-            if (entityView.anyz.ownerId == tid)
+            if (entityView.spotOwnerComponent.ownerId == tid)
             {
                 // Stamps the check time so the per-frame check leaves this entity alone for at
                 // least a second.
-                entityView.anyy.SetLastSpotCheckTime(CurrentTime());
+                entityView.spottedStateComponent.SetLastSpotCheckTime(CurrentTime());
                 SetSpotted(entityView);
                 break;
             }
@@ -314,14 +314,14 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
 
     void ClearSpotted(CoolantView view)
     {
-        view.anyy.GetSpotted().value = false;
+        view.spottedStateComponent.GetSpotted().value = false;
         
         DispatchSpottedState(view);
     }
 
     void DispatchSpottedState(CoolantView view)
     {
-        PlayerSpottedState spottedState = new PlayerSpottedState(view.anyz.ownerId, view.anyy.GetSpotted().value);
+        PlayerSpottedState spottedState = new PlayerSpottedState(view.spotOwnerComponent.ownerId, view.spottedStateComponent.GetSpotted().value);
         graphicsStateObserver.Dispatch(ref spottedState);
     }
 
@@ -331,10 +331,10 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         {
             TeamRadarEntityView view = GetEntityViewsDB().QueryEntityViews<TeamRadarEntityView>()[j];
             
-            if (view.ashj.GetTeamId() != teamId)
+            if (view.teamComponent.GetTeamId() != teamId)
                 continue;
             
-            if(view.ashk.isRadarActive.value)
+            if(view.radarState.isRadarActive.value)
                 return true;
         }
 
@@ -347,8 +347,8 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
         {
             CoolantView view = GetEntityViewsDB().QueryEntityViews<CoolantView>()[j];
             
-            if (view.anyz.ownedByMe)
-                return view.anza.ownerTeamId;
+            if (view.spotOwnerComponent.ownedByMe)
+                return view.teamComponent.ownerTeamId;
         }
 
         // -1 when no entity is owned by the local player.
@@ -359,7 +359,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
     {
         for (int j = 0; j < GetEntityViewsDB().QueryEntityViews<CoolantView>().Count; j++)
         {
-            if (!GetEntityViewsDB().QueryEntityViews<CoolantView>()[j].anze.isLocal)
+            if (!GetEntityViewsDB().QueryEntityViews<CoolantView>()[j].localPlayer.isLocal)
                 return true;
         }
         return false;
@@ -374,7 +374,7 @@ sealed class SpottingEngine : SingleEntityViewEngine<CoolantView>, IQueryingEnti
 
     static Vector3 GetCenterOfMass(CoolantView view)
     {
-        return view.anzc.rb.worldCenterOfMass;
+        return view.rigidBodyComponent.rb.worldCenterOfMass;
     }
     
     IEntityViewsDB viewsDB;

@@ -20,7 +20,7 @@ internal sealed class StartSessionCommand : ICommand
     public void Execute()
     {
         // Runs before the game mode call.
-        this.battleInfoService.aigb(true);
-        this.gameModeService.ptf();
+        this.battleInfoService.SetInBattle(true);
+        this.gameModeService.StartSession();
     }
 }

@@ -10,7 +10,7 @@ internal sealed class StartupSequenceRunner
     [Inject]
     internal ICommandFactory CommandFactory { private get; set; }
 
-    public void acxu()
+    public void RunStartupSequence()
     {
         CommandFactory.Build<StartupSequenceCommand>().Execute();
     }

@@ -16,6 +16,6 @@ internal sealed class StateResetter
 	{
 		GameMode.ResetSession();
 		Matchmaking.SetBattle(null, 0, null);
-		Matchmaking.mzt(null);
+		Matchmaking.SetPlayers(null);
 	}
 }

@@ -25,10 +25,10 @@ internal sealed class StatusUpdateRequestImpl : PhotonRequestBase, StatusUpdateR
 	protected override OperationRequest CreateOperationRequest()
 	{
 		Dictionary<byte, object> parameters = new Dictionary<byte, object>();
-		parameters[(byte)WebServicesParameterCode.PlayerId] = _store.auaj();
-		parameters[(byte)WebServicesParameterCode.IsSupported] = _store.auan();
-		parameters[(byte)WebServicesParameterCode.NeedsMapDownload] = _store.auau();
-		parameters[(byte)WebServicesParameterCode.QueueIndex] = _store.auao();
+		parameters[(byte)WebServicesParameterCode.PlayerId] = _store.GetPlayerId();
+		parameters[(byte)WebServicesParameterCode.IsSupported] = _store.IsSupported();
+		parameters[(byte)WebServicesParameterCode.NeedsMapDownload] = _store.NeedsMapDownload();
+		parameters[(byte)WebServicesParameterCode.QueueIndex] = _store.GetQueueIndex();
 		return new OperationRequest { Parameters = parameters };
 	}
 }

@@ -8,12 +8,12 @@ static class TargetTypeMap
 {
   static readonly Dictionary<int, TargetType> targetTypesMap = new Dictionary<int, TargetType>()
   {
-    { LegControllerMode.yde, TargetType.Player},
-    { LegControllerMode.ydc, TargetType.Player},
-    { LegControllerMode.yda, TargetType.Player},
-    { LegControllerMode.ydt, TargetType.FusionShield },
-    { LegControllerMode.yds, TargetType.TeamBase},
-    { LegControllerMode.ydu, TargetType.EqualizerCrystal },
+    { LegControllerMode.AIMachineLayer, TargetType.Player},
+    { LegControllerMode.EmptyMachineLayer, TargetType.Player},
+    { LegControllerMode.PlayerMachineLayer, TargetType.Player},
+    { LegControllerMode.FusionShieldLayer, TargetType.FusionShield },
+    { LegControllerMode.TeamBaseLayer, TargetType.TeamBase},
+    { LegControllerMode.EqualizerCrystalLayer, TargetType.EqualizerCrystal },
     { LegControllerMode.ydn, TargetType.Environment },
     { LegControllerMode.ydl, TargetType.Environment },
     { LegControllerMode.ydo, TargetType.Environment },

@@ -94,7 +94,7 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 		_deserialisedConfigData = task.result;
 		_buildMachineLogic.Initialise(_deserialisedConfigData);
 
-		_breakablesWatcher.kqu(RegisterFirstMachineValidityObserver);
+		_breakablesWatcher.AddLobbyJoinedListener(RegisterFirstMachineValidityObserver);
 	}
 
 	IEnumerator PreloadsPrefabsTasks()
@@ -115,7 +115,7 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 
 	public void OnFrameworkDestroyed()
 	{
-		_breakablesWatcher.kqv(RegisterFirstMachineValidityObserver);
+		_breakablesWatcher.RemoveLobbyJoinedListener(RegisterFirstMachineValidityObserver);
 		_tauntObserver.RemoveAction(NetworkEvents_OnActivatedTaunt);
 	}
 
@@ -137,29 +137,29 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 
 	protected override void Add(FuelView entityView)
 	{
-		entityView.bccj.GetTauntTrigger().NotifyOnValueSet(OnTeamNumberSet);
+		entityView.tauntTrigger.GetTauntTrigger().NotifyOnValueSet(OnTeamNumberSet);
 	}
 
 	protected override void Remove(FuelView entityView)
 	{
-		entityView.bccj.GetTauntTrigger().StopNotify(OnTeamNumberSet);
+		entityView.tauntTrigger.GetTauntTrigger().StopNotify(OnTeamNumberSet);
 	}
 
 	private void RegisterFirstMachineValidityObserver(LobbyJoinedArgs updatedToolParmsEntity)
 	{
-		if (!updatedToolParmsEntity.jrx)
+		if (!updatedToolParmsEntity.isLocalPlayer)
 			return;
 
-		BaseSlot gameStateData = updatedToolParmsEntity.jrv;
-		FasterList<BlockData> breakableStructureDatas = gameStateData.atcr.GetAllBlocks();
+		BaseSlot gameStateData = updatedToolParmsEntity.slot;
+		FasterList<BlockData> breakableStructureDatas = gameStateData.map.GetAllBlocks();
 		// Every placed cube is replayed into the taunt service so it knows the machine's layout
 		// before a random activation is picked.
 		for (int i = breakableStructureDatas.Count - 1; i >= 0; --i)
 		{
 				BlockData breakableStructureData = breakableStructureDatas[i];
-				_buildMachineLogic.CubePlaced(breakableStructureData.nue,
-				                              breakableStructureData.nuz().cubeType.ID,
-				                              (byte) breakableStructureData.nui, null);
+				_buildMachineLogic.CubePlaced(breakableStructureData.gridCell,
+				                              breakableStructureData.GetPersistentCubeData().cubeType.ID,
+				                              (byte) breakableStructureData.rotation, null);
 		}
 	}
 
@@ -176,13 +176,13 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 		// Returns quietly when the service has no activation to offer.
 		if (!_buildMachineLogic.GetRandomActivationInfo(out groupName, out localpos, out maskOrientation))
 			return;
-		var rotation = maskOrientation.bjym();
+		var rotation = maskOrientation.GetRotation();
 		localpos = _buildMachineLogic.CalculateRelativeMachineMaskOffset(groupName, localpos, rotation);
 
 		FasterReadOnlyList<FuelView> builderComponents = entityViewsDB.QueryEntityViews<FuelView>();
 		foreach (var maskBuilderEntityView in builderComponents)
 		{
-			IMachineOwnerComponent entityComponent = maskBuilderEntityView.bcch;
+			IMachineOwnerComponent entityComponent = maskBuilderEntityView.machineOwner;
 			// Only the vehicle owned by this client starts a taunt. Remote vehicles get theirs
 			// through the network event.
 			if (!entityComponent.ownedByMe)
@@ -228,7 +228,7 @@ internal sealed class TauntEngine : SingleEntityViewEngine<FuelView>, IWaitForFr
 		ActivePrefabName = _deserialisedConfigData.ActivePrefabNamesForGroupNames[prefabGroupname];
 		GameObject activeMask = _activeMaskGameObjectPool.Use(ActivePrefabName, _activeMaskCreator);
 		Transform  activeMaskTransform = activeMask.transform;
-		activeMaskTransform.parent        = baseBuilderEntityView.bcci.rb.transform;
+		activeMaskTransform.parent        = baseBuilderEntityView.rigidBody.rb.transform;
 		activeMaskTransform.localPosition = localpos;
 		activeMaskTransform.localRotation = rotation;
 		// The scale is reset because pooled instances are reused under different parents.

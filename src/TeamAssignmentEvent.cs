@@ -4,18 +4,18 @@
 /// </summary>
 internal struct TeamAssignmentEvent
 {
-	public readonly int apff;
-	public readonly string apfg;
-	public readonly string apfh;
-	public readonly bool apfi;
-	public readonly bool apfj;
+	public readonly int playerId;
+	public readonly string playerName;
+	public readonly string displayName;
+	public readonly bool isMe;
+	public readonly bool isMyTeam;
 
 	public TeamAssignmentEvent(int playerId, string playerName, string displayName, bool isMe, bool isMyTeam)
 	{
-		apff = playerId;
-		apfg = playerName;
-		apfh = displayName;
-		apfi = isMe;
-		apfj = isMyTeam;
+		this.playerId = playerId;
+		this.playerName = playerName;
+		this.displayName = displayName;
+		this.isMe = isMe;
+		this.isMyTeam = isMyTeam;
 	}
 }

@@ -2,7 +2,7 @@ using Svelto.ECS;
 
 internal sealed class TeamBaseView : EntityView
 {
-    public InputState zja;
-    public IAnimationHolder zjb;
-    public IParticleHost zjc;
+    public InputState labelComponent;
+    public IAnimationHolder beamAnimationComponent;
+    public IParticleHost penaltyParticleComponent;
 }

@@ -5,7 +5,7 @@ internal sealed class TeamModeRules
 {
 	const int UnlockSlotIndex = 0;
 
-	internal GameModeAvailabilityState kiq(SlotKey slotKey)
+	internal GameModeAvailabilityState GetAvailability(SlotKey slotKey)
 	{
 		return slotKey != null && slotKey.GetSlotIndex() >= UnlockSlotIndex ? GameModeAvailabilityState.Enabled : GameModeAvailabilityState.PlayerLevelTooLow;
 	}

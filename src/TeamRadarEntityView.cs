@@ -5,6 +5,6 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class TeamRadarEntityView : EntityView
 {
-    public IRadarTeamComponent ashj;
-    public IRadarState ashk;
+    public IRadarTeamComponent teamComponent;
+    public IRadarState radarState;
 }

@@ -6,6 +6,6 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class TeamSpotterEntityView : EntityView
 {
-    public ISpotterComponent nvq;
-    public IOwnerTeamIdComponent nvr;
+    public ISpotterComponent spotterComponent;
+    public IOwnerTeamIdComponent ownerTeamIdComponent;
 }

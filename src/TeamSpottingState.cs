@@ -1,8 +1,8 @@
 /// <summary>
-/// A team's spotting state: when pmv is set, every visible enemy of team pmu is spotted.
+/// A team's spotting state: when spotVisibleEnemies is set, every visible enemy of team teamId is spotted.
 /// </summary>
 internal struct TeamSpottingState
 {
-    public int pmu;
-    public bool pmv;
+    public int teamId;
+    public bool spotVisibleEnemies;
 }

@@ -18,7 +18,7 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
   {
     registry = mScoreCommunicator;
     // Subscribed in the constructor and never removed, so the registry keeps this engine alive.
-    registry.bgnq(new Action<int, bool>(OnBaseStateChanged));
+    registry.AddBaseStateChangedListener(new Action<int, bool>(OnBaseStateChanged));
   }
 
   public void Ready()
@@ -29,12 +29,12 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
   protected override void Add(PlayerEntityView entity)
   {
     // Listens for damage on the enemy team's base; Remove must pass the same team to unsubscribe.
-    registry.bgog(entity.vej.enemyTeam, new EventRegistry.BaseWarningHandler(OnBaseDamaged));
+    registry.AddWarningListener(entity.damageStateComponent.enemyTeam, new EventRegistry.BaseWarningHandler(OnBaseDamaged));
   }
 
   protected override void Remove(PlayerEntityView entity)
   {
-    registry.bgoh(entity.vej.enemyTeam, new EventRegistry.BaseWarningHandler(OnBaseDamaged));
+    registry.RemoveWarningListener(entity.damageStateComponent.enemyTeam, new EventRegistry.BaseWarningHandler(OnBaseDamaged));
   }
 
   /// <summary>
@@ -44,8 +44,8 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
   {
     foreach (PlayerEntityView view in entityViewsDB.QueryEntityViews<PlayerEntityView>())
     {
-      view.veh.ownerTeamId = playerTeamId;
-      view.vej.isInsideBase = insideBase;
+      view.ownerComponent.ownerTeamId = playerTeamId;
+      view.damageStateComponent.isInsideBase = insideBase;
     }
   }
 
@@ -57,21 +57,21 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
       yield return null;
       foreach (PlayerEntityView view in entityViewsDB.QueryEntityViews<PlayerEntityView>())
       {
-        int ownerTeamId = view.veh.ownerTeamId;
+        int ownerTeamId = view.ownerComponent.ownerTeamId;
         // Minus one means no owner; the view keeps its previous shown state.
         if (ownerTeamId == -1)
           continue;
-        int myTeam = view.vej.myTeam;
+        int myTeam = view.damageStateComponent.myTeam;
         CaptureBaseView teamDataEntityView = FindTeamView(ownerTeamId);
         // Hint shows inside an enemy base, or inside an own base only when the check on its view
         // returns true.
-        view.vei.shown = view.vej.isInsideBase && (ownerTeamId != myTeam || ownerTeamId == myTeam && teamDataEntityView.apmr.IsImmortal());
-        if (view.vei.shown)
+        view.visibilityComponent.shown = view.damageStateComponent.isInsideBase && (ownerTeamId != myTeam || ownerTeamId == myTeam && teamDataEntityView.baseImmortalComponent.IsImmortal());
+        if (view.visibilityComponent.shown)
         {
           float now = GetTime();
           // Example: damaged at 10.0 s with a 3 s duration, the damage label shows until 13.0 s.
-          bool recentlyDamaged = now - view.vej.lastDamagedTime < view.vej.damagedHintDuration;
-          UpdateLabel(view, recentlyDamaged, teamDataEntityView.apmr.IsImmortal());
+          bool recentlyDamaged = now - view.damageStateComponent.lastDamagedTime < view.damageStateComponent.damagedHintDuration;
+          UpdateLabel(view, recentlyDamaged, teamDataEntityView.baseImmortalComponent.IsImmortal());
         }
       }
     }
@@ -81,8 +81,8 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
   {
     foreach (PlayerEntityView entity in entityViewsDB.QueryEntityViews<PlayerEntityView>())
     {
-      if (entity.veh.ownerTeamId != entity.vej.myTeam)
-        entity.vej.lastDamagedTime = GetTime();
+      if (entity.ownerComponent.ownerTeamId != entity.damageStateComponent.myTeam)
+        entity.damageStateComponent.lastDamagedTime = GetTime();
     }
   }
 
@@ -95,7 +95,7 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
   {
     foreach (CaptureBaseView view in entityViewsDB.QueryEntityViews<CaptureBaseView>())
     {
-      if (view.apms.ownerTeamId == teamId)
+      if (view.ownerTeamIdComponent.ownerTeamId == teamId)
         return view;
     }
     return null;
@@ -113,6 +113,6 @@ internal sealed class TeamViewEngine : SingleEntityViewEngine<PlayerEntityView>,
       str = StringLookup.iiz(115433754);
     else
       str = StringLookup.iiz(115433743);
-    playerBaseIndicatorEntityView.veg.label = StringTableBase<StringTable>.Instance.GetString(str);
+    playerBaseIndicatorEntityView.labelComponent.label = StringTableBase<StringTable>.Instance.GetString(str);
   }
 }

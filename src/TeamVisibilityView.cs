@@ -3,6 +3,6 @@ using Svelto.ECS;
 
 internal sealed class TeamVisibilityView : EntityView
 {
-    public IVisibleElement bfwk;
-    public IOwnerTeamIdComponent bfwl;
+    public IVisibleElement visibleElement;
+    public IOwnerTeamIdComponent teamComponent;
 }

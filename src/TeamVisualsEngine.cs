@@ -17,12 +17,12 @@ internal sealed class TeamVisualsEngine : IQueryingEntityViewEngine
     public TeamVisualsEngine(EventRegistry eventRegistry)
     {
         _eventRegistry = eventRegistry;
-        _eventRegistry.bgoe(0, BeamOnTeam0);
-        _eventRegistry.bgoe(1, BeamOnTeam1);
-        _eventRegistry.bgoi(0, BeamOffTeam0);
-        _eventRegistry.bgoi(1, BeamOffTeam1);
-        _eventRegistry.bgok(0, SetRedTeamBasePenalty);
-        _eventRegistry.bgok(1, SetBlueTeamBasePenalty);
+        _eventRegistry.AddPlayAnimationListener(0, BeamOnTeam0);
+        _eventRegistry.AddPlayAnimationListener(1, BeamOnTeam1);
+        _eventRegistry.AddRewindAnimationListener(0, BeamOffTeam0);
+        _eventRegistry.AddRewindAnimationListener(1, BeamOffTeam1);
+        _eventRegistry.AddParticleListener(0, SetRedTeamBasePenalty);
+        _eventRegistry.AddParticleListener(1, SetBlueTeamBasePenalty);
     }
 
     #region IQueryingEntityViewEngine region
@@ -55,17 +55,17 @@ internal sealed class TeamVisualsEngine : IQueryingEntityViewEngine
 
             foreach (var capturePoint in capturePoints)
             {
-                int capturingTeamId       = capturePoint.apms.ownerTeamId;
-                var currentCaptureValueNormalised = capturePoint.apmp.captureProgress;
+                int capturingTeamId       = capturePoint.ownerTeamIdComponent.ownerTeamId;
+                var currentCaptureValueNormalised = capturePoint.captureProgressComponent.captureProgress;
 
                 //Flag
                 foreach (var flag in flags)
                 {
-                    if (flag.aoih.ownerTeamId == capturePoint.apms.ownerTeamId)
+                    if (flag.teamComponent.ownerTeamId == capturePoint.ownerTeamIdComponent.ownerTeamId)
                     {
                         // A flag takes the progress of every capture point whose owner team
                         // matches its own.
-                        flag.aoig.progress = currentCaptureValueNormalised;
+                        flag.captureProgress.progress = currentCaptureValueNormalised;
                     }
                 }
 
@@ -81,7 +81,7 @@ internal sealed class TeamVisualsEngine : IQueryingEntityViewEngine
                     // gives (int)63.0 = "63%".
                     _percentString.Append((int)((1f - currentCaptureValueNormalised) * 100));
                     _percentString.Append('%');
-                    baseUi[i].zja.label = _percentString.ToString();                    	
+                    baseUi[i].labelComponent.label = _percentString.ToString();                    	
                 }
             }
 
@@ -117,14 +117,14 @@ internal sealed class TeamVisualsEngine : IQueryingEntityViewEngine
         for (int j = 0; j < count; j++)
         {
             if (on)
-                baseUi[j].zjb.animation.Play();
+                baseUi[j].beamAnimationComponent.animation.Play();
             else
             {
                 // Rewind, then Sample, then Stop puts the animation back at its first frame before
                 // it halts, instead of freezing wherever it was.
-                baseUi[j].zjb.animation.Rewind();
-                baseUi[j].zjb.animation.Sample();
-                baseUi[j].zjb.animation.Stop();
+                baseUi[j].beamAnimationComponent.animation.Rewind();
+                baseUi[j].beamAnimationComponent.animation.Sample();
+                baseUi[j].beamAnimationComponent.animation.Stop();
             }
         }
 				
@@ -132,8 +132,8 @@ internal sealed class TeamVisualsEngine : IQueryingEntityViewEngine
         foreach (var wallGameObject in wallGameObjects)
         {
             // Walls belonging to team i are shown while its beam is on and hidden while it is off.
-            if (wallGameObject.bfwl.ownerTeamId == i)
-                wallGameObject.bfwk.shown = on;
+            if (wallGameObject.teamComponent.ownerTeamId == i)
+                wallGameObject.visibleElement.shown = on;
         }
     }
 
@@ -154,7 +154,7 @@ internal sealed class TeamVisualsEngine : IQueryingEntityViewEngine
 		baseUi = entityViewsDB.QueryGroupedEntityViewsAsArray<TeamBaseView>(teamId, out count);
 		for (int j = 0; j < count; j++)
 		{
-			baseUi[j].zjc.particleSystem.Play();
+			baseUi[j].penaltyParticleComponent.particleSystem.Play();
 		}
 	}
 }

@@ -6,7 +6,7 @@ internal sealed class TerrainReferenceHeightService
 {
     readonly float _referenceHeight;
 
-    public float aebh()
+    public float GetReferenceHeight()
     {
         return _referenceHeight;
     }

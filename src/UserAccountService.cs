@@ -38,7 +38,7 @@ sealed class UserAccountService
     entryData[StringLookup.iiz(115362011)] = email;
     entryData[StringLookup.iiz(115362022)] = StringLookup.iiz(115432516);
     string addUserAuditEmailServiceUrl;
-    if (ClientConfigValues.yjr<string>(StringLookup.iiz(115380557), out addUserAuditEmailServiceUrl))
+    if (ClientConfigValues.TryGetValue<string>(StringLookup.iiz(115380557), out addUserAuditEmailServiceUrl))
     {
       var url = addUserAuditEmailServiceUrl + StringLookup.iiz(115432536);
       var data = Json.Serialize(entryData);
@@ -140,7 +140,7 @@ sealed class UserAccountService
   /// </summary>
   static void LogRequestFailure(string message, Login.StringHolder stringHolder, Dictionary<string,string> info, UserServiceErrorType error)
   {
-    DialogService.xtn(StringLookup.iiz(115362733), message, string.Empty, info);
+    DialogService.LogError(StringLookup.iiz(115362733), message, string.Empty, info);
     stringHolder.str = error.ToString();
   }
   

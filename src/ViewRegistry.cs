@@ -11,17 +11,17 @@ internal sealed class ViewRegistry
 	readonly Dictionary<int, ScreenState> _screenStates = new Dictionary<int, ScreenState>();
 	ScreenState _currentScreenState;
 
-	internal void aksn(MonoBehaviour view)
+	internal void RegisterView(MonoBehaviour view)
 	{
 		_views[view.GetInstanceID()] = view;
 	}
 
-	internal void aksp(ScreenState screenState)
+	internal void SetCurrentScreenState(ScreenState screenState)
 	{
 		_currentScreenState = screenState;
 	}
 
-	internal void akso(MonoBehaviour view)
+	internal void BindToCurrentScreenState(MonoBehaviour view)
 	{
 		_screenStates[view.GetInstanceID()] = _currentScreenState;
 	}

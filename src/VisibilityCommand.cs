@@ -48,9 +48,9 @@ sealed class VisibilityCommand : ICommand
     public void Execute()
     {
         PrimaryPanel.SetActiveState(visible);
-        SecondaryPanel.adzr(visible);
+        SecondaryPanel.SetVisible(visible);
         TertiaryPanel.OnPowerStateChanged(visible);
-        FourthPanel.bfia(visible);
+        FourthPanel.SetVisible(visible);
     }
 
     bool visible;

@@ -7,7 +7,7 @@ internal sealed class VisibilityOptimizationSettingsProvider
 {
     readonly OptimizationsOnVisibilitySettings _optimizationSettings = new OptimizationsOnVisibilitySettings();
 
-    public OptimizationsOnVisibilitySettings aeic
+    public OptimizationsOnVisibilitySettings OptimizationSettings
     {
         get { return _optimizationSettings; }
     }

@@ -5,6 +5,6 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class VotingAfterBattleMainWindowEntityView : EntityView
 {
-    public IVotingAfterBattleMainWindowComponent bail;
-    public IVotingAfterBattleRefreshComponent baim;
+    public IVotingAfterBattleMainWindowComponent mainWindowComponent;
+    public IVotingAfterBattleRefreshComponent refreshComponent;
 }

@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class VotingAfterBattleRobotVoteEntityView : EntityView
 {
-    public IVotingAfterBattleRobotVoteComponent avad;
+    public IVotingAfterBattleRobotVoteComponent robotVoteComponent;
 }

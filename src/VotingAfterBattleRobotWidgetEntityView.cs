@@ -5,5 +5,5 @@ using Svelto.ECS;
 /// </summary>
 internal sealed class VotingAfterBattleRobotWidgetEntityView : EntityView
 {
-    public IVotingAfterBattleRobotWidgetComponent bgox;
+    public IVotingAfterBattleRobotWidgetComponent robotWidgetComponent;
 }

@@ -92,7 +92,7 @@ internal sealed class WeaponPowerUpgradeEngine : SingleEntityViewEngine<StateVie
     {
         var itemSize = weapon.Owner.itemDescriptor.itemSize;
 
-        var upgradeDataItemID = CubeTypeUtility.nlp(weapon.Owner.itemDescriptor);
+        var upgradeDataItemID = CubeTypeUtility.GetItemId(weapon.Owner.itemDescriptor);
         // Throws KeyNotFoundException when the item has no upgrade entry; both tables are
         // expected to be loaded by the caller.
         var weaponPower = _metaDataWeaponUpgrades[upgradeDataItemID].weaponPowerIndex;

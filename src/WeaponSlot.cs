@@ -24,7 +24,7 @@ internal sealed class WeaponSlot
     /// <summary>
     /// Takes the machine's colliders into the graph; colliders and triggers move to its layer.
     /// </summary>
-    public void bern(Transform machineTransform, FasterList<Collider> colliders, FasterList<Collider> triggers)
+    public void SetColliders(Transform machineTransform, FasterList<Collider> colliders, FasterList<Collider> triggers)
     {
         colliderGroups.Clear();
 

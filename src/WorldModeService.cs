@@ -36,7 +36,7 @@ internal sealed class WorldModeService : INavigationService, IInitialize, IWaitF
 	/// <summary>
 	/// Moves the main camera to the position and turns it to look at the point.
 	/// </summary>
-	public void ptl(Vector3 position, Vector3 lookAt)
+	public void PlaceCamera(Vector3 position, Vector3 lookAt)
 	{
 		Transform cameraTransform = Camera.main.transform;
 		cameraTransform.position = position;

@@ -6,7 +6,7 @@ internal sealed class WorldModel
     object _presentation;
     object _target;
 
-    public void aysh(object presentation, object target)
+    public void SetPresentation(object presentation, object target)
     {
         _presentation = presentation;
         _target = target;

@@ -5,7 +5,7 @@ internal sealed class cqe
 {
 	public bool isVisible { get; private set; }
 
-	public void adzr(bool visible)
+	public void SetVisible(bool visible)
 	{
 		isVisible = visible;
 	}

@@ -1,6 +1,6 @@
 internal static class djn
 {
-    public static void aiss()
+    public static void ResetStatics()
     {
     }
 }

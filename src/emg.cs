@@ -2,7 +2,7 @@ using Svelto.Ticker.Legacy;
 using UnityEngine;
 
 /// <summary>
-/// Made by the entity factory for a machine; apon hands it the machine object, the ticker and
+/// Made by the entity factory for a machine; Initialize hands it the machine object, the ticker and
 /// the stun observer.
 /// </summary>
 internal sealed class emg
@@ -11,7 +11,7 @@ internal sealed class emg
     ITicker _ticker;
     StunObserver _stunObserver;
 
-    public void apon(GameObject machine, ITicker ticker, StunObserver stunObserver)
+    public void Initialize(GameObject machine, ITicker ticker, StunObserver stunObserver)
     {
         _machine = machine;
         _ticker = ticker;

@@ -1,6 +1,6 @@
 internal static class gbu
 {
-    public static void azny()
+    public static void ResetStatics()
     {
     }
 }

@@ -1,6 +1,6 @@
 internal static class gsn
 {
-    public static void bduk()
+    public static void ResetStatics()
     {
     }
 }

@@ -5,7 +5,7 @@ internal sealed class gzs
 {
 	public bool isVisible { get; private set; }
 
-	public void bfia(bool visible)
+	public void SetVisible(bool visible)
 	{
 		isVisible = visible;
 	}

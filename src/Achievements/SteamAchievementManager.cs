@@ -54,7 +54,7 @@ namespace Achievements {
         /// fails or the request is refused.
         /// </summary>
         IEnumerator Initialize(System.Action callback) {
-            if (Instance_SteamConfig.bddm().bddn()) {
+            if (Instance_SteamConfig.GetInstance().IsPlatformRunning()) {
 
                 EResult? userStatsResult = null;
                 Callback<UserStatsReceived_t>.Create((a) => {

@@ -6,12 +6,12 @@ namespace Building
 	/// </summary>
 	internal struct BayChangedEvent
 	{
-		public uint tzs;
-		public string tzt;
-		public uint tzw;
-		public uint tzx;
-		public uint tzy;
-		public uint uaa;
-		public int uai;
+		public uint robotId;
+		public string robotName;
+		public uint flags;
+		public uint category;
+		public uint cpu;
+		public uint grade;
+		public int bonusCpu;
 	}
 }

@@ -20,7 +20,7 @@ namespace HighwayRacer
         /// <summary>
         /// Registers a new THandler as the handler of the TListener events, which carry TData.
         /// </summary>
-        protected void aoab<TListener, THandler, TData>() where TListener : IEventListenerWithData<TData> where THandler : IFriendInviteHandler, TListener, new()
+        protected void Bind<TListener, THandler, TData>() where TListener : IEventListenerWithData<TData> where THandler : IFriendInviteHandler, TListener, new()
         {
             _handlers[typeof(TListener)] = new THandler();
         }
@@ -28,12 +28,12 @@ namespace HighwayRacer
         /// <summary>
         /// Registers a new THandler as the handler of the TListener events, which carry two values.
         /// </summary>
-        protected void aoab<TListener, THandler, TData1, TData2>() where TListener : IEventListenerWithTwoData<TData1, TData2> where THandler : IFriendInviteHandler, TListener, new()
+        protected void Bind<TListener, THandler, TData1, TData2>() where TListener : IEventListenerWithTwoData<TData1, TData2> where THandler : IFriendInviteHandler, TListener, new()
         {
             _handlers[typeof(TListener)] = new THandler();
         }
 
-        protected void aoab<TInterface, TImplementation>() where TImplementation : TInterface
+        protected void Bind<TInterface, TImplementation>() where TImplementation : TInterface
         {
             _bindings[typeof(TInterface)] = typeof(TImplementation);
         }

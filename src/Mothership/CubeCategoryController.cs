@@ -11,9 +11,9 @@ namespace Mothership
 		readonly Dictionary<CubeCategory, bool> _available = new Dictionary<CubeCategory, bool>();
 		readonly HashSet<CubeCategory> _highlighted = new HashSet<CubeCategory>();
 
-		internal CubeCategory xai { get; set; }
+		internal CubeCategory SelectedCategory { get; set; }
 
-		internal void xam(CubeCategory category, bool isAvailable, bool isHighlighted)
+		internal void SetCategoryState(CubeCategory category, bool isAvailable, bool isHighlighted)
 		{
 			_available[category] = isAvailable;
 			if (isHighlighted)

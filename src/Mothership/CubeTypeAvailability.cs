@@ -9,7 +9,7 @@ namespace Mothership
 	{
 		readonly HashSet<CubeTypeID> _highlighted = new HashSet<CubeTypeID>();
 
-		internal void whz(CubeTypeID cubeType, bool isHighlighted)
+		internal void SetCubeHighlighted(CubeTypeID cubeType, bool isHighlighted)
 		{
 			if (isHighlighted)
 			{

@@ -12,7 +12,7 @@ namespace Mothership
 		readonly List<Action<GhostCube>> _listeners = new List<Action<GhostCube>>();
 		GhostCube _ghostCube;
 
-		internal void nht(Action<GhostCube> onInitialised)
+		internal void AddGhostCubeListener(Action<GhostCube> onInitialised)
 		{
 			if (_ghostCube != null)
 			{

@@ -22,7 +22,7 @@ namespace Mothership
 		readonly HashSet<ToolModeKind> _locks = new HashSet<ToolModeKind>();
 		ToolModeSettings _current;
 
-		internal void lof(ToolModeSettings toolMode)
+		internal void BlockToolMode(ToolModeSettings toolMode)
 		{
 			_blocked.Add(toolMode);
 		}
@@ -32,17 +32,17 @@ namespace Mothership
 			_blocked.Remove(toolMode);
 		}
 
-		internal void lod(ToolModeKind kind)
+		internal void AddSwitchingLock(ToolModeKind kind)
 		{
 			_locks.Add(kind);
 		}
 
-		internal void loe(ToolModeKind kind)
+		internal void RemoveSwitchingLock(ToolModeKind kind)
 		{
 			_locks.Remove(kind);
 		}
 
-		internal void loh(ToolModeSettings toolMode)
+		internal void ChangeToolMode(ToolModeSettings toolMode)
 		{
 			if (!_blocked.Contains(toolMode))
 			{

@@ -7,7 +7,7 @@ namespace Mothership
 	{
 		bool _locked;
 
-		internal void ltn(bool locked)
+		internal void SetLocked(bool locked)
 		{
 			_locked = locked;
 		}

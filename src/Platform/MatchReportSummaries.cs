@@ -10,20 +10,20 @@ namespace Platform
         /// <summary>
         /// The visibility of the current map.
         /// </summary>
-        public static string apov(LobbyType lobbyType, GameStartResult maps)
+        public static string GetMapVisibilityName(LobbyType lobbyType, GameStartResult maps)
         {
-            return maps.wse.visibility.ToString();
+            return maps.CurrentSelection.visibility.ToString();
         }
 
         /// <summary>
         /// The screen resolution and whether it is full screen.
         /// </summary>
-        public static string apos()
+        public static string GetScreenSummary()
         {
             return string.Format("{0}x{1}:{2}", Screen.width, Screen.height, Screen.fullScreen);
         }
 
-        public static string apou(LobbyType lobbyType)
+        public static string GetLobbyTypeName(LobbyType lobbyType)
         {
             return lobbyType.ToString();
         }
@@ -31,7 +31,7 @@ namespace Platform
         /// <summary>
         /// Whether the tutorial is complete.
         /// </summary>
-        public static string apox(ITutorialController tutorialController)
+        public static string GetTutorialSummary(ITutorialController tutorialController)
         {
             return tutorialController.IsComplete() ? ":tutorial" : ":no-tutorial";
         }

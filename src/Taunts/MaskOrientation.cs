@@ -14,7 +14,7 @@ namespace Taunts
             _rotation = rotation;
         }
 
-        public Quaternion bjym()
+        public Quaternion GetRotation()
         {
             return _rotation;
         }

@@ -6,8 +6,8 @@ namespace Micro.Component
     /// </summary>
     internal static class MatchLoadingTimes
     {
-        public static float amky;
-        public static float amkz;
-        public static float amla;
+        public static float loadingStartTime;
+        public static float loadingEndTime;
+        public static float queueTime;
     }
 }

@@ -17,7 +17,7 @@ namespace Mothership.GUI
 				_view = view;
 			}
 
-			internal void aqso(ExperienceContext context)
+			internal void ShowLevels(ExperienceContext context)
 			{
 				_view.levelLabel.text = context.GetValue(ExperienceKind.LEVEL).ToString();
 				_view.levelsGainedLabel.text = context.GetValue(ExperienceKind.LEVELS_GAINED).ToString();

@@ -10,13 +10,13 @@ namespace Mothership.RobotConfiguration
 		/// </summary>
 		internal sealed class RobotConfigCategory
 		{
-			public readonly string ayfl;
-			public readonly ListGroupSelection ayfp;
+			public readonly string name;
+			public readonly ListGroupSelection listGroup;
 
 			public RobotConfigCategory(string name, ListGroupSelection group)
 			{
-				ayfl = name;
-				ayfp = group;
+				this.name = name;
+				listGroup = group;
 			}
 		}
 	}

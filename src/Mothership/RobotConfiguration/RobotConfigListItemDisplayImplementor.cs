@@ -15,7 +15,7 @@ namespace Mothership.RobotConfiguration
 		internal void Initialise(RobotConfigCosmeticCategories.RobotConfigCategory robotConfigCategory, bool isIconVisible)
 		{
 			category = robotConfigCategory;
-			nameLabel.text = StringTableBase<StringTable>.Instance.GetString(robotConfigCategory.ayfl);
+			nameLabel.text = StringTableBase<StringTable>.Instance.GetString(robotConfigCategory.name);
 			icon.SetActive(isIconVisible);
 		}
 	}

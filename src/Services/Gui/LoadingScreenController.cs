@@ -12,19 +12,19 @@ namespace Services.Gui
 
 		internal bool isFullScreen { get; private set; }
 
-		internal void nxp(bool fullScreen)
+		internal void SetFullScreen(bool fullScreen)
 		{
 			isFullScreen = fullScreen;
 		}
 
-		internal void nxu(string key, bool blocking)
+		internal void Show(string key, bool blocking)
 		{
-			LoadingIndicator.nxu(key, blocking);
+			LoadingIndicator.ShowIndicator(key, blocking);
 		}
 
-		internal void nxv(string key)
+		internal void Hide(string key)
 		{
-			LoadingIndicator.nxv(key);
+			LoadingIndicator.HideIndicator(key);
 		}
 	}
 }

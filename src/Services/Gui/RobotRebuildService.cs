@@ -11,7 +11,7 @@ namespace Services.Gui
 	{
 		readonly List<Action> _listeners = new List<Action>();
 
-		internal void vwf()
+		internal void RequestRebuild()
 		{
 			for (int i = 0; i < _listeners.Count; i++)
 			{

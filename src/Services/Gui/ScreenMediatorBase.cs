@@ -13,12 +13,12 @@ namespace Services.Gui
 	internal abstract class ScreenMediatorBase : IPlayMakerRegistrar, ITypeBinder
 	{
 		protected readonly ScreenContext screenContext;
-		protected readonly DateTime asel;
+		protected readonly DateTime creationTime;
 
 		protected ScreenMediatorBase(ScreenContext screenContext)
 		{
 			this.screenContext = screenContext;
-			asel = DateTime.UtcNow;
+			creationTime = DateTime.UtcNow;
 		}
 
 		[Inject]

@@ -94,7 +94,7 @@ namespace Simulation.AI
 			}
 			else
 			{
-				DialogService.xtn(StringLookup.Get(115435046), null, null, null);
+				DialogService.LogError(StringLookup.Get(115435046), null, null, null);
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace SocialServiceLayer.Common
         /// <summary>
         /// The values of a dictionary as a new array, in the dictionary's order.
         /// </summary>
-        public static TValue[] ajyr<TKey, TValue>(Dictionary<TKey, TValue>.ValueCollection values)
+        public static TValue[] ValuesToArray<TKey, TValue>(Dictionary<TKey, TValue>.ValueCollection values)
         {
             var array = new TValue[values.Count];
             values.CopyTo(array, 0);

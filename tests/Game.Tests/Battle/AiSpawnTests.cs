@@ -13,7 +13,7 @@ public class AiSpawnTests
         Rigidbody body = new GameObject().AddComponent<Rigidbody>();
         body.transform.parent = root.transform;
         BaseSlot slot = new BaseSlot { id = 4242, root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
+            collisionSlots = new MachineCollisionSlots { collisionGraph = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), projectileCollision = new ProjectileSlot() },
             motion = new MotionState { muzzleTransform = root.transform, targetTransform = root.transform } };
         ICommandFactory commands = scene.Build<ICommandFactory>();
         SpawnEnemyCommand spawn = commands.Build<SpawnEnemyCommand>();

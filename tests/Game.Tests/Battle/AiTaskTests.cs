@@ -22,7 +22,7 @@ public class AiTaskTests : System.IDisposable
         Rigidbody body = BattleScene.Add(root, "body", typeof(Rigidbody)).GetComponent<Rigidbody>();
         body.position = position;
         BaseSlot slot = new BaseSlot { id = root.GetInstanceID(), root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
+            collisionSlots = new MachineCollisionSlots { collisionGraph = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), projectileCollision = new ProjectileSlot() },
             motion = new MotionState { position = size, muzzleTransform = root.transform, targetTransform = root.transform } };
         SpawnEnemyCommand spawn = scene.Build<ICommandFactory>().Build<SpawnEnemyCommand>();
         spawn.Configure(slot.id, 1, "bot", slot, 25f, 90f, false, -1, false, false);

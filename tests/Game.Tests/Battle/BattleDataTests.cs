@@ -76,8 +76,8 @@ public class BattleDataTests
         System.Collections.IEnumerator build = builder.BuildGraph(target);
         while (build.MoveNext()) { }
 
-        Assert.NotNull(target.aysb);
-        Dictionary<int, PartGraphLeafNode> nodes = (Dictionary<int, PartGraphLeafNode>)typeof(WeaponSlot).GetField("nodes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target.aysb);
+        Assert.NotNull(target.collisionGraph);
+        Dictionary<int, PartGraphLeafNode> nodes = (Dictionary<int, PartGraphLeafNode>)typeof(WeaponSlot).GetField("nodes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target.collisionGraph);
         PathEdge first = nodes[1].GetState();
         Assert.Same(first, nodes[2].GetState());
         Assert.Equal(3f, first.GetCost());

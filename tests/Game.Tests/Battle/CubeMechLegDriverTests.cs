@@ -29,7 +29,7 @@ public class CubeMechLegDriverTests
 
             driver.EnterPassiveMode();
             Assert.Equal(new[] { false, false, true }, new[] { needy.colliders[0].enabled, needy.colliders[1].enabled, needy.colliders[2].enabled });
-            Assert.Equal(float.MaxValue, needy.legData.mtz);
+            Assert.Equal(float.MaxValue, needy.legData.heightAboveGround);
             Assert.Equal(new Vector3(0f, 0.5f, 0f), body.centerOfMass);
 
             driver.EnterActiveMode();

@@ -25,7 +25,7 @@ public class MachineDestroyEngineTests
         int id = root.GetInstanceID();
         // Nothing in this part creates a player's machine slot, so the test gives the directory one.
         BaseSlot slot = new BaseSlot { id = id, root = root, rigidbody = root.GetComponent<Rigidbody>(), machineMap = new MachineMap(), pivot = root.transform, input = "player input",
-            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
+            collisionSlots = new MachineCollisionSlots { collisionGraph = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), projectileCollision = new ProjectileSlot() },
             motion = new MotionState { muzzleTransform = root.transform, targetTransform = root.transform } };
         scene.Build<IPlayerDirectory>().Register("pilot", slot);
         scene.Build<EnvironmentSet>().Register(TargetType.Player, 7, id);

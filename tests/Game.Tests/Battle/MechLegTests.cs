@@ -30,11 +30,11 @@ public class MechLegTests
 
         // Off the ground the leg takes its air collider; held forwards, its foot does not anchor.
         Assert.Equal(new[] { false, true, false }, leg.colliders.Select(c => c.enabled));
-        Assert.True(leg.legData.mtj);
-        Assert.False(leg.legData.mtv);
+        Assert.True(leg.legData.isInitialised);
+        Assert.False(leg.legData.isAnchored);
         machine.GetComponent<ControlVectors>().GetDefinition().forwardAxis = 0f;
         BattleScene.Run(2);
-        Assert.True(leg.legData.mtv);
+        Assert.True(leg.legData.isAnchored);
 
         scene.Build<IEntityFunctions>().RemoveEntity(machine.GetInstanceID());
         BattleScene.Run(2);

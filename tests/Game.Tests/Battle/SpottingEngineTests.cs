@@ -83,7 +83,7 @@ public class SpottingEngineTests
         foreach (MachineCombatImplementor machine in new[] { mine, enemy, hidden })
             battle.Build<PlayerMachineEntityDescriptor>(machine.gameObject.GetInstanceID(), machine.GetComponents<MonoBehaviour>());
         BattleRoot.Run(1);
-        TeamSpottingState spot = new TeamSpottingState { pmu = 0, pmv = true };
+        TeamSpottingState spot = new TeamSpottingState { teamId = 0, spotVisibleEnemies = true };
         teamStates.Dispatch(ref spot);
         Assert.True(enemy.GetSpotted().value);
         Assert.False(hidden.GetSpotted().value || mine.GetSpotted().value);

@@ -43,7 +43,7 @@ public class TargetSelectionEngineTests
         using BattleScene scene = Field(out ForceFieldImplementor field);
         List<int> exits = new List<int>();
         field.ExitDispatcher().subscribers += (sender, id) => exits.Add(id);
-        Collider hull = Part(scene, 5, 2, LegControllerMode.yda), wheel = Part(scene, 5, 2, LegControllerMode.ydc), friend = Part(scene, 6, 3, LegControllerMode.yda);
+        Collider hull = Part(scene, 5, 2, LegControllerMode.PlayerMachineLayer), wheel = Part(scene, 5, 2, LegControllerMode.EmptyMachineLayer), friend = Part(scene, 6, 3, LegControllerMode.PlayerMachineLayer);
         wheel.transform.parent = hull.transform.parent;
 
         field.GetOnEnter().value = friend;
@@ -63,7 +63,7 @@ public class TargetSelectionEngineTests
         Assert.Equal(new[] { field.gameObject.GetInstanceID(), field.gameObject.GetInstanceID() }, exits);
 
         // A second machine entering takes over the target, and its leaving drops it.
-        Collider other = Part(scene, 7, 2, LegControllerMode.yda);
+        Collider other = Part(scene, 7, 2, LegControllerMode.PlayerMachineLayer);
         field.GetOnEnter().value = hull;
         field.GetOnEnter().value = other;
         Assert.Equal(7, field.GetTargetId());
@@ -84,7 +84,7 @@ public class TargetSelectionEngineTests
         Assert.False(field.HasTarget());
 
         field.GetComponent<WeaponImplementor>().selected = false;
-        field.GetOnEnter().value = Part(scene, 5, 2, LegControllerMode.yda);
+        field.GetOnEnter().value = Part(scene, 5, 2, LegControllerMode.PlayerMachineLayer);
         Assert.False(field.HasTarget());
     }
 }

@@ -30,7 +30,7 @@ public class WaypointTests
         Rigidbody body = new GameObject().AddComponent<Rigidbody>();
         body.transform.parent = root.transform;
         BaseSlot slot = new BaseSlot { id = 4243, root = root, rigidbody = body, machineMap = new MachineMap(), pivot = root.transform, input = new AIInputWrapper(),
-            atcs = new MachineCollisionSlots { aysb = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), aysc = new ProjectileSlot() },
+            collisionSlots = new MachineCollisionSlots { collisionGraph = new WeaponSlot(null, null, new ConnectionGraphConfiguration()), projectileCollision = new ProjectileSlot() },
             motion = new MotionState { muzzleTransform = root.transform, targetTransform = root.transform } };
         SpawnEnemyCommand spawn = scene.Build<ICommandFactory>().Build<SpawnEnemyCommand>();
         spawn.Configure(7, 1, "bot", slot, 25f, 90f, false, -1, false, false);

@@ -55,14 +55,14 @@ public class ValueRuleTests
     }
 
     [Theory]
-    [InlineData(LegControllerMode.yda, (int)TargetType.Player)]
-    [InlineData(LegControllerMode.ydc, (int)TargetType.Player)]
-    [InlineData(LegControllerMode.yde, (int)TargetType.Player)]
-    [InlineData(LegControllerMode.ydt, (int)TargetType.FusionShield)]
-    [InlineData(LegControllerMode.yds, (int)TargetType.TeamBase)]
-    [InlineData(LegControllerMode.ydu, (int)TargetType.EqualizerCrystal)]
+    [InlineData(LegControllerMode.PlayerMachineLayer, (int)TargetType.Player)]
+    [InlineData(LegControllerMode.EmptyMachineLayer, (int)TargetType.Player)]
+    [InlineData(LegControllerMode.AIMachineLayer, (int)TargetType.Player)]
+    [InlineData(LegControllerMode.FusionShieldLayer, (int)TargetType.FusionShield)]
+    [InlineData(LegControllerMode.TeamBaseLayer, (int)TargetType.TeamBase)]
+    [InlineData(LegControllerMode.EqualizerCrystalLayer, (int)TargetType.EqualizerCrystal)]
     [InlineData(LegControllerMode.ydo, (int)TargetType.Environment)]
-    [InlineData(LegControllerMode.yda | LegControllerMode.ydt, (int)TargetType.Environment)]
+    [InlineData(LegControllerMode.PlayerMachineLayer | LegControllerMode.FusionShieldLayer, (int)TargetType.Environment)]
     [InlineData(-1, (int)TargetType.Environment)]
     public void TargetTypeMapMapsHitFlagsAndFallsBackToEnvironment(int flags, int expected)
     {

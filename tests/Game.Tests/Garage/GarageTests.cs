@@ -45,7 +45,7 @@ public class GarageTests
         grid.PlaceCube(Cube(8, ItemType.Weapon, 500, 2), scene.Make("gun"));
         Assert.Equal(0.5f, gauge.value);
         Assert.Same(light, grid.GetCubeObjectAt(new Int3(1, 0, 0)));
-        Assert.Equal(ItemType.Weapon, grid.GetCubeAt(new Int3(2, 0, 0)).yet().GetCubeType().binr);
+        Assert.Equal(ItemType.Weapon, grid.GetCubeAt(new Int3(2, 0, 0)).GetPlacedBlock().GetCubeType().itemType);
         Assert.Equal(500u, start.Build<CubeValueTable>().GetCubeValue(new CubeTypeID(8)));
         Assert.Equal((530u, 30u, 500u), (tracker.BaseCount(), tracker.CosmeticCount(), tracker.TotalCount()));
         grid.RemoveCube(new Int3(2, 0, 0));
@@ -107,7 +107,7 @@ public class GarageTests
         using HostStart start = Garage(scene, context => slot = scene.Add<RobotDescriptionImplementor>("slot", context));
         Rigidbody body = scene.Add<Rigidbody>("machine");
         // The physics proxy stays on the ground, so the preview waits there for it.
-        start.Build<IPlayerDirectory>().Register("bob", new BaseSlot { rigidbody = body, experienceObject = scene.Make("xp", null, false), atcm = new Svelto.DataStructures.FasterList<Renderer>(), physicsProxy = new PrefabHandle(null, scene.Add<Rigidbody>("proxy")) });
+        start.Build<IPlayerDirectory>().Register("bob", new BaseSlot { rigidbody = body, experienceObject = scene.Make("xp", null, false), renderers = new Svelto.DataStructures.FasterList<Renderer>(), physicsProxy = new PrefabHandle(null, scene.Add<Rigidbody>("proxy")) });
 
         slot.PlayerName.value = "bob";
         GuiScene.Frames(2);

@@ -84,7 +84,7 @@ public class BattleStatsPresenterTests
         presenter.OnStatUpdated(13, InGameStatId.Kill, 9, 3, false);
         presenter.OnStatUpdated(12, InGameStatId.CapturePointBattleArenaMode, 9, 2, false);
         presenter.OnStatUpdated(12, InGameStatId.DestroyedProtoniumCubes, 50, 3, false);
-        container.Build<BattleInfoService>().aigb(true);
+        container.Build<BattleInfoService>().SetInBattle(true);
         presenter.GetBackground();
         presenter.SortByStat(InGameStatId.Kill, false);
 
@@ -96,7 +96,7 @@ public class BattleStatsPresenterTests
         Assert.Equal(new[] { "ME", "ALLY", "FOE" }, Column(layout, "Name"));
         Assert.True(presenter.IsInteractive());
         Assert.False(presenter.IsInteractive());
-        container.Build<BattleInfoService>().aigb(false);
+        container.Build<BattleInfoService>().SetInBattle(false);
         presenter.GetBackground();
         Assert.True(GuiScene.Get<UIButton>(layout, "okButton").isEnabled && GuiScene.Get<GameObject>(layout, "gameEndedBanner").activeSelf);
     }

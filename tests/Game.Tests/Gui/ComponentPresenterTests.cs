@@ -16,7 +16,7 @@ public class ComponentPresenterTests
         public override T GetValue<T>(int index, int column) { return (T)items[index]; }
         public override void LoadItems(Action onLoaded, Action<ServiceBehaviour> onFailed) { onLoaded(); }
         public override IEnumerator LoadItemsRoutine() { yield break; }
-        public void Changed() { upr(); }
+        public void Changed() { NotifyDataChanged(); }
     }
 
     sealed class Recorder : ComponentPresenter

@@ -33,7 +33,7 @@ public class CpuGaugePresenterTests
 
         cpu.total(500);
         Assert.Equal((0.5f, 0f, 0f, false), (current.value, bay.value, megabot.value, megabotStyle.activeSelf));
-        container.Build<EventBus>().SelectBay(0, new BayChangedEvent { uai = 1200 });
+        container.Build<EventBus>().SelectBay(0, new BayChangedEvent { bonusCpu = 1200 });
         Assert.Equal((0.5f, 0.4f, true), (current.value, bay.value, megaBay.activeSelf));
         cpu.total(1250);
         Assert.Equal((1f, 1f, 0.5f, true, false), (current.value, bay.value, megabot.value, megabotStyle.activeSelf, invalid.activeSelf));

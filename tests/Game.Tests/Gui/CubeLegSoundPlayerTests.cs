@@ -25,12 +25,12 @@ public class CubeLegSoundPlayerTests
 
         player.UpdateLegs(legs);
         player.UpdateLegs(legs);
-        legs[1].legData.lug = true;
+        legs[1].legData.wantsAltState = true;
         player.UpdateLegs(legs);
-        legs[1].legData.lug = false;
+        legs[1].legData.wantsAltState = false;
         player.UpdateLegs(legs);
         player.UpdateLegs(legs);
-        legs[0].legData.luh = legs[1].legData.luh = true;
+        legs[0].legData.isGrounded = legs[1].legData.isGrounded = true;
         player.UpdateLegs(legs);
         player.PlayLegSelected(legs[1]);
 

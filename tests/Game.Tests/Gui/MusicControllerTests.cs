@@ -46,8 +46,8 @@ public class MusicControllerTests
         GuiScene.Raise(bases, "_captureProgressListeners", TargetType.TeamBase, 1, 0.5f, 0.5f);
         captures.Dispatch(ref captured);
         captures.Dispatch(ref captured);
-        timer.basp(90f);
-        timer.basp(30f);
+        timer.NotifyCountdownStarted(90f);
+        timer.NotifyCountdownStarted(30f);
         GuiScene.Raise(bases, "_captureProgressListeners", TargetType.TeamBase, 0, 0.99f, 0.99f);
         machines.Dispatch(ref practice);
 

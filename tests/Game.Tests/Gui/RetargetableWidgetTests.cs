@@ -25,7 +25,7 @@ public class RetargetableWidgetTests
         GuiScene.Set(particleRules, "ruleNames", new[] { "tall" });
         GuiScene.Set(particleRules, "configurations", new[] { new ParticleConfiguration { scale = new Vector3(2f, 3f, 1f) } });
 
-        ScreenEntityBuilder.bezp(scene.Root.GenerateEntityFactory(), screen, null);
+        ScreenEntityBuilder.BuildScreenEntities(scene.Root.GenerateEntityFactory(), screen, null);
         GuiScene.Frames();
 
         RetargetableSpriteEntityView spriteView = scene.Root.entityViewsDB.QueryEntityView<RetargetableSpriteEntityView>(spriteObject.GetInstanceID());

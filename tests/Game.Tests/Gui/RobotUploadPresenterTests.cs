@@ -42,7 +42,7 @@ public class RobotUploadPresenterTests
 
         Uploads(3, 3);
         Assert.Equal(Message(115472120), Refusal());
-        container.Build<EventBus>().SelectBay(1, new BayChangedEvent { tzw = 1 });
+        container.Build<EventBus>().SelectBay(1, new BayChangedEvent { flags = 1 });
         Assert.Equal(Message(115472094), Refusal());
         container.Build<EventBus>().SelectBay(0, new BayChangedEvent());
         Uploads(2, 3);

@@ -58,13 +58,13 @@ public class ServerCommandTests
         commands.Build<StartSessionCommand>().Execute();
         UnityEngine.FrameLoop.Run(1, 0.02f);
         Assert.False(overWhenStarted);
-        Assert.Equal(UnityEngine.Time.time - 0.02f, GameModeService.psn(), 3);
+        Assert.Equal(UnityEngine.Time.time - 0.02f, GameModeService.GetStartTime(), 3);
 
         container.Build<MatchmakingService>().SetBattle("map", 2, null);
         commands.Build<RefreshCommand2>().Execute();
         Assert.Null(container.Build<MatchmakingService>().mapName);
-        Assert.Equal(0f, GameModeService.psn());
-        Assert.Equal(LobbyType.None, GameModeService.psr());
+        Assert.Equal(0f, GameModeService.GetStartTime());
+        Assert.Equal(LobbyType.None, GameModeService.GetLobbyType());
     }
 
     static System.Collections.IEnumerator Record(Action action)

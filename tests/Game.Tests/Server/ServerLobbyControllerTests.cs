@@ -86,7 +86,7 @@ public class ServerLobbyControllerTests
             QueueView queue = container.Build<QueueView>();
             Assert.True(queue.isShown);
             Assert.Equal(7, queue.queuePosition);
-            Assert.Equal(7, found.avii());
+            Assert.Equal(7, found.GetQueuePosition());
             Assert.Equal(new object[] { LobbyType.QuickPlay, 1, "xSuddenDeath" }, new[] { joinSent[4], joinSent[14], joinSent[41] });
             Assert.False(container.Build<BusyIndicator>().isShown);
 
@@ -142,7 +142,7 @@ public class ServerLobbyControllerTests
             Assert.Equal(new[] { "secondary", "primary" }, raised);
             Assert.Equal(GameModeType.Pit, GameModeService.GetGameModeType());
             Assert.True(GameModeService.IsRankedMode());
-            Assert.Equal(LobbyType.QuickPlay, GameModeService.psr());
+            Assert.Equal(LobbyType.QuickPlay, GameModeService.GetLobbyType());
         }
         finally
         {

@@ -176,7 +176,7 @@ public class ServerRequestTests
     public void RoomListRequestParsesTheTimingsAndCachesThemUntilCleared()
     {
         var timings = new Hashtable { { StringLookup.iiz(115446611), 2.5 }, { StringLookup.iiz(115446645), 7 } };
-        ImageCache.ayvd = null;
+        ImageCache.roomTimingData = null;
         try
         {
             IMrRequest request = Factory.Create<IMrRequest>();
@@ -190,7 +190,7 @@ public class ServerRequestTests
         }
         finally
         {
-            ImageCache.ayvd = null;
+            ImageCache.roomTimingData = null;
         }
     }
 
@@ -221,12 +221,12 @@ public class ServerRequestTests
             37, new[] { true, false }, 145, 900L);
         var task = ServerPhoton.Run(Factory.Create<IBkvServiceRequest>(), 24, answer);
         Assert.Equal(900L, task.result.expiration);
-        Assert.Equal("x", task.result.wse.bepw);
-        Assert.Equal(GameModeType.SuddenDeath, task.result.PrimaryColors.bept);
+        Assert.Equal("x", task.result.CurrentSelection.mapName);
+        Assert.Equal(GameModeType.SuddenDeath, task.result.PrimaryColors.gameModeType);
         Assert.True(task.result.PrimaryColors.ownedByDev);
-        Assert.Equal("y", task.result.SecondaryColors.bepw);
+        Assert.Equal("y", task.result.SecondaryColors.mapName);
         Assert.Equal((EventSystem.DataStructures.MapVisibility)2, task.result.SecondaryColors.visibility);
-        Assert.Equal(GameModeType.Pit, task.result.SecondaryColors.bept);
+        Assert.Equal(GameModeType.Pit, task.result.SecondaryColors.gameModeType);
 
         Assert.False(ServerPhoton.Run(Factory.Create<IBkvServiceRequest>(), 24, P(78, new[] { "x" })).succeeded);
     }
@@ -237,7 +237,7 @@ public class ServerRequestTests
         var source = new LevelSource(5, "bot", "fast", null);
         var task = ServerPhoton.Run(Factory.Create<IBoolRequest, LevelSource>(source), 96, P(103, true));
         Assert.True(task.result);
-        Assert.Equal(source.bfzy(), ServerPhoton.Sent[101]);
+        Assert.Equal(source.ToBytes(), ServerPhoton.Sent[101]);
         Assert.Equal(string.Empty, ServerPhoton.Sent[99]);
     }
 
@@ -343,7 +343,7 @@ public class ServerRequestTests
     {
         var data = new QueueJoinData(new ClientStore("p1", true, false, 2), 5, LobbyType.QuickPlay, 2, true, "mapmode");
         var task = ServerPhoton.Run(Factory.Create<QueueJoinRequest, QueueJoinData>(data), 0, P(13, 4, 17, 1.5));
-        Assert.Equal(4, task.result.avii());
+        Assert.Equal(4, task.result.GetQueuePosition());
         Assert.Equal(new object[] { "p1", 5, LobbyType.QuickPlay, 2, true, "mapmode" },
             new[] { ServerPhoton.Sent[2], ServerPhoton.Sent[3], ServerPhoton.Sent[4], ServerPhoton.Sent[14], ServerPhoton.Sent[30], ServerPhoton.Sent[41] });
 
@@ -368,7 +368,7 @@ public class ServerRequestTests
             Assert.Equal("Wolves", result.clanInfo.ClanName);
             Assert.Equal(1, result.clanInfo.MemberCount);
             Assert.Equal(2.5f, ClientCache.cachedValue);
-            Assert.Equal("shield", ClientCache.ItemsByName["shield"].nfe);
+            Assert.Equal("shield", ClientCache.ItemsByName["shield"].Name);
             Assert.Empty(ClientCache.ItemsByKey);
 
             answer[36] = new[] { items[0], items[0] };

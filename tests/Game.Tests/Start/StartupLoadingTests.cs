@@ -10,6 +10,6 @@ public class StartupLoadingTests
         scene.Answer(WebServicesOperationCode.GameData, new Dictionary<byte, object>());
         GameModeService.Configure(GameModeType.Pit, LobbyType.CustomGame, true, true, false);
         using HostStart start = new HostStart(10);
-        Assert.Equal((default(GameModeType), LobbyType.None), (GameModeService.GetGameModeType(), GameModeService.psr()));
+        Assert.Equal((default(GameModeType), LobbyType.None), (GameModeService.GetGameModeType(), GameModeService.GetLobbyType()));
     }
 }
