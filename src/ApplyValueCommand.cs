@@ -53,9 +53,9 @@ internal sealed class ApplyValueCommand : IInjectableCommand<int>, ICommand
 	/// <summary>
 	/// Must be called before Execute; otherwise value stays 0.
 	/// </summary>
-	public ICommand Inject(int a)
+	public ICommand Inject(int dependency)
 	{
-		value = a;
+		value = dependency;
 		return this;
 	}
 }

@@ -226,7 +226,7 @@ internal sealed class AudioCueController : IInitialize, IWaitForFrameworkDestruc
   /// Unregisters first so no handler can restart a cue during shutdown, then stops every cue this
   /// class may have started.
   /// </summary>
-  private void StopAllCues(bool b)
+  private void StopAllCues(bool gameDone)
   {
     this.UnregisterCallbacks();
     EventManager.Instance.PostEvent(StringLookup.iiz(115419011), EventAction.StopSound);

@@ -260,9 +260,9 @@ internal sealed class BattleArenaBuilder
 	/// <summary>
 	/// Throws KeyNotFoundException for a team whose base has not finished spawning.
 	/// </summary>
-	public BaseSlot GetTeamBase(int a)
+	public BaseSlot GetTeamBase(int teamId)
 	{
-		return teamBases[a];
+		return teamBases[teamId];
 	}
 
 	public BaseSlot GetEqualizer()
@@ -296,7 +296,7 @@ internal sealed class BattleArenaBuilder
 		yield return null;
 	}
 
-	private IEnumerator SpawnTeamBases(ArenaConfig a)
+	private IEnumerator SpawnTeamBases(ArenaConfig arenaConfig)
 	{
 		// Team ids are fixed at 0 and 1; the base is stored before activation because
 		// ActivateTeamBase looks it up by id.
@@ -304,23 +304,23 @@ internal sealed class BattleArenaBuilder
 		{
 			Utility.Console.Log(StringLookup.Get(115524129) + teamId);
 			BaseSlot baseSlot = new BaseSlot();
-			yield return SpawnStructure(baseSlot, teamId, a.TeamBaseData, TargetType.TeamBase, LegControllerMode.TeamBase);
+			yield return SpawnStructure(baseSlot, teamId, arenaConfig.TeamBaseData, TargetType.TeamBase, LegControllerMode.TeamBase);
 			baseSlot.root.name = StringLookup.Get(115524170) + teamId;
 			teamBases.Add(teamId, baseSlot);
 			// Yields one step between storing and activating, and again after activating,
 			// spreading the work over frames.
 			yield return null;
-			ActivateTeamBase(teamId, a.TeamBaseValue);
+			ActivateTeamBase(teamId, arenaConfig.TeamBaseValue);
 			yield return null;
 		}
 	}
 
-	private IEnumerator SpawnEqualizer(ArenaConfig a)
+	private IEnumerator SpawnEqualizer(ArenaConfig arenaConfig)
 	{
 		Utility.Console.Log(StringLookup.Get(115524110));
 		equalizer = new BaseSlot();
 		// The crystal uses id 0 for every registration, like team 0, but under its own TargetType.
-		yield return SpawnStructure(equalizer, 0, a.EqualizerData, TargetType.EqualizerCrystal, LegControllerMode.Equalizer);
+		yield return SpawnStructure(equalizer, 0, arenaConfig.EqualizerData, TargetType.EqualizerCrystal, LegControllerMode.Equalizer);
 		equalizer.root.name = StringLookup.Get(115524119);
 		BaseSlot slot = equalizer;
 		EqualizerImplementor equalizerImplementor = slot.root.GetComponentInChildren<EqualizerImplementor>();
@@ -357,27 +357,27 @@ internal sealed class BattleArenaBuilder
 	/// <summary>
 	/// Leaves the root inactive; the caller activates it once it is configured and registered.
 	/// </summary>
-	private IEnumerator SpawnStructure(BaseSlot a, int b, byte[] c, TargetType d, int e)
+	private IEnumerator SpawnStructure(BaseSlot slot, int id, byte[] layoutData, TargetType targetType, int layer)
 	{
 		// The layout is built with a zero offset.
-		a.layout = new TeamBaseLayout(c, default(Byte3));
-		a.id = b;
+		slot.layout = new TeamBaseLayout(layoutData, default(Byte3));
+		slot.id = id;
 		PrefabHandle handle = PrefabLoader.Load();
-		a.rigidbody = handle.body;
-		a.root = handle.root;
-		a.root.SetActive(false);
-		yield return Spawner.Spawn(a, d, e);
+		slot.rigidbody = handle.body;
+		slot.root = handle.root;
+		slot.root.SetActive(false);
+		yield return Spawner.Spawn(slot, targetType, layer);
 	}
 
-	private void ActivateTeamBase(int a, int b)
+	private void ActivateTeamBase(int teamId, int teamBaseValue)
 	{
 		// Whether the base is mirrored is read from the collider set and decides base activation,
 		// beam direction and shield prefab.
-		bool mirrored = IsMirroredBase(a);
-		BaseSlot baseSlot = teamBases[a];
+		bool mirrored = IsMirroredBase(teamId);
+		BaseSlot baseSlot = teamBases[teamId];
 		baseSlot.root.SetActive(true);
-		ApplyToBlocks(baseSlot.machineMap.GetBlocks(), b);
-		RegisterTeamBase(baseSlot, a);
+		ApplyToBlocks(baseSlot.machineMap.GetBlocks(), teamBaseValue);
+		RegisterTeamBase(baseSlot, teamId);
 		GameObject gameObject = FindCubeRoot(baseSlot.root);
 		Transform transform = gameObject.transform;
 		// Every team base entity starts with the blue visual team, whichever team owns it.
@@ -386,7 +386,7 @@ internal sealed class BattleArenaBuilder
 			visualTeam = TeamColor.Blue
 		};
 		SpotterStructureImplementor spotter = gameObject.GetComponentInChildren<SpotterStructureImplementor>();
-		spotter.ownerTeamId = a;
+		spotter.ownerTeamId = teamId;
 		int entityId = gameObject.GetInstanceID();
 		object[] components = new object[]
 		{
@@ -397,43 +397,43 @@ internal sealed class BattleArenaBuilder
 		// The base counts as active only when it is not mirrored.
 		SetBaseActive(mirrored, baseSlot);
 		SwitchBeam(mirrored, transform);
-		AttachShield(mirrored, transform, a);
-		TeamLinks.Link(a, gameObject);
+		AttachShield(mirrored, transform, teamId);
+		TeamLinks.Link(teamId, gameObject);
 	}
 
-	public static GameObject FindCubeRoot(GameObject a)
+	public static GameObject FindCubeRoot(GameObject root)
 	{
-		return a.GetComponentInChildren<CubeInstance>().gameObject;
+		return root.GetComponentInChildren<CubeInstance>().gameObject;
 	}
 
-	private static void ApplyToBlocks(IList<BlockData> a, int b)
+	private static void ApplyToBlocks(IList<BlockData> blocks, int value)
 	{
-		for (int i = 0; i < a.Count; i++)
+		for (int i = 0; i < blocks.Count; i++)
 		{
-			a[i].SetValue(b);
+			blocks[i].SetValue(value);
 		}
 	}
 
-	private void RegisterTeamBase(BaseSlot a, int b)
+	private void RegisterTeamBase(BaseSlot baseSlot, int teamId)
 	{
 		// Sets the slot's id to the team id so every registry lookup for TeamBase uses the team
 		// number.
-		int id = b;
-		a.id = id;
-		Environments.Register(TargetType.TeamBase, b, id);
-		Targets.RegisterWeapon(TargetType.TeamBase, id, a.weaponHolder.weapons);
-		GameObjects.Register(TargetType.TeamBase, id, a.root);
-		Anchors.Register(TargetType.TeamBase, id, a.rigidbody);
-		Config.Register(TargetType.TeamBase, id, a.machineMap);
-		Ammo.Register(TargetType.TeamBase, b);
-		Colliders.Assign(TargetType.TeamBase, b, b);
+		int id = teamId;
+		baseSlot.id = id;
+		Environments.Register(TargetType.TeamBase, teamId, id);
+		Targets.RegisterWeapon(TargetType.TeamBase, id, baseSlot.weaponHolder.weapons);
+		GameObjects.Register(TargetType.TeamBase, id, baseSlot.root);
+		Anchors.Register(TargetType.TeamBase, id, baseSlot.rigidbody);
+		Config.Register(TargetType.TeamBase, id, baseSlot.machineMap);
+		Ammo.Register(TargetType.TeamBase, teamId);
+		Colliders.Assign(TargetType.TeamBase, teamId, teamId);
 	}
 
-	private void AttachShield(bool a, Transform b, int c)
+	private void AttachShield(bool mirrored, Transform parent, int teamId)
 	{
 		IGameObjectFactory factory = GameObjectFactory;
 		string text;
-		if (a)
+		if (mirrored)
 		{
 			text = StringLookup.Get(115524186);
 		}
@@ -442,37 +442,37 @@ internal sealed class BattleArenaBuilder
 			text = StringLookup.Get(115524194);
 		}
 		GameObject gameObject = factory.Build(text);
-		gameObject.transform.SetParent(b);
+		gameObject.transform.SetParent(parent);
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.transform.localRotation = Quaternion.identity;
 		ShieldPowerState powerState = gameObject.GetComponent<ShieldPowerState>();
 		// Shields start unpowered.
 		powerState.powerState = false;
 		FusionShieldImplementor shield = gameObject.GetComponent<FusionShieldImplementor>();
-		shield.ownerTeamId = c;
+		shield.ownerTeamId = teamId;
 		shield.InitializeColliders();
 		// The shield entity is keyed by team id (0 or 1), not by instance id, so each team has one
 		// shield entity.
-		EntityFactory.BuildEntity<FusionShieldDescriptor>(c, new object[]
+		EntityFactory.BuildEntity<FusionShieldDescriptor>(teamId, new object[]
 		{
 			powerState,
 			shield
 		});
 	}
 
-	private void SetBaseActive(bool a, BaseSlot b)
+	private void SetBaseActive(bool mirrored, BaseSlot baseSlot)
 	{
-		BaseActivation.Activate(!a, b.root);
+		BaseActivation.Activate(!mirrored, baseSlot.root);
 	}
 
-	private static void SwitchBeam(bool a, Component b)
+	private static void SwitchBeam(bool mirrored, Component cubeRoot)
 	{
-		BaseBeamTeamSwitcher switcher = b.GetComponent<BaseBeamTeamSwitcher>();
-		switcher.SwitchBeam(a);
+		BaseBeamTeamSwitcher switcher = cubeRoot.GetComponent<BaseBeamTeamSwitcher>();
+		switcher.SwitchBeam(mirrored);
 	}
 
-	private bool IsMirroredBase(int a)
+	private bool IsMirroredBase(int teamId)
 	{
-		return Colliders.IsLockTarget(a);
+		return Colliders.IsLockTarget(teamId);
 	}
 }

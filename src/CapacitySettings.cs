@@ -7,10 +7,10 @@ internal sealed class CapacitySettings
 	public readonly uint secondCapacity;
 	public readonly uint thirdCapacity;
 
-	public CapacitySettings(uint vaz, uint vba, uint vbb)
+	public CapacitySettings(uint defaultLimit, uint secondLimit, uint thirdLimit)
 	{
-		this.defaultCapacity = vaz;
-		this.secondCapacity = vba;
-		this.thirdCapacity = vbb;
+		this.defaultCapacity = defaultLimit;
+		this.secondCapacity = secondLimit;
+		this.thirdCapacity = thirdLimit;
 	}
 }

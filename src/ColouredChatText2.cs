@@ -7,8 +7,8 @@ using UnityEngine;
 /// </summary>
 internal sealed class ColouredChatText2 : ChatComponent
 {
-	public ColouredChatText2(string a)
-		: base(a, null)
+	public ColouredChatText2(string text)
+		: base(text, null)
 	{
 	}
 

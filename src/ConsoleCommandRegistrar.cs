@@ -98,14 +98,14 @@ internal sealed class ConsoleCommandRegistrar : IInitialize, IWaitForFrameworkDe
 	/// <summary>
 	/// Both error statuses stop here, so no invite is sent for an unresolved name.
 	/// </summary>
-	private void OnPlatformNameResolved(PlatformNameResolutionResponse a, string receiverFriendId)
+	private void OnPlatformNameResolved(PlatformNameResolutionResponse response, string receiverFriendId)
 	{
-		if (a.responseStatus == PlatformNameResolutionResponseStatus.NameNotFound)
+		if (response.responseStatus == PlatformNameResolutionResponseStatus.NameNotFound)
 		{
 			MessageSink.AddNotification(Localization.Get("CHAT_CMMS_NO_PLAYER_FOUND", true));
 			return;
 		}
-		if (a.responseStatus == PlatformNameResolutionResponseStatus.InternalError)
+		if (response.responseStatus == PlatformNameResolutionResponseStatus.InternalError)
 		{
 			MessageSink.AddNotification(Localization.Get("SRVC_PRTS_STTS_text_0", true));
 			return;
@@ -113,10 +113,10 @@ internal sealed class ConsoleCommandRegistrar : IInitialize, IWaitForFrameworkDe
 		// With no friend id in the target, the invite goes to the resolved platform user alone.
 		if (string.IsNullOrEmpty(receiverFriendId))
 		{
-			MessageSink.SendLobbyInviteToPlatformUser(a.friendId, a.hardwareId);
+			MessageSink.SendLobbyInviteToPlatformUser(response.friendId, response.hardwareId);
 			return;
 		}
-		MessageSink.SendLobbyInviteWithPlatformId(a.friendId, a.hardwareId, receiverFriendId);
+		MessageSink.SendLobbyInviteWithPlatformId(response.friendId, response.hardwareId, receiverFriendId);
 	}
 
 	/// <summary>

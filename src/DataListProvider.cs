@@ -14,17 +14,17 @@ internal sealed class DataListProvider : CubeData
 
 	private FasterList<DataItem> items = new FasterList<DataItem>();
 
-	public DataListProvider(DataSource a)
+	public DataListProvider(DataSource dataSource)
 	{
-		source = a;
+		source = dataSource;
 	}
 
 	/// <summary>
 	/// Any list other than 0 reports zero items.
 	/// </summary>
-	public int GetItemCount(int a)
+	public int GetItemCount(int list)
 	{
-		if (a != 0)
+		if (list != 0)
 		{
 			return 0;
 		}
@@ -35,17 +35,17 @@ internal sealed class DataListProvider : CubeData
 	/// Negative indexes and indexes past the end raise different exceptions so callers can tell a
 	/// bad index from the end of data.
 	/// </summary>
-	public T GetItem<T>(int a, int b)
+	public T GetItem<T>(int index, int list)
 	{
-		if (a < 0)
+		if (index < 0)
 		{
-			throw new InvalidDataIndexException(a, b, GetType().Name);
+			throw new InvalidDataIndexException(index, list, GetType().Name);
 		}
-		if (a >= GetItemCount(0))
+		if (index >= GetItemCount(0))
 		{
-			throw new NoMoreDataException(a, b, GetType().Name);
+			throw new NoMoreDataException(index, list, GetType().Name);
 		}
-		return (T)(object)items[a];
+		return (T)(object)items[index];
 	}
 
 	/// <summary>
@@ -57,7 +57,7 @@ internal sealed class DataListProvider : CubeData
 		return null;
 	}
 
-	public void Refresh(Action a, Action<ServiceBehaviour> b)
+	public void Refresh(Action onLoaded, Action<ServiceBehaviour> onFailed)
 	{
 		// Clears first so a refresh replaces the snapshot instead of appending; an empty source
 		// leaves an empty list.
@@ -67,9 +67,9 @@ internal sealed class DataListProvider : CubeData
 		{
 			items.Add(enumerator.Current);
 		}
-		if (a != null)
+		if (onLoaded != null)
 		{
-			a();
+			onLoaded();
 		}
 	}
 }

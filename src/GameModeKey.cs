@@ -34,13 +34,13 @@ public struct GameModeKey
         return result;
     }
 
-    public static bool operator ==(GameModeKey a, GameModeKey b)
+    public static bool operator ==(GameModeKey left, GameModeKey right)
     {
-        return a.type == b.type && a.IsRanked == b.IsRanked && a.IsCustomGame == b.IsCustomGame;
+        return left.type == right.type && left.IsRanked == right.IsRanked && left.IsCustomGame == right.IsCustomGame;
     }
 
-    public static bool operator !=(GameModeKey a, GameModeKey b)
+    public static bool operator !=(GameModeKey left, GameModeKey right)
     {
-        return !(a == b);
+        return !(left == right);
     }
 }

@@ -24,9 +24,9 @@ internal sealed class JoinRoomRequest : ServiceRequestBase3<RoomResponseData>, I
 	/// <summary>
 	/// Must run before the request is sent; CreateOperationRequest reads RoomId from it.
 	/// </summary>
-	public void Inject(RoomRequestData a)
+	public void Inject(RoomRequestData dependency)
 	{
-		request = a;
+		request = dependency;
 	}
 
 	protected override OperationRequest CreateOperationRequest()
@@ -40,8 +40,8 @@ internal sealed class JoinRoomRequest : ServiceRequestBase3<RoomResponseData>, I
 		return operationRequest;
 	}
 
-	protected override RoomResponseData ProcessResponse(OperationResponse a)
+	protected override RoomResponseData ProcessResponse(OperationResponse response)
 	{
-		return (RoomResponseData)a[168];
+		return (RoomResponseData)response[168];
 	}
 }

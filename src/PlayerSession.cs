@@ -82,9 +82,9 @@ internal class PlayerSession : FriendRecordStore, IInitialize
 		((IServiceRequestFactory)Services).Create<GetStatsRequest>().SetAnswer(new ServiceAnswer<ReadOnlyDictionary<string, FriendRecord>>(ReplaceFriends)).Execute();
 	}
 
-	public string GetPlayerName(string a)
+	public string GetPlayerName(string friendName)
 	{
-		return FindFriend(a).DisplayName;
+		return FindFriend(friendName).DisplayName;
 	}
 
 	public HashSet<int> GetUniqueIds()
@@ -102,19 +102,19 @@ internal class PlayerSession : FriendRecordStore, IInitialize
 		return hashSet;
 	}
 
-	public override void ReplaceFriends(ReadOnlyDictionary<string, FriendRecord> a)
+	public override void ReplaceFriends(ReadOnlyDictionary<string, FriendRecord> friends)
 	{
-		base.ReplaceFriends(a);
+		base.ReplaceFriends(friends);
 		// Throws KeyNotFoundException if the local user's name is missing from the new list; the
 		// base store has already been replaced by then.
-		FriendRecord record = a[Authentication.User.Username];
+		FriendRecord record = friends[Authentication.User.Username];
 		userId = (uint)record.UserId;
 		teamId = record.TeamId;
 	}
 
-	internal bool IsSlotValid(string a)
+	internal bool IsSlotValid(string friendName)
 	{
 		// A TeamId of 255 marks the slot as invalid.
-		return !(FindFriend(a).TeamId == 255);
+		return !(FindFriend(friendName).TeamId == 255);
 	}
 }

@@ -10,14 +10,14 @@ internal sealed class SerializableRecord : SerializableBase
   public int Reference;
   public int Slot;
 
-  public SerializableRecord(byte[] b)
-    : base(b)
+  public SerializableRecord(byte[] data)
+    : base(data)
   {
   }
 
-  public SerializableRecord(float f, int iRef)
+  public SerializableRecord(float duration, int iRef)
   {
-    this.Duration = f;
+    this.Duration = duration;
     this.Reference = iRef;
   }
 
@@ -36,9 +36,9 @@ internal sealed class SerializableRecord : SerializableBase
     }
   }
 
-  public override void Deserialize(byte[] b)
+  public override void Deserialize(byte[] data)
   {
-    using (MemoryStream input = new MemoryStream(b))
+    using (MemoryStream input = new MemoryStream(data))
     {
       using (BinaryReader binaryReader = new BinaryReader(input))
       {

@@ -8,7 +8,7 @@ internal sealed class ServiceRequestHandler : ServiceRequestBase2, IServiceReque
   private IServiceAnswer serviceAnswer;
   private PurchaseParameters parameters;
 
-  public void Inject(PurchaseParameters d) => parameters = d;
+  public void Inject(PurchaseParameters dependency) => parameters = dependency;
 
   public void Execute()
   {

@@ -107,10 +107,10 @@ sealed class ShipHoverEngine : MultiEntityViewsEngine<HoverEntityView2, HoverInf
         }
     }
 
-    void OnStatsUpdated(int egid, bool b)
+    void OnStatsUpdated(int egid, bool updated)
     {
         // A false stats notification is ignored; only true triggers a recalculation.
-        if (!b)
+        if (!updated)
             return;
 
         HoverInfoEntityView weight;
