@@ -23,7 +23,7 @@ internal static class ClientCache
 
     internal static SessionInfo session = null;
 
-    internal static readonly Svleto.ServiceLayer.CacheObject<ClanInfo> ClanCache = new Svleto.ServiceLayer.CacheObject<ClanInfo>();
+    internal static readonly Svelto.ServiceLayer.CacheObject<ClanInfo> ClanCache = new Svelto.ServiceLayer.CacheObject<ClanInfo>();
 
     internal static ClanInfo currentClan = null;
 

@@ -1,9 +1,10 @@
-namespace Svleto.ServiceLayer
+// Stand-in for the Svelto framework (Svelto.ServiceLayer): a cache of one value. Written from the calls in src/.
+namespace Svelto.ServiceLayer
 {
     /// <summary>
     /// Holds the last value stored in it.
     /// </summary>
-    internal sealed class CacheObject<T>
+    public sealed class CacheObject<T>
     {
         T _value;
 
