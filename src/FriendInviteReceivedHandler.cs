@@ -28,6 +28,9 @@ internal sealed class FriendInviteReceivedHandler : PhotonEventHandlerBase<Frien
         string userId     = (string)eventData.Parameters[UserIdKey]; // friend userID
         string clanName   = (string)eventData.Parameters[ClanNameKey];
 
+        if (ClientCache.Friends == null)
+            ClientCache.Friends = new System.Collections.Generic.List<Friend>();
+
         int friendIndex = -1;
         for (int i = 0; i < ClientCache.Friends.Count; i++)
         {

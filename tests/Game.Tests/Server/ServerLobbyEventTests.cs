@@ -108,6 +108,11 @@ public class ServerLobbyEventTests
             Assert.Equal("lee", heard.FriendName);
             Assert.Equal(new object[] { "lee", FriendInviteStatus.InvitePending, "New", 2 },
                 new object[] { heard.Friends[1].Name, heard.Friends[1].InviteStatus, heard.Friends[1].ClanName, heard.Friends[1].Avatar.GetPresetIndex() });
+
+            // An invite that comes before the friend list has loaded starts the list.
+            ClientCache.Friends = null;
+            heard = Heard<FriendsChangedEvent, FriendInviteEventData>(new EventData { Parameters = parameters });
+            Assert.Equal("lee", Assert.Single(heard.Friends).Name);
         }
         finally
         {
