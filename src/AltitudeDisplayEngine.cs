@@ -83,10 +83,10 @@ sealed class AltitudeDisplayEngine: SingleEntityViewEngine<AltimeterView>, IQuer
   void UpdateAltitude(AltimeterView vehicleView)
   {
     Rigidbody rigidbody = vehicleView.rigidBodyComponent.rb;
-    GameObject vehicleGameObject = rigidbody.gameObject;
     IDispatcherBundle vehicleTrigger = vehicleView.altimeterComponent;
     if (rigidbody != null)
     {
+      GameObject vehicleGameObject = rigidbody.gameObject;
       // Copies the object's active state into the dispatcher, so inactive vehicles stop counting
       // frames and keep their last value.
       if (vehicleGameObject.activeInHierarchy != vehicleTrigger.GetActiveDispatcher().value)

@@ -64,8 +64,8 @@ public class HudEngineTests
     [Fact]
     public void TheOwnedMachinesHeightIsMeasuredEveryThirdFrameAndHeldWhileItIsInactive()
     {
-        GameObject machine = null;
-        using BattleScene scene = new BattleScene(context => { GiveHudPrefabs(); machine = Machine(context, true, new Vector3(0f, 40f, 0f)); });
+        GameObject machine = null, other = null;
+        using BattleScene scene = new BattleScene(context => { GiveHudPrefabs(); machine = Machine(context, true, new Vector3(0f, 40f, 0f)); other = Machine(context, false, new Vector3(0f, 10f, 0f)); });
         IDispatcherBundle altimeter = machine.GetComponent<MachineInstrumentsImplementor>();
         for (int i = 0; i < 3 && altimeter.GetLevel() != 0; i++) BattleScene.Run(1);
         machine.transform.position = new Vector3(0f, 60f, 0f);
@@ -79,5 +79,11 @@ public class HudEngineTests
         BattleScene.Run(4);
         Assert.False(altimeter.GetActiveDispatcher().value);
         Assert.Equal(60f, altimeter.GetSpeedDispatcher().value);
+
+        // A machine whose body is gone is skipped, and the others are still measured.
+        Object.Destroy(machine.GetComponent<Rigidbody>());
+        other.transform.position = new Vector3(0f, 30f, 0f);
+        BattleScene.Run(12);
+        Assert.Equal(30f, ((IDispatcherBundle)other.GetComponent<MachineInstrumentsImplementor>()).GetSpeedDispatcher().value);
     }
 }
