@@ -628,8 +628,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 	{
 		Utility.Console.Log("[CustomGameServices] in onGameReadyReceived");
 		string hostAddress = host.hostAddress;
-		// The dialog is only informational: the connect below still runs with the empty or null
-		// address.
+		// An empty or null address is reported, and nothing connects.
 		if (string.IsNullOrEmpty(hostAddress))
 		{
 			if (hostAddress != null)
@@ -645,6 +644,7 @@ internal sealed class LobbyController : IInitialize, IWaitForFrameworkDestructio
 			dictionary.Add("Cause", hostAddress);
 			Dictionary<string, string> extraInfo = dictionary;
 			DialogService.LogError("Failed_to_connect_to_spectate", null, null, extraInfo);
+			return;
 		}
 		// Two-byte payload passed to the connect command as-is.
 		byte[] payload = new byte[2];

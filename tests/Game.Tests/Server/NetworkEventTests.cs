@@ -88,6 +88,11 @@ public class NetworkEventTests : IDisposable
             Serve(2);
             Assert.Equal("game", matched.gameParameters.gameName);
 
+            // A found host with no address is reported, and nothing connects to it.
+            Lobby(LobbyServiceLayer.Photon.LobbyEventCode.HostFound, new Dictionary<byte, object> { { 59, "" }, { 60, 5055 }, { 23, new ExitGames.Client.Photon.Hashtable() } });
+            Serve(1);
+            Assert.Null(((PhotonPeer)BattleScene.Field(Connection, "_peer")).ServerAddress);
+
             // The found host cannot be reached (no server), so the join ends: getting ready later joins nothing.
             Lobby(LobbyServiceLayer.Photon.LobbyEventCode.HostFound, new Dictionary<byte, object> { { 59, "localhost" }, { 60, 5055 }, { 23, new ExitGames.Client.Photon.Hashtable() } });
             Serve(5);
